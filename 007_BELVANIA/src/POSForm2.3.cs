@@ -1,0 +1,6 @@
+namespace BELVANIA
+{
+    public partial class POSForm2 : System.Windows.Forms.Form
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace BELVANIA.ValnoLor
+{
+    /// <summary>
+    /// Same name as the KitchenTracking delegate; a separate type here.
+    /// </summary>
+    public delegate void CheckTableStatus();
+}

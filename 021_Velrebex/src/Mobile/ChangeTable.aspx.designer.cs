@@ -1,0 +1,7 @@
+namespace Velrebex.Mobile
+{
+    public partial class ChangeTable
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlInputText TableSrc;
+    }
+}

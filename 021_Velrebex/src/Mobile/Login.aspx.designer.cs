@@ -1,0 +1,7 @@
+namespace Velrebex.Mobile
+{
+    public partial class Login
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Velrebex
+{
+    public partial class PImg
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl script;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Velrebex
+{
+    public partial class RePrint
+    {
+        protected global::System.Web.UI.WebControls.Label LblOrderInfo;
+    }
+}

@@ -1,0 +1,10 @@
+namespace IMS.InventoryData.Report
+{
+    class Report
+    {
+        public Report()
+        {
+
+        }
+    }
+}
