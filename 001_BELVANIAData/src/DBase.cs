@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using BELVANIA.CacheData;
 using BELVANIA.ConnectionPool;
 
 namespace BELVANIA.Data

@@ -154,7 +154,7 @@ namespace BELVANIA.Data
                 SqlServer cpdd = new SqlServer();
                 cpdd.Connection = conn;
                 cpdd.CmdText = cmdText;
-                cpdd.Param("@AppName", appName, System.Data.DbType.String);
+                cpdd.Param("@AppName", appName, SqlServer.DbType.NVarChar);
                 System.Data.DataRow[] drs = cpdd.GetRows();
                 foreach (System.Data.DataRow dr in drs)
                 {

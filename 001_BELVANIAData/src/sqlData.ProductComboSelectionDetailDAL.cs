@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Text;
-using BELVANIA.CacheData;
 
 namespace BELVANIA.Data
 {

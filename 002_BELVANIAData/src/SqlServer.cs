@@ -981,6 +981,7 @@ namespace BELVANIA.Data
         #endregion
 
         #region Dispose
+        public void Dispose() { dispose(); }
         /// <summary>
         /// Called at the end of every query method. It clears all parameters and closes the
         /// connection but leaves CommandText in place, so a following call without CmdText reruns
@@ -1054,9 +1055,11 @@ namespace BELVANIA.Data
             Money = 9,
             Char = 3,
             VarChar = 22,
+            Varchar = 22,
             Text = 18,
             NChar = 10,
             NVarChar = 12,
+            NVarchar = 12,
             NText = 11,
             DateTime = 4,
             Image = 7,

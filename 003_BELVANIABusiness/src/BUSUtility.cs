@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Diagnostics;
-using BELVANIA.Language;
 using System.Windows.Forms;
 using BELVANIA.Data;
 using System.Drawing.Drawing2D;

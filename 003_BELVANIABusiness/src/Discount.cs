@@ -1,4 +1,3 @@
-using BELVANIA.Language;
 using System;
 using System.Collections.Generic;
 using System.Linq;

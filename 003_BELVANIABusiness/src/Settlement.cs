@@ -6,7 +6,6 @@ namespace BELVANIA.Business
     using System.Collections.Generic;
     using BELVANIA.Data;
     using System.Windows.Forms;
-    using BELVANIA.CacheData;
     using System.Data.Common;
     #endregion
 

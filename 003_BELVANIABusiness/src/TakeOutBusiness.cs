@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using BELVANIA.Model;
 using BELVANIA.Data;
-using BELVANIA.CacheData;
 
 
 namespace BELVANIA.Business

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BELVANIA.Data;
-using BELVANIA.CacheData;
 namespace BELVANIA.Business
 {
     [Serializable]

@@ -12,9 +12,9 @@ namespace Utility.Data
     /// </summary>
     public class AddressCityInformation
     {
-        public static DataAccess _RetrieveCityInformationByCodeCityID(string _codeCityID,TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveCityInformationByCodeCityID(string _codeCityID,TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "AddressCityInformation");
 
             _dataAccess._SqlCommandString =

@@ -11,9 +11,9 @@ namespace Utility.Data
     /// </summary>
     public class AssignDataBaseInformation
     {
-        public static DataAccess _AssignAccessDataBaseData(TableSystemConstants _systemConstants, string _dataSetName)
+        public static Utility.Entity.DataAccess _AssignAccessDataBaseData(TableSystemConstants _systemConstants, string _dataSetName)
         {
-            DataAccess _dataAccess = DataAccess._InitializeDataAccess();
+            Utility.Entity.DataAccess _dataAccess = Utility.Entity.DataAccess._InitializeDataAccess();
 
             _dataAccess._ServerName = _systemConstants._DBServerName;
             _dataAccess._UserID = _systemConstants._DBUserID;

@@ -17,9 +17,9 @@ namespace Utility.Data
         /// English name. Rows with codeCityID at or below zero are excluded. The INNER JOINs drop
         /// any city whose province or nation row is missing.
         /// </summary>
-        public static DataAccess _RetrieveAllCodeCityWithProvinceAndNation(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllCodeCityWithProvinceAndNation(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeCity");
 
             _dataAccess._SqlCommandString =
@@ -60,9 +60,9 @@ namespace Utility.Data
         /// Same filter as above, but only CodeProvince is joined, so no nation columns or postcode
         /// lengths are returned. Sorted by city English name alone.
         /// </summary>
-        public static DataAccess _RetrieveAllOnlyCodeCity(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllOnlyCodeCity(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeCity");
 
             _dataAccess._SqlCommandString =
@@ -91,9 +91,9 @@ namespace Utility.Data
         /// Unlike the other city lists, this has no codeCityID &gt; 0 filter, so rows with an ID of
         /// zero or below are included.
         /// </summary>
-        public static DataAccess _RetrieveAllOnlyCodeCityForComboBox(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllOnlyCodeCityForComboBox(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeCity");
 
             _dataAccess._SqlCommandString =
@@ -121,13 +121,13 @@ namespace Utility.Data
         /// Returns the rows for one city ID with full province and nation details. The set is empty
         /// when the ID or its joined rows are absent.
         /// </summary>
-        public static DataAccess _RetrieveCodeCityInformationByCityID(TableSystemConstants _systemConstants,
+        public static Utility.Entity.DataAccess _RetrieveCodeCityInformationByCityID(TableSystemConstants _systemConstants,
             string _codeCityID)
         {
             // Parsed before the data access is set up, so a malformed ID throws FormatException
             // before the log files are touched.
             _codeCityID = _ToSqlNumber(_codeCityID);
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeCity");
 
             _dataAccess._SqlCommandString =
@@ -174,7 +174,7 @@ namespace Utility.Data
             // throws before any SQL is built.
             _codeProvinceID = _ToSqlNumber(_codeProvinceID);
             _cityTaxRate = _ToSqlNumber(_cityTaxRate);
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeCity");
 
             // With no column list, the values must follow the table's column order: province ID,
@@ -224,7 +224,7 @@ namespace Utility.Data
             _codeCityID = _ToSqlNumber(_codeCityID);
             _codeProvinceID = _ToSqlNumber(_codeProvinceID);
             _cityTaxRate = _ToSqlNumber(_cityTaxRate);
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeCity");
 
             // Numeric placeholders are unquoted, so they must hold the invariant text from

@@ -15,9 +15,9 @@ namespace Utility.Data
         /// Continents with an ID at or below zero are left out. The rest come sorted by English
         /// name.
         /// </summary>
-        public static DataAccess _RetrieveAllCodeContinent(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllCodeContinent(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeContinent");
 
             _dataAccess._SqlCommandString =
@@ -44,7 +44,7 @@ namespace Utility.Data
         public static string _InsertNewCodeContinent(TableSystemConstants _systemConstants,string _continentEnglishName,
             string _continentChineseName)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeContinent");
 
             // The two values must match the table's English and Chinese name columns in order. The
@@ -76,7 +76,7 @@ namespace Utility.Data
         public static string _UpdateCodeContinent(TableSystemConstants _systemConstants, string _continentEnglishName,
             string _continentChineseName, string _codeContinentID)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeContinent");
 
             _dataAccess._SqlCommandString =

@@ -12,9 +12,9 @@ namespace Utility.Data
         /// The INNER JOIN drops nations whose continent row is missing. Results exclude IDs at or
         /// below zero and are sorted by continent, then nation English name.
         /// </summary>
-        public static DataAccess _RetrieveAllCodeNationWithContinent(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllCodeNationWithContinent(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeNation");
 
             _dataAccess._SqlCommandString =
@@ -46,9 +46,9 @@ namespace Utility.Data
         /// <summary>
         /// Returns nation columns only, with no continent join, sorted by nation English name.
         /// </summary>
-        public static DataAccess _RetrieveAllOnlyCodeNation(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllOnlyCodeNation(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeNation");
 
             _dataAccess._SqlCommandString =
@@ -81,7 +81,7 @@ namespace Utility.Data
             _lengthOfPostCode = _ToSqlNumber(_lengthOfPostCode);
             _postCodePartILength = _ToSqlNumber(_postCodePartILength);
             _postCodePartIILength = _ToSqlNumber(_postCodePartIILength);
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeNation");
 
             _dataAccess._SqlCommandString =
@@ -135,7 +135,7 @@ namespace Utility.Data
             _lengthOfPostCode = _ToSqlNumber(_lengthOfPostCode);
             _postCodePartILength = _ToSqlNumber(_postCodePartILength);
             _postCodePartIILength = _ToSqlNumber(_postCodePartIILength);
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeContinent");
 
             _dataAccess._SqlCommandString =

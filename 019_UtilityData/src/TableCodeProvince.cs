@@ -16,9 +16,9 @@ namespace Utility.Data
         /// Joined to CodeNation so the postcode lengths come along. Provinces with an ID at or
         /// below zero are excluded. Sorted by nation, then province English name.
         /// </summary>
-        public static DataAccess _RetrieveAllCodeProvinceWithNation(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllCodeProvinceWithNation(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeProvince");
 
             _dataAccess._SqlCommandString =
@@ -56,12 +56,12 @@ namespace Utility.Data
         /// Looks up one province with its nation details. There is no ID &gt; 0 filter here, so any
         /// matching ID is returned.
         /// </summary>
-        public static DataAccess _RetrieveCodeProvinceByID(TableSystemConstants _systemConstants, string _codeProvinceID)
+        public static Utility.Entity.DataAccess _RetrieveCodeProvinceByID(TableSystemConstants _systemConstants, string _codeProvinceID)
         {
             // Validated before the data access is set up, so a malformed ID throws before the log
             // files are touched.
             _codeProvinceID = _ToSqlNumber(_codeProvinceID);
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeProvince");
 
             _dataAccess._SqlCommandString =
@@ -99,9 +99,9 @@ namespace Utility.Data
         /// <summary>
         /// Returns province columns only, with no join, sorted by province English name.
         /// </summary>
-        public static DataAccess _RetrieveAllOnlyCodeProvince(TableSystemConstants _systemConstants)
+        public static Utility.Entity.DataAccess _RetrieveAllOnlyCodeProvince(TableSystemConstants _systemConstants)
         {
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeProvince");
 
             _dataAccess._SqlCommandString =
@@ -139,7 +139,7 @@ namespace Utility.Data
             _deductibleTaxRate = _ToSqlNumber(_deductibleTaxRate);
             _nonDeductibleTaxRate = _ToSqlNumber(_nonDeductibleTaxRate);
 
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeProvince");
 
             // With no column list, the seven values must follow the table's column order. The tax
@@ -201,7 +201,7 @@ namespace Utility.Data
             _deductibleTaxRate = _ToSqlNumber(_deductibleTaxRate);
             _nonDeductibleTaxRate = _ToSqlNumber(_nonDeductibleTaxRate);
 
-            DataAccess _dataAccess =
+            Utility.Entity.DataAccess _dataAccess =
                 AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "CodeProvince");
 
             _dataAccess._SqlCommandString =

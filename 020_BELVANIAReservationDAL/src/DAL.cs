@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BELVANIA.BusinessCenterData;
 using BELVANIA.Reservation.Model;
 using System.Threading;
 using System.Data;

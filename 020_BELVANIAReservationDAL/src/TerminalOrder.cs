@@ -1,7 +1,5 @@
 using System;
-using BELVANIA.Data.SQLServer;
 using BELVANIA.Business;
-using BELVANIA.CacheData;
 using BELVANIA.Reservation.Model;
 
 namespace BELVANIA.Reservation.DAL

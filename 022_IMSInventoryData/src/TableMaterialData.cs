@@ -12,7 +12,7 @@ namespace IMS.InventoryData
     {
         #region DATA
 
-        public static DataAccess _RetrieveMaterialDataByCategoryIDForEdit(TableSystemConstants _systemConstants, string _categoryID) {
+        public static Utility.Entity.DataAccess _RetrieveMaterialDataByCategoryIDForEdit(TableSystemConstants _systemConstants, string _categoryID) {
             var _elDataAccess = AssignDataBaseInformation._AssignAccessDataBaseData(
                 _systemConstants, "MaterialData");
 
@@ -115,7 +115,7 @@ namespace IMS.InventoryData
             return _elDataAccess;
         }
         
-        public static DataAccess _RetrieveMaterialDataByCategoryID(
+        public static Utility.Entity.DataAccess _RetrieveMaterialDataByCategoryID(
             TableSystemConstants _systemConstants, string _categoryID)
         {
             var _elDataAccess = AssignDataBaseInformation._AssignAccessDataBaseData(
@@ -238,7 +238,7 @@ namespace IMS.InventoryData
         }
 
 
-        public static DataAccess _RetrieveMaterialData(
+        public static Utility.Entity.DataAccess _RetrieveMaterialData(
             TableSystemConstants _systemConstants)
         {
             var _elDataAccess = AssignDataBaseInformation._AssignAccessDataBaseData(
@@ -337,7 +337,7 @@ namespace IMS.InventoryData
             return _elDataAccess;
         }
 
-        public static DataAccess GetPriceTypesByProduct(TableSystemConstants _systemConstants,int ProductID)
+        public static Utility.Entity.DataAccess GetPriceTypesByProduct(TableSystemConstants _systemConstants,int ProductID)
         {
             StringBuilder sb = new StringBuilder();
 
@@ -356,7 +356,7 @@ namespace IMS.InventoryData
         }
 
 
-        public static DataAccess _RetrieveMaterialDataUnitConversionByMaterialID(int MaterialID,
+        public static Utility.Entity.DataAccess _RetrieveMaterialDataUnitConversionByMaterialID(int MaterialID,
             TableSystemConstants _systemConstants)
         {
             var _elDataAccess = AssignDataBaseInformation._AssignAccessDataBaseData(
@@ -404,7 +404,7 @@ namespace IMS.InventoryData
 
 
 
-        public static DataAccess _RetrieveMaterialDataUnitConversionByMaterialID(int MaterialID,
+        public static Utility.Entity.DataAccess _RetrieveMaterialDataUnitConversionByMaterialID(int MaterialID,
            int InvUnitID,int RecipeUnitID,
             TableSystemConstants _systemConstants)
         {
@@ -449,7 +449,7 @@ namespace IMS.InventoryData
         }
 
 
-        public static DataAccess _RetrieveMaterialDataVariateIDByMaterialDataID(
+        public static Utility.Entity.DataAccess _RetrieveMaterialDataVariateIDByMaterialDataID(
             TableSystemConstants _systemConstants, string _materialDataID)
         {
             var _elDataAccess = AssignDataBaseInformation._AssignAccessDataBaseData(
@@ -699,7 +699,7 @@ namespace IMS.InventoryData
         
 
         private static void _ReplaceValueToField(
-            DataAccess _elDataAccess, MaterialData _elMaterialData)
+            Utility.Entity.DataAccess _elDataAccess, MaterialData _elMaterialData)
         {
             _elDataAccess._SqlCommandString
                 = _elDataAccess._SqlCommandString.Replace(
@@ -997,7 +997,7 @@ namespace IMS.InventoryData
 
 
         private static void _ReplaceInventoryUnitConversionValueToField(
-            DataAccess _elDataAccess, InventoryUnitConversion _elMaterialData)
+            Utility.Entity.DataAccess _elDataAccess, InventoryUnitConversion _elMaterialData)
         {
             _elDataAccess._SqlCommandString
                 = _elDataAccess._SqlCommandString.Replace(

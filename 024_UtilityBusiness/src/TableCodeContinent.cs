@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Utility.Entity;
-using Utility.Data;
 using System.Windows.Forms;
 
 namespace Utility.Business

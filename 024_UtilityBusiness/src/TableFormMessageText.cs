@@ -3,7 +3,6 @@ using System.Linq;
 
 using System.Data;
 
-using Utility.Data;
 using Utility.Entity;
 using System.Drawing;
 namespace Utility.Business

@@ -14,7 +14,6 @@ namespace BELVANIA.PrintEnginee
     using System.Diagnostics;
     using BELVANIA.ConnectionPool;
     using BELVANIA.Business;
-    using BELVANIA.Data.SQLServer;
 
     /// <summary>
     /// Lists queued print jobs and reconciles the grid with the database every 500 ms. It also

@@ -10,9 +10,7 @@ using BELVANIA.Data;
 using BELVANIA.Business;
 using BELVANIA.ConnectionPool;
 using BELVANIA.Business.MTermEngine;
-using BELVANIA.Business.Terminal;
 using BELVANIA.Business.GiftCardService;
-using BELVANIA.CacheData;
 using System.Drawing.Printing;
 
 

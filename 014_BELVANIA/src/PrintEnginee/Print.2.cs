@@ -10,12 +10,8 @@ using BELVANIA.Business.GiftCardService;
 using System.Text.RegularExpressions;
 using BELVANIA.Business;
 using System.Windows.Forms;
-using BELVANIA.Business.Terminal.TPPOSTerminal;
-using BELVANIA.Business.Terminal.TPPOSTerminal.ReceiptStyle;
 using System.Data.SqlClient;
 using BELVANIA.ConnectionPool;
-using BELVANIA.Business.LanguageService;
-using BELVANIA.Business.Terminal.TPPOSTerminal.ReceiptStyle.SHIJI828K510L;
 
 namespace BELVANIA.PrintEnginee
 {

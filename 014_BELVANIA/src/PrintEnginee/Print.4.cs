@@ -5,13 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.Business.GroupService;
-using BELVANIA.Business.Terminal;
-using BELVANIA.Language;
-using BELVANIA.Business.TMFee;
-using BELVANIA.Business.TMFee.Model;
 using System.Linq;
-using BELVANIA.Business.Charges;
 using System.Drawing.Text;
 namespace BELVANIA.PrintEnginee
 {

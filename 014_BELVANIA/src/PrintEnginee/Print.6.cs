@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Drawing.Text;
 using BELVANIA.Business;
-using BELVANIA.Business.Warehouse;
-using BELVANIA.Data.SQLServer;
 using BELVANIA.PrintEnginee;
 
 using System.Data.SqlClient;

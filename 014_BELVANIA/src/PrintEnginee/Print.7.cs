@@ -1,7 +1,6 @@
 using BELVANIA.Business;
 using BELVANIA.Business.GiftCardService;
 using BELVANIA.Business.MTermEngine;
-using BELVANIA.Business.Terminal;
 using BELVANIA.ConnectionPool;
 using BELVANIA.Data;
 using System;

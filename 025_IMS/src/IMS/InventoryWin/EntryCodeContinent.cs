@@ -3,15 +3,10 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using IMS;
-using IMS.Utility;
-using IMS.Utility.Entity;
+using Utility.Entity;
 
-using IMS.Article;
-using IMS.Article.Entity;
 
-using IMS.Utility.Business;
-using IMS.Utility.GUI;
+using Utility.Business;
 
 namespace IMS.InventoryWin
 {

@@ -7,20 +7,20 @@ namespace IMS.InventoryWin
 {
     public partial class FrmProvince : Form
     {
-        private IMS.Utility.Entity.TableSystemConstants _systemConstants = null;
+        private Utility.Entity.TableSystemConstants _systemConstants = null;
         private System.Data.DataTable _textDataTable = new System.Data.DataTable();
-        private IMS.Utility.Entity.ProgressModes.Modes _progressMode;
+        private Utility.Entity.ProgressModes.Modes _progressMode;
         private System.Data.DataRow _dataRow = null;
         private int _currentListBoxIndex = -1;
 
-        public FrmProvince(IMS.Utility.Entity.TableSystemConstants _systemConstants)
+        public FrmProvince(Utility.Entity.TableSystemConstants _systemConstants)
         {
             InitializeComponent();
             BELVANIA.Language.Set(this);
             this._systemConstants = _systemConstants;
             this._systemConstants._ClassName = "EntryCodeProvince";
         }
-        public FrmProvince(IMS.Utility.Entity.TableSystemConstants _systemConstants, System.Data.DataRow DtRow)
+        public FrmProvince(Utility.Entity.TableSystemConstants _systemConstants, System.Data.DataRow DtRow)
         {
             InitializeComponent();
             BELVANIA.Language.Set(this);
@@ -32,10 +32,10 @@ namespace IMS.InventoryWin
         private void EntryCodeContinent_Load(object sender, EventArgs e)
         {
             string _errorMessage =
-                IMS.Utility.Business.TableCodeNation._RetrieveCodeNationToComboBox(this._systemConstants, comboBoxCodeNation);
+                Utility.Business.TableCodeNation._RetrieveCodeNationToComboBox(this._systemConstants, comboBoxCodeNation);
             if (_errorMessage != null)
             {
-                IMS.Utility.Business.PopupMessageBox._PopUpMessageProgressStop(this.Text.ToString(),
+                Utility.Business.PopupMessageBox._PopUpMessageProgressStop(this.Text.ToString(),
                                                                                _errorMessage.ToString());
                 this.Dispose(true);
             }
@@ -45,7 +45,7 @@ namespace IMS.InventoryWin
 
         private void buttonNew_Click(object sender, EventArgs e)
         {
-            this._progressMode = IMS.Utility.Entity.ProgressModes.Modes.New;
+            this._progressMode = Utility.Entity.ProgressModes.Modes.New;
 
             if (this.comboBoxCodeNation.Items.Count > 0) this.comboBoxCodeNation.SelectedIndex = 0;
             this.textBoxChineseProvince.Text = this.textBoxEnglishProvince.Text = "";
@@ -54,7 +54,7 @@ namespace IMS.InventoryWin
         }
         private void buttonEdit_Click(object sender, EventArgs e)
         {
-            this._progressMode = IMS.Utility.Entity.ProgressModes.Modes.Edit;
+            this._progressMode = Utility.Entity.ProgressModes.Modes.Edit;
 
             Int16 _CodeNationID = System.Convert.ToInt16(_dataRow["CodeNationID"].ToString());
             for (int i = 0; i < this.comboBoxCodeNation.Items.Count; i++)
@@ -124,7 +124,7 @@ namespace IMS.InventoryWin
             bool _flagNew = false;
             string _CodeProvinceID = "0";
 
-            if (this._progressMode == IMS.Utility.Entity.ProgressModes.Modes.New)
+            if (this._progressMode == Utility.Entity.ProgressModes.Modes.New)
             {
                 _flagNew = true;
             }
@@ -137,7 +137,7 @@ namespace IMS.InventoryWin
             string _CodeNationID = this.comboBoxCodeNation.SelectedValue.ToString();
 
 
-            string _errorMessage = IMS.Utility.Business.EntryProcess._EntryCodeProvince_SaveToCodeProvince(_systemConstants, _CodeProvinceID, _CodeNationID, this.textBoxEnglishProvince.Text.ToString(), this.textBoxChineseProvince.Text.ToString(), _flagNew);
+            string _errorMessage = Utility.Business.EntryProcess._EntryCodeProvince_SaveToCodeProvince(_systemConstants, _CodeProvinceID, _CodeNationID, this.textBoxEnglishProvince.Text.ToString(), this.textBoxChineseProvince.Text.ToString(), _flagNew);
             if (_errorMessage == null)
             {
                 this.DialogResult = DialogResult.OK;

@@ -86,7 +86,7 @@ namespace IMS.InventoryBusiness
         public static DataTable _GetInvoiceByDateAndSupplier(Utility.Entity.TableSystemConstants _systemConstants, DateTime _Date, int _SupplierID, out string _errorMessage)
         {
 
-            IMS.Utility.Entity.DataAccess _elDataAccess = InventoryData.TableInvoiceData._GetInvoiceByDateAndSupplierID(_systemConstants, _Date, _SupplierID);
+            Utility.Entity.DataAccess _elDataAccess = InventoryData.TableInvoiceData._GetInvoiceByDateAndSupplierID(_systemConstants, _Date, _SupplierID);
             // The error message is passed out whatever happens, and a table may still be returned
             // alongside it.
             _errorMessage = _elDataAccess._ErrorMessage;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Utility.Entity;
 using Utility.Business;
-using INV.Language;
+using TableSupplierData = IMS.InventoryData.TableSupplierData;
 using IMS.InventoryEntity;
 using IMS.InventoryData;
 
@@ -347,7 +347,7 @@ public class EntrySupplierData {
     ///Save all data into SupplierData
     ///</summary>
     public static string _SaveToCodeSupplierData( TableSystemConstants _systemConstants,
-        ProgressModes.Modes _modes, TableSupplierData _elTableSupplierData){
+        ProgressModes.Modes _modes, IMS.InventoryEntity.TableSupplierData _elTableSupplierData){
 
         string _return = null;
         // As with categories, every mode except INSERT goes to _UpdateSupplierData. The returned

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BELVANIA;
-using UBL;
 
 using System.Data;
 using Utility.Entity;
-using Utility.Part;
 using IMS.InventoryBusiness;
 using IMS.InventoryEntity;
 

@@ -3,12 +3,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using BELVANIA;
-using BELVANIA.Utility;
 using BELVANIA.Business;
 
 using IMS.InventoryBusiness;
 
-using IMS.Utility.Entity;
+using Utility.Entity;
 
 namespace IMS.InventoryWin.Material
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Linq;
-using IMS.BasicData;
 using IMS.InventoryBusiness;
 using IMS.InventoryData;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Utility.Security;
-using Utility_Export;
 
 namespace IMS.InventoryWin.Supplier
 {

@@ -2,15 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 
-using Utility.Web.ErrorHelp;
-using Utility.Entity.Procedure;
-using Utility.OperationService;
 using Utility.Entity;
-using Utility.Entity.Information;
-using Utility.Entity.Procedure.Login;
-using Utility.Entity.Table;
-using Utility.Entity.Table.Production;
-using Utility.Entity.Table.Supplier;
 
 namespace IMS.InventoryWin.Supplier
 {
