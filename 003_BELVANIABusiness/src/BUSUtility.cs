@@ -66,7 +66,7 @@ namespace BELVANIA.Business
 
         public static void InfoError(string msg)
         {
-            MessageBox.Show(msg, Language.Language.Get("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(msg, Language.Get("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         #region IP

@@ -263,7 +263,7 @@ namespace BELVANIA.Business
         {
             try
             {
-                ProductCategoryInfo Info = ProductCategoryDAL.Insert(getInfoObject(), TerminalNumber);
+                ProductCategoryInfo Info = ProductCategoryDAL.Insert(getInfoObject());
                 ProductCategory category = null;
                 if (Info != null)
                     return new ProductCategory(Info);

@@ -66,6 +66,16 @@ namespace BELVANIA.Business
         /// 克隆一个订单（在开台之后使用）
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// Clone with copies of the items.
+        /// </summary>
+        public SalesOrder CloneAll()
+        {
+            SalesOrder order = Clone();
+            order.Items = Items.ConvertAll(item => item.Clone());
+            return order;
+        }
+
         public SalesOrder Clone()
         {
             // This is a shallow copy of the header only. Items start empty. TaxDetails,
@@ -1017,7 +1027,7 @@ namespace BELVANIA.Business
 
         public void CalcCustomerPoints()
         {
-            _salesOrderDAO.CalcCustomerPoints();
+            _salesOrderDAO.CalcCustomerPoints(null, this.Id);
         }
 
         public void GetCustomerPoint()
@@ -4113,13 +4123,13 @@ namespace BELVANIA.Business
                 {
                     // The local store is cached application-wide. A null result is not cached, so
                     // the lookup is tried again next time.
-                    object cachedStore = BELVANIA.Business.Cache.Get("Store");
+                    object cachedStore = BELVANIA.Cache.Get("Store");
                     if (cachedStore == null)
                     {
                         relatedStore = new Store().GetLocalStore();
                         if (relatedStore != null)
                         {
-                            BELVANIA.Business.Cache.Set("Store", relatedStore);
+                            BELVANIA.Cache.Set("Store", relatedStore);
                         }
                     }
                     else

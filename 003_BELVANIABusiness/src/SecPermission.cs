@@ -11,6 +11,8 @@ namespace BELVANIA.Business
     [Serializable]
     public class SecPermission
     {
+        public enum PermissionTypes { Read = BELVANIA.Business.PermissionType.Read, Write = BELVANIA.Business.PermissionType.Write, Delete = BELVANIA.Business.PermissionType.Delete, Exec = BELVANIA.Business.PermissionType.Execute }
+
         /// <summary>
         /// Called by the record constructor. It does nothing, so a SecPermission built from a
         /// record holds no other loaded state.

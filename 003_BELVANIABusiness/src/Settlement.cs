@@ -97,6 +97,12 @@ namespace BELVANIA.Business
             set { settlement.SalesOrderID = value; }
         }
 
+        public string PayBarCode
+        {
+            get { return settlement.PayBarCode; }
+            set { settlement.PayBarCode = value; }
+        }
+
         public int UserID
         {
             get { return settlement.UserID; }

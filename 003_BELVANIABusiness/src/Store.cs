@@ -240,7 +240,7 @@ namespace BELVANIA.Business
 				condition = "[FlagBeDeleted] = '0'";
 			else
 				condition += " AND [FlagBeDeleted] = '0'";
-			StoreDAO store = new StoreDAO().GetStoreDAO(condition) ;
+			StoreDAO store = new StoreDAO().GetStoreDAO(null, condition) ;
 			return store != null ? new Store(store) : null ;
 		}
 

@@ -29,7 +29,8 @@ namespace BELVANIA.Business
         Bonus=12,
         Point=13,
         Round=14,
-        WeiXin=15
+        WeiXin=15,
+        Rounded = Round, Moneyless = Round, RedeemPoints = Point
     }
 
     /// <summary>  
@@ -47,6 +48,7 @@ namespace BELVANIA.Business
         /// the two enums only lines up for DineIn through iSales.
         /// </summary>
         Bar = 4,
+        FoodHere = DineIn, TakeAway = TakeOut, Pickup = TakeOut,
     }
     /// <summary>  
     /// 点餐模式
@@ -77,7 +79,8 @@ namespace BELVANIA.Business
         Ordering = 1,
         Sent = 2,
         PreChecked = 3,
-        CheckOut = 4
+        CheckOut = 4,
+        Merged = 5
     }
     /// <summary>
     /// 配置项数值类型
@@ -87,7 +90,8 @@ namespace BELVANIA.Business
         String = 0,
         Integer = 1,
         Decimal = 2,
-        Boolean = 3
+        Boolean = 3,
+        Normal = String
     }
 
 
@@ -116,7 +120,10 @@ namespace BELVANIA.Business
         Modifier = 0x2,
         WithModifier = 0x4,
         Combo = 0x8,
-        InCombo = 0x10
+        InCombo = 0x10,
+        Combo_Item = InCombo, ComboSelection = InCombo,
+        // product type codes (Product.ProductTypeCodeID) the print engine compares
+        Service = 3, OpenItem = 4, Weight = 5, TimeItem = 7
     }
     /// <summary>
     /// 操作权限类型

@@ -371,15 +371,15 @@ namespace BELVANIA
             }
             else
             {
-                // A blank IP address selects the server name. Otherwise the TCP network library is
-                // used with the configured data source.
+                // A blank IP address selects the server name. Otherwise the configured data source is
+                // used.
                 if (_elDataAccess._ServerIPAddress.Trim().Length == 0)
                 {
                     _strDataBaseConnectString = "server = " + _elDataAccess._ServerName + "; user id = " + _elDataAccess._UserID + "; password =" + _elDataAccess._UserPassword + "; enlist        = true ; pooling       = true ; connection lifetime =  300; packet size   = 1000 ; max pool size = 30 ; min pool size = 5";
                 }
                 else
                 {
-                    _strDataBaseConnectString = "Network Library=DBMSSOCN ;Data Source    = " + _elDataAccess._DataSource + "; user id       =    " + _elDataAccess._UserID + "; password      =   " + _elDataAccess._UserPassword + "; enlist        = true ; pooling       = true ; connection lifetime =  300; packet size   = 1000 ; max pool size = 30 ; min pool size = 5";
+                    _strDataBaseConnectString = "Data Source    = " + _elDataAccess._DataSource + "; user id       =    " + _elDataAccess._UserID + "; password      =   " + _elDataAccess._UserPassword + "; enlist        = true ; pooling       = true ; connection lifetime =  300; packet size   = 1000 ; max pool size = 30 ; min pool size = 5";
                 }
             }
 

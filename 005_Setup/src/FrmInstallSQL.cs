@@ -14,8 +14,6 @@ using System.Management;
 using System.Security.Principal;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
-using Microsoft.Win32;
-using System.Runtime.InteropServices;
 using Setup.Properties;
 using System.Configuration;
 namespace Setup
@@ -503,7 +501,7 @@ namespace Setup
 			if (string.Equals(WmiInstanceName,string.Empty))
 			{
 				WriteLog("Cannot find sql server Namespace...");
-				return InstanceList;
+				return SqlBrowser.LocalInstances();
 			}
 			string Query = string.Format(@"select * from SqlServiceAdvancedProperty where SQLServiceType = 1 and PropertyName = 'instanceID'");
 			ManagementObjectSearcher searcherEngines = new ManagementObjectSearcher(WmiInstanceName, Query);
@@ -541,7 +539,7 @@ namespace Setup
 					result.Add(instance["Name"].ToString());
 				}
 			}
-			catch (ManagementException mex)
+			catch (Exception mex)
 			{
 				WriteLog("Enumerate all WMI instances of __namespace WMI class...err:"+mex.Message);                       
 			}
@@ -675,7 +673,8 @@ namespace Setup
 				WriteLog("Update Terminal info successfuly.");
 
 				#region
-				string logPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +"\\Velrebex.dll";
+				string logPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +"\\Velrebex\\Velrebex.dll";
+				Directory.CreateDirectory(logPath.Remove(logPath.LastIndexOf('\\')));
 				if(System.IO.File.Exists(logPath))
 				{
 					System.IO.File.Delete(logPath);

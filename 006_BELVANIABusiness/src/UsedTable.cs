@@ -278,7 +278,7 @@ namespace BELVANIA.Business
         private UsedTable insertByBack()
         {
             // Exceptions from the data layer are not caught here. They reach the caller.
-            int res = new UsedTableDAL().InsertByBack(getInfoObject());
+            UsedTableInfo res = new UsedTableDAL().InsertByBack(getInfoObject());
             return this;
         }
 
@@ -287,7 +287,7 @@ namespace BELVANIA.Business
         /// </summary>
         private UsedTable insert()
         {
-            int res = new UsedTableDAL().Insert(getInfoObject());
+            UsedTableInfo res = new UsedTableDAL().Insert(getInfoObject());
             return this;
         }
         /// <summary>
@@ -298,7 +298,7 @@ namespace BELVANIA.Business
             // Any failure turns into false, and nothing is logged.
             try
             {
-                int res = new UsedTableDAL().Insert(getInfoObject());
+                UsedTableInfo res = new UsedTableDAL().Insert(getInfoObject());
                 return true;
             }
             catch

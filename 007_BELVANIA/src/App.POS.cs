@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ThoughtWorks.QRCode.Codec;
 using BELVANIA.Instruction;
 using System.Threading;
 using BELVANIA.POS;
@@ -15,11 +14,7 @@ using BELVANIA.Business.Terminal;
 using System.Data;
 using System.Net.Sockets;
 using System.Web;
-using DevComponents.DotNetBar;
 
-using Microsoft.Reporting.WinForms;
-using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Metro;
 using BELVANIA.FloorPlan.Commom;
 using BELVANIA.Reservation.Model;
 using BELVANIA.Properties;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
 using BELVANIA.Business;
 
 namespace BELVANIA

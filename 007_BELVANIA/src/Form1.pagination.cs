@@ -15,15 +15,8 @@ namespace BELVANIA
     using System.Data;
     using System.Data.SqlClient;
     using System.Resources;
-    using System.Runtime.Remoting.Metadata.W3cXsd2001;
-    using System.Runtime.Remoting.Messaging;
     using System.Windows.Forms;
-    using Business.USAePay;
-    using Business.USAePays;
-    using Business.Vital;
     using ConnectionPool;
-    using Instruction.Converter;
-    using Forms.POS.Payment.Uxpos;
 
     public partial class POSFormBar : System.Windows.Forms.Form
     {

@@ -1,4 +1,3 @@
-using App.Uti;
 using BELVANIA.Business;
 using BELVANIA.Data;
 using BELVANIA.ValnoLor;

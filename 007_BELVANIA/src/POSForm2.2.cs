@@ -2,10 +2,6 @@ using System;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Data;
-using DevComponents.DotNetBar.Controls;
-using ManagedConnect;
-using MTerm;
-using MTerm.Component;
 
 using BELVANIA.Forms.Controls;
 using BELVANIA.Business.MTermEngine;
@@ -13,7 +9,6 @@ using BELVANIA.Reservation.Model;
 using BELVANIA.Web;
 using BELVANIA.Reservation.BL;
 using BELVANIA.Language;
-using DevComponents.DotNetBar.Metro;
 using BELVANIA.OrderHistory;
 
 namespace BELVANIA

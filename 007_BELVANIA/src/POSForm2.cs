@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Namtuk;
 using BELVANIA.Business;
 using BELVANIA.Forms.Controls;
 using BELVANIA.Instruction;

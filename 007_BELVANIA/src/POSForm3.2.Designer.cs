@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Namtuk.MyCommandButtonNET;
+using static Namtuk.MyCommandButtonNET;
 namespace BELVANIA
 {
     partial class POSForm3

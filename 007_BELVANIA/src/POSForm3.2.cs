@@ -12,7 +12,6 @@ using BELVANIA.Receipt;
 using BELVANIA.Business.GroupSale;
 using BELVANIA.BarCode;
 using PosException = BELVANIA.POS.Exception;
-using Namtuk;
 
 namespace BELVANIA
 {

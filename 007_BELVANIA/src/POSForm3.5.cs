@@ -11,8 +11,7 @@ using BELVANIA.Business.Terminal;
 using BELVANIA.Data;
 using BELVANIA.Data.SQLServer;
 using BELVANIA.Language;
-using Microsoft.PointOfService;
-using Namtuk.MyCommandButtonNET;
+using static Namtuk.MyCommandButtonNET;
 using Print;
 
 

@@ -7,13 +7,11 @@ using BELVANIA.Business.Utilities;
 using BELVANIA.Data;
 using BELVANIA.Data.SQLServer;
 using BELVANIA.Language;
-using MessageFilter;
 using System;
 using System.Drawing;
 using System.Media;
 using System.Windows.Forms;
-using ThoughtWorks.QRCode.Codec;
-using Namtuk.MyCommandButtonNET;
+using static Namtuk.MyCommandButtonNET;
 
 namespace BELVANIA
 {

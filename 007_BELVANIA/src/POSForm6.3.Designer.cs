@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Namtuk.MyCommandButtonNET;
+using static Namtuk.MyCommandButtonNET;
 
 namespace BELVANIA
 {

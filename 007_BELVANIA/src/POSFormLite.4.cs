@@ -1,5 +1,4 @@
 using System;
-using System.Data.OleDb;
 using System.Drawing;
 
 using System.Windows.Forms;
@@ -17,57 +16,24 @@ namespace BELVANIA
 {
     public partial class POSFormLite : System.Windows.Forms.Form
     {
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnPrint;
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnSplit;
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnPay;
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnExit;
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnOther;
         /// <summary>
         /// Shows "$0.00" until the form writes the order total.
         /// </summary>
-        private System.Windows.Forms.Label lblTotal;
-        private System.Windows.Forms.Panel pnlTotal;
 
         /// <summary>
         /// A label used as a tap target through its Click handler; it starts at "0" until the form
         /// sets it.
         /// </summary>
-        private System.Windows.Forms.Label lblGust;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnChangeServer;
 		/// <summary>
 		/// Also clickable through LblCustomer_Click, not only a display field.
 		/// </summary>
-		private System.Windows.Forms.Label LblCustomer;
 
         /// <summary>
         /// The four 96-px quantity buttons sit at x = 1, 96, 191 and 286, each overlapping its
         /// neighbour by one pixel, so the row ends at 286 + 96 = 382 inside the 383-px pnlTotal.
         /// </summary>
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnNuims;
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnUp;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnDown;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnAdd;
-        private System.Windows.Forms.Panel pnlOther;
 
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnChangeSeat;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnService;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderGuest;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderChangeServer;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderPriority;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderAddNew;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnHoldOrder;
-		private Namtuk.MyCommandButtonNET.MyCommandButton BtnCustomers;
-		private Namtuk.MyCommandButtonNET.MyCommandButton BtnOrderPrintList;
-        private System.Windows.Forms.GroupBox gbOrder;
-        private System.Windows.Forms.GroupBox gbItem;
         private System.Windows.Forms.GroupBox gbTransaction;
-        private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderTips;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderChangeUser;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderMarkSent;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderHoldTime;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderReprint;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnOrderRepeat;
-		private Namtuk.MyCommandButtonNET.MyCommandButton btnDelOrder;
 		private Namtuk.MyCommandButtonNET.MyCommandButton btnClearQuantity;
 		private Namtuk.MyCommandButtonNET.MyCommandButton btnDelItem;
 		private Namtuk.MyCommandButtonNET.MyCommandButton btnEditItem;

@@ -19,9 +19,7 @@ using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
-using Org.BouncyCastle.Utilities.Encoders;
 using System.Security.Cryptography;
-using System.IO.IsolatedStorage;
 
 namespace BELVANIA
 {

@@ -9,7 +9,6 @@ using System.IO;
 
 using System.Reflection;
 
-using IWshRuntimeLibrary;
 
 using BELVANIA.Data;
 

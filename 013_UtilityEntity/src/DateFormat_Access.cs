@@ -74,7 +74,8 @@ namespace Utility.Entity
 			Currency,
 			Fixed_point,
 			Number,
-			Percent
+			Percent,
+			Fixedpoint = Fixed_point, NumberThousand = Number, Percentage = Percent
 		}
 
 		public enum _integerFormatSpecifier
@@ -83,7 +84,8 @@ namespace Utility.Entity
 			Decimal,
 			Fixed_point,
 			Number,
-			Percent
+			Percent,
+			ScientificNoTation = Fixed_point, NumberThousand = Number, Percentage = Percent
 		}
 
 		private NumericFormatSpecifier numericFormatSpecifier;
@@ -153,7 +155,8 @@ namespace Utility.Entity
 
 		public enum Modes
 		{
-			New, Edit, View, Delete, Insert, Copy, Cut, Past
+			New, Edit, View, Delete, Insert, Copy, Cut, Past, Undefined, Normal, _NonProgress,
+			AddMode = New, Add = New, ADD = New, EditMode = Edit, EDIT = Edit, EditButtonPush = Edit, INSERT = Insert
 		}
 
 		public ProgressModes()

@@ -186,7 +186,7 @@ namespace Utility.Entity
             {
                 // Without an address, _DBServerName becomes the Data Source. These properties read
                 // the same fields as the branch above.
-                _returnValue = "Network Library=DBMSSOCN ;Data Source    = " + _DBServerName + "; user id       =    " + _DBUserID + "; password      =   " + _DBPassword + "; DataBase =" + databaseName + "; enlist        = true ; pooling       = true ; connection lifetime =  300; packet size   = 1000 ; max pool size = 30 ; min pool size = 5";
+                _returnValue = "Data Source    = " + _DBServerName + "; user id       =    " + _DBUserID + "; password      =   " + _DBPassword + "; DataBase =" + databaseName + "; enlist        = true ; pooling       = true ; connection lifetime =  300; packet size   = 1000 ; max pool size = 30 ; min pool size = 5";
             }
 
             return _returnValue;

@@ -16,6 +16,7 @@ using BELVANIA.Business.GiftCardService;
 using BELVANIA.Data;
 using BELVANIA.Common;
 using BridaVo.VelrebexServer;
+using Utility = BELVANIA.Business.Utility;
 
 namespace Velrebex
 {

@@ -740,8 +740,7 @@ namespace Utility.Data
 				else
 				{
 					_connectionString = 
-							  "Network Library=DBMSSOCN " + ";"
-							+ "Data Source    = " + _elDataAccess._DataSource + "; "
+							"Data Source    = " + _elDataAccess._DataSource + "; "
 							+ "user id       =    " + _elDataAccess._UserID + "; "
 							+ "password      =   " + _elDataAccess._UserPassword + "; "
 							+ "enlist        = true ; pooling       = true ; connection lifetime =  300; packet size   = 1000 ; max pool size = 30 ; min pool size = 5"

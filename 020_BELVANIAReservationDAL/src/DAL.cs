@@ -359,7 +359,7 @@ namespace BELVANIA.Reservation.DAL
                     Sql.Connection = Conn;
                     Sql.CmdText = CmdText;
                     Sql.Param("@now", DateTime.Now.AddDays(-7));
-                    Sql.Param("@OrderID", OrderID + "%");
+                    Sql.Param("@OrderID", OrderID + "%", 50);
                     Dr = Sql.RowsList();
                     if (Dr.Count > 0)
                         break;

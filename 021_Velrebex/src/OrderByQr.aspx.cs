@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 
 using System.Text;
 using System.Data;
-using System.Data.OleDb;
 using System.Data.SqlClient;
 
 using System.Configuration;

@@ -10,7 +10,6 @@ namespace Velrebex
     using Microsoft.International.Converters.TraditionalChineseToSimplifiedConverter;
     using Microsoft.International.Converters.PinYinConverter;
     using System.Text.RegularExpressions;
-    using Microsoft.International.Converters;
 
     public class wx : System.Web.UI.Page
     {

@@ -4,6 +4,7 @@ using System;
 using System.Text;
 
 using Utility.Data;
+using DataAccess = Utility.Data.DataAccess;
 using Utility.Entity;
 
 namespace IMS.InventoryData

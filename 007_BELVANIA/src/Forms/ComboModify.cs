@@ -8,7 +8,6 @@ using System.Drawing;
 using BELVANIA.Forms.POS;
 using BELVANIA.Validation;
 using BELVANIA.Business;
-using BELVANIA.CommandButtonNET;
 namespace BELVANIA.Forms
 {
     public partial class ComboModify : Form

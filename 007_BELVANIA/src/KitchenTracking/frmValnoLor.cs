@@ -10,8 +10,6 @@ using System.Data.SqlClient;
 using System.Threading;
 using System.Collections;
 using System.Media;
-using BELVANIA_UI2;
-using ImsFpDesigner;
 using BELVANIA.Data;
 using BELVANIA.Business;
 using BELVANIA.Data.SQLServer;

@@ -10,8 +10,6 @@ using BELVANIA.Data.SQLServer;
 using BELVANIA.Forms;
 using BELVANIA.Business.Terminal;
 using BELVANIA.Forms.Controls;
-using Microsoft.PointOfService;
-using Namtuk;
 
 
 namespace BELVANIA.QuickMeal

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 using BELVANIA.Data;
 using BELVANIA.Forms;
@@ -14,7 +13,6 @@ using BELVANIA.Business;
 using BELVANIA.ValnoLor;
 using BELVANIA.Forms.Controls;
 
-using DevComponents.DotNetBar;
 using BELVANIA.CacheData;
 using BELVANIA.Instruction;
 using BELVANIA.Model;

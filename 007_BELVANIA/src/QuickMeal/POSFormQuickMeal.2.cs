@@ -18,7 +18,6 @@ using BELVANIA.Forms.Delivery;
 using BELVANIA.Properties;
 using System.Data.SqlClient;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace BELVANIA.QuickMeal
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Namtuk.ButtonFactory;
 using System.Data;
 using System.Drawing;
 using System.Text;

@@ -7,8 +7,6 @@ using BELVANIA.Forms.Controls;
 using BridaVo;
 using System.Drawing;
 using System.IO;
-using System.Runtime.InteropServices;
-using ThoughtWorks.QRCode.Codec;
 using BELVANIA.CardReader;
 using BELVANIA.Properties;
 

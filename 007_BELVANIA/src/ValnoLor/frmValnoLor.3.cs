@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using ImsFpDesigner;
 using System.Data;
-using Ims.Plugin.ClientInterface;
 
 using BELVANIA.Business;
 using BELVANIA.Data;

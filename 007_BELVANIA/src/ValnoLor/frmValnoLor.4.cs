@@ -6,12 +6,10 @@ using System.Data.SqlClient;
 using System.Data;
 using System.IO;
 using System.Net.Sockets;
-using Microsoft.PointOfService;
 using System.Media;
 
 using BELVANIA.Business;
 using BELVANIA.Data;
-using ImsFpDesigner;
 using BELVANIA.Forms;
 using System.Linq;
 using BELVANIA.Language;
@@ -19,7 +17,6 @@ using BELVANIA.CacheData;
 using BELVANIA.ConnectionPool;
 using BELVANIA.Business.MTermEngine.Models;
 
-using PosEvent = Microsoft.PointOfService.Event;
 
 namespace BELVANIA.ValnoLor
 {

@@ -1,6 +1,5 @@
 using BELVANIA.Business;
 using BELVANIA.Language;
-using Namtuk.MyCommandButtonNET;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -8,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BELVANIA.ValnoLor.Froms;
 using BELVANIA.ValnoLor.UserControls;
-using Velrebex.ODBC.SQLServer;
 using BELVANIA.FloorPlan;
 using BELVANIA.FloorPlan.Froms;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using CCWin.SkinControl;
-using DevComponents.DotNetBar;
 using BELVANIA.BaseData.Barcode;
 using BELVANIA.BaseData.DeliveryLink;
 using BELVANIA.BaseData.Meituan;
@@ -18,10 +16,6 @@ using BELVANIA.Print;
 using BELVANIA.Report;
 using BELVANIA.Reservation.Business;
 using BELVANIA.Reservation.Model.Static;
-using Microsoft.PointOfService;
-using Namtuk.Win.Controls;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using System;
 using System.Collections;
 using System.Collections.Generic;

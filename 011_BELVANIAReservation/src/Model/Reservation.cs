@@ -105,7 +105,7 @@ namespace BELVANIA.Reservation.Model
         {
             // Gives the guest count, then the Language.Get text for "Reservation.People", then the
             // time from Data.DateTimeToString.
-            return _NumberOfPeople + BELVANIA.Language.Language.Get("Reservation.People", " People @ ") + Data.DateTimeToString(_ReservationTime);
+            return _NumberOfPeople + BELVANIA.Language.Get("Reservation.People", " People @ ") + Data.DateTimeToString(_ReservationTime);
         }
 
         public string GetWay()
@@ -119,7 +119,7 @@ namespace BELVANIA.Reservation.Model
             // Any other value throws IndexOutOfRangeException.
             string[] way = { "Phone", "Web", "Email", "Delivery", "Net Sales" };
             // Spaces are removed for the key only, so 4 looks up "Reservation.Way.NetSales".
-            return Language.Language.Get("Reservation.Way." + way[Way].Replace(" ", ""), way[Way]);
+            return Language.Get("Reservation.Way." + way[Way].Replace(" ", ""), way[Way]);
         }
 
         /// <summary>
@@ -133,8 +133,8 @@ namespace BELVANIA.Reservation.Model
 
         public string[] GetStatus()
         {
-            string[] status = { Language.Language.Get("Reservation.Status.New", "New"), Language.Language.Get("Reservation.Status.Cancel", "Cancel"), 
-                                  Language.Language.Get("Reservation.Status.Pending", "Pending"), Language.Language.Get("Reservation.Status.Spent", "Spent")};
+            string[] status = { Language.Get("Reservation.Status.New", "New"), Language.Get("Reservation.Status.Cancel", "Cancel"), 
+                                  Language.Get("Reservation.Status.Pending", "Pending"), Language.Get("Reservation.Status.Spent", "Spent")};
             return status;
         }
     }

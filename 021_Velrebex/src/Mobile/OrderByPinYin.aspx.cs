@@ -16,7 +16,6 @@ using BELVANIA.Business;
 using BELVANIA.BusinessLogic;
 using BELVANIA.UiLogic;
 using Microsoft.International.Converters.PinYinConverter;
-using Edocs4_5.CacheData;
 using System.Text.RegularExpressions;
 using Microsoft.International.Converters.TraditionalChineseToSimplifiedConverter;
 

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Microsoft.International.Converters.TraditionalChineseToSimplifiedConverter;
-using Microsoft.International.Converters.PinYinConverter;
 
 namespace Wx
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Data;
-using System.Windows.Forms.DataVisualization.Charting;
 using BELVANIA.Business.Terminal;
 using System.Drawing;
 

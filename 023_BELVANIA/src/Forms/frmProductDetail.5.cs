@@ -5,7 +5,6 @@ using System.Drawing;
 using BELVANIA.Business;
 using BELVANIA.ConnectionPool;
 using BELVANIA.Language;
-using System.Data.OleDb;
 using BELVANIA.Data.SQLServer;
 using System.Data;
 using BELVANIA.Data;

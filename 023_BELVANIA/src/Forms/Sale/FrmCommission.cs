@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using System.Resources;
-using System.Security.AccessControl;
 using BELVANIA.Business;
 using BELVANIA.Printing;
 using BELVANIA.Data;

@@ -170,7 +170,7 @@ namespace BELVANIA.Data
             List<ReportParameterDAO> reportParameterList = new List<ReportParameterDAO>();
             string connectionString = null;
 
-            bool isExists = BELVANIA.Language.IsExistsDataBase(ref connectionString);
+            bool isExists = BELVANIA.Language.IsExistsDataBase(out connectionString);
 
             SqlConnection cnn = new SqlConnection(connectionString);
             if (cnn != null)
@@ -218,7 +218,7 @@ namespace BELVANIA.Data
 
             List<ReportParameterDAO> reportParameterList = new List<ReportParameterDAO>();
             string connectionString = null;
-            bool isExists = BELVANIA.Language.IsExistsDataBase(ref connectionString);
+            bool isExists = BELVANIA.Language.IsExistsDataBase(out connectionString);
 
             SqlConnection cnn = new SqlConnection(connectionString);
             if (cnn != null)
@@ -266,7 +266,7 @@ namespace BELVANIA.Data
 
             ReportParameterDAO reportParameter = null;
             string connectionString = null;
-            bool isExists = BELVANIA.Language.IsExistsDataBase(ref connectionString);
+            bool isExists = BELVANIA.Language.IsExistsDataBase(out connectionString);
 
             SqlConnection cnn = new SqlConnection(connectionString);
             if (cnn != null)
@@ -304,7 +304,7 @@ namespace BELVANIA.Data
 
             bool exists = false;
             string connectionString = null;
-            bool isExists = BELVANIA.Language.IsExistsDataBase(ref connectionString);
+            bool isExists = BELVANIA.Language.IsExistsDataBase(out connectionString);
 
             SqlConnection cnn = new SqlConnection(connectionString);
             if (cnn != null)
@@ -355,7 +355,7 @@ namespace BELVANIA.Data
 
             string sqlCommand = sbSql.ToString();
             string connectionString = null;
-            bool isExists = BELVANIA.Language.IsExistsDataBase(ref connectionString);
+            bool isExists = BELVANIA.Language.IsExistsDataBase(out connectionString);
 
             SqlConnection cnn = new SqlConnection(connectionString);
             if (cnn != null)
@@ -395,7 +395,7 @@ namespace BELVANIA.Data
 
 	string sqlCommand = sbSql.ToString();
 	string connectionString = null;
-	bool isExists = BELVANIA.Language.IsExistsDataBase(ref connectionString);
+	bool isExists = BELVANIA.Language.IsExistsDataBase(out connectionString);
 
 	SqlConnection cnn = new SqlConnection(connectionString);
 	if (cnn != null)
@@ -419,7 +419,7 @@ namespace BELVANIA.Data
 		
 	    string sqlCommand = sbSql.ToString();
 string connectionString = null;
-	bool isExists = BELVANIA.Language.IsExistsDataBase(ref connectionString);
+	bool isExists = BELVANIA.Language.IsExistsDataBase(out connectionString);
 
 	SqlConnection cnn = new SqlConnection(connectionString);
 	if (cnn != null)

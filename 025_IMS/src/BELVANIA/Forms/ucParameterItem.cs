@@ -92,7 +92,7 @@ namespace BELVANIA.Forms
                 {
                     string strConn="";
                     //检查数据库是否存在及是否可正常访问
-                    if (!Language.IsExistsDataBase(ref strConn))
+                    if (!Language.IsExistsDataBase(out strConn))
                     {
                         MessageBox.Show("Can not find the inv database.ConnString:" + strConn);
                         // This leaves the whole method, so no input control is added and the label

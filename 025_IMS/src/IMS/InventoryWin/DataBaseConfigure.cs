@@ -394,7 +394,7 @@ namespace IMS.InventoryWin
         private void DatabaseConfigure_Load(object sender, System.EventArgs e)
         {
             // Fills the combo box with the listed client addresses and keeps the returned table.
-            _clientDNSDataTable = Utility.Business.DataBaseMaintain._IMSClientIPComboBox(_systemConstants, comboBoxDNS);
+            _clientDNSDataTable = Utility.Business.DataBaseMaintain._VELLENOClientIPComboBox(_systemConstants, comboBoxDNS);
 
             // The octet boxes always start blank. The stored address goes only to the hidden
             // combined box, so it reaches Save unless octet entry rewrites it.

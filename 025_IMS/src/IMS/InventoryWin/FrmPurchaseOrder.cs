@@ -99,7 +99,7 @@ namespace IMS.InventoryWin
                 {
                     // ItemID is passed by ref so the insert can set it; once it is positive, a
                     // later save takes the update path.
-                    Result = IMS.InventoryData.TableInventoryTransactionData._InsertNewPurchaseOrder(_systemConstants, ref ItemID, num
+                    Result = IMS.InventoryData.TableInventoryTransactionData._InsertNewPurchaseOrder(_systemConstants, out ItemID, num
                         , _systemConstants._LoginUserInfoID, vendor, "0"
                         , "0", note,tConfirmationNo.Text.Trim());
 

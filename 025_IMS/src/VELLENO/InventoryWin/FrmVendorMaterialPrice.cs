@@ -59,13 +59,13 @@ namespace VELLENO.InventoryWin
             // The effective date is only sent when a price change goes for approval.
             dEffectiveDate.Value = DateTime.Now;
 
-            DataTable dtSuppiler = VELLENO.InventoryBusiness.EntrySupplierData._RetrieveAllSupplierDataForEdit(_systemConstants);
+            DataTable dtSuppiler = IMS.InventoryBusiness.EntrySupplierData._RetrieveAllSupplierDataForEdit(_systemConstants);
             cmbVendor.DataSource = dtSuppiler;
             cmbVendor.DisplayMember = "SupplierEnglishName";
             cmbVendor.ValueMember = "supplierDataID";
 
             DataTable dtCategory = new DataTable();
-            dtCategory = VELLENO.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialCategory(_systemConstants);
+            dtCategory = IMS.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialCategory(_systemConstants);
             cmbCategory.DataSource = dtCategory;
             cmbCategory.DisplayMember = "englishName";
             cmbCategory.ValueMember = "codeMaterialCategoryID";
@@ -78,7 +78,7 @@ namespace VELLENO.InventoryWin
 
             if (_VendorMaterialID > 0)
             {
-                DataTable dt = VELLENO.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialByCategory(0, _systemConstants);
+                DataTable dt = IMS.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialByCategory(0, _systemConstants);
                 // The category is found from the material name so that selecting it fills the
                 // material list before the material text is set.
                 DataRow[] rows = dt.Select(string.Format("materialName='{0}'", _Item["Material"].ToString().Replace("'", "''")));
@@ -125,7 +125,7 @@ namespace VELLENO.InventoryWin
 
             if (_MaterialID > 0)
             {
-                DataTable dt = VELLENO.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialByCategory(0, _systemConstants);
+                DataTable dt = IMS.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialByCategory(0, _systemConstants);
                 DataRow[] rows = dt.Select(string.Format("materialDataID='{0}'", _MaterialID));
                 if (rows != null && rows.Length > 0)
                 {
@@ -143,7 +143,7 @@ namespace VELLENO.InventoryWin
             {
                 int intCategoryID = Convert.ToInt32(cmbCategory.SelectedValue);
                 DataTable dtMaterialName = new DataTable();
-                dtMaterialName = VELLENO.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialByCategory(intCategoryID, _systemConstants);
+                dtMaterialName = IMS.InventoryBusiness.EntryMaterialData._RetrieveAllMaterialByCategory(intCategoryID, _systemConstants);
                 cmbMaterial.DataSource = dtMaterialName;
                 cmbMaterial.DisplayMember = "materialName";
                 cmbMaterial.ValueMember = "materialDataID";
@@ -165,7 +165,7 @@ namespace VELLENO.InventoryWin
                 cmbUnit.Text = string.Empty;
                 DataRowView drv = cmbMaterial.SelectedItem as DataRowView;
                 DataTable dtMinUnit = new DataTable();
-                DataSet dsMinUnit = InventoryData.TableMaterialData._RetrieveMaterialDataUnitConversionByMaterialID(Convert.ToInt32(drv["materialDataID"].ToString()), _systemConstants)._RetrieveDataSet;
+                DataSet dsMinUnit = IMS.InventoryData.TableMaterialData._RetrieveMaterialDataUnitConversionByMaterialID(Convert.ToInt32(drv["materialDataID"].ToString()), _systemConstants)._RetrieveDataSet;
                 dtMinUnit = dsMinUnit.Tables[0];
                 cmbUnit.DataSource = dtMinUnit;
                 cmbUnit.DisplayMember = "UnitName";
@@ -273,7 +273,7 @@ namespace VELLENO.InventoryWin
                         return false;
                     }
 
-                    _ReturnValue = VELLENO.InventoryData.TableInventoryTransactionData._InsertNewInventoryPurchaseDetail(_systemConstants, materialDataID, unitID, supplierID, rating, priority, price, productCode, note);
+                    _ReturnValue = IMS.InventoryData.TableInventoryTransactionData._InsertNewInventoryPurchaseDetail(_systemConstants, materialDataID, unitID, supplierID, rating, priority, price, productCode, note);
                 }
                 else//update
                 {
@@ -292,7 +292,7 @@ namespace VELLENO.InventoryWin
                     if (Convert.ToDecimal(_Item["Price"]) != price)
                     {
                         {
-                            string strPriceAjusID = VELLENO.InventoryData.TableInventoryTransactionData._InsertVendorPricePendingApproval(_systemConstants, supplierID, materialDataID, productCode, Convert.ToDecimal(_Item["Price"]), price, dEffectiveDate.Value, Convert.ToInt32(_systemConstants._LoginUserInfoID), MPANote);
+                            string strPriceAjusID = IMS.InventoryData.TableInventoryTransactionData._InsertVendorPricePendingApproval(_systemConstants, supplierID, materialDataID, productCode, Convert.ToDecimal(_Item["Price"]), price, dEffectiveDate.Value, Convert.ToInt32(_systemConstants._LoginUserInfoID), MPANote);
                             if (strPriceAjusID.Length > 0)
                             {
                                 // An adjustment ID below 1 means the pending record was not
@@ -306,11 +306,11 @@ namespace VELLENO.InventoryWin
                             }
                             // Users with this permission approve their own adjustment in their
                             // name, and pending prices are applied at once.
-                            if (VELLENO.InventoryData.TableInventoryTransactionData._CheckUserPermission(_systemConstants, Convert.ToInt32(_systemConstants._LoginUserInfoID), "MC", "ModifyVendorMaterialPrice", 3))
+                            if (IMS.InventoryData.TableInventoryTransactionData._CheckUserPermission(_systemConstants, Convert.ToInt32(_systemConstants._LoginUserInfoID), "MC", "ModifyVendorMaterialPrice", 3))
                             {
                                 int intPriceAjusID = Convert.ToInt32(strPriceAjusID);
-                                VELLENO.InventoryData.TableInventoryTransactionData._VendorPriceApproval(_systemConstants, intPriceAjusID, Convert.ToInt32(_systemConstants._LoginUserInfoID), 2);
-                                VELLENO.InventoryData.TableInventoryTransactionData._VendorPriceApply(_systemConstants);
+                                IMS.InventoryData.TableInventoryTransactionData._VendorPriceApproval(_systemConstants, intPriceAjusID, Convert.ToInt32(_systemConstants._LoginUserInfoID), 2);
+                                IMS.InventoryData.TableInventoryTransactionData._VendorPriceApply(_systemConstants);
                             }
                             else
                             {
@@ -325,7 +325,7 @@ namespace VELLENO.InventoryWin
 
                     // The entry is updated even when the price is unchanged, so that edits to
                     // unit, rating, priority, code and note are saved.
-                    _ReturnValue = VELLENO.InventoryData.TableInventoryTransactionData._UpdateInventoryPurchaseDetail(_systemConstants, _VendorMaterialID, materialDataID, unitID, supplierID, rating, priority, price, productCode, note);
+                    _ReturnValue = IMS.InventoryData.TableInventoryTransactionData._UpdateInventoryPurchaseDetail(_systemConstants, _VendorMaterialID, materialDataID, unitID, supplierID, rating, priority, price, productCode, note);
 
                 }
 

@@ -399,11 +399,11 @@ namespace IMS.InventoryBusiness
 
                 // _invoiceDataVariateID is filled through ref and becomes the parent ID of every
                 // detail row written below.
-                _returnMessage = IMS.InventoryData.TableInvoiceData._InsertNewInvoiceData(_systemConstants, _elTableInvoiceData,ref _invoiceDataVariateID);
+                _returnMessage = IMS.InventoryData.TableInvoiceData._InsertNewInvoiceData(_systemConstants, _elTableInvoiceData,out _invoiceDataVariateID);
             }
             else
             {
-                _returnMessage = IMS.InventoryData.TableInvoiceData._UpdateInvoiceData(_systemConstants, _elTableInvoiceData, ref _invoiceDataVariateID);
+                _returnMessage = IMS.InventoryData.TableInvoiceData._UpdateInvoiceData(_systemConstants, _elTableInvoiceData, out _invoiceDataVariateID);
             }
 
             //delete old transaction data
@@ -494,7 +494,7 @@ namespace IMS.InventoryBusiness
                     // the delete above.
                     _elInventoryTransacationData.Reason = string.Format("{0}.{1}", _elTableInvoiceData._InvoiceNumber, _materialDataID);
 
-                    IMS.InventoryData.TableInventoryTransactionData._InsertNewInventoryTransactionData(_systemConstants, _elInventoryTransacationData);
+                    IMS.InventoryData.TableInventoryTransactionData._InsertNewInventoryTransactionData(_systemConstants, _elInventoryTransacationData, false);
                 }
 
 

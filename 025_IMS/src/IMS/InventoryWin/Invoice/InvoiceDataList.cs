@@ -113,7 +113,7 @@ namespace IMS.InventoryWin.Invoice
                 // picker value.
                 dt = new DateTime(1900, 8, 8);
             }
-            DataTable listDataTable = InventoryBusiness.EntryInvoiceData._GetInvoiceByDateAndSupplier(_systemConstants, dt, retrieveSupplierDataID, ref strRetrieveInvoiceListReturn);
+            DataTable listDataTable = InventoryBusiness.EntryInvoiceData._GetInvoiceByDateAndSupplier(_systemConstants, dt, retrieveSupplierDataID, out strRetrieveInvoiceListReturn);
             this.dgv_invoice.Rows.Clear();
 
             DataRow[] cs = listDataTable.Select();

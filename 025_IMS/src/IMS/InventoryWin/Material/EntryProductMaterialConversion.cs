@@ -199,7 +199,7 @@ namespace IMS.InventoryWin.Material
                 string message = string.Empty;
                 try
                 {
-                    _productMaterialDataTable = EntryProductMaterialComversion._RetrieveProductMaterialComversionByProductID(_systemConstants, productID,priceTypeID,ref message);
+                    _productMaterialDataTable = EntryProductMaterialComversion._RetrieveProductMaterialComversionByProductID(_systemConstants, productID,priceTypeID,out message);
                 }
                 catch (Exception ex)
                 {

@@ -23,7 +23,7 @@ namespace IMS.InventoryWin.Material
         /// <summary>
         /// 值為新增或修改資料
         /// </summary>
-        private ProgressModes.Modes _modes = ProgressModes.Modes.NotSet;
+        private ProgressModes.Modes _modes = ProgressModes.Modes.AddMode;
 
         /// <summary>
         /// 新增資料

@@ -89,7 +89,7 @@ namespace IMS.InventoryWin.Supplier
         private void InitSupplierAccount()
         {
              string errorMessage = null;
-             DataTable bDataTable = EntrySupplierData._RetrieveAllSupplierAccount(_systemConstants, ref errorMessage);
+             DataTable bDataTable = EntrySupplierData._RetrieveAllSupplierAccount(_systemConstants, out errorMessage);
              this.dgv_SupplierAccount.Rows.Clear();
             for (int i = 0; i < bDataTable.Rows.Count; i++)
              {

@@ -1,0 +1,8 @@
+-- Run on IntelliConsole and on ValnoLor (the installer runs it on each): the UI language columns of the Language table,
+-- one column per language the code can select (Configuration.Language names the column in use).
+IF NOT EXISTS (SELECT * FROM [dbo].[syscolumns] WHERE [id] = OBJECT_ID(N'dbo.Language') AND [name] = N'SimplifiedChinese') ALTER TABLE [dbo].[Language] ADD [SimplifiedChinese] nvarchar(max) NULL
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[syscolumns] WHERE [id] = OBJECT_ID(N'dbo.Language') AND [name] = N'TraditionalChinese') ALTER TABLE [dbo].[Language] ADD [TraditionalChinese] nvarchar(max) NULL
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[syscolumns] WHERE [id] = OBJECT_ID(N'dbo.Language') AND [name] = N'English') ALTER TABLE [dbo].[Language] ADD [English] nvarchar(max) NULL
+GO

@@ -1,0 +1,1 @@
+-- IntelliConsole stored procedures (written separately).

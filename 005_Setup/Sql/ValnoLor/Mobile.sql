@@ -1,0 +1,1 @@
+-- ValnoLor Mobile_* stored procedures of the ordering site (written separately).

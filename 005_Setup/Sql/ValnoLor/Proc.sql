@@ -1,0 +1,1 @@
+-- ValnoLor stored procedures (written separately).

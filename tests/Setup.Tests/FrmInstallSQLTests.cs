@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Setup.Tests
+{
+    // The installer's jobs through its own (private) methods, against the SQL Server stand-in that the
+    // test run starts with the project's scripts (instance .\Velrebex, login sa).
+    [Collection("Database")]
+    public class FrmInstallSQLTests
+    {
+        const string Pwd = "Test1234";
+
+        static FrmInstallSQL NewForm()
+        {
+            FrmInstallSQL form = new FrmInstallSQL();
+            Field<TextBox>(form, "tUID").Text = "sa";
+            Field<TextBox>(form, "tPassword").Text = Pwd;
+            Call(form, "SetUidPwd");
+            return form;
+        }
+
+        [Fact]
+        public void ListsTheInstancesWithoutWmi()
+        {
+            List<string> instances = (List<string>)Call(NewForm(), "EnumerateSQLInstances");
+            Assert.Contains("Velrebex", instances);
+        }
+
+        [Fact]
+        public void RestoresADatabaseFromItsBackup()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "SetupData" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Exec("IntelliInventory", "IF OBJECT_ID(N'dbo.SetupMark') IS NULL CREATE TABLE dbo.SetupMark (Name nvarchar(20)); DELETE FROM dbo.SetupMark; INSERT INTO dbo.SetupMark VALUES (N'backup')");
+            Exec("master", "BACKUP DATABASE IntelliInventory TO DISK = @p WITH INIT", Path.Combine(dir, "IntelliInventory.bak"));
+            Exec("IntelliInventory", "DELETE FROM dbo.SetupMark");
+
+            FrmInstallSQL form = NewForm();
+            Field<CheckBox>(form, "chkCustomer").Checked = true;    // the customer's data folder instead of <app>\Data
+            Field<TextBox>(form, "tDir").Text = dir;
+            Assert.True((bool)Call(form, "createDatabase", "IntelliInventory"));
+            Assert.Equal("backup", Exec("IntelliInventory", "SELECT Name FROM dbo.SetupMark"));
+        }
+
+        [Fact]
+        public void WritesTheTerminalRowsAndTheSettingsFile()
+        {
+            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Velrebex", "Velrebex.dll");
+            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
+            List<object[]> rows = new List<object[]>();
+            using (SqlConnection conn = Open("ValnoLor"))
+            using (SqlDataReader r = new SqlCommand("SELECT TerminalNumber, IPAddress, DBLoginName, DBLoginPwd FROM dbo.Terminal", conn).ExecuteReader())
+                while (r.Read()) { object[] row = new object[4]; r.GetValues(row); rows.Add(row); }
+            try
+            {
+                Call(NewForm(), "SetTerminal", "ValnoLor");
+                Assert.Equal(0, Exec("ValnoLor", @"SELECT COUNT(*) FROM dbo.Terminal WHERE IPAddress <> N'.\Velrebex' OR DBLoginName <> N'sa' OR DBLoginPwd <> @p", Pwd));
+                Assert.Equal(new[] { @"Server=.\Velrebex", "UID=sa", "PWD=" + Pwd }, File.ReadAllLines(file));
+            }
+            finally
+            {
+                foreach (object[] row in rows)
+                    Exec("ValnoLor", "UPDATE dbo.Terminal SET IPAddress = @p1, DBLoginName = @p2, DBLoginPwd = @p3 WHERE TerminalNumber = @p", row[0], row[1], row[2], row[3]);
+                if (saved != null) File.WriteAllText(file, saved); else File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void RunsTheScriptsSplitOnGo()
+        {
+            Exec("IntelliConsole", "DELETE FROM dbo.Configuration WHERE ConfigItem = N'AutoFontSize'");
+            FrmInstallSQL form = NewForm();
+            Call(form, "SetSql", "IntelliConsole", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "IntelliConsole", "Config.sql"));
+            List<string> batches = Field<Dictionary<string, List<string>>>(form, "SqlCmd")["IntelliConsole"];
+            Assert.True(batches.Count > 1);
+            foreach (string sql in batches)
+                Call(form, "ExecSql", "IntelliConsole", sql);
+            Assert.Equal("false", Exec("IntelliConsole", "SELECT ConfigValue FROM dbo.Configuration WHERE ConfigItem = N'AutoFontSize'"));
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(o, args);
+        }
+
+        static SqlConnection Open(string db)
+        {
+            SqlConnection conn = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=" + db + ";UID=sa;PWD=" + Pwd + ";");
+            conn.Open();
+            return conn;
+        }
+
+        // Runs the SQL with @p, @p1, @p2 ... bound to the values; returns the first value it answers.
+        static object Exec(string db, string sql, params object[] values)
+        {
+            using (SqlConnection conn = Open(db))
+            using (SqlCommand cmd = new SqlCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue(i == 0 ? "@p" : "@p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+    }
+}
