@@ -178,6 +178,11 @@ namespace BELVANIA.Data
         }
 
         /// <summary>
+        /// Get or set the FlagCalcBackDiscount (the customer earns a rebate).
+        /// </summary>
+        public bool FlagCalcBackDiscount { get; set; }
+
+        /// <summary>
         /// Get or set the AddedByUserId.
         /// </summary>        
         public int AddedByUserId
@@ -964,6 +969,30 @@ namespace BELVANIA.Data
         #region CRUD Methods
 
         #region IsExist
+        /// <summary>
+        /// As IsExist, but soft-deleted rows count too (an insert must not repeat their ID).
+        /// </summary>
+        public bool IsExistAll(string condition, SqlConnection sqlConn)
+        {
+            string sql = "SELECT 'X' FROM [dbo].[Customer]" + (string.IsNullOrEmpty(condition) ? string.Empty : " WHERE " + condition);
+            bool retVal = false;
+            if (sqlConn != null)
+            {
+                try
+                {
+                    SqlDataReader reader = SqlHelper.ExecuteReader(sqlConn, CommandType.Text, sql);
+                    retVal = reader.Read();
+                    reader.Close();
+                }
+                catch (Exception ex)
+                {
+                    Cache.WriteLog(1, "Sql:" + sql, ex.Message);
+                }
+                ConnectionPool.ConnectionPool.Close(sqlConn);
+            }
+            return retVal;
+        }
+
         /// <summary>
         /// use this method to test is existing data based on WHERE.
         /// </summary>

@@ -138,6 +138,19 @@ namespace BELVANIA.Data
         public static string DataBaseName = "IntelliConsole";
 
         /// <summary>
+        /// The same connection, on the named database of that server.
+        /// </summary>
+        public static string GetDatabaseConnectionString(string dataBaseName)
+        {
+            string conn = GetDatabaseConnectionString();
+            if (string.IsNullOrEmpty(conn))
+                return conn;
+            System.Data.SqlClient.SqlConnectionStringBuilder builder = new System.Data.SqlClient.SqlConnectionStringBuilder(conn);
+            builder.InitialCatalog = dataBaseName;
+            return builder.ConnectionString;
+        }
+
+        /// <summary>
         /// With the config file, it builds a SQL-login string; without it, or if reading throws, it
         /// falls back to integrated security on the local instance. Connect Timeout=3 keeps each
         /// failed probe to about three seconds.

@@ -179,6 +179,10 @@ namespace BELVANIA.Data
             set{ _description = value; }
         }
         /// <summary>
+        /// PrizeRate: the prize bands of the discount, a list separated by spaces, commas, ';' or '|'
+        /// </summary>
+        public string PrizeRate { get; set; }
+        /// <summary>
         /// FlagIsDeleted
         /// </summary>
         public bool FlagIsDeleted

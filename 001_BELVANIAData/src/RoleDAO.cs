@@ -38,6 +38,10 @@ namespace BELVANIA.Data
             get { return _roleName; }
             set { _roleName = value; }
         }
+        /// <summary>The refund amount a role may give; 0 is no limit.</summary>
+        public decimal RecallAmountLimit { get; set; }
+        /// <summary>The products a role may refund, a separated list of ids.</summary>
+        public string RecallProducts { get; set; }
         public string Description
         {
             get { return _description; }

@@ -1757,12 +1757,7 @@ namespace BELVANIA.Data
         {
             return Update(ConnectionPool.ConnectionPool.Get(TerminalNumber, "SalesOrderDAO.Update"));
         }
-        /// <summary>
-        /// Update
-        /// </summary>
-        /// <param name="sqlConn">sqlConn</param>
-        /// <returns>更新记录如果返回Bool值为真，则更新成功，否则失败</returns>
-        public bool Update(SqlConnection sqlConn)
+        public string GetUpdateSql()
         {
             StringBuilder SB = new StringBuilder();
 
@@ -1823,7 +1818,17 @@ namespace BELVANIA.Data
             SB.AppendFormat("		[PrintNumber]=N'{0}' {1}",  _PrintNumber,Environment.NewLine);
             SB.AppendFormat("WHERE{0}", Environment.NewLine);
             SB.AppendFormat("		[SalesOrderID] = '{0}'  {1}", SqlText(_salesOrderID), Environment.NewLine);
-            string Sql = SB.ToString();
+            return SB.ToString();
+        }
+
+        /// <summary>
+        /// Update
+        /// </summary>
+        /// <param name="sqlConn">sqlConn</param>
+        /// <returns>更新记录如果返回Bool值为真，则更新成功，否则失败</returns>
+        public bool Update(SqlConnection sqlConn)
+        {
+            string Sql = GetUpdateSql();
             int result = -1;
             if (sqlConn != null)
             {
@@ -2000,13 +2005,8 @@ namespace BELVANIA.Data
         {
             return value == null ? null : value.Replace("]", "]]");
         }
-        /// <summary>
-        /// Insert
-        /// </summary>
-        /// <returns>插入记录操作，如果Bool值为真 插入时成功，否则失败</returns>
-        public bool Insert(string TerminalNumber)
+        public string GetInsertSql()
         {
-            WriteLog(_salesOrderID + " to " + TerminalNumber + " By " + ConnectionPool.ConnectionPool.LocalTerminalNumber, "SalesOrderDAO.Insert", EventLogEntryType.Information);
             StringBuilder SB = new StringBuilder();
             SB.AppendFormat("INSERT INTO [dbo].[SalesOrder] ({0}", Environment.NewLine);
             SB.AppendFormat("		[SalesOrderID],{0}", Environment.NewLine);
@@ -2117,7 +2117,17 @@ namespace BELVANIA.Data
             SB.AppendFormat("		N'{0}', {1}", SqlText(_Priority), Environment.NewLine);
             SB.AppendFormat("		N'{0}' {1}", SqlText(_CheckoutStaus), Environment.NewLine);
             SB.AppendFormat("){0}", Environment.NewLine);
-            string Sql = SB.ToString();
+            return SB.ToString();
+        }
+
+        /// <summary>
+        /// Insert
+        /// </summary>
+        /// <returns>插入记录操作，如果Bool值为真 插入时成功，否则失败</returns>
+        public bool Insert(string TerminalNumber)
+        {
+            WriteLog(_salesOrderID + " to " + TerminalNumber + " By " + ConnectionPool.ConnectionPool.LocalTerminalNumber, "SalesOrderDAO.Insert", EventLogEntryType.Information);
+            string Sql = GetInsertSql();
             int result = -1;
             SqlConnection _conn = ConnectionPool.ConnectionPool.Get(TerminalNumber, "SalesOrderDAO.Insert");
             if (_conn != null)

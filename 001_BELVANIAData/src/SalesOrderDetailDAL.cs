@@ -459,11 +459,7 @@ namespace BELVANIA.Data
 
 
 
-		/// <summary>
-		/// 新增一条SalesOrderDetail记录到数据库
-		/// </summary>
-        /// <param name="salesOrderDetailInfo"></param>
-		public bool AddNew(SalesOrderDetailInfo salesOrderDetailInfo,string TerminalNumber)
+		public string GetInsertSql(SalesOrderDetailInfo salesOrderDetailInfo)
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.AppendFormat("INSERT INTO [dbo].[SalesOrderDetail] ({0}", Environment.NewLine);
@@ -547,7 +543,16 @@ namespace BELVANIA.Data
             sb.AppendFormat("		N'{0}', {1}", salesOrderDetailInfo.FlagMobile, Environment.NewLine);
             sb.AppendFormat("		N'{0}' {1}", salesOrderDetailInfo.OpenDiscountValue, Environment.NewLine);
 			sb.AppendFormat("){0}", Environment.NewLine);
-			string cmdText = sb.ToString();
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// 新增一条SalesOrderDetail记录到数据库
+		/// </summary>
+        /// <param name="salesOrderDetailInfo"></param>
+		public bool AddNew(SalesOrderDetailInfo salesOrderDetailInfo,string TerminalNumber)
+		{
+			string cmdText = GetInsertSql(salesOrderDetailInfo);
 
 			SqlServer sql = new SqlServer();
 			int retval = -1;
@@ -564,11 +569,7 @@ namespace BELVANIA.Data
             return retval>0;
 		}
 		
-		/// <summary>
-		/// 更新SalesOrderDetail记录到数据库
-		/// </summary>
-        /// <param name="salesOrderDetailInfo"></param>
-		public bool UpdateByGuid(SalesOrderDetailInfo salesOrderDetailInfo, string TerminalNumber)
+		public string GetUpdateSql(SalesOrderDetailInfo salesOrderDetailInfo)
 		{
 		    StringBuilder sb = new StringBuilder();
 			sb.AppendFormat("UPDATE [dbo].[SalesOrderDetail] SET{0}", Environment.NewLine);
@@ -614,7 +615,36 @@ namespace BELVANIA.Data
 			sb.AppendFormat("		[SalesOrderDetailGuid] = '{0}' {1}", salesOrderDetailInfo.SalesOrderDetailGuid, Environment.NewLine);
 			
 
-			string cmdText = sb.ToString();
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Runs a batch of statements (the order's update-else-insert lines) on the terminal's database.
+		/// </summary>
+		public bool ExecSql(string cmdText, string TerminalNumber)
+		{
+			SqlServer sql = new SqlServer();
+			int retval = -1;
+            SqlConnection sqlConn = ConnectionPool.Get(TerminalNumber, "SalesOrderDetailDAL.ExecSql");
+            if (sqlConn != null)
+            {
+                sql.Connection = sqlConn;
+                sql.CmdText = cmdText;
+                retval = sql.Execute();
+
+                ConnectionPool.Close(sqlConn);
+            }
+
+			return retval > 0;
+		}
+
+		/// <summary>
+		/// 更新SalesOrderDetail记录到数据库
+		/// </summary>
+        /// <param name="salesOrderDetailInfo"></param>
+		public bool UpdateByGuid(SalesOrderDetailInfo salesOrderDetailInfo, string TerminalNumber)
+		{
+		    string cmdText = GetUpdateSql(salesOrderDetailInfo);
 
 			SqlServer sql = new SqlServer();
 			int retval = -1;

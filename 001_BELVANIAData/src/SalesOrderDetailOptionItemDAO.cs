@@ -525,7 +525,7 @@ namespace BELVANIA.Data
             return Update(oConnection);
         }
 
-        public bool Update(SqlConnection sqlConn)
+        public string GetUpdateSql()
         {
             StringBuilder sql = new StringBuilder();
 
@@ -541,7 +541,12 @@ namespace BELVANIA.Data
             sql.AppendFormat("\t\t And [OptionItemID]={0} {1}", _optionItemID, System.Environment.NewLine);
             sql.AppendFormat("\t\t And [InstructionID]={0} {1}", _InstructionID, System.Environment.NewLine);
             sql.AppendFormat("\t\t And [OptionName]=N'{0}' {1}", EscapeSql(_OptionName),System.Environment.NewLine);
-            string cmdText = sql.ToString();
+            return sql.ToString();
+        }
+
+        public bool Update(SqlConnection sqlConn)
+        {
+            string cmdText = GetUpdateSql();
             int affactedrow = -1;
             if (sqlConn != null)
             {
@@ -556,11 +561,7 @@ namespace BELVANIA.Data
             SqlConnection oConnection = ConnectionPool.ConnectionPool.Get();
             return Insert(oConnection);
         }
-        /// <summary>
-        /// 插入数据表SalesOrderDetailOptionItem]
-        /// </summary>
-        /// <returns>插入实体类</returns>  
-        public SalesOrderDetailOptionItemDAO Insert(SqlConnection sqlConn)
+        public string GetInsertSql()
         {
             StringBuilder sql = new StringBuilder();
             sql.AppendFormat("INSERT INTO [dbo].[SalesOrderDetailOptionItem] ({0}", System.Environment.NewLine);
@@ -579,7 +580,16 @@ namespace BELVANIA.Data
             sql.AppendFormat("\t\t'{0}'{1}", _salesOrderDetailGuid, System.Environment.NewLine);
             sql.AppendFormat("){0}", System.Environment.NewLine);
             
-            string cmdText = sql.ToString();
+            return sql.ToString();
+        }
+
+        /// <summary>
+        /// 插入数据表SalesOrderDetailOptionItem]
+        /// </summary>
+        /// <returns>插入实体类</returns>  
+        public SalesOrderDetailOptionItemDAO Insert(SqlConnection sqlConn)
+        {
+            string cmdText = GetInsertSql();
             int affactedrow = -1;
             if (sqlConn != null)
             {

@@ -39,6 +39,8 @@ namespace BELVANIA.Data
         { get { return _storePassword; } set { _storePassword = value; } }
         public string StoreName
         { get { return _storeName; } set { _storeName = value; } }
+        public string WifiName { get; set; }
+        public string WifiPass { get; set; }
         public DateTime OpenDate
         { get { return _openDate; } set { _openDate = value; } }
         public string Address

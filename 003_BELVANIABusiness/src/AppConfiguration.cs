@@ -11,9 +11,9 @@ namespace BELVANIA.Business
     /// The settings store: rows of table Configuration (ConfigItem, ConfigValue), read through the
     /// Cache that Configuration.GetAll fills, else from the local database. A key that has no row
     /// gives the caller's default. Commom.Function keeps the per-machine values in
-    /// %ProgramData%\velrebex\Param\&lt;Key&gt;.dll files.
+    /// %ProgramData%\velrebex\Param\&lt;Key&gt;.dll files. Callers also make an instance to Save.
     /// </summary>
-    public static class AppConfiguration
+    public class AppConfiguration
     {
         /// <summary>
         /// Set by the console when printers are added or removed.
@@ -48,6 +48,22 @@ namespace BELVANIA.Business
             new Configuration().SaveConfig(key, ConvertTo(value), valueType);
         }
 
+        /// <summary>
+        /// Keys the database had no row for: asked once, then answered by the default (a saved value
+        /// reaches the Cache, which is read first).
+        /// </summary>
+        private static readonly System.Collections.Generic.HashSet<string> missing = new System.Collections.Generic.HashSet<string>();
+
+        public void Save<T>(string key, T value)
+        {
+            SetValue(key, value);
+        }
+
+        public System.Collections.Generic.List<Configuration> GetAllForIC()
+        {
+            return new Configuration().GetAllForIC();
+        }
+
         private static string GetString(string key)
         {
             if (Cache.ContainsKey(key))
@@ -56,6 +72,11 @@ namespace BELVANIA.Business
                 if (cached != null)
                     return cached;
             }
+            lock (missing)
+            {
+                if (missing.Contains(key))
+                    return null;
+            }
             try
             {
                 Configuration config = new Configuration().get(key);
@@ -63,6 +84,10 @@ namespace BELVANIA.Business
                 {
                     Cache.Set(key, config.ConfigValue);
                     return config.ConfigValue;
+                }
+                lock (missing)
+                {
+                    missing.Add(key);
                 }
             }
             catch (Exception ex)

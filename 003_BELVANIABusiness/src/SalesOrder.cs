@@ -63,10 +63,6 @@ namespace BELVANIA.Business
         }
 
         /// <summary>
-        /// 克隆一个订单（在开台之后使用）
-        /// </summary>
-        /// <returns></returns>
-        /// <summary>
         /// Clone with copies of the items.
         /// </summary>
         public SalesOrder CloneAll()
@@ -76,6 +72,10 @@ namespace BELVANIA.Business
             return order;
         }
 
+        /// <summary>
+        /// 克隆一个订单（在开台之后使用）
+        /// </summary>
+        /// <returns></returns>
         public SalesOrder Clone()
         {
             // This is a shallow copy of the header only. Items start empty. TaxDetails,

@@ -30,7 +30,7 @@ namespace BELVANIA.Business
         Point=13,
         Round=14,
         WeiXin=15,
-        Rounded = Round, Moneyless = Round, RedeemPoints = Point
+        Rounded = Round, Moneyless = Round, RoundAmount = Round, RedeemPoints = Point
     }
 
     /// <summary>  
@@ -67,7 +67,8 @@ namespace BELVANIA.Business
         iSales,
         SetSoldOut,
         BarMode,
-        QuickMeal
+        QuickMeal,
+        DINING = DineIn
     }
     /// <summary>  
     ///  点单状态
@@ -80,7 +81,8 @@ namespace BELVANIA.Business
         Sent = 2,
         PreChecked = 3,
         CheckOut = 4,
-        Merged = 5
+        Merged = 5,
+        PrintFinal = PreChecked, Settled = CheckOut
     }
     /// <summary>
     /// 配置项数值类型
@@ -121,7 +123,7 @@ namespace BELVANIA.Business
         WithModifier = 0x4,
         Combo = 0x8,
         InCombo = 0x10,
-        Combo_Item = InCombo, ComboSelection = InCombo,
+        Combo_Item = InCombo, ComboSelection = InCombo, ComboProduct = Combo,
         // product type codes (Product.ProductTypeCodeID) the print engine compares
         Service = 3, OpenItem = 4, Weight = 5, TimeItem = 7
     }

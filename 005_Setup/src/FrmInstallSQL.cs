@@ -673,7 +673,7 @@ namespace Setup
 				WriteLog("Update Terminal info successfuly.");
 
 				#region
-				string logPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +"\\Velrebex\\Velrebex.dll";
+				string logPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) +"\\Velrebex\\velrebex.dll";
 				Directory.CreateDirectory(logPath.Remove(logPath.LastIndexOf('\\')));
 				if(System.IO.File.Exists(logPath))
 				{

@@ -224,7 +224,7 @@ namespace BELVANIA
                     InfoForm f = new InfoForm(Caption, err, InformationType.Warn);
                     f.ShowDialog();
                     _PrinterErrorShowTime = DateTime.Now;
-                    err = PrintEnginee.Errors(ref err);
+                    err = PrintEnginee.Errors(out err);
                     _PrinterErrorIsShow = false;
                     f.Dispose();
                 }

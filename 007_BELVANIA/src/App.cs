@@ -48,7 +48,7 @@ namespace BELVANIA
 
         public static Velrebex.Server BridaVo;
 
-        public static Register WebService_Register;
+        public static Business.GiftCardService.Register WebService_Register;
 
         public static Reserve Reserve;
 
@@ -104,7 +104,7 @@ namespace BELVANIA
 
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
             string apmVersion = string.Format("{0}.{1}.{2}.{3}", version.Major, version.Minor, version.Build, version.Revision);
-            WebService_Register = new Register(apmVersion);
+            WebService_Register = new Business.GiftCardService.Register(apmVersion);
             PrintEnginee = new Print();
             PrintEnginee.SetICConnectionString = ConsoleTerminal.TerminalNumber;
             PrintEnginee.SetPrinters(POS.PrinterMappings, WebService_Register);//设置多台收银机 每台一个 打印子程序
@@ -217,6 +217,9 @@ namespace BELVANIA
             ServerUser = CurrentUser;
         }
 
+
+        /// <summary>Attempts of InitProductQuickSearchKeys so far; it stops retrying after 10.</summary>
+        private static int c = 0;
 
         /// <summary>
         /// 初始化产品快速查询键

@@ -99,7 +99,7 @@ namespace BELVANIA
                 }
 
                 //Get DatabaseConnection and Check Database
-                String conn = DatabaseHelper.GetDatabaseConnectionString("ValnoLor");
+                String conn = DatabaseHelper.GetDatabaseConnectionString();
                 // On failure the configuration dialog is shown. Only cancelling it ends startup.
                 Boolean conflag = DatabaseHelper.IsConnect(new SqlConnection(conn));
                 if (!conflag)

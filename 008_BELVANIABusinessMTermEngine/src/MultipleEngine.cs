@@ -685,9 +685,9 @@ namespace BELVANIA.Business.MTermEngine
                             continue;
                         }
 
-                        saveusedtable savetable2 = new saveusedtable(MonkeyUsedTable,
+                        saveusedtable savetable3 = new saveusedtable(MonkeyUsedTable,
                             LocalTerminal, ConsoleTerminal, remoteTerminal, usedTable);
-                        ThreadStart threadStart = new ThreadStart(savetable2.Delete);
+                        ThreadStart threadStart = new ThreadStart(savetable3.Delete);
                         Thread thread = new Thread(threadStart);
                         thread.Start();
                         thread.Join(_timeout);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Server = Microsoft.SqlServer.Management.Smo.Server;
 using SmoRestore = Microsoft.SqlServer.Management.Smo.Restore;
-using BackupDevice = Microsoft.SqlServer.Management.Smo.BackupDevice;
 using ServerConnection = Microsoft.SqlServer.Management.Common.ServerConnection;
 using RelocateFile = Microsoft.SqlServer.Management.Smo.RelocateFile;
 namespace BELVANIA.DB
@@ -48,8 +47,9 @@ namespace BELVANIA.DB
         /// <summary>
         /// Initializes a new instance of the <see cref="DBConfiguration"/> class.
         /// </summary>
-        private DBConfiguration()
+        public DBConfiguration()
         {
+            _actionMode = ActionMode.Configure;
             InitializeComponent();
         }
 

@@ -6,11 +6,6 @@ using System.Xml.XPath;
 using System.Data.Sql;
 using System.Data.SqlClient;
 
-using Server = Microsoft.SqlServer.Management.Smo.Server;
-using SmoRestore = Microsoft.SqlServer.Management.Smo.Restore;
-using BackupDevice = Microsoft.SqlServer.Management.Smo.BackupDevice;
-using ServerConnection = Microsoft.SqlServer.Management.Common.ServerConnection;
-using RelocateFile = Microsoft.SqlServer.Management.Smo.RelocateFile;
 namespace BELVANIA.DB
 {
     /// <summary>

@@ -34,6 +34,21 @@ namespace Velrebex
         String WxAppID = string.Empty;
         String WxAppSecret = string.Empty;
 
+        /// <summary>
+        /// Whether the cloud service answered the last CheckNet.
+        /// </summary>
+        public bool IsConnect { get; private set; }
+
+        public void CheckNet()
+        {
+            IsConnect = !string.IsNullOrEmpty(GetHtml(BridaVo.Url, "GET"));
+        }
+
+        public DataSet GetDataSet(string TableName)
+        {
+            return GetTable(TableName, 0);
+        }
+
         public Server(Store StoreInfo, Register Reg)
         {
             _Store = StoreInfo;
@@ -102,14 +117,12 @@ namespace Velrebex
         }
 
         /// <summary>
-        /// 服务器端连接时检测
+        /// This machine's address: the console terminal's IP when it is written as an address, else the
+        /// one IPv4 address of this host (empty when there are several).
         /// </summary>
-        #region
-        public void CheckRegisterByNet(bool IsServer)
+        public string GetLocalIP(Terminal local)
         {
-            _Reg.CheckNetStatus = 8;           
             string IP = string.Empty;
-            Terminal local = Terminal.GetConsoleTerminal();
             if (Regex.IsMatch(local.IPAddress, "\\d{1,3}\\.\\d{1,3}\\.\\d{1,3}\\.\\d{1,3}.*?"))
             {
                 int index = local.IPAddress.IndexOf('\\');
@@ -136,6 +149,17 @@ namespace Velrebex
                 }
                 if (i > 1) IP = string.Empty;
             }
+            return IP;
+        }
+
+        /// <summary>
+        /// 服务器端连接时检测
+        /// </summary>
+        #region
+        public void CheckRegisterByNet(bool IsServer)
+        {
+            _Reg.CheckNetStatus = 8;           
+            string IP = GetLocalIP(Terminal.GetConsoleTerminal());
             try
             {
                 string jsonResult = string.Empty;
@@ -1004,7 +1028,7 @@ namespace Velrebex
         #endregion
 
         #region 分享显示图
-        public bool UploadWxShareImg(string ActionType, string ID, string FileName, out string ImageUrl)
+        public bool UploadWxShareImg(string ActionType, string ID, string FileName, ref string ImageUrl)
         {
             ImageUrl = string.Empty;
             string NameType = string.Empty;

@@ -11,6 +11,28 @@ namespace SqlServerStandIn
 {
     partial class Session
     {
+        int tryDepth;
+        static readonly HashSet<int> StatementErrors = new HashSet<int> { 2627, 2601, 515, 547, 8152, 50000, 8134, 2714, 3701, 1801 };
+
+        /// <summary>Runs statements; errors SQL Server ends only the statement for are sent and the next statement runs.</summary>
+        Flow ExecAll(IEnumerable<TSqlStatement> list)
+        {
+            foreach (var st in list)
+            {
+                Flow f;
+                try { f = Exec(st); }
+                catch (SqlError e) when (tryDepth == 0 && StatementErrors.Contains(e.Number))
+                {
+                    LastError = e.Number;
+                    if (string.IsNullOrEmpty(e.Proc) && frames.Count > 0 && Frame.InProc) e.Proc = Frame.ProcName;
+                    if (capture == null) { W.Error(e); W.Done(frames.Count > 0 && Frame.InProc ? 0xFF : 0xFD, TokenWriter.DoneMore | TokenWriter.DoneError, 0, 0); }
+                    f = Flow.Next;
+                }
+                if (f != Flow.Next) return f;
+            }
+            return Flow.Next;
+        }
+
         Flow Exec(TSqlStatement st)
         {
             switch (st)
@@ -30,7 +52,7 @@ namespace SqlServerStandIn
                 case DeclareTableVariableStatement dt:
                     {
                         var name = dt.Body.VariableName.Value;
-                        var meta = CreateTempTable("__tv" + (++tempCounter), dt.Body.Definition);
+                        var meta = CreateTempTable("__tv" + Spid + "_" + (++tempCounter), dt.Body.Definition);
                         Frame.Drop.Add(meta.SqlName);
                         Frame.Vars[name] = new Variable { Name = name, Table = meta };
                         break;
@@ -63,22 +85,26 @@ namespace SqlServerStandIn
                         break;
                     }
                 case BeginEndBlockStatement b:
-                    foreach (var s in b.StatementList.Statements) { var f = Exec(s); if (f != Flow.Next) return f; }
-                    break;
+                    return ExecAll(b.StatementList.Statements);
                 case BreakStatement _: return Flow.Break;
                 case ContinueStatement _: return Flow.Continue;
                 case ReturnStatement r:
-                    if (r.Expression != null) Frame.ReturnStatus = (int)Convert.ToInt64(Eval(r.Expression, out _) ?? 0L);
+                    if (r.Expression != null && Frame.FunctionType != null) Frame.FunctionValue = Conv.ToStorage(Eval(r.Expression, out _), Frame.FunctionType);
+                    else if (r.Expression != null) Frame.ReturnStatus = (int)Convert.ToInt64(Eval(r.Expression, out _) ?? 0L);
                     return Flow.Return;
                 case TryCatchStatement tc:
                     {
+                        bool tryDone = false;
+                        tryDepth++;
                         try { foreach (var s in tc.TryStatements.Statements) { var f = Exec(s); if (f != Flow.Next) return f; } }
                         catch (SqlError e)
                         {
+                            tryDepth--; tryDone = true;
                             var saved = CaughtError; CaughtError = e; LastError = e.Number;
                             try { foreach (var s in tc.CatchStatements.Statements) { var f = Exec(s); if (f != Flow.Next) return f; } }
                             finally { CaughtError = saved; }
                         }
+                        finally { if (!tryDone) tryDepth--; }
                         break;
                     }
                 case PrintStatement p: if (capture == null) W.Info(Conv.Text(Eval(p.Expression, out var pt), pt) ?? ""); break;
@@ -171,14 +197,65 @@ namespace SqlServerStandIn
                 case PredicateSetStatement ps:
                     if ((ps.Options & SetOptions.NoCount) != 0) NoCount = ps.IsOn;
                     break;
-                case ReconfigureStatement _: case KillStatement _: case DbccStatement _: case CheckpointStatement _: break;
+                case KillStatement ks:
+                    {
+                        long spid = Convert.ToInt64(Eval(ks.Parameter, out _));
+                        if (spid == Spid) throw new SqlError(6104, 16, "Cannot use KILL to kill your own process.");
+                        Session victim; lock (server.Sessions) victim = server.Sessions.FirstOrDefault(x => x.Spid == spid);
+                        if (victim == null) throw new SqlError(6106, 16, "Process ID " + spid + " is not an active process ID.");
+                        victim.Killed?.Invoke();
+                        break;
+                    }
+                case DeclareCursorStatement dc: cursors[dc.Name.Value] = (dc.CursorDefinition.Select, null, 0); break;
+                case OpenCursorStatement oc:
+                    {
+                        var (sel, _, _) = Cursor(oc.Cursor.Name.Value);
+                        var rows = Rows(Query(sel.QueryExpression, new Scope(null), out _), null);
+                        cursors[oc.Cursor.Name.Value] = (sel, rows, 0);
+                        break;
+                    }
+                case FetchCursorStatement fc:
+                    {
+                        var (sel, rows, pos) = Cursor(fc.Cursor.Name.Value);
+                        if (rows == null) throw new SqlError(16917, 16, "Cursor is not open.");
+                        if (pos < rows.Count)
+                        {
+                            for (int i = 0; i < fc.IntoVariables.Count && i < rows[pos].Length; i++) { var v = Var(fc.IntoVariables[i].Name); v.Value = Conv.ToStorage(rows[pos][i], v.Type); }
+                            FetchStatus = 0; cursors[fc.Cursor.Name.Value] = (sel, rows, pos + 1);
+                        }
+                        else FetchStatus = -1;
+                        break;
+                    }
+                case CloseCursorStatement cc: { var (sel, _, _) = Cursor(cc.Cursor.Name.Value); cursors[cc.Cursor.Name.Value] = (sel, null, 0); break; }
+                case DeallocateCursorStatement dcs: cursors.Remove(dcs.Cursor.Name.Value); break;
+                case ReconfigureStatement _: case DbccStatement _: case CheckpointStatement _: break;
                 case WaitForStatement wf:
                     {
                         var v = Conv.Text(Eval(wf.Parameter, out _), null);
                         if (wf.WaitForOption == WaitForOption.Delay && TimeSpan.TryParse(v, out var ts)) Thread.Sleep(ts);
                         break;
                     }
-                case CreateViewStatement _: case CreateFunctionStatement _: case CreateTriggerStatement _: case DeclareCursorStatement _:
+                case ViewStatementBody vb:
+                    {
+                        var so = vb.SchemaObjectName;
+                        string db = Attach(so.DatabaseIdentifier?.Value ?? CurrentDb), schema = so.SchemaIdentifier?.Value ?? "dbo";
+                        bool exists = Meta(db).Objects.TryGetValue(schema + "." + so.BaseIdentifier.Value, out var vo);
+                        if (exists && !(vb is CreateViewStatement)) { NonQuery("UPDATE " + Q(db) + ".__objects SET definition = " + Lit(FragmentText(vb)) + " WHERE object_id = " + vo.Id); server.Invalidate(db); }
+                        else AddObject(db, schema, so.BaseIdentifier.Value, "V", FragmentText(vb), null);
+                        break;
+                    }
+                case DropViewStatement dv: foreach (var o in dv.Objects) DropObject(o, "V", dv.IsIfExists); break;
+                case FunctionStatementBody fb when fb.ReturnType is ScalarFunctionReturnType:
+                    {
+                        var so = fb.Name;
+                        string db = Attach(so.DatabaseIdentifier?.Value ?? CurrentDb), schema = so.SchemaIdentifier?.Value ?? "dbo";
+                        bool exists = Meta(db).Objects.TryGetValue(schema + "." + so.BaseIdentifier.Value, out var fo);
+                        if (exists && !(fb is CreateFunctionStatement)) { NonQuery("UPDATE " + Q(db) + ".__objects SET definition = " + Lit(FragmentText(fb)) + " WHERE object_id = " + fo.Id); server.Invalidate(db); }
+                        else AddObject(db, schema, so.BaseIdentifier.Value, "FN", FragmentText(fb), null);
+                        break;
+                    }
+                case DropFunctionStatement df: foreach (var o in df.Objects) DropObject(o, "FN", df.IsIfExists); break;
+                case CreateFunctionStatement _: case CreateTriggerStatement _:
                     throw new SqlError(50000, 16, st.GetType().Name.Replace("Statement", "") + " is not supported by this SQL Server stand-in.");
                 default:
                     if (st.GetType().Name.StartsWith("Set") || st.GetType().Name.StartsWith("Grant") || st.GetType().Name.StartsWith("Deny") || st.GetType().Name.StartsWith("Revoke")
@@ -188,11 +265,29 @@ namespace SqlServerStandIn
             return Flow.Next;
         }
 
+        readonly Dictionary<string, (SelectStatement sel, List<object[]> rows, int pos)> cursors = new Dictionary<string, (SelectStatement, List<object[]>, int)>(StringComparer.OrdinalIgnoreCase);
+        public int FetchStatus = -1;
+        public Action Killed;
+        (SelectStatement, List<object[]>, int) Cursor(string name) => cursors.TryGetValue(name, out var c) ? c : throw new SqlError(16916, 16, "A cursor with the name '" + name + "' does not exist.");
+
         // ================= DML =================
         void DoSelect(SelectStatement s)
         {
             var qs = s.QueryExpression as QuerySpecification;
-            string sql = Query(s.QueryExpression, new Scope(null), out var cols);
+            string with = "";
+            ctes.Clear();
+            if (s.WithCtesAndXmlNamespaces != null)
+                foreach (var cte in s.WithCtesAndXmlNamespaces.CommonTableExpressions)
+                {
+                    string q = Query(cte.QueryExpression, new Scope(null), out var cc);
+                    for (int i = 0; i < cc.Count && i < cte.Columns.Count; i++) cc[i].Name = cte.Columns[i].Value;
+                    string n = cte.ExpressionName.Value;
+                    with += (with == "" ? "WITH " : ", ") + Q(n) + "(" + string.Join(", ", cc.Select((c, i) => Q(c.Name == "" ? "__c" + i : c.Name))) + ") AS (" + q + ")";
+                    ctes[n] = new TableMeta { Db = "main", Schema = "dbo", Name = n, Kind = "V", SqlName = Q(n), Cols = cc.Select((c, i) => new ColMeta { Name = c.Name, Type = c.Type, Id = i + 1 }).ToList() };
+                }
+            string sql; List<OutCol> cols;
+            try { sql = with + (with == "" ? "" : " ") + Query(s.QueryExpression, new Scope(null), out var cols0); cols = cols0; }
+            finally { ctes.Clear(); }
             if (qs != null && qs.SelectElements.Count > 0 && qs.SelectElements.All(e => e is SelectSetVariable))
             {
                 var rows = Rows(sql, null);
@@ -206,14 +301,31 @@ namespace SqlServerStandIn
                 CreateTableFrom(s.Into, cols);
                 var t = ResolveTable(s.Into);
                 InsertRows(t, cols.Select(c => t.Col(c.Name)).ToList(), data);
-                Done(data.Count, true);
+                Done(data.Count, true, 0xC3);
                 return;
             }
             Emit(cols, data);
         }
 
-        TableMeta TargetTable(TableReference tr, out string alias)
+        static NamedTableReference FindAlias(IEnumerable<TableReference> refs, string alias)
         {
+            foreach (var r in refs)
+            {
+                switch (r)
+                {
+                    case NamedTableReference n when string.Equals(n.Alias?.Value, alias, StringComparison.OrdinalIgnoreCase): return n;
+                    case JoinTableReference j: { var x = FindAlias(new[] { j.FirstTableReference, j.SecondTableReference }, alias); if (x != null) return x; break; }
+                    case JoinParenthesisTableReference jp: { var x = FindAlias(new[] { jp.Join }, alias); if (x != null) return x; break; }
+                }
+            }
+            return null;
+        }
+
+        TableMeta TargetTable(TableReference tr, out string alias, FromClause from = null)
+        {
+            if (from != null && tr is NamedTableReference nt && nt.SchemaObject.SchemaIdentifier == null && nt.SchemaObject.DatabaseIdentifier == null
+                && FindAlias(from.TableReferences, nt.SchemaObject.BaseIdentifier.Value) is NamedTableReference real)
+            { var t = ResolveTable(real.SchemaObject); alias = real.Alias.Value; return t; }
             switch (tr)
             {
                 case NamedTableReference n:
@@ -243,7 +355,7 @@ namespace SqlServerStandIn
         static ScalarExpression ParseExpr(string text)
         {
             lock (exprCache) if (exprCache.TryGetValue(text, out var e)) return e;
-            var r = new TSql160Parser(false).ParseExpression(new StringReader(text), out var errors);
+            var r = new TSql160Parser(true).ParseExpression(new StringReader(text), out var errors);
             if (errors.Count > 0) throw new SqlError(102, 15, "Bad default expression " + text);
             lock (exprCache) exprCache[text] = r;
             return r;
@@ -276,7 +388,7 @@ namespace SqlServerStandIn
                 try { DoExecute(eis.Execute); got = capture; } finally { capture = saved; }
                 int total = 0;
                 foreach (var rs in got) total += InsertRows(t, cols, rs.rows);
-                RowCount = total; Done(total, true);
+                RowCount = total; Done(total, true, 0xC3);
                 return;
             }
             var extras = Extras(t, cols);
@@ -312,10 +424,10 @@ namespace SqlServerStandIn
                 default: throw new SqlError(102, 15, "Unsupported INSERT source.");
             }
             LastInsertIdentity = null;
-            int n = NonQuery(sql);
+            int n = Modify(sql, spec.OutputClause, spec.OutputIntoClause, t);
             if (cols.Any(c => c.Identity)) server.Invalidate(t.Db);
             if (n > 0 && LastInsertIdentity.HasValue) { Frame.ScopeIdentity = LastInsertIdentity; LastIdentity = LastInsertIdentity; }
-            RowCount = n; Done(n, true);
+            RowCount = n; Done(n, true, 0xC3);
         }
         public long? LastInsertIdentity;
 
@@ -363,7 +475,7 @@ namespace SqlServerStandIn
         void DoUpdate(UpdateStatement us)
         {
             var spec = us.UpdateSpecification;
-            var t = TargetTable(spec.Target, out string alias);
+            var t = TargetTable(spec.Target, out string alias, spec.FromClause);
             string sql;
             var sets = new List<(ColMeta col, string val)>();
             Scope sc; string from = null; Source target;
@@ -379,7 +491,8 @@ namespace SqlServerStandIn
             {
                 if (!(sci is AssignmentSetClause a) || a.Column == null) throw new SqlError(102, 15, "Unsupported SET clause in UPDATE.");
                 var col = t.Col(a.Column.MultiPartIdentifier.Identifiers.Last().Value) ?? throw new SqlError(207, 16, "Invalid column name '" + a.Column.MultiPartIdentifier.Identifiers.Last().Value + "'.");
-                string v = a.NewValue is DefaultLiteral ? DefaultSql(col) : Adapt(Expr(a.NewValue, sc, out var tv), a.NewValue, tv, col.Type);
+                SqlType tv = null;
+                string v = a.NewValue is DefaultLiteral ? DefaultSql(col) : Adapt(Expr(a.NewValue, sc, out tv), a.NewValue, tv, col.Type);
                 if (a.AssignmentKind != AssignmentKind.Equals)
                     v = Arith(a.AssignmentKind == AssignmentKind.AddEquals ? BinaryExpressionType.Add : a.AssignmentKind == AssignmentKind.SubtractEquals ? BinaryExpressionType.Subtract
                         : a.AssignmentKind == AssignmentKind.MultiplyEquals ? BinaryExpressionType.Multiply : BinaryExpressionType.Divide, Q(target.Alias) + "." + Q(col.Name), col.Type, v, tv, out _);
@@ -395,14 +508,14 @@ namespace SqlServerStandIn
                     + " FROM " + (from ?? t.SqlName + " AS " + Q(target.Alias)) + (where != null ? " WHERE " + where : "") + top;
                 sql = "UPDATE " + t.SqlName + " AS __u SET " + string.Join(", ", sets.Select((s, i) => Q(s.col.Name) + " = __s.__v" + i)) + " FROM (" + sub + ") AS __s WHERE __u.rowid = __s.__rid";
             }
-            int n = NonQuery(sql);
-            RowCount = n; Done(n, true);
+            int n = Modify(sql, spec.OutputClause, spec.OutputIntoClause, t);
+            RowCount = n; Done(n, true, 0xC5);
         }
 
         void DoDelete(DeleteStatement ds)
         {
             var spec = ds.DeleteSpecification;
-            var t = TargetTable(spec.Target, out string alias);
+            var t = TargetTable(spec.Target, out string alias, spec.FromClause);
             string sql;
             string top = "";
             if (spec.FromClause != null || spec.TopRowFilter != null)
@@ -425,8 +538,36 @@ namespace SqlServerStandIn
                 string where = spec.WhereClause != null ? " WHERE " + Bool(spec.WhereClause.SearchCondition, sc) : "";
                 sql = "DELETE FROM " + t.SqlName + " AS " + Q(alias) + where;
             }
-            int n = NonQuery(sql);
-            RowCount = n; Done(n, true);
+            int n = Modify(sql, spec.OutputClause, spec.OutputIntoClause, t);
+            RowCount = n; Done(n, true, 0xC4);
+        }
+
+        /// <summary>Runs INSERT/UPDATE/DELETE; an OUTPUT clause becomes SQLite's RETURNING (inserted.* = new values, deleted.* = old of a DELETE).</summary>
+        int Modify(string sql, OutputClause output, OutputIntoClause into, TableMeta t)
+        {
+            var els = output?.SelectColumns ?? into?.SelectColumns;
+            if (els == null) return NonQuery(sql);
+            var cols = new List<OutCol>(); var items = new List<string>();
+            foreach (var el in els)
+            {
+                if (el is SelectStarExpression) foreach (var c in t.Cols) { cols.Add(new OutCol(c.Name, c.Type)); items.Add(Q(c.Name)); }
+                else if (el is SelectScalarExpression se && se.Expression is ColumnReferenceExpression cr)
+                {
+                    var c = cr.ColumnType == ColumnType.Wildcard ? null : t.Col(cr.MultiPartIdentifier.Identifiers.Last().Value);
+                    if (c == null) { foreach (var cc in t.Cols) { cols.Add(new OutCol(cc.Name, cc.Type)); items.Add(Q(cc.Name)); } continue; }
+                    cols.Add(new OutCol(se.ColumnName?.Value ?? c.Name, c.Type)); items.Add(Q(c.Name));
+                }
+                else throw new SqlError(102, 15, "Only column references are supported in OUTPUT by this stand-in.");
+            }
+            var rows = Rows(sql + " RETURNING " + string.Join(", ", items), cols);
+            if (into != null)
+            {
+                TableMeta target = into.IntoTable is VariableTableReference v ? Var(v.Variable.Name).Table : ResolveTable(((NamedTableReference)into.IntoTable).SchemaObject);
+                var tc = into.IntoTableColumns.Count > 0 ? into.IntoTableColumns.Select(c => target.Col(c.MultiPartIdentifier.Identifiers.Last().Value)).ToList() : target.Cols.Where(c => !c.Identity).ToList();
+                InsertRows(target, tc, rows);
+            }
+            else Emit(cols, rows);
+            return rows.Count;
         }
 
         // ================= EXEC =================
@@ -466,7 +607,7 @@ namespace SqlServerStandIn
                         var frag = Parse(text);
                         var f = new Frame { InProc = Frame.InProc, ProcName = Frame.ProcName };
                         frames.Push(f);
-                        try { foreach (var st in Statements(frag)) if (Exec(st) == Flow.Return) break; }
+                        try { ExecAll(Statements(frag)); }
                         finally { foreach (var d in f.Drop) { try { NonQuery("DROP TABLE IF EXISTS " + d); } catch { } } frames.Pop(); }
                         break;
                     }
@@ -477,7 +618,7 @@ namespace SqlServerStandIn
         // ================= DDL =================
         string ColumnSql(ColMeta c, bool forAlter = false)
         {
-            string s = Q(c.Name) + " " + c.Type.ToString() + (c.Type.IsString ? " COLLATE NOCASE" : "");
+            string s = Q(c.Name) + " " + c.Type.ToString().Replace("(max)", "(-1)") + (c.Type.IsString ? " COLLATE NOCASE" : "");
             if (!c.Nullable)
             {
                 s += " NOT NULL";
@@ -514,7 +655,7 @@ namespace SqlServerStandIn
             if (name.StartsWith("#"))
             {
                 if (tempTables.ContainsKey(name)) throw new SqlError(2714, 16, "There is already an object named '" + name + "' in the database.");
-                tempTables[name] = CreateTempTable("__tmp_" + name.TrimStart('#') + "_" + (++tempCounter), ct.Definition);
+                tempTables[name] = CreateTempTable("__tmp_" + name.TrimStart('#') + "_" + Spid + "_" + (++tempCounter), ct.Definition);
                 return;
             }
             string db = Attach(so.DatabaseIdentifier?.Value ?? CurrentDb), schema = so.SchemaIdentifier?.Value ?? "dbo";
@@ -564,7 +705,7 @@ namespace SqlServerStandIn
             var cms = cols.Select((c, i) => new ColMeta { Name = c.Name == "" ? "Column" + i : c.Name, Type = c.Type ?? SqlType.Of("int") }).ToList();
             if (name.StartsWith("#"))
             {
-                var meta = new TableMeta { Db = "main", Schema = "dbo", Name = name, SqlName = "\"main\"." + Q("__tmp_" + name.TrimStart('#') + "_" + (++tempCounter)), Cols = cms };
+                var meta = new TableMeta { Db = "main", Schema = "dbo", Name = name, SqlName = "\"main\"." + Q("__tmp_" + name.TrimStart('#') + "_" + Spid + "_" + (++tempCounter)), Cols = cms };
                 NonQuery("CREATE TABLE " + meta.SqlName + " (" + string.Join(", ", cms.Select(c => ColumnSql(c))) + ")");
                 tempTables[name] = meta; return;
             }
@@ -704,10 +845,14 @@ namespace SqlServerStandIn
             if (existing != null && existing.Equals(CurrentDb, StringComparison.OrdinalIgnoreCase)) throw new SqlError(3102, 16, "RESTORE cannot process database '" + name + "' because it is in use by this session.");
             if (existing != null) { DetachAll(existing); name = existing; }
             string file = server.DbFile(name);
-            foreach (var ext in new[] { "-wal", "-shm" }) if (File.Exists(file + ext)) File.Delete(file + ext);
+            foreach (var ext in new[] { "", "-wal", "-shm" }) if (File.Exists(file + ext)) File.Delete(file + ext);
             File.Copy(path, file, true);
             server.CreateDatabaseFile(name);
-            if (capture == null) W.Info("RESTORE DATABASE successfully processed (stand-in format).");
+            if (capture == null)
+            {
+                foreach (var pct in new[] { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100 }) W.Info(pct + " percent processed.");
+                W.Info("RESTORE DATABASE successfully processed (stand-in format).");
+            }
         }
     }
 }

@@ -166,6 +166,7 @@ namespace SqlServerStandIn
                     case "engineedition": return 4L;
                     case "productlevel": return "RTM";
                     case "collation": return "SQL_Latin1_General_CP1_CI_AS";
+                    case "instancedefaultdatapath": case "instancedefaultlogpath": return System.IO.Path.Combine(server.DataDir, "DATA") + "/";
                     default: return null;
                 }
             });
@@ -196,6 +197,7 @@ namespace SqlServerStandIn
                 if (a[0] is long l1 && a[1] is long l2) return l1 / l2;
                 return D(a[0]) / D(a[1]);
             });
+            F("__udf", a => CallFunction((string)a[0], (string)a[1], a.Skip(2).ToArray()));
             F("__typeid", a => (long)TypeId(SqlType.Parse(S(a[0]))));
             F("__typelen", a => (long)TypeLen(SqlType.Parse(S(a[0]))));
             F("__typeprec", a => { var t = SqlType.Parse(S(a[0])); return (long)(t.Name == "decimal" ? t.Precision : TypePrec(t)); });

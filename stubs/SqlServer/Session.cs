@@ -15,7 +15,7 @@ namespace SqlServerStandIn
     class Frame
     {
         public Dictionary<string, Variable> Vars = new Dictionary<string, Variable>(StringComparer.OrdinalIgnoreCase);
-        public bool InProc; public string ProcName; public int ReturnStatus; public long? ScopeIdentity; public List<string> Drop = new List<string>();
+        public bool InProc; public string ProcName; public int ReturnStatus; public SqlType FunctionType; public object FunctionValue; public long? ScopeIdentity; public List<string> Drop = new List<string>();
     }
 
     enum Flow { Next, Break, Continue, Return }
@@ -46,6 +46,18 @@ namespace SqlServerStandIn
             Server.Exec(Conn, "PRAGMA busy_timeout=20000; PRAGMA case_sensitive_like=OFF;");
             RegisterFunctions();
             lock (server.Sessions) server.Sessions.Add(this);
+        }
+
+        public string LoginDb = "master";
+
+        /// <summary>sp_reset_connection (pooled connection reused): back to the login database and settings.</summary>
+        public void Reset(bool rollback)
+        {
+            if (rollback && TranCount > 0) { TranCount = 0; try { Server.Exec(Conn, "ROLLBACK"); } catch { } }
+            foreach (var t in tempTables.Values) { try { Server.Exec(Conn, "DROP TABLE IF EXISTS " + t.SqlName); } catch { } }
+            tempTables.Clear();
+            NoCount = false; CaughtError = null;
+            try { UseDatabase(LoginDb); } catch (SqlError) { }
         }
 
         public void Dispose()
@@ -85,7 +97,7 @@ namespace SqlServerStandIn
 
         public void DetachAll(string db)
         {
-            lock (server.Sessions) foreach (var s in server.Sessions) if (s != this) s.pendingDetach.Add(db);
+            lock (server.Sessions) foreach (var s in server.Sessions) if (s != this) lock (s.pendingDetach) s.pendingDetach.Add(db);
             Detach(db);
         }
         readonly HashSet<string> pendingDetach = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -104,12 +116,14 @@ namespace SqlServerStandIn
                 if (throwIfMissing) throw new SqlError(208, 16, "Invalid object name '" + name + "'.");
                 return null;
             }
+            if (db == null && schema == null && ctes.TryGetValue(name, out var cte)) return cte;
             db = db ?? CurrentDb;
             var view = CatalogView(db, schema, name);
             if (view != null) return view;
             var meta = Meta(db);
             schema = schema ?? "dbo";
             if (meta.Tables.TryGetValue(schema + "." + name, out var t)) return t;
+            if (meta.Objects.TryGetValue(schema + "." + name, out var vo) && vo.Type == "V") return UserView(meta.Name, vo);
             if (meta.Objects.TryGetValue(schema + "." + name, out var o) && o.Type == "SN" && depth < 5)
             {
                 var parts = SplitName(o.Target);
@@ -117,6 +131,25 @@ namespace SqlServerStandIn
             }
             if (throwIfMissing) throw new SqlError(208, 16, "Invalid object name '" + (db != CurrentDb ? db + "." : "") + schema + "." + name + "'.");
             return null;
+        }
+
+        public readonly Dictionary<string, TableMeta> ctes = new Dictionary<string, TableMeta>(StringComparer.OrdinalIgnoreCase);
+
+        TableMeta UserView(string db, ObjMeta o)
+        {
+            var body = Statements(Parse(o.Definition)).OfType<ViewStatementBody>().First();
+            string saved = CurrentDb; CurrentDb = db;
+            try
+            {
+                string sql = Query(body.SelectStatement.QueryExpression, new Scope(null), out var cols);
+                if (body.Columns.Count > 0)
+                {
+                    sql = "SELECT " + string.Join(", ", cols.Select((c, i) => Q(c.Name == "" ? "__c" + i : c.Name) + " AS " + Q(i < body.Columns.Count ? body.Columns[i].Value : c.Name))) + " FROM (" + sql + ")";
+                    for (int i = 0; i < cols.Count && i < body.Columns.Count; i++) cols[i].Name = body.Columns[i].Value;
+                }
+                return new TableMeta { Db = db, Schema = o.Schema, Name = o.Name, Kind = "V", SqlName = "(" + sql + ")", Cols = cols.Select((c, i) => new ColMeta { Name = c.Name, Type = c.Type, Id = i + 1 }).ToList() };
+            }
+            finally { CurrentDb = saved; }
         }
 
         /// <summary>Splits "[db].[schema].[name]" into db, schema, name (null where absent).</summary>
@@ -258,20 +291,22 @@ namespace SqlServerStandIn
                 if (c.Type.IsString && !c.Type.IsMax) { int max = rows.Select(r => r[cols.IndexOf(c)] is string s ? s.Length : 0).DefaultIfEmpty(0).Max(); if (max > 4000) c.Type = new SqlType("nvarchar", -1); else if (max > c.Type.Length) c.Type = new SqlType(c.Type.Name, max); }
                 if (c.Type.Name == "sql_variant" || c.Type.Name == "xml") c.Type = new SqlType("nvarchar", -1);
             }
-            W.ColMetadata(cols);
+            var all = new List<object[]>(rows.Count);
             foreach (var r in rows)
             {
                 var vals = new object[cols.Count];
                 for (int i = 0; i < cols.Count; i++) vals[i] = Conv.ToClrDecimalFix(r[i], cols[i].Type);
-                W.Row(cols, vals);
+                all.Add(vals);
             }
+            W.ColMetadata(cols);
+            foreach (var vals in all) W.Row(cols, vals);
             Done(rows.Count, true);
         }
 
-        void Done(int count, bool withCount)
+        void Done(int count, bool withCount, int curCmd = 0xC1)
         {
             if (capture != null) return;
-            W.Done(frames.Count > 0 && Frame.InProc ? 0xFF : 0xFD, TokenWriter.DoneMore | (withCount && !NoCount ? TokenWriter.DoneCount : 0), 0xC1, count);
+            W.Done(frames.Count > 0 && Frame.InProc ? 0xFF : 0xFD, TokenWriter.DoneMore | (withCount && !NoCount ? TokenWriter.DoneCount : 0), curCmd, count);
         }
 
         // ================= entry points =================
@@ -280,12 +315,12 @@ namespace SqlServerStandIn
         public static TSqlFragment Parse(string sql)
         {
             lock (parseCache) if (parseCache.TryGetValue(sql, out var f)) return f;
-            var parser = new TSql160Parser(false);
+            var parser = new TSql160Parser(true);
             var frag = parser.Parse(new StringReader(sql), out var errors);
             if (errors.Count > 0)
             {
                 var e = errors[0];
-                throw new SqlError(102, 15, "Incorrect syntax near line " + e.Line + ": " + e.Message) { Line = e.Line };
+                throw new SqlError(102, 15, e.Message) { Line = e.Line };
             }
             lock (parseCache) { if (parseCache.Count > 5000) parseCache.Clear(); parseCache[sql] = frag; }
             return frag;
@@ -295,20 +330,20 @@ namespace SqlServerStandIn
 
         void ProcessPendingDetach()
         {
-            if (pendingDetach.Count == 0 || TranCount > 0) return;
-            foreach (var d in pendingDetach.ToList()) { try { Detach(d); } catch { } }
-            pendingDetach.Clear();
+            List<string> list;
+            lock (pendingDetach) { if (pendingDetach.Count == 0 || TranCount > 0) return; list = pendingDetach.ToList(); pendingDetach.Clear(); }
+            foreach (var d in list) { try { Detach(d); } catch { } }
             if (server.FindDatabase(CurrentDb) == null) CurrentDb = "master";
         }
 
         public void RunBatch(string sql, TokenWriter w)
         {
             W = w; ProcessPendingDetach();
-            frames.Clear(); frames.Push(new Frame());
+            frames.Clear(); frames.Push(new Frame()); tryDepth = 0;
             try
             {
                 var frag = Parse(sql);
-                foreach (var st in Statements(frag)) { if (Exec(st) == Flow.Return) break; }
+                ExecAll(Statements(frag)); tryDepth = 0;
                 W.Done(0xFD, 0, 0, 0);
             }
             catch (SqlError e) { LastError = e.Number; W.Error(e); W.Done(0xFD, TokenWriter.DoneError, 0, 0); }
@@ -325,7 +360,7 @@ namespace SqlServerStandIn
         public void RunRpc(string name, List<RpcParam> args, TokenWriter w, bool last)
         {
             W = w; ProcessPendingDetach();
-            frames.Clear(); frames.Push(new Frame());
+            frames.Clear(); frames.Push(new Frame()); tryDepth = 0;
             int status = 0;
             try
             {
@@ -348,7 +383,7 @@ namespace SqlServerStandIn
                     foreach (var a in args)
                     {
                         if ((a.Status & 1) != 0 && outs.TryGetValue(a.Name, out var ov))
-                            W.ReturnValue(ord, a.Name, a.Type, Conv.ToClrDecimalFix(ov, a.Type));
+                            W.ReturnValue(ord, a.Name, Fit(a.Type, ov), Conv.ToClrDecimalFix(ov, a.Type));
                         ord++;
                     }
                 }
@@ -378,8 +413,16 @@ namespace SqlServerStandIn
                 }
             }
             var frag = Parse(stmt);
-            foreach (var st in Statements(frag)) if (Exec(st) == Flow.Return) break;
-            foreach (var (a, v, ord) in outs) W.ReturnValue(ord, a.Name, a.Type, Conv.ToClrDecimalFix(v.Value, a.Type));
+            ExecAll(Statements(frag));
+            foreach (var (a, v, ord) in outs) W.ReturnValue(ord, a.Name, Fit(a.Type, v.Value), Conv.ToClrDecimalFix(v.Value, a.Type));
+        }
+
+        /// <summary>The client's parameter type, widened when the value is longer than its declared size.</summary>
+        static SqlType Fit(SqlType t, object v)
+        {
+            if (t.IsString && !t.IsMax && v is string s && s.Length > t.Length) return new SqlType("nvarchar", s.Length > 4000 ? -1 : s.Length);
+            if (t.IsBinary && !t.IsMax && v is byte[] b && b.Length > t.Length) return new SqlType("varbinary", b.Length > 8000 ? -1 : b.Length);
+            return t;
         }
 
         static readonly Dictionary<string, IList<ProcedureParameter>> declCache = new Dictionary<string, IList<ProcedureParameter>>();
@@ -403,7 +446,7 @@ namespace SqlServerStandIn
             var proc = ResolveProc(name, out string db) ?? throw new SqlError(2812, 16, "Could not find stored procedure '" + name + "'.");
             var body = ProcBody(proc.Definition);
             var frame = new Frame { InProc = true, ProcName = proc.Name };
-            string savedDb = CurrentDb;
+            string savedDb = CurrentDb; bool savedNoCount = NoCount;
             var caller = frames.Count > 0 ? Frame : null;
             // evaluate defaults and bind arguments in the new frame
             frames.Push(frame);
@@ -426,8 +469,7 @@ namespace SqlServerStandIn
                     else throw new SqlError(201, 16, "Procedure or function '" + proc.Name + "' expects parameter '" + pn + "', which was not supplied.") { Proc = proc.Name };
                     frame.Vars[pn] = new Variable { Name = pn, Type = t, Value = Conv.ToStorage(v, t) };
                 }
-                foreach (var st in body.StatementList.Statements)
-                    if (Exec(st) == Flow.Return) break;
+                ExecAll(body.StatementList.Statements);
                 status = frame.ReturnStatus;
                 foreach (var p in body.Parameters)
                     if (p.Modifier == ParameterModifier.Output) outs[p.VariableName.Value] = frame.Vars[p.VariableName.Value].Value;
@@ -436,12 +478,34 @@ namespace SqlServerStandIn
             finally
             {
                 foreach (var d in frame.Drop) { try { NonQuery("DROP TABLE IF EXISTS " + d); } catch { } }
-                frames.Pop(); CurrentDb = savedDb;
+                frames.Pop(); CurrentDb = savedDb; NoCount = savedNoCount;
             }
             return status;
         }
 
         public class DefaultMarker { }
+
+        /// <summary>Runs a scalar user function (called from inside a SQLite statement through __udf).</summary>
+        object CallFunction(string db, string key, object[] args)
+        {
+            var o = Meta(db).Objects[key];
+            var body = Statements(Parse(o.Definition)).OfType<FunctionStatementBody>().First();
+            var frame = new Frame { InProc = true, ProcName = o.Name, FunctionType = SqlType.FromRef(((ScalarFunctionReturnType)body.ReturnType).DataType) };
+            string savedDb = CurrentDb; var savedCapture = capture;
+            frames.Push(frame);
+            try
+            {
+                CurrentDb = db; capture = new List<(List<OutCol>, List<object[]>)>();
+                for (int i = 0; i < body.Parameters.Count; i++)
+                {
+                    var p = body.Parameters[i]; var t = SqlType.FromRef(p.DataType);
+                    frame.Vars[p.VariableName.Value] = new Variable { Name = p.VariableName.Value, Type = t, Value = Conv.ToStorage(i < args.Length ? args[i] : null, t) };
+                }
+                ExecAll(body.StatementList.Statements);
+                return frame.FunctionValue;
+            }
+            finally { frames.Pop(); CurrentDb = savedDb; capture = savedCapture; }
+        }
 
         // ================= transactions =================
         static long tranId = 1;
@@ -451,6 +515,8 @@ namespace SqlServerStandIn
         {
             if (TranCount == 0)
             {
+                // a transaction cannot ATTACH later: reach every database now (SQLite allows 10 at once)
+                foreach (var d in server.DatabaseNames()) if (attached.Count < 9 && !attached.Contains(d, StringComparer.OrdinalIgnoreCase)) Attach(d);
                 NonQuery("BEGIN");
                 tranDescriptor = BitConverter.GetBytes(System.Threading.Interlocked.Increment(ref tranId));
                 (w ?? W).EnvChangeBytes(8, tranDescriptor, new byte[0]);

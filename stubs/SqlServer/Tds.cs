@@ -30,8 +30,9 @@ namespace SqlServerStandIn
             {
                 while (true)
                 {
-                    int type; byte[] msg = ReadMessage(out type);
+                    int type; byte[] msg = ReadMessage(out type, out int status);
                     if (msg == null) break;
+                    if ((status & 0x18) != 0 && session != null) session.Reset((status & 0x08) != 0);
                     var w = new TokenWriter();
                     try { Handle(type, msg, w); }
                     catch (Exception ex)
@@ -51,14 +52,14 @@ namespace SqlServerStandIn
             finally { try { session?.Dispose(); } catch { } client.Close(); }
         }
 
-        byte[] ReadMessage(out int type)
+        byte[] ReadMessage(out int type, out int status)
         {
-            var ms = new MemoryStream(); type = 0;
+            var ms = new MemoryStream(); type = 0; status = -1;
             var head = new byte[8];
             while (true)
             {
                 if (!ReadFull(head, 8)) return null;
-                type = head[0];
+                type = head[0]; if (status < 0) status = head[1];
                 int len = (head[2] << 8) | head[3];
                 var body = new byte[len - 8];
                 if (!ReadFull(body, body.Length)) return null;
@@ -139,9 +140,16 @@ namespace SqlServerStandIn
         {
             string Str(int at) { int o = BitConverter.ToUInt16(m, at), n = BitConverter.ToUInt16(m, at + 2); return Encoding.Unicode.GetString(m, o, n * 2); }
             string user = Str(40), app = Str(48), db = Str(68), host = Str(36);
+            if ((m[25] & 0x80) != 0)
+            {   // integrated (Windows) security: this stand-in has only SQL logins
+                w.Error(new SqlError(18452, 14, "Login failed. The login is from an untrusted domain and cannot be used with Integrated authentication."));
+                w.Done(0xFD, TokenWriter.DoneError, 0, 0);
+                return;
+            }
             session = new Session(server, user, app, host);
+            session.Killed = () => { try { client.Close(); } catch { } };
             if (string.IsNullOrEmpty(db)) db = "master";
-            try { session.UseDatabase(db); }
+            try { session.UseDatabase(db); session.LoginDb = session.CurrentDb; }
             catch (SqlError)
             {
                 w.Error(new SqlError(4060, 11, "Cannot open database \"" + db + "\" requested by the login. The login failed."));
@@ -379,7 +387,7 @@ namespace SqlServerStandIn
             TypeInfo(t); Value(t, v);
         }
 
-        public void ColMetadata(IList<ResultColumn> cols)
+        public void ColMetadata(IList<OutCol> cols)
         {
             Byte(0x81); U16(cols.Count);
             foreach (var c in cols)
@@ -387,7 +395,7 @@ namespace SqlServerStandIn
                 I32(0); U16(0x0001 | 0x0008); TypeInfo(c.Type); BVarChar(c.Name);
             }
         }
-        public void Row(IList<ResultColumn> cols, object[] row)
+        public void Row(IList<OutCol> cols, object[] row)
         {
             Byte(0xD1);
             for (int i = 0; i < cols.Count; i++) Value(cols[i].Type, row[i]);

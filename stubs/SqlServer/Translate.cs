@@ -206,6 +206,8 @@ namespace SqlServerStandIn
                     {
                         string a = Expr(c.FirstExpression, sc, out var ta), z = Expr(c.SecondExpression, sc, out var tz);
                         a = Adapt(a, c.FirstExpression, ta, tz); z = Adapt(z, c.SecondExpression, tz, ta);
+                        if (ta != null && tz != null && ta.IsDate && tz.IsDate && (ta.Name == "date") != (tz.Name == "date"))
+                        { if (ta.Name == "date") a = "__conv('datetime', " + a + ")"; else z = "__conv('datetime', " + z + ")"; }
                         string op;
                         switch (c.ComparisonType)
                         {
@@ -441,7 +443,7 @@ namespace SqlServerStandIn
                 case "@@ERROR": return LastError.ToString();
                 case "@@TRANCOUNT": return TranCount.ToString();
                 case "@@SPID": t = SqlType.Of("smallint"); return Spid.ToString();
-                case "@@FETCH_STATUS": return "-1";
+                case "@@FETCH_STATUS": return FetchStatus.ToString();
                 case "@@DATEFIRST": t = SqlType.Of("tinyint"); return "7";
                 case "@@VERSION": t = new SqlType("nvarchar", 300); return Lit("Microsoft SQL Server stand-in (TDS 7.4, SQLite storage)");
                 case "@@SERVERNAME": case "@@SERVICENAME": t = new SqlType("nvarchar", 128); return Lit("VELREBEX");
@@ -455,7 +457,8 @@ namespace SqlServerStandIn
         string DatePartArg(ScalarExpression e)
         {
             if (e is ColumnReferenceExpression c) return Lit(Conv.Part(c.MultiPartIdentifier.Identifiers.Last().Value));
-            if (e is StringLiteral s) return Lit(Conv.Part(s.Value));
+            if (e is Literal s) return Lit(Conv.Part(s.Value));
+            if (e != null) return Lit(Conv.Part(FragmentText(e).Trim()));
             throw new SqlError(1023, 15, "Invalid parameter 1 specified for datepart.");
         }
 
@@ -464,7 +467,26 @@ namespace SqlServerStandIn
             string name = fc.FunctionName.Value.ToLowerInvariant();
             var ps = fc.Parameters;
             t = null;
-            if (fc.OverClause != null) throw new SqlError(102, 15, "OVER() is not supported by this stand-in.");
+            if (fc.OverClause != null)
+            {
+                var oc = fc.OverClause;
+                fc.OverClause = null;
+                string f;
+                try
+                {
+                    switch (name)
+                    {
+                        case "row_number": case "rank": case "dense_rank": t = SqlType.Of("bigint"); f = name + "()"; break;
+                        case "ntile": t = SqlType.Of("bigint"); f = "ntile(" + Expr(ps[0], sc, out _) + ")"; break;
+                        default: f = Function(fc, sc, out t); break;
+                    }
+                }
+                finally { fc.OverClause = oc; }
+                var parts = new List<string>();
+                if (oc.Partitions.Count > 0) parts.Add("PARTITION BY " + string.Join(", ", oc.Partitions.Select(x => Expr(x, sc, out _))));
+                if (oc.OrderByClause != null) parts.Add(OrderBy(oc.OrderByClause, sc, new List<OutCol>()).Trim());
+                return f + " OVER (" + string.Join(" ", parts) + ")";
+            }
             string P(int i) => Expr(ps[i], sc, out _);
             string All() => string.Join(", ", ps.Select(p => Expr(p, sc, out _)));
             SqlType T(int i) { Expr(ps[i], sc, out var tt); return tt; }
@@ -529,7 +551,11 @@ namespace SqlServerStandIn
                 case "round": { var x = Expr(ps[0], sc, out t); return "__round(" + x + ", " + P(1) + (ps.Count > 2 ? ", " + P(2) : "") + ")"; }
                 case "power": { var x = Expr(ps[0], sc, out t); return "__power(" + x + ", " + P(1) + ")"; }
                 case "sqrt": case "square": case "exp": case "log": case "log10": case "rand": case "pi": t = SqlType.Of("float"); return "__" + name + "(" + All() + ")";
-                case "newid": t = SqlType.Of("uniqueidentifier"); return "__newid()";
+                case "newid": case "newsequentialid": t = SqlType.Of("uniqueidentifier"); return "__newid()";
+                case "xact_state": t = SqlType.Of("smallint"); return TranCount > 0 ? "1" : "0";
+                case "string_agg": t = new SqlType("nvarchar", -1); return "group_concat(__str(" + P(0) + "), " + P(1) + ")";
+                case "concat_ws": { t = new SqlType("nvarchar", 4000); var sep = P(0); return "(" + string.Join(" || " + sep + " || ", ps.Skip(1).Select(p => "ifnull(__str(" + Expr(p, sc, out _) + "), '')")) + ")"; }
+                case "choose": { var parts = ps.Skip(1).Select(p => Expr(p, sc, out var tp) + "").ToList(); t = T(1); return "(CASE " + P(0) + string.Concat(parts.Select((x, i) => " WHEN " + (i + 1) + " THEN " + x)) + " END)"; }
                 case "isnumeric": t = SqlType.Of("int"); return "__isnumeric(" + P(0) + ")";
                 case "scope_identity": t = new SqlType("decimal", 0, 38, 0); return Frame.ScopeIdentity?.ToString() ?? "NULL";
                 case "ident_current": t = new SqlType("decimal", 0, 38, 0); return "__ident_current(" + P(0) + ")";
@@ -553,7 +579,18 @@ namespace SqlServerStandIn
                 case "error_line": return CaughtError == null ? "NULL" : "1";
                 case "error_procedure": t = new SqlType("nvarchar", 128); return CaughtError == null ? "NULL" : Lit(CaughtError.Proc ?? "");
                 case "format": t = new SqlType("nvarchar", 4000); return "__format(" + All() + ")";
-                default: throw new SqlError(195, 15, "'" + fc.FunctionName.Value + "' is not a recognized built-in function name.");
+                default:
+                    {
+                        string schema = (fc.CallTarget as MultiPartIdentifierCallTarget)?.MultiPartIdentifier.Identifiers.Last().Value;
+                        string dbn = (fc.CallTarget as MultiPartIdentifierCallTarget)?.MultiPartIdentifier.Count > 1 ? ((MultiPartIdentifierCallTarget)fc.CallTarget).MultiPartIdentifier[0].Value : CurrentDb;
+                        if (schema != null && server.FindDatabase(dbn) != null && Meta(dbn).Objects.TryGetValue(schema + "." + fc.FunctionName.Value, out var fo) && fo.Type == "FN")
+                        {
+                            var body = Statements(Parse(fo.Definition)).OfType<FunctionStatementBody>().First();
+                            t = SqlType.FromRef(((ScalarFunctionReturnType)body.ReturnType).DataType);
+                            return "__udf(" + Lit(Attach(dbn)) + ", " + Lit(schema + "." + fc.FunctionName.Value) + (ps.Count > 0 ? ", " + All() : "") + ")";
+                        }
+                        throw new SqlError(195, 15, "'" + fc.FunctionName.Value + "' is not a recognized built-in function name.");
+                    }
             }
         }
     }

@@ -153,6 +153,7 @@ namespace SqlServerStandIn
                 case DateTime d: return d;
                 case string s:
                     if (TryParseDate(s, out var r)) return r;
+                    if (s.Trim().Length == 0) return new DateTime(1900, 1, 1);
                     throw new SqlError(241, 16, "Conversion failed when converting date and/or time from character string.");
                 case long l: return new DateTime(1900, 1, 1).AddDays(l);
                 case int i: return new DateTime(1900, 1, 1).AddDays(i);
@@ -197,6 +198,7 @@ namespace SqlServerStandIn
                         if (v is long || v is int) return Convert.ToInt64(v);
                         if (v is bool b) return b ? 1L : 0L;
                         if (v is string s && long.TryParse(s.Trim(), NumberStyles.Integer, Inv, out var li)) return Check(li, t);
+                        if (v is string se && se.Trim().Length == 0) return 0L;
                         if (v is string s2 && !double.TryParse(s2.Trim(), NumberStyles.Float, Inv, out _))
                             throw new SqlError(245, 16, "Conversion failed when converting the varchar value '" + s2 + "' to data type " + t.Name + ".");
                         return Check((long)Math.Truncate(ToDouble(v, t)), t);
@@ -207,6 +209,7 @@ namespace SqlServerStandIn
                         if (v is string s)
                         {
                             s = s.Trim();
+                            if (s.Length == 0) return 0L;
                             if (s.Equals("true", StringComparison.OrdinalIgnoreCase)) return 1L;
                             if (s.Equals("false", StringComparison.OrdinalIgnoreCase)) return 0L;
                             if (double.TryParse(s, NumberStyles.Float, Inv, out var d)) return d != 0 ? 1L : 0L;
@@ -246,7 +249,6 @@ namespace SqlServerStandIn
                     {
                         string s = Text(v, null);
                         if (t.Length > 0 && s.Length > t.Length) s = s.Substring(0, t.Length);
-                        if ((t.Name == "char" || t.Name == "nchar") && t.Length > 0) s = s.PadRight(t.Length);
                         return s;
                     }
             }
@@ -315,7 +317,7 @@ namespace SqlServerStandIn
                 case "datetime": case "smalldatetime": case "datetime2": case "datetimeoffset": case "date": case "time": return ToDate(v);
                 case "uniqueidentifier": return Guid.Parse((string)v);
                 case "varbinary": case "binary": case "image": case "timestamp": return (byte[])v;
-                default: return (string)v;
+                default: return (t.Name == "char" || t.Name == "nchar") && t.Length > 0 ? ((string)v).PadRight(t.Length) : (string)v;
             }
         }
 

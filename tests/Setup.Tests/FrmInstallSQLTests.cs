@@ -28,13 +28,13 @@ namespace Setup.Tests
         public void ListsTheInstancesWithoutWmi()
         {
             List<string> instances = (List<string>)Call(NewForm(), "EnumerateSQLInstances");
-            Assert.Contains("Velrebex", instances);
+            Assert.Contains(instances, i => string.Equals(i, "Velrebex", StringComparison.OrdinalIgnoreCase));
         }
 
         [Fact]
         public void RestoresADatabaseFromItsBackup()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "SetupData" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "SetupData");  // the test run's own HOME
             Directory.CreateDirectory(dir);
             Exec("IntelliInventory", "IF OBJECT_ID(N'dbo.SetupMark') IS NULL CREATE TABLE dbo.SetupMark (Name nvarchar(20)); DELETE FROM dbo.SetupMark; INSERT INTO dbo.SetupMark VALUES (N'backup')");
             Exec("master", "BACKUP DATABASE IntelliInventory TO DISK = @p WITH INIT", Path.Combine(dir, "IntelliInventory.bak"));
@@ -43,14 +43,17 @@ namespace Setup.Tests
             FrmInstallSQL form = NewForm();
             Field<CheckBox>(form, "chkCustomer").Checked = true;    // the customer's data folder instead of <app>\Data
             Field<TextBox>(form, "tDir").Text = dir;
-            Assert.True((bool)Call(form, "createDatabase", "IntelliInventory"));
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;                     // where d:\velrebex\Data lands under Mono
+            try { Assert.True((bool)Call(form, "createDatabase", "IntelliInventory")); }
+            finally { Environment.CurrentDirectory = cwd; }
             Assert.Equal("backup", Exec("IntelliInventory", "SELECT Name FROM dbo.SetupMark"));
         }
 
         [Fact]
         public void WritesTheTerminalRowsAndTheSettingsFile()
         {
-            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Velrebex", "Velrebex.dll");
+            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Velrebex", "velrebex.dll");   // Cache.GetDataDir("velrebex.dll"), where the programs read it
             string saved = File.Exists(file) ? File.ReadAllText(file) : null;
             List<object[]> rows = new List<object[]>();
             using (SqlConnection conn = Open("ValnoLor"))

@@ -4,7 +4,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using BELVANIA.Data;
-using Newtonsoft.Json;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace BELVANIA
 {
@@ -84,22 +84,23 @@ namespace BELVANIA
             return string.Empty;
         }
 
+        /// <summary>An object of a [Serializable] class as Base64 text, as the terminals send it to each other.</summary>
         public static string Serialize(object obj)
         {
-            return JsonConvert.SerializeObject(obj, JsonSettings);
+            using (MemoryStream ms = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(ms, obj);
+                return Convert.ToBase64String(ms.ToArray());
+            }
         }
 
         public static T Desrialize<T>(string value)
         {
-            return JsonConvert.DeserializeObject<T>(value, JsonSettings);
+            using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(value)))
+            {
+                return (T)new BinaryFormatter().Deserialize(ms);
+            }
         }
-
-        private static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings
-        {
-            PreserveReferencesHandling = PreserveReferencesHandling.Objects,
-            ReferenceLoopHandling = ReferenceLoopHandling.Serialize,
-            TypeNameHandling = TypeNameHandling.Auto
-        };
 
         public static string jiami(string value)
         {

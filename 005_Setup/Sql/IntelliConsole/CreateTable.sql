@@ -312,18 +312,24 @@ GO
 IF OBJECT_ID(N'dbo.PrintReceipts') IS NULL
 CREATE TABLE [dbo].[PrintReceipts] (
 	[PrintReceiptID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[IP] nvarchar(50) NULL,
+	[Terminal] nvarchar(50) NULL,
+	[TableID] int NULL,
+	[TableName] nvarchar(50) NULL,
+	[SalesOrderID] nvarchar(50) NULL,
 	[PrinterID] int NULL,
 	[PrinterName] nvarchar(100) NULL,
+	[Printer] nvarchar(200) NULL,
 	[PhysicalPrinter] nvarchar(200) NULL,
 	[ReservePrinter] nvarchar(200) NULL,
 	[PrintedPrinter] nvarchar(200) NULL,
-	[Printer] nvarchar(200) NULL,
 	[ReceiptType] int NULL,
-	[SalesOrderID] nvarchar(50) NULL,
-	[OrderContext] nvarchar(max) NULL,
-	[DataContext] nvarchar(max) NULL,
+	[ReceiptTypeDesc] nvarchar(100) NULL,
+	[Priority] int NULL,
 	[PrintCount] int NULL,
 	[PrintNumber] int NULL,
+	[OrderContext] nvarchar(max) NULL,
+	[DataContext] nvarchar(max) NULL,
 	[Status] int NULL,
 	[FlagUseReserve] bit NULL DEFAULT (0),
 	[CreatedTime] datetime NULL DEFAULT (getdate()),
@@ -520,6 +526,7 @@ CREATE TABLE [dbo].[CustomerAddress] (
 	[FlagSyncToServer] bit NULL DEFAULT (0),
 	[Preference] nvarchar(200) NULL,
 	[PreferenceTypeID] int NULL,
+	[CreatedDate] datetime NULL DEFAULT (getdate()),
 	[ServerID] int NULL
 )
 GO
@@ -567,13 +574,19 @@ CREATE TABLE [dbo].[GiftCard] (
 	[BonusBalance] money NULL DEFAULT (0),
 	[FlagBeDeleted] bit NULL DEFAULT (0),
 	[GiftCardBalance] money NULL DEFAULT (0),
+	[CardNumber] nvarchar(50) NULL,
 	[GiftCardNumber] nvarchar(50) NULL,
 	[GiftCardTypeID] int NULL,
 	[CreatedDate] datetime NULL DEFAULT (getdate()),
-	[CardNumber] nvarchar(50) NULL,
 	[Password] nvarchar(50) NULL,
+	[DiscountID] int NULL,
 	[UserID] int NULL,
+	[InDate] datetime NULL,
+	[CardValue] money NULL DEFAULT (0),
+	[SalesAmount] money NULL DEFAULT (0),
+	[Description] nvarchar(500) NULL,
 	[ExpiryDate] datetime NULL,
+	[FlagActive] bit NULL DEFAULT (0),
 	[FlagSyncToServer] bit NULL DEFAULT (0)
 )
 GO
@@ -626,6 +639,7 @@ CREATE TABLE [dbo].[Store] (
 GO
 IF OBJECT_ID(N'dbo.Top10TestData') IS NULL
 CREATE TABLE [dbo].[Top10TestData] (
+	[Top10TestDataID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[productname] nvarchar(200) NULL,
 	[Quantity] int NULL,
 	[Amount] money NULL DEFAULT (0)
@@ -737,8 +751,32 @@ CREATE TABLE [dbo].[CustomerOrder] (
 	[FlagWarnBySms] bit NULL DEFAULT (0),
 	[Status] int NULL,
 	[CustomerID] uniqueidentifier NULL,
-	[SalesOrderID] nvarchar(50) NULL,
+	[OrderName] nvarchar(100) NULL,
+	[OrderDateTime] datetime NULL,
 	[OrderTime] datetime NULL,
+	[CustomerName] nvarchar(100) NULL,
+	[CustomerPhone] nvarchar(50) NULL,
+	[CustomerAddress] nvarchar(500) NULL,
+	[CustomerOrderType] int NULL,
+	[FormType] int NULL,
+	[People] int NULL,
+	[TableNames] nvarchar(200) NULL,
+	[TableIDs] nvarchar(200) NULL,
+	[Note] nvarchar(500) NULL,
+	[SalesUserID] int NULL,
+	[CreatedUserID] int NULL,
+	[UpdateUserID] int NULL,
+	[CancelUserID] int NULL,
+	[CreatedDate] datetime NULL DEFAULT (getdate()),
+	[UpdatedDate] datetime NULL,
+	[Wxid] nvarchar(100) NULL,
+	[Latitude] nvarchar(50) NULL,
+	[Longitude] nvarchar(50) NULL,
+	[Accuracy] nvarchar(50) NULL,
+	[SalesOrderID] nvarchar(50) NULL,
+	[PayType] int NULL,
+	[PayStatus] int NULL,
+	[FlagBeDeleted] bit NULL DEFAULT (0),
 	[ServerID] int NULL
 )
 GO
@@ -758,6 +796,9 @@ CREATE TABLE [dbo].[Mobile_Orders] (
 	[NumberOfPeople] int NULL,
 	[OpenTableUserID] int NULL,
 	[SalesUserID] int NULL,
+	[FlagSentToKitchen] bit NULL DEFAULT (0),
+	[FlagIsSent] bit NULL DEFAULT (0),
+	[OtherInfo] nvarchar(500) NULL,
 	[WxID] nvarchar(100) NULL,
 	[CreateTime] datetime NULL DEFAULT (getdate())
 )
@@ -793,7 +834,7 @@ CREATE TABLE [dbo].[SoldOut] (
 	[ProductID] int NULL,
 	[UserID] int NULL,
 	[Quantity] float NULL,
-	[CreatedDate] datetime NULL DEFAULT (getdate())
+	[CreatedTime] datetime NULL DEFAULT (getdate())
 )
 GO
 IF OBJECT_ID(N'dbo.Account') IS NULL
@@ -887,7 +928,8 @@ CREATE TABLE [dbo].[Material] (
 	[MeasureUnitID] int NULL,
 	[MaterialName] nvarchar(200) NULL,
 	[ToRecord] bit NULL DEFAULT (0),
-	[UsedForFishSummary] bit NULL DEFAULT (0)
+	[UsedForFishSummary] bit NULL DEFAULT (0),
+	[UsedForChipsSummary] bit NULL DEFAULT (0)
 )
 GO
 IF OBJECT_ID(N'dbo.Mobile_Items') IS NULL
@@ -906,6 +948,7 @@ CREATE TABLE [dbo].[Mobile_Items] (
 	[SessionID] uniqueidentifier NULL,
 	[WxID] nvarchar(100) NULL,
 	[Comment] nvarchar(500) NULL,
+	[FlagSent] bit NULL DEFAULT (0),
 	[CreateTime] datetime NULL DEFAULT (getdate())
 )
 GO
@@ -1290,6 +1333,7 @@ CREATE TABLE [dbo].[ExpensesItem] (
 	[ItemName] nvarchar(200) NULL,
 	[ExpensesTypeID] int NULL,
 	[FlagBeDeleted] bit NULL DEFAULT (0),
+	[SortOrder] int NULL,
 	[FlagSyncToServer] bit NULL DEFAULT (0),
 	[ServerID] int NULL
 )
@@ -1299,6 +1343,9 @@ CREATE TABLE [dbo].[Language] (
 	[LanguageID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Key] nvarchar(200) NULL,
 	[Default] nvarchar(max) NULL,
+	[SimplifiedChinese] nvarchar(max) NULL,
+	[TraditionalChinese] nvarchar(max) NULL,
+	[English] nvarchar(max) NULL,
 	[Count] int NULL,
 	[CreatedDate] datetime NULL DEFAULT (getdate())
 )
@@ -1409,7 +1456,8 @@ CREATE TABLE [dbo].[TableLog] (
 	[IsResolved] bit NULL DEFAULT (0),
 	[ResolvedTime] datetime NULL,
 	[FlagBeDeleted] bit NULL DEFAULT (0),
-	[CreatedTime] datetime NULL DEFAULT (getdate())
+	[CreatedTime] datetime NULL DEFAULT (getdate()),
+	[OffLineTerminal] nvarchar(50) NULL
 )
 GO
 IF OBJECT_ID(N'dbo.AccountAmount') IS NULL
@@ -1490,6 +1538,7 @@ CREATE TABLE [dbo].[OnAccount] (
 	[TransactionDate] datetime NULL,
 	[Comment] nvarchar(500) NULL,
 	[FlagBeDeleted] bit NULL DEFAULT (0),
+	[SalesOrderID] nvarchar(50) NULL,
 	[FlagSyncToServer] bit NULL DEFAULT (0),
 	[ServerID] int NULL
 )
@@ -1584,6 +1633,7 @@ CREATE TABLE [dbo].[GiftCardTransaction] (
 	[GiftCardTransactionTypeID] int NULL,
 	[TransactionDate] datetime NULL,
 	[UserID] int NULL,
+	[StoreCode] nvarchar(50) NULL,
 	[ServerID] int NULL
 )
 GO
@@ -1591,7 +1641,7 @@ IF OBJECT_ID(N'dbo.LogReason') IS NULL
 CREATE TABLE [dbo].[LogReason] (
 	[LogReasonID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[LogTypeID] int NULL,
-	[LogReasonName] nvarchar(200) NULL,
+	[LogReason] nvarchar(200) NULL,
 	[FlagBeDeleted] bit NULL DEFAULT (0),
 	[FlagSyncToServer] bit NULL DEFAULT (0),
 	[ServerID] int NULL
@@ -1665,7 +1715,7 @@ GO
 IF OBJECT_ID(N'dbo.RestrictionTypes') IS NULL
 CREATE TABLE [dbo].[RestrictionTypes] (
 	[RestrictionTypesID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[RestrictionTypesName] nvarchar(100) NULL,
+	[RestrictionTypeName] nvarchar(100) NULL,
 	[Description] nvarchar(500) NULL,
 	[FlagBeDeleted] bit NULL DEFAULT (0),
 	[FlagSyncToServer] bit NULL DEFAULT (0),
@@ -1751,17 +1801,18 @@ CREATE TABLE [dbo].[EmployeePayRate] (
 	[UserID] int NULL,
 	[HourlyRate] money NULL DEFAULT (0),
 	[EffectiveDate] datetime NULL,
-	[ExpiryDate] datetime NULL
+	[ExpiryDate] datetime NULL,
+	[CreatedDate] datetime NULL DEFAULT (getdate())
 )
 GO
 IF OBJECT_ID(N'dbo.GiftCardRule') IS NULL
 CREATE TABLE [dbo].[GiftCardRule] (
 	[GiftCardRuleID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[GiftCardTypeID] int NULL,
-	[Amount] money NULL DEFAULT (0),
-	[BonusAmount] money NULL DEFAULT (0),
-	[StartDate] datetime NULL,
-	[EndDate] datetime NULL,
+	[DiscountID] int NULL,
+	[SalesAmount] money NULL DEFAULT (0),
+	[StartAmount] money NULL DEFAULT (0),
+	[EndAmount] money NULL DEFAULT (0),
+	[RuleType] int NULL,
 	[FlagBeDeleted] bit NULL DEFAULT (0),
 	[FlagSyncToServer] bit NULL DEFAULT (0),
 	[ServerID] int NULL
@@ -1771,6 +1822,7 @@ IF OBJECT_ID(N'dbo.GiftCardType') IS NULL
 CREATE TABLE [dbo].[GiftCardType] (
 	[GiftCardTypeID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[GiftCardTypeName] nvarchar(200) NULL,
+	[Description] nvarchar(500) NULL,
 	[CardValue] money NULL DEFAULT (0),
 	[FlagActive] bit NULL DEFAULT (0),
 	[FlagBeDeleted] bit NULL DEFAULT (0)
@@ -1821,7 +1873,10 @@ GO
 IF OBJECT_ID(N'dbo.AccountType') IS NULL
 CREATE TABLE [dbo].[AccountType] (
 	[AccountTypeID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[AccountTypeName] nvarchar(200) NULL
+	[AccountTypeName] nvarchar(200) NULL,
+	[Description] nvarchar(500) NULL,
+	[FlagDebit] bit NULL DEFAULT (0),
+	[StatementTypeID] int NULL
 )
 GO
 IF OBJECT_ID(N'dbo.Cars') IS NULL
@@ -1848,10 +1903,9 @@ CREATE TABLE [dbo].[CashInCashOut] (
 	[CashInCashOutID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[TerminalNumber] nvarchar(50) NULL,
 	[UserID] int NULL,
-	[Amount] money NULL DEFAULT (0),
-	[Type] int NULL,
+	[ChangeInCash] money NULL DEFAULT (0),
 	[Comment] nvarchar(500) NULL,
-	[TransactionDate] datetime NULL DEFAULT (getdate()),
+	[TransactionDateTime] datetime NULL DEFAULT (getdate()),
 	[FlagBeDeleted] bit NULL DEFAULT (0)
 )
 GO
@@ -1883,7 +1937,8 @@ CREATE TABLE [dbo].[CustomerPointsTransaction] (
 	[TransactionDate] datetime NULL DEFAULT (getdate()),
 	[FlagBeDeleted] bit NULL DEFAULT (0),
 	[FlagSyncToServer] bit NULL DEFAULT (0),
-	[ServerID] int NULL
+	[ServerID] int NULL,
+	[StoreCode] nvarchar(50) NULL
 )
 GO
 IF OBJECT_ID(N'dbo.Day') IS NULL
@@ -1968,8 +2023,12 @@ CREATE TABLE [dbo].[CustomerOrderItem] (
 	[ServerID] bigint NULL,
 	[CustomerOrderID] int NULL,
 	[ProductID] int NULL,
-	[Quantity] float NULL,
-	[Price] money NULL DEFAULT (0)
+	[Qty] float NULL,
+	[Price] money NULL DEFAULT (0),
+	[UserID] int NULL,
+	[Option] nvarchar(500) NULL,
+	[PriceTypeID] int NULL,
+	[FlagBeDeleted] bit NULL DEFAULT (0)
 )
 GO
 IF OBJECT_ID(N'dbo.CustomerOrderPointsSpecial') IS NULL
@@ -1988,7 +2047,8 @@ CREATE TABLE [dbo].[CustomerOrderUser] (
 	[FlagSyncToServer] bit NULL DEFAULT (0),
 	[ServerID] bigint NULL,
 	[CustomerOrderID] int NULL,
-	[UserID] int NULL
+	[UserID] int NULL,
+	[FlagBeDeleted] bit NULL DEFAULT (0)
 )
 GO
 IF OBJECT_ID(N'dbo.CustomMadeClotheParams') IS NULL
@@ -2005,9 +2065,13 @@ CREATE TABLE [dbo].[GiftCardSettlement] (
 	[GiftCardSettlementID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[FlagSyncToServer] bit NULL DEFAULT (0),
 	[ServerID] bigint NULL,
-	[GiftCardID] int NULL,
-	[SettlementID] uniqueidentifier NULL,
-	[Amount] money NULL DEFAULT (0)
+	[GiftCardNumber] nvarchar(50) NULL,
+	[Amount] money NULL DEFAULT (0),
+	[SettlementTypeID] int NULL,
+	[UserID] int NULL,
+	[TerminalNumber] nvarchar(50) NULL,
+	[CreatedDate] datetime NULL DEFAULT (getdate()),
+	[FlagBeDeleted] bit NULL DEFAULT (0)
 )
 GO
 IF OBJECT_ID(N'Res.Reservation') IS NULL
@@ -2062,5 +2126,130 @@ CREATE TABLE [Ayce].[AycePrice] (
 	[ToTime] nvarchar(10) NULL,
 	[Price] money NULL DEFAULT (0),
 	[FlagBeDeleted] bit NULL DEFAULT (0)
+)
+GO
+IF OBJECT_ID(N'dbo.ProductTracking') IS NULL
+CREATE TABLE [dbo].[ProductTracking] (
+	[ProductTrackingID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[SalesOrderID] nvarchar(50) NULL,
+	[SalesOrderDetailGuid] uniqueidentifier NULL,
+	[TableID] int NULL,
+	[TerminalNumber] nvarchar(50) NULL,
+	[ProductID] int NULL,
+	[ProductName] nvarchar(200) NULL,
+	[Quantity] float NULL,
+	[Printer] nvarchar(200) NULL,
+	[OrderType] int NULL,
+	[Status] int NULL,
+	[SortOrder] int NULL,
+	[SendTime] datetime NULL,
+	[SendUserID] int NULL,
+	[PrintingTime] datetime NULL,
+	[PrintedTime] datetime NULL,
+	[CookingTime] datetime NULL,
+	[CookingUserID] int NULL,
+	[CookedTime] datetime NULL,
+	[CookedUserID] int NULL,
+	[ConfirmTime] datetime NULL,
+	[ConfirmUserID] int NULL,
+	[DeliveryTime] datetime NULL,
+	[DeliveryUserID] int NULL,
+	[FlagBeDeleted] bit NULL DEFAULT (0)
+)
+GO
+IF OBJECT_ID(N'dbo.QualityOfService') IS NULL
+CREATE TABLE [dbo].[QualityOfService] (
+	[QualityOfServiceID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[CustomerID] uniqueidentifier NULL,
+	[EventDateTime] datetime NULL,
+	[UserID] int NULL,
+	[CreatedUserID] int NULL,
+	[StatusID] int NULL,
+	[SalesOrderID] nvarchar(50) NULL,
+	[Message] nvarchar(max) NULL,
+	[Compensation] nvarchar(500) NULL,
+	[Comment] nvarchar(max) NULL,
+	[QualityOfServiceTypeID] int NULL,
+	[CreatedTime] datetime NULL DEFAULT (getdate()),
+	[FlagBeDeleted] bit NULL DEFAULT (0)
+)
+GO
+IF OBJECT_ID(N'dbo.Mobile_Command') IS NULL
+CREATE TABLE [dbo].[Mobile_Command] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[TableID] int NULL,
+	[UserID] int NULL,
+	[WxID] nvarchar(100) NULL,
+	[Info] nvarchar(500) NULL,
+	[FlagRead] bit NULL DEFAULT (0),
+	[CreatedTime] datetime NULL DEFAULT (getdate())
+)
+GO
+IF OBJECT_ID(N'dbo.Mobile_MoveTable') IS NULL
+CREATE TABLE [dbo].[Mobile_MoveTable] (
+	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[SalesOrderID] nvarchar(50) NULL,
+	[FromTableID] int NULL,
+	[ToTableID] int NULL,
+	[FlagPrinted] bit NULL DEFAULT (0),
+	[CreatedTime] datetime NULL DEFAULT (getdate())
+)
+GO
+IF OBJECT_ID(N'dbo.StatementType') IS NULL
+CREATE TABLE [dbo].[StatementType] (
+	[StatementTypeID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[StatementTypeName] nvarchar(100) NULL
+)
+GO
+IF OBJECT_ID(N'dbo.Adjustment') IS NULL
+CREATE TABLE [dbo].[Adjustment] (
+	[AdjustmentID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[AccountID] nvarchar(50) NULL,
+	[Debit] money NULL DEFAULT (0),
+	[Credit] money NULL DEFAULT (0),
+	[EffectiveDate] datetime NULL,
+	[TransactionDate] datetime NULL,
+	[UserID] int NULL
+)
+GO
+IF OBJECT_ID(N'dbo.AccountMapping') IS NULL
+CREATE TABLE [dbo].[AccountMapping] (
+	[AccountMappingID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[AccountID] nvarchar(50) NULL,
+	[MappingEntityTypeID] int NULL,
+	[MappingEntityID] int NULL,
+	[EffectiveDate] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[FlagCurrent] bit NULL DEFAULT (0)
+)
+GO
+IF OBJECT_ID(N'dbo.MappingEntityType') IS NULL
+CREATE TABLE [dbo].[MappingEntityType] (
+	[MappingEntityTypeID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[MappingEntityTypeName] nvarchar(100) NULL DEFAULT (N''),
+	[Description] nvarchar(500) NULL DEFAULT (N''),
+	[TargetObject] nvarchar(100) NULL DEFAULT (N''),
+	[TableName] nvarchar(100) NULL DEFAULT (N''),
+	[ColumnName] nvarchar(100) NULL DEFAULT (N''),
+	[GroupColumnName] nvarchar(100) NULL DEFAULT (N''),
+	[DatetimeColumn] nvarchar(100) NULL DEFAULT (N'')
+)
+GO
+IF OBJECT_ID(N'dbo.TaxAuthority') IS NULL
+CREATE TABLE [dbo].[TaxAuthority] (
+	[TaxAuthorityID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[TaxAuthorityName] nvarchar(100) NULL,
+	[RoundingDigitQuantity] int NULL
+)
+GO
+IF OBJECT_ID(N'dbo.QualityOfServiceComment') IS NULL
+CREATE TABLE [dbo].[QualityOfServiceComment] (
+	[QualityOfServiceCommentID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[QualityOfServiceID] int NULL,
+	[Comment] nvarchar(max) NULL,
+	[Compensation] nvarchar(500) NULL,
+	[StatusID] int NULL,
+	[UserID] int NULL,
+	[CreatedTime] datetime NULL DEFAULT (getdate())
 )
 GO

@@ -441,12 +441,16 @@ INSERT INTO [dbo].[ManagePanel] ([ManagePanelID],[ParentID],[Name],[Text],[Img],
 INSERT INTO [dbo].[ManagePanel] ([ManagePanelID],[ParentID],[Name],[Text],[Img],[SortOrder],[FalgEnabled],[FalgDefault]) VALUES (49,4,N'QuickMealAutoOrderNumber',N'Auto Order Number',N'QuickMealAutoOrderNumber.png',91,1,0)
 END
 GO
+-- Version 3: the newest the upgrade list of 015 knows (upgrades exist from 1 and from 2).
 IF NOT EXISTS (SELECT * FROM [dbo].[DatabaseVersion])
-INSERT INTO [dbo].[DatabaseVersion] ([AppName],[Version]) VALUES (N'BELVANIA',2)
+INSERT INTO [dbo].[DatabaseVersion] ([AppName],[Version]) VALUES (N'BELVANIA',3)
 GO
--- Tax: GST 5% in tax group 1, used by the sample products.
+-- Tax: GST 5% (tax authority 1, amounts rounded to 2 digits) in tax group 1, used by the sample products.
+IF NOT EXISTS (SELECT * FROM [dbo].[TaxAuthority])
+INSERT INTO [dbo].[TaxAuthority] ([TaxAuthorityName],[RoundingDigitQuantity]) VALUES (N'Federal',2)
+GO
 IF NOT EXISTS (SELECT * FROM [dbo].[Tax])
-INSERT INTO [dbo].[Tax] ([TaxName],[TaxRuleID],[TaxRate],[EffectiveDate],[ExpiryDate],[TaxAuthorityID],[TaxOnGrossAmount],[AccountID],[ReceiptPrintCode],[FlagFlatAmount],[FlagBeDeleted],[FlagPOSRebate],[TaxRebateRate],[ExemptionSalesAmount]) VALUES (N'GST',1,5,'2000-01-01','2099-12-31',0,0,0,N'G',0,0,0,0,0)
+INSERT INTO [dbo].[Tax] ([TaxName],[TaxRuleID],[TaxRate],[EffectiveDate],[ExpiryDate],[TaxAuthorityID],[TaxOnGrossAmount],[AccountID],[ReceiptPrintCode],[FlagFlatAmount],[FlagBeDeleted],[FlagPOSRebate],[TaxRebateRate],[ExemptionSalesAmount]) VALUES (N'GST',1,5,'2000-01-01','2099-12-31',1,0,0,N'G',0,0,0,0,0)
 GO
 IF NOT EXISTS (SELECT * FROM [dbo].[TaxGroup])
 INSERT INTO [dbo].[TaxGroup] ([TaxGroupName],[Description],[FlagBeDeleted]) VALUES (N'GST',N'GST 5%',0)

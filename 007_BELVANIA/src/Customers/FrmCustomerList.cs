@@ -34,7 +34,7 @@ namespace BELVANIA.Customers
         {
             _ManageUser = ManageUser;
             InitializeComponent();
-            Language.Language.Set(this);
+            Language.Set(this);
             fromKeyBoard1.CloseClick += new EventHandler(fromKeyBoard1_CloseClick);
             fromKeyBoard1.KeySource = "text";
             label1.Text = "正在读取数据....";
@@ -220,7 +220,7 @@ namespace BELVANIA.Customers
             SetButtonStatus(false);
             // Table 1 holds the total member count in its first cell; table 0 holds the rows of
             // this page.
-            label1.Text = Language.Language.Get("Customer.Count.Title", (new string[1] { "共有会员：" })[0]) + ds.Tables[1].Rows[0][0].ToString();
+            label1.Text = Language.Get("Customer.Count.Title", (new string[1] { "共有会员：" })[0]) + ds.Tables[1].Rows[0][0].ToString();
             dataGridViewGuest.Rows.Clear();
             int intIndex = 0;
             DataRow[] mydatarows = ds.Tables[0].Select();
@@ -317,7 +317,7 @@ namespace BELVANIA.Customers
                 return;
             if(!CheckPermission("Delete Customer"))
                 return;
-            if (App.POSConfirm(Language.Language.Get("AreYouSureDeleteTheCustomer", "确定要删除此客户吗？")))
+            if (App.POSConfirm(Language.Get("AreYouSureDeleteTheCustomer", "确定要删除此客户吗？")))
             {
                 if (App.ConsoleTerminal != null && App.ConsoleTerminal.Connectable)
                 {

@@ -165,7 +165,7 @@ namespace BELVANIA.POS{
                 // still allowed. A maximum under 1 blocks any edit.
                 if(maxQty < 1 | (NewQty - item.Quantity) > maxQty) {
                     InfoForm maxForm = new InfoForm(Language.Get("MaxQuantityExceeded", "Warning : Max Quantity Exceeded"),
-                                mesStr, BELVANIA.ValnoLor.InformationType.Warn);
+                                mesStr, InformationType.Warn);
                     maxForm.ShowDialog();
                     maxForm.Dispose();
                     return;
@@ -698,7 +698,7 @@ namespace BELVANIA.POS{
                    
                     SalesOrder printOrder = Order.Clone();
                     printOrder.Items = items;
-                    new BELVANIA.POS.App().Printing(printOrder);
+                    new BELVANIA.App().Printing(printOrder);
                 }
                 return true;
             }
@@ -1449,6 +1449,14 @@ namespace BELVANIA.POS{
             }
             return Name;
         }
+		/// <summary>
+		/// The lock states SetOrderLockStatus takes: 0 free, 1 being ordered (split bill uses 2 while it checks out).
+		/// </summary>
+		public enum OrderLock
+		{
+			Unlock = 0,
+			Lock = 1
+		}
 		/// <summary>
 		/// 锁台
 		/// </summary>

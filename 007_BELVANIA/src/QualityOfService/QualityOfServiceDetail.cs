@@ -34,7 +34,7 @@ namespace BELVANIA.QualityOfService
         public QualityOfServiceDetail(DataRow RowSelect)
         {
             InitializeComponent();
-            Language.Language.Set(this);
+            Language.Set(this);
             rowSelect = RowSelect;
             // These columns must not be DBNull, or the conversions throw.
             _TypeID = Convert.ToInt32(rowSelect["QualityOfServiceTypeID"]);

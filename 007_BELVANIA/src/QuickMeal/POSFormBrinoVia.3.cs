@@ -307,7 +307,7 @@ namespace BELVANIA.QuickMeal
             {
                 if (CurrentSalesOrder.Items.Count > 0)
                 {
-                    BELVANIA.Forms.InfoForm frm = new InfoForm(BELVANIA.Language.Get("NewItemsAreNOTPrintedToTheKitchenDoYouWantToPrintTheNewItemsToTheKitchenNow", "New Items are NOT printed to the kitchen. Do you want to print the new items to the kitchen now?"), InformationType.SaveAndExit);
+                    InfoForm frm = new InfoForm(BELVANIA.Language.Get("NewItemsAreNOTPrintedToTheKitchenDoYouWantToPrintTheNewItemsToTheKitchenNow", "New Items are NOT printed to the kitchen. Do you want to print the new items to the kitchen now?"), InformationType.SaveAndExit);
                     // Cancel on this prompt sets FlagSaveAndExit. Either answer still leads to the
                     // send below.
                     if (frm.ShowDialog() == DialogResult.Cancel)

@@ -53,7 +53,7 @@ namespace BELVANIA.QuickMeal
                                     Table target = selectFrm.SelectTable;
                                     if (target.Id > 0) // From Inhouse to TakeOut
                                     {
-                                        hallInfo = BELVANIA.Language.Language.Get("TableNumberName", "Table#:");
+                                        hallInfo = BELVANIA.Language.Get("TableNumberName", "Table#:");
                                     }
                                     else
                                     {
@@ -63,8 +63,8 @@ namespace BELVANIA.QuickMeal
                                     textInfo.AppendFormat("{0}{1}-->{2}", hallInfo, App.CurrentTable.Name, target.Name);
                                     textInfo.AppendLine();
                                     textInfo.AppendLine();
-                                    textInfo.AppendLine(BELVANIA.Language.Language.Get("AreYouSureToMOVE", "Are you sure to MOVE?"));
-                                    InfoForm form = new BELVANIA.Forms.InfoForm(BELVANIA.Language.Language.Get("MoveTable", "Move Table"), textInfo.ToString(), BELVANIA.Forms.InformationType.WarnAndConfirm);
+                                    textInfo.AppendLine(BELVANIA.Language.Get("AreYouSureToMOVE", "Are you sure to MOVE?"));
+                                    InfoForm form = new InfoForm(BELVANIA.Language.Get("MoveTable", "Move Table"), textInfo.ToString(), InformationType.WarnAndConfirm);
                                     form.TopMost = true;
                                     if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                                     {
@@ -134,13 +134,13 @@ namespace BELVANIA.QuickMeal
                                         // current table is the target that receives its items.
                                         Table sourceTable = selectFrm.SelectTable;
                                         UsedTable sourceUsedTable = App.MonkeyUsedTable.Get(sourceTable.Id);
-                                        string hallInfo = BELVANIA.Language.Language.Get("TableNumberName", "Table#:");
+                                        string hallInfo = BELVANIA.Language.Get("TableNumberName", "Table#:");
                                         StringBuilder textInfo = new StringBuilder();
                                         textInfo.AppendFormat("{0}{1}-->{0}{2}", hallInfo, sourceTable.Name, App.CurrentTable.Name);
                                         textInfo.AppendLine();
                                         textInfo.AppendLine();
-                                        textInfo.AppendLine(BELVANIA.Language.Language.Get("AreYouSureToMERGE", "Are you sure to MERGE?"));
-                                        InfoForm form = new BELVANIA.Forms.InfoForm(BELVANIA.Language.Language.Get("MergeTable", "Merge Table"), textInfo.ToString(), BELVANIA.Forms.InformationType.WarnAndConfirm);
+                                        textInfo.AppendLine(BELVANIA.Language.Get("AreYouSureToMERGE", "Are you sure to MERGE?"));
+                                        InfoForm form = new InfoForm(BELVANIA.Language.Get("MergeTable", "Merge Table"), textInfo.ToString(), InformationType.WarnAndConfirm);
                                         form.TopMost = true;
                                         if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                                         {
@@ -158,12 +158,12 @@ namespace BELVANIA.QuickMeal
                                             this.SalesOrderContainer.DisplayNew(CurrentSalesOrder);
                                             // Two audit entries are written, one under the source
                                             // order id and one under the target order id.
-                                            AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(6, userID, BELVANIA.Language.Language.Get("MergeTable", "Merge Table"), sourceUsedTable.SalesOrderID, Guid.Empty, 0m);
+                                            AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(6, userID, BELVANIA.Language.Get("MergeTable", "Merge Table"), sourceUsedTable.SalesOrderID, Guid.Empty, 0m);
                                             log.TopMost = true;
                                             // Placeholders {6} and {7} are the two table names.
                                             // They are deliberately out of index order.
                                             log.SaveAuditLog(string.Format("移台 {0}.{6}({1}).{2} 到 {3}.{7}({4}).{5} ", targetTable.TerminalNumber, sourceUsedTable.TerminalNumber, sourceUsedTable.TableID, sourceUsedTable.SalesOrderID, targetTable.TableID, targetTable.SalesOrderID, sourceTable.Name, App.CurrentTable.Name));
-                                            log = new BELVANIA.AuditLog.AuditLog(2, userID, BELVANIA.Language.Language.Get("MergeTable", "Merge Table"), targetTable.SalesOrderID, Guid.Empty, 0m);
+                                            log = new BELVANIA.AuditLog.AuditLog(2, userID, BELVANIA.Language.Get("MergeTable", "Merge Table"), targetTable.SalesOrderID, Guid.Empty, 0m);
                                             log.TopMost = true;
                                             log.SaveAuditLog(string.Format("移台# {0} ", targetTable.SalesOrderID));
                                             // The source table is freed (status 0) only after the
@@ -281,7 +281,7 @@ namespace BELVANIA.QuickMeal
             }
             else if (!terminal.Connectable)
             {
-                App.POSError(string.Format(BELVANIA.Language.Language.Get("IMfailedToCompleteThisTakeOutOrderTheConnectionToWasInterruptedPleaseExitThisOrderAndTryAgain", "IM failed to complete this TakeOut order. The connection to {0} was interrupted. Please exit this order and try again.")
+                App.POSError(string.Format(BELVANIA.Language.Get("IMfailedToCompleteThisTakeOutOrderTheConnectionToWasInterruptedPleaseExitThisOrderAndTryAgain", "IM failed to complete this TakeOut order. The connection to {0} was interrupted. Please exit this order and try again.")
                     , terminal.TerminalNumber));
                 return null;
             }

@@ -47,7 +47,7 @@ namespace BELVANIA.Recently
         {
             Obj = obj;
             InitializeComponent();
-            BELVANIA.TextLanguage.Language.Set(this);
+            BELVANIA.Language.Set(this);
 
             TakeOutMenuPosition = AppConfiguration.GetValue("TakeOutMenuPosition", "Top");
             HowManyPanel = AppConfiguration.GetValue("TakeOutOrderRow", HowManyPanel);

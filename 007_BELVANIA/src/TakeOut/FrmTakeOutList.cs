@@ -94,7 +94,7 @@ namespace BELVANIA.TakeOut
             {
                 this.Obj = obj;
                 InitializeComponent();
-                BELVANIA.Language.Language.Set(this);
+                BELVANIA.Language.Set(this);
                 _OrderType = OrderType;
                 btnIgnoredCalls.Visible = AppConfiguration.GetValue("PhoneOrderEdabled", false);
                 // Each setting falls back to the field's current value when it is not configured.
@@ -471,7 +471,7 @@ namespace BELVANIA.TakeOut
                     }else{
                         Ticketname = model.TicketNumber.ToString().PadLeft(3, '0');
                     }
-                    Ticket[j].Text = string.Format("{0} {1}", Language.Language.Get("BarNumberName", "Bar #:"), Ticketname);
+                    Ticket[j].Text = string.Format("{0} {1}", Language.Get("BarNumberName", "Bar #:"), Ticketname);
                     Ticket[j].BackColor = Color.DarkBlue;
                     Ticket[j].ForeColor = Color.White;
                 } else {
@@ -487,16 +487,16 @@ namespace BELVANIA.TakeOut
                 if (_OrderType != 3) {
                     if (model.Note.Length > 0)
                     {
-                        sb.AppendLine(Language.Language.Get("Note", "Note") + ": " + model.Note);
+                        sb.AppendLine(Language.Get("Note", "Note") + ": " + model.Note);
                     }
                     if (so.CustomerID != Guid.Empty && so.Customer != null)
                     {
                         if (so.Customer.Phone.Length > 0)
-                            sb.AppendLine(Language.Language.Get("Phone", "Phone#") + ": " + so.Customer.Phone);
+                            sb.AppendLine(Language.Get("Phone", "Phone#") + ": " + so.Customer.Phone);
                         if (so.Customer.FullName.Length > 0)
                             sb.AppendLine("客人" + ": " + so.Customer.FullName);
                         if (so.Customer.Address.Length > 0)
-                            sb.AppendLine(Language.Language.Get("Address", "Address") + ": " + so.Customer.Address);
+                            sb.AppendLine(Language.Get("Address", "Address") + ": " + so.Customer.Address);
                     }
                 }
 
@@ -508,15 +508,15 @@ namespace BELVANIA.TakeOut
                     User deliveryUser = User.Get(model.DeliveryUserID);
                     if (deliveryUser != null && deliveryUser.Id > 0)
                     {
-                        sb.AppendLine(Language.Language.Get("DeliveredUser", "Delivered User") + ": " + deliveryUser.FullName);
+                        sb.AppendLine(Language.Get("DeliveredUser", "Delivered User") + ": " + deliveryUser.FullName);
                     }
                     if (model.StatusType == 4)
                     {
-                        sb.AppendLine(Language.Language.Get("DeliveredTime", "Delivered time") + ": " + model.DeliveryStartTime.ToShortTimeString());
+                        sb.AppendLine(Language.Get("DeliveredTime", "Delivered time") + ": " + model.DeliveryStartTime.ToShortTimeString());
                     }
                 }
                 if (so.Cashier != null)
-                    sb.AppendLine(Language.Language.Get("Server", "Server") + ": " + so.Cashier.FullName);
+                    sb.AppendLine(Language.Get("Server", "Server") + ": " + so.Cashier.FullName);
 
                 int timer = 0;
                 if (_OrderType == 3)
@@ -524,7 +524,7 @@ namespace BELVANIA.TakeOut
                     // For bar orders, timer counts the minutes elapsed since the order started.
                     // The same variable later drives the red or white tile color.
                     timer = Convert.ToInt32(DateTime.Now.Subtract(so.OrderStartDateTime).TotalMinutes);
-                    sb.AppendLine(string.Format("{0}:{1}({2}m)", Language.Language.Get("SendTime", "Send time"), so.OrderStartDateTime.ToShortTimeString(), timer));
+                    sb.AppendLine(string.Format("{0}:{1}({2}m)", Language.Get("SendTime", "Send time"), so.OrderStartDateTime.ToShortTimeString(), timer));
                     
                 }
                 else
@@ -542,28 +542,28 @@ namespace BELVANIA.TakeOut
                     // Once less than one minute remains before the send time, the tile reports the
                     // order as sent to the kitchen instead of counting down.
                     if (timer - App.PickupOrderPrintTime < 1)
-                        sb.AppendLine(Language.Language.Get("SendTime", "Send time") + ": " + spt.ToShortTimeString() + " (已送厨)");
+                        sb.AppendLine(Language.Get("SendTime", "Send time") + ": " + spt.ToShortTimeString() + " (已送厨)");
                     else
-                        sb.AppendLine(Language.Language.Get("SendTime", "Send time") + ": " + spt.ToShortTimeString() + " (" + (timer - App.PickupOrderPrintTime).ToString() + "分)");
+                        sb.AppendLine(Language.Get("SendTime", "Send time") + ": " + spt.ToShortTimeString() + " (" + (timer - App.PickupOrderPrintTime).ToString() + "分)");
                     if (_OrderType == 1)
                     {
                         if (timer < 1)
-                            sb.AppendLine(Language.Language.Get("DeliveryTime", "Delivery time") + ": " + model.PickupTime.ToShortTimeString() + " (已过" + (-timer).ToString() + "分)");
+                            sb.AppendLine(Language.Get("DeliveryTime", "Delivery time") + ": " + model.PickupTime.ToShortTimeString() + " (已过" + (-timer).ToString() + "分)");
                         else
-                            sb.AppendLine(Language.Language.Get("DeliveryTime", "Delivery time") + ": " + model.PickupTime.ToShortTimeString() + " (" + timer.ToString() + "分)");
+                            sb.AppendLine(Language.Get("DeliveryTime", "Delivery time") + ": " + model.PickupTime.ToShortTimeString() + " (" + timer.ToString() + "分)");
                     }
                     else if (_OrderType == 3)
                     { }
                     else
                     {
                         if (timer < 1)
-                            sb.AppendLine(Language.Language.Get("PickupTime", "Pickup time") + ": " + model.PickupTime.ToShortTimeString() + " (" + (-timer).ToString() + "分)");
+                            sb.AppendLine(Language.Get("PickupTime", "Pickup time") + ": " + model.PickupTime.ToShortTimeString() + " (" + (-timer).ToString() + "分)");
                         else
-                            sb.AppendLine(Language.Language.Get("PickupTime", "Pickup time") + ": " + model.PickupTime.ToShortTimeString() + " (" + timer.ToString() + "分)");
+                            sb.AppendLine(Language.Get("PickupTime", "Pickup time") + ": " + model.PickupTime.ToShortTimeString() + " (" + timer.ToString() + "分)");
                     }
                 }
 
-                sb.AppendLine(Language.Language.Get("TotalAmount", "Total amount") + ": " + so.ShowTotalReceived.ToString("0.00"));
+                sb.AppendLine(Language.Get("TotalAmount", "Total amount") + ": " + so.ShowTotalReceived.ToString("0.00"));
                 sb.AppendLine();
                 
                 // The order-level sent flag is cleared when any item has not gone to the kitchen.
@@ -1297,7 +1297,7 @@ namespace BELVANIA.TakeOut
                     }
                     else
                     {
-                        btnOrderPay.Text = Language.Language.Get("OrderSend", "Order && Send");
+                        btnOrderPay.Text = Language.Get("OrderSend", "Order && Send");
                         action = 1;
                     }
                 }
@@ -1305,7 +1305,7 @@ namespace BELVANIA.TakeOut
             }
             else
             {
-                btnOrderPay.Text = Language.Language.Get("Delivery", "Delivery");
+                btnOrderPay.Text = Language.Get("Delivery", "Delivery");
                 btnOrderPay.Tag = "Delivery";
                 btnOrderPay.Enabled = !AppConfiguration.GetValue("FlagFloorPlanSingleClickMode", false);
             }
@@ -1448,7 +1448,7 @@ namespace BELVANIA.TakeOut
                         else if (_OrderType == 1 && AppConfiguration.GetValue("DeliveryOrderAndPrint", true))
                         {
                             CurrentTOM = tom;
-                            BELVANIA.Forms.POS.frmDeliveryUser us = new BELVANIA.Forms.POS.frmDeliveryUser(Language.Language.Get("Delivery", "Delivery"));
+                            BELVANIA.Forms.POS.frmDeliveryUser us = new BELVANIA.Forms.POS.frmDeliveryUser(Language.Get("Delivery", "Delivery"));
                             if (us.ShowDialog() == DialogResult.OK)
                             {
                                 CurrentTOM.DeliveryUserID = us.SelectedUser.Id;
@@ -1685,7 +1685,7 @@ namespace BELVANIA.TakeOut
            
             if (CurrentTOM != null)
             {
-                BELVANIA.Forms.POS.frmDeliveryUser frm = new BELVANIA.Forms.POS.frmDeliveryUser(Language.Language.Get("Delivery", "Delivery"));
+                BELVANIA.Forms.POS.frmDeliveryUser frm = new BELVANIA.Forms.POS.frmDeliveryUser(Language.Get("Delivery", "Delivery"));
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     CurrentTOM.DeliveryUserID = frm.SelectedUser.Id;
@@ -1846,7 +1846,7 @@ namespace BELVANIA.TakeOut
                 {
                     btnOrder.Enabled = false;
                 }
-                App.POSInfo(string.Format(Language.Language.Get("PleaseCheckTheConnectionBetweenAnd", "Please check the connection between {0} and {1}"), ter.TerminalNumber, App.LocalTerminal.TerminalNumber));
+                App.POSInfo(string.Format(Language.Get("PleaseCheckTheConnectionBetweenAnd", "Please check the connection between {0} and {1}"), ter.TerminalNumber, App.LocalTerminal.TerminalNumber));
             }
             // This is null when the order could not be loaded, and the callers check for null
             // before acting.
@@ -1868,7 +1868,7 @@ namespace BELVANIA.TakeOut
                 return null;
             if (!ter.Connectable)
             {
-                App.POSError(string.Format(Language.Language.Get("IMfailedToCompleteThisTakeOutOrderTheConnectionToWasInterruptedPleaseExitThisOrderAndTryAgain", "IM failed to complete this TakeOut order. The connection to {0} was interrupted. Please exit this order and try again."), ter.TerminalNumber));
+                App.POSError(string.Format(Language.Get("IMfailedToCompleteThisTakeOutOrderTheConnectionToWasInterruptedPleaseExitThisOrderAndTryAgain", "IM failed to complete this TakeOut order. The connection to {0} was interrupted. Please exit this order and try again."), ter.TerminalNumber));
                 return null;
             }
             return ter;
@@ -1891,7 +1891,7 @@ namespace BELVANIA.TakeOut
             {
                 if (_OrderType == 1 && CurrentTOM.DeliveryUserID < 1)
                 {
-                    BELVANIA.Forms.POS.frmDeliveryUser frm = new BELVANIA.Forms.POS.frmDeliveryUser(Language.Language.Get("Delivery", "Delivery"));
+                    BELVANIA.Forms.POS.frmDeliveryUser frm = new BELVANIA.Forms.POS.frmDeliveryUser(Language.Get("Delivery", "Delivery"));
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         CurrentTOM.DeliveryUserID = frm.SelectedUser.Id;
@@ -2037,7 +2037,7 @@ namespace BELVANIA.TakeOut
             // must be reachable.
             if (App.ConsoleTerminal == null || (!App.ConsoleTerminal.Connectable))
             {
-                App.POSInfo(Language.Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
+                App.POSInfo(Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
                 return;
             }
             SqlConnection ConsoleConnection = ConnectionPool.ConnectionPool.Get(App.ConsoleTerminal.TerminalNumber, "FrmCashInCashOut.ShowData");
@@ -2062,7 +2062,7 @@ namespace BELVANIA.TakeOut
                 return;
             if (App.ConsoleTerminal == null || (!App.ConsoleTerminal.Connectable))
             {
-                App.POSInfo(Language.Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
+                App.POSInfo(Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
                 return;
             }
             SqlConnection ConsoleConnection = ConnectionPool.ConnectionPool.Get(App.ConsoleTerminal.TerminalNumber, "FrmCashInCashOut.ShowData");
@@ -2090,7 +2090,7 @@ namespace BELVANIA.TakeOut
                 return;
             if (App.ConsoleTerminal == null || (!App.ConsoleTerminal.Connectable))
             {
-                App.POSInfo(Language.Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
+                App.POSInfo(Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
                 return;
             }
 

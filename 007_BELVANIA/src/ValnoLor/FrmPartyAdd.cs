@@ -295,7 +295,7 @@ namespace BELVANIA.ValnoLor
                     }
                 }
             }
-            FrmSelectTables frmSelectTables = new BELVANIA.ValnoLor.FrmSelectTables(defaultTables);
+            FrmSelectTables frmSelectTables = new BELVANIA.FrmSelectTables(defaultTables);
             frmSelectTables.IsSelectMore = true;
             frmSelectTables.OrderTime = System.Convert.ToDateTime(tDinningTime.Tag);
             
@@ -445,7 +445,7 @@ namespace BELVANIA.ValnoLor
             {
                 Guid.TryParse(this.tCustomerName.Tag.ToString(), out customerGUID);
             }
-            frmPhoneReservationItem frmPhoneReservationItem = new BELVANIA.ValnoLor.frmPhoneReservationItem();
+            frmPhoneReservationItem frmPhoneReservationItem = new BELVANIA.frmPhoneReservationItem();
             frmPhoneReservationItem.CustomerID = customerGUID;
             if (this.tDinningTime.Tag != null)
             {

@@ -1010,7 +1010,7 @@ namespace BELVANIA.ValnoLor {
         }
 
         private void btnSms_Click() {
-            BELVANIA.Customer.frmSms f = new BELVANIA.Customer.frmSms();
+            BELVANIA.Customers.frmSms f = new BELVANIA.Customers.frmSms();
             f.ShowDialog();
         }
 

@@ -133,7 +133,7 @@ namespace BELVANIA.ValnoLor
 				{
 					if (BELVANIA.Business.AppConfiguration.GetValue("FlagGiftCardSelectOnPrint", false))
                     {
-                        if (App.POSConfirm(BELVANIA.Business.Language.Get("Doyouwanttouseagiftcard", "Do you want to use a gift card?")))
+                        if (App.POSConfirm(BELVANIA.Language.Get("Doyouwanttouseagiftcard", "Do you want to use a gift card?")))
                         {
                             Dictionary<int, decimal> giftCardPayments = new Dictionary<int, decimal>();
 							var giftCardForm = new BELVANIA.Forms.POS.FormGiftCard(CurrentSalesOrder, giftCardPayments);
@@ -154,7 +154,7 @@ namespace BELVANIA.ValnoLor
 										CurrentSalesOrder.OrderDiscount = NewDiscount;
 										CurrentSalesOrder.GiftCardNumber = giftCardForm.CardNumber;
 										CurrentSalesOrder.calculateDiscount();
-										App.POS AppPos = new BELVANIA.POS.App.POS();
+										App.POS AppPos = new BELVANIA.App.POS();
 										AppPos.SalesOrderSave(CurrentSalesOrder);
 									}
 								}

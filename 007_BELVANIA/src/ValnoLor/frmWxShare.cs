@@ -524,7 +524,7 @@ namespace BELVANIA.ValnoLor
             // The store code is URL-escaped, and a null code becomes empty, so the query string
             // stays well-formed. Internet Explorer is started by name, not through the default
             // browser.
-            Process.Start("IEXPLORE.EXE", "http://wx.shop.example/wxmenu.aspx?StoreCode=" + Uri.EscapeDataString(BELVANIA.ValnoLor.App.CurrentStore.StoreCode ?? string.Empty));
+            Process.Start("IEXPLORE.EXE", "http://wx.shop.example/wxmenu.aspx?StoreCode=" + Uri.EscapeDataString(BELVANIA.App.CurrentStore.StoreCode ?? string.Empty));
         }
 
 

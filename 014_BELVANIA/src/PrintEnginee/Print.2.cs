@@ -994,12 +994,12 @@ namespace BELVANIA.PrintEnginee
             }
         }
 
+        public Print() { }
+
         /// <summary>
         /// Order and its items are cloned so MegraItem changes only the copy. Settlements is the
         /// same reference as the caller's. Order and Order.Items must not be null.
         /// </summary>
-        public Print() { }
-
         public Print(ReceiptType type, SalesOrder Order)
         {
             receiptType = type;

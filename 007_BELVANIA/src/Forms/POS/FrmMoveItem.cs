@@ -41,7 +41,7 @@ namespace BELVANIA.Forms.POS
         public FrmMoveItem()
         {
             InitializeComponent();
-            BELVANIA.Language.Language.Set(this);
+            BELVANIA.Language.Set(this);
         }
 
         public FrmMoveItem(SalesOrder Order)
@@ -144,7 +144,7 @@ namespace BELVANIA.Forms.POS
                 dataGridViewFromTable.Rows[i].Tag = item;
                 dataGridViewFromTable.Rows[i].Height = 45;
             }
-            lblFromTotal.Text = string.Format("{0}:{1}", Language.Language.Get("Total" ,"Total"), _FromOrder.ShowTotalReceived.ToString("c2"));
+            lblFromTotal.Text = string.Format("{0}:{1}", Language.Get("Total" ,"Total"), _FromOrder.ShowTotalReceived.ToString("c2"));
         }
         private void ShowMoveOrder()
         {
@@ -157,7 +157,7 @@ namespace BELVANIA.Forms.POS
                 dataGridViewMoveItems.Rows[i].Height = 45;
             }
             this.btnNext.Enabled = (_MoveToOrder.Items.Count > 0);
-            LblToTotal.Text = string.Format("{0}:{1}", Language.Language.Get("Total", "Total"), _MoveToOrder.ShowTotalReceived.ToString("c2"));
+            LblToTotal.Text = string.Format("{0}:{1}", Language.Get("Total", "Total"), _MoveToOrder.ShowTotalReceived.ToString("c2"));
         }
 
         private void dataGridViewFromTable_Click(object sender, System.EventArgs e)
@@ -215,7 +215,7 @@ namespace BELVANIA.Forms.POS
                 if (fromItem.Quantity > 1)
                 {
 
-                    BELVANIA.ValnoLor.FrmGetNumber number = new BELVANIA.ValnoLor.FrmGetNumber(Language.Language.Get("MoveItemQtyTitle", "请选择要移动的数量"), (int)fromItem.Quantity, (int)fromItem.Quantity);
+                    BELVANIA.ValnoLor.FrmGetNumber number = new BELVANIA.ValnoLor.FrmGetNumber(Language.Get("MoveItemQtyTitle", "请选择要移动的数量"), (int)fromItem.Quantity, (int)fromItem.Quantity);
                     number.IsMax = true;
                     number.ShowDialog();
                     int NumberCount = number.Number;

@@ -43,7 +43,7 @@ namespace BELVANIA.Forms.POS
         {
             CurrentSalesOrder = _CurrentSalesOrder;
             InitializeComponent();
-            BELVANIA.Language.Language.Set(this);
+            BELVANIA.Language.Set(this);
             btnMove.Enabled = false;
         }
 
@@ -165,7 +165,7 @@ namespace BELVANIA.Forms.POS
                         // toward the 60.
                         Table tab = new Table();
                         tab.Id = 0;
-                        tab.Name = Language.Language.Get("Bar", "Bar");
+                        tab.Name = Language.Get("Bar", "Bar");
                         Button btnTable = new Button();
                         btnTable.Text = tab.Name;
                         btnTable.Size = new Size(width, heigth);

@@ -226,7 +226,7 @@ namespace BELVANIA.Business.UDP {
     /// <param name="ReturnObject">返回的对象
     /// </param>
     /// <returns></returns>
-    public Int32 GetObject<T>(String Cmd, String CmdText, String Cont, out T ReturnObject) {
+    public Int32 GetObject<T>(String Cmd, String CmdText, String Cont, ref T ReturnObject) {
       this.isGeting = true;
       Int32 ReturnValue = 0;
       ReturnObject = default(T);
@@ -684,7 +684,7 @@ namespace BELVANIA.Business.UDP {
     /// <returns></returns>
     public Dictionary<String, String> GetOrderInfos() {
       Dictionary<String, String> ReturnValue = new Dictionary<String, String>();
-      if(this.GetObject<Dictionary<String, String>>("Get", "OrderInfos#", "", out ReturnValue) == 0) {
+      if(this.GetObject<Dictionary<String, String>>("Get", "OrderInfos#", "", ref ReturnValue) == 0) {
         ReturnValue = getOrderInfos();
       }
       if(ReturnValue == null)
@@ -859,7 +859,7 @@ namespace BELVANIA.Business.UDP {
     /// <returns></returns>
     public Dictionary<Int32, String> GetPartys() {
       Dictionary<Int32, String> ret = new Dictionary<Int32, String>();
-      if(GetObject<Dictionary<Int32, String>>("Get", "Partys#All", "", out ret) == 0) {
+      if(GetObject<Dictionary<Int32, String>>("Get", "Partys#All", "", ref ret) == 0) {
         ret = this.getPartys();
       }
       return ret;
