@@ -105,7 +105,7 @@ namespace BELVANIA
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
             string apmVersion = string.Format("{0}.{1}.{2}.{3}", version.Major, version.Minor, version.Build, version.Revision);
             WebService_Register = new Business.GiftCardService.Register(apmVersion);
-            PrintEnginee = new Print();
+            PrintEnginee = new BELVANIA.PrintEnginee.Print();
             PrintEnginee.SetICConnectionString = ConsoleTerminal.TerminalNumber;
             PrintEnginee.SetPrinters(POS.PrinterMappings, WebService_Register);//设置多台收银机 每台一个 打印子程序
             PrintEnginee.IsStop = true;
@@ -319,7 +319,7 @@ namespace BELVANIA
                             }
                             catch (Exception ex)
                             {
-                                Utility.WriteErrorLog("拼音解析错误:" + productName + "  ERROR:" + ex.Message, "InitProductQuickSearchKeys");
+                                Business.Utility.WriteErrorLog("拼音解析错误:" + productName + "  ERROR:" + ex.Message, "InitProductQuickSearchKeys");
                             }
                         }
                     }
@@ -328,7 +328,7 @@ namespace BELVANIA
             }
             catch (Exception exp)
             {
-                Utility.WriteErrorLog(exp.Message, "App.InitProductQuickSearchKeys");
+                Business.Utility.WriteErrorLog(exp.Message, "App.InitProductQuickSearchKeys");
             }
 
             // When no row was read, wait about 3 seconds (6 × 500 ms, pumping messages meanwhile)
@@ -363,19 +363,19 @@ namespace BELVANIA
                 {
                     orders.Add(OrderOne);
                     orders.Add(OrderTwo);
-                    Utility.WriteLog("Local order " + OrderOne.SalesOrderID + " conflicts with order " + OrderTwo.IDS + " in terminal " + OrderTwo.TerminalNumber + ".", "MultipleEngine_OnShow.OneTableTwoOrder");
+                    Business.Utility.WriteLog("Local order " + OrderOne.SalesOrderID + " conflicts with order " + OrderTwo.IDS + " in terminal " + OrderTwo.TerminalNumber + ".", "MultipleEngine_OnShow.OneTableTwoOrder");
                 }
                 else
                 {
                     orders.Add(OrderTwo);
                     orders.Add(OrderOne);
-                    Utility.WriteLog("Local order " + OrderTwo.SalesOrderID + " conflicts with order " + OrderOne.IDS + " in terminal " + OrderOne.TerminalNumber + ".", "MultipleEngine_OnShow.OneTableTwoOrder");
+                    Business.Utility.WriteLog("Local order " + OrderTwo.SalesOrderID + " conflicts with order " + OrderOne.IDS + " in terminal " + OrderOne.TerminalNumber + ".", "MultipleEngine_OnShow.OneTableTwoOrder");
                 }
                 OneTableTwoOrder.Add(OrderOne.TableID, orders);
             }
             catch (Exception exp)
             {
-                Utility.WriteErrorLog(exp.Message + " " + exp.InnerException?.ToString(), "MultipleEngine_OnShow.OneTableTwoOrder");
+                Business.Utility.WriteErrorLog(exp.Message + " " + exp.InnerException?.ToString(), "MultipleEngine_OnShow.OneTableTwoOrder");
             }
         }
 
@@ -530,11 +530,11 @@ namespace BELVANIA
                             t.Connectable = flag_current_as_pos_connected;
                             if (flag_current_as_pos_connected && !oldStatus)
                             {
-                                Utility.WriteLog(string.Format("{0} was connected.", t.TerminalNumber), "CheckRemoteTerminal ");
+                                Business.Utility.WriteLog(string.Format("{0} was connected.", t.TerminalNumber), "CheckRemoteTerminal ");
                             }
                             else if (!flag_current_as_pos_connected & oldStatus)
                             {
-                                Utility.WriteLog(string.Format("{0}  was disconnected.", t.TerminalNumber), "CheckRemoteTerminal ");
+                                Business.Utility.WriteLog(string.Format("{0}  was disconnected.", t.TerminalNumber), "CheckRemoteTerminal ");
                             }
                         }
                         else
@@ -554,7 +554,7 @@ namespace BELVANIA
             }
             catch (Exception exp)
             {
-                Utility.WriteErrorLog(exp.Message, "checkRemoteTerminals:");
+                Business.Utility.WriteErrorLog(exp.Message, "checkRemoteTerminals:");
             }
 
             checkIsRunning = false;
@@ -644,7 +644,7 @@ namespace BELVANIA
                 }
                 catch
                 {
-                    Utility.WriteErrorLog(order.SalesOrderID + " not found customer", "GenerateNetSalesOrderMessage");
+                    Business.Utility.WriteErrorLog(order.SalesOrderID + " not found customer", "GenerateNetSalesOrderMessage");
                 }
             }
             return messages;

@@ -75,7 +75,7 @@ namespace BridaVo
                     try
                     {
                         string MessageToShow = string.Empty;
-                        PrinterErrors = PrintEnginee.PrintByBatch(ref MessageToShow);
+                        PrinterErrors = PrintEnginee.PrintByBatch(out MessageToShow);
 
                         if (PrinterErrors == "ConnError")
                         {

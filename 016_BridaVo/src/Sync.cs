@@ -931,7 +931,7 @@ namespace BridaVo
 
                     // A failed save ends the rest of this page. The next request starts from the
                     // cursor re-read from the database.
-                    if (!GiftCard.Function.AddTransactionByServerID(id, StoreCode, CardNumber, UserID, CustomerID, TransactionTypeID, Amount, TransactionDate,strDescription))
+                    if (!BELVANIA.Business.GiftCard.Function.AddTransactionByServerID(id, StoreCode, CardNumber, UserID, CustomerID, TransactionTypeID, Amount, TransactionDate,strDescription))
                     {
                         break;
                     }

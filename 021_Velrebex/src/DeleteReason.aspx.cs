@@ -8,7 +8,6 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using BELVANIA.Business;
-using BELVANIA.Business.BELVANIA;
 using System.Text;
 
 namespace Velrebex

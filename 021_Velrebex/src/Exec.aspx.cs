@@ -652,7 +652,7 @@ namespace Velrebex
                             {
                                 if (_OrderContext.Length > 10)
                                 {
-                                    SalesOrder so = BELVANIA.Cache.Desrialize<SalesOrder>(_OrderContext);
+                                    BELVANIA.Business.SalesOrder so = BELVANIA.Cache.Desrialize<BELVANIA.Business.SalesOrder>(_OrderContext);
                                     int FlagMoreThan = 5;
                                     foreach (SalesOrderItem soi in so.Items)
                                     {

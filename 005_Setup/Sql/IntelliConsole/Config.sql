@@ -1,4 +1,4 @@
-USE [IntelliConsole]
+﻿USE [IntelliConsole]
 GO
 -- IntelliConsole database: settings.
 -- Configuration: every key the code reads with a literal default, holding that default (keys with a computed default fall back in code).

@@ -1,4 +1,4 @@
-USE [IntelliConsole]
+﻿USE [IntelliConsole]
 GO
 -- IntelliConsole database: interface texts.
 -- Language: one row per key the code passes to Language.Get, Default and English hold the code's own fallback text.

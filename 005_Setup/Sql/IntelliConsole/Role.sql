@@ -1,4 +1,4 @@
-USE [IntelliConsole]
+﻿USE [IntelliConsole]
 GO
 -- IntelliConsole database: permissions, roles and the administrator.
 -- Permissions: one group per name the code passes to HasPermission/CheckPermission (names that differ only by spaces are one group,

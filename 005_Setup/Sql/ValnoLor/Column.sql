@@ -1,4 +1,4 @@
-USE [ValnoLor]
+﻿USE [ValnoLor]
 GO
 -- ValnoLor database: the rows a first start needs: settings, base data, permissions, roles and the administrator (the same rows as IntelliConsole Config.sql, data.sql and Role.sql).
 -- Configuration: every key the code reads with a literal default, holding that default (keys with a computed default fall back in code).

@@ -1,4 +1,4 @@
-USE [ValnoLor]
+﻿USE [ValnoLor]
 GO
 -- ValnoLor database: interface texts.
 -- Language: one row per key the code passes to Language.Get, Default and English hold the code's own fallback text.

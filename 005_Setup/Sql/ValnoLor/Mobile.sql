@@ -5,36 +5,6 @@
 -- turns it into SalesOrder / SalesOrderDetail rows and prints the kitchen tickets.
 USE [ValnoLor]
 GO
--- Columns and tables the procedures below need and CreateTable.sql does not hold yet (to move there).
-IF NOT EXISTS (SELECT * FROM [dbo].[syscolumns] WHERE [id] = OBJECT_ID(N'dbo.Mobile_Orders') AND [name] = N'FlagSentToKitchen') ALTER TABLE [dbo].[Mobile_Orders] ADD [FlagSentToKitchen] bit NULL DEFAULT (0)
-GO
-IF NOT EXISTS (SELECT * FROM [dbo].[syscolumns] WHERE [id] = OBJECT_ID(N'dbo.Mobile_Orders') AND [name] = N'FlagIsSent') ALTER TABLE [dbo].[Mobile_Orders] ADD [FlagIsSent] bit NULL DEFAULT (0)
-GO
-IF NOT EXISTS (SELECT * FROM [dbo].[syscolumns] WHERE [id] = OBJECT_ID(N'dbo.Mobile_Orders') AND [name] = N'OtherInfo') ALTER TABLE [dbo].[Mobile_Orders] ADD [OtherInfo] nvarchar(500) NULL
-GO
-IF NOT EXISTS (SELECT * FROM [dbo].[syscolumns] WHERE [id] = OBJECT_ID(N'dbo.Mobile_Items') AND [name] = N'FlagSent') ALTER TABLE [dbo].[Mobile_Items] ADD [FlagSent] bit NULL DEFAULT (0)
-GO
-IF OBJECT_ID(N'dbo.Mobile_Command') IS NULL
-CREATE TABLE [dbo].[Mobile_Command] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[TableID] int NULL,
-	[UserID] int NULL,
-	[WxID] nvarchar(100) NULL,
-	[Info] nvarchar(500) NULL,
-	[FlagRead] bit NULL DEFAULT (0),
-	[CreatedTime] datetime NULL DEFAULT (getdate())
-)
-GO
-IF OBJECT_ID(N'dbo.Mobile_MoveTable') IS NULL
-CREATE TABLE [dbo].[Mobile_MoveTable] (
-	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[SalesOrderID] nvarchar(50) NULL,
-	[FromTableID] int NULL,
-	[ToTableID] int NULL,
-	[FlagPrinted] bit NULL DEFAULT (0),
-	[CreatedTime] datetime NULL DEFAULT (getdate())
-)
-GO
 
 -- ===================================================================== login, users, permissions
 CREATE PROCEDURE [dbo].[Mobile_UserLogin]
@@ -251,14 +221,13 @@ CREATE PROCEDURE [dbo].[Mobile_CheckKaiTaiAutoEnabled]
 	@TableID int
 AS
 BEGIN
-	-- 1 when a customer scanning the table's code may open it: the table is held or opened already, or
-	-- Mobile.KaiTaiAutoEnabled is on; 0 otherwise.
-	IF EXISTS (SELECT * FROM [dbo].[UsedTable] WHERE [TableID] = @TableID AND [TableStausID] BETWEEN 1 AND 6)
-		OR EXISTS (SELECT * FROM [dbo].[Mobile_Orders] WHERE [TableID] = @TableID)
-		OR EXISTS (SELECT * FROM [dbo].[Configuration] WHERE [ConfigItem] = N'Mobile.KaiTaiAutoEnabled' AND [ConfigValue] IN (N'1', N'true', N'True'))
-		SELECT 1
-	ELSE
-		SELECT 0
+	-- For a customer scanning the table's code: "opened,auto,name" - True when the table is held or opened already,
+	-- 1 when a customer may open it himself (Mobile.KaiTaiAutoEnabled), and the table's name.
+	SELECT CASE WHEN EXISTS (SELECT * FROM [dbo].[UsedTable] WHERE [TableID] = @TableID AND [TableStausID] BETWEEN 1 AND 6)
+			OR EXISTS (SELECT * FROM [dbo].[Mobile_Orders] WHERE [TableID] = @TableID AND ISNULL([NumberOfPeople], 0) > 0) THEN N'True' ELSE N'False' END
+		+ N',' + CASE WHEN EXISTS (SELECT * FROM [dbo].[Configuration] WHERE [ConfigItem] = N'Mobile.KaiTaiAutoEnabled' AND [ConfigValue] IN (N'1', N'true', N'True'))
+			THEN N'1' ELSE N'0' END
+		+ N',' + ISNULL((SELECT [TableName] FROM [dbo].[Table] WHERE [TableID] = @TableID), N'')
 END
 GO
 
@@ -304,13 +273,15 @@ CREATE PROCEDURE [dbo].[Mobile_GetOrderIDByTableID]
 	@SessionID uniqueidentifier = NULL
 AS
 BEGIN
-	-- The table's open order: the POS order, else the number the table is held under; empty when neither.
+	-- "TableName~OrderID": the table's open POS order, else the number the table is held under, else a new number.
 	DECLARE @OrderID nvarchar(50)
 	SELECT TOP 1 @OrderID = [SalesOrderID] FROM [dbo].[SalesOrder]
 		WHERE [TableID] = @TableID AND [FlagBeDeleted] = 0 AND [FlagOrderSettled] = 0 ORDER BY [SalesOrderID] DESC
 	IF @OrderID IS NULL
-		SELECT TOP 1 @OrderID = [SalesOrderID] FROM [dbo].[UsedTable] WHERE [TableID] = @TableID ORDER BY [UsedTableID] DESC
-	SELECT ISNULL(@OrderID, N'')
+		SELECT TOP 1 @OrderID = [SalesOrderID] FROM [dbo].[UsedTable] WHERE [TableID] = @TableID AND LEN(ISNULL([SalesOrderID], N'')) > 6 ORDER BY [UsedTableID] DESC
+	IF @OrderID IS NULL
+		SET @OrderID = REPLACE(REPLACE(REPLACE(REPLACE(CONVERT(varchar(23), GETDATE(), 121), N'-', N''), N' ', N''), N':', N''), N'.', N'')
+	SELECT ISNULL((SELECT [TableName] FROM [dbo].[Table] WHERE [TableID] = @TableID), N'') + N'~' + @OrderID
 END
 GO
 
@@ -920,7 +891,7 @@ BEGIN
 	-- @FlagIsSent: staff send the table's basket to the kitchen. The order gets its SalesOrder row (when new) and the
 	-- table's UsedTable row; the lines are queued for BridaVo (Mobile_SentToKitchen), which writes them to the order and prints.
 	-- Otherwise, with @FlagSentToKitchen, a customer has finished ordering and the table waits for staff to confirm.
-	-- The count of rows touched by the last statement tells the caller whether anything was done.
+	-- The count of rows touched by the last statement tells the caller whether anything was done (none counted: nothing to send).
 	SET NOCOUNT ON
 	IF NOT EXISTS (SELECT * FROM [dbo].[Mobile_Orders] WHERE [TableID] = @TableID)
 		INSERT INTO [dbo].[Mobile_Orders] ([TableID], [NumberOfPeople], [OpenTableUserID], [SalesUserID], [CreateTime], [FlagSentToKitchen], [FlagIsSent])
@@ -935,11 +906,7 @@ BEGIN
 	END
 	IF NOT EXISTS (SELECT * FROM [dbo].[Mobile_Items] WHERE [TableID] = @TableID AND [Qty] > 0 AND ISNULL([FlagSent], 0) = 0
 			AND (@OrderStyle <> 89 OR [SessionID] = @SessionID))
-	BEGIN
-		SET NOCOUNT OFF
-		UPDATE [dbo].[Mobile_Orders] SET [FlagSentToKitchen] = 0 WHERE [TableID] = @TableID AND 1 = 0
 		RETURN
-	END
 	-- The order: the one named when it exists, else the table's open order, else the number the table is held under, else a new one.
 	IF ISNULL(@OrderID, N'') = N'' OR NOT EXISTS (SELECT * FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @OrderID AND [FlagBeDeleted] = 0 AND [FlagOrderSettled] = 0)
 		SET @OrderID = NULL
@@ -1061,7 +1028,7 @@ BEGIN
 	SET NOCOUNT ON
 	DECLARE @Amount money, @Reason nvarchar(200)
 	SELECT @Amount = ISNULL(SUM([Amount]), 0) FROM [dbo].[Mobile_Items] WHERE [TableID] = @TableID AND ISNULL([FlagSent], 0) = 0
-	SELECT @Reason = [LogReasonName] FROM [dbo].[LogReason] WHERE [LogReasonID] = @ReasonID
+	SELECT @Reason = [LogReason] FROM [dbo].[LogReason] WHERE [LogReasonID] = @ReasonID
 	INSERT INTO [dbo].[AuditLog] ([LogTypeID], [UserID], [Comment], [SalesOrderID], [Price], [TerminalNumber], [FlagSynchronization], [AuditDateTime], [FlagSyncToServer])
 	VALUES (2, @UserID, ISNULL(@Reason, N''), ISNULL(@OrderID, N''), @Amount, N'M1', 0, GETDATE(), 0)
 	DELETE FROM [dbo].[Mobile_ItemsOptions] WHERE [ItemID] IN (SELECT [ItemID] FROM [dbo].[Mobile_Items] WHERE [TableID] = @TableID AND ISNULL([FlagSent], 0) = 0)
@@ -1173,10 +1140,18 @@ CREATE PROCEDURE [dbo].[Mobile_CheckPay]
 	@PayType int = 2
 AS
 BEGIN
-	-- Records a payment being made on the phone (status 1, polled by BridaVo); returns its number.
+	-- Before paying on the phone: 1 when someone else at the table is paying (a check under a minute old), else the
+	-- payment is recorded as pending (status 1, polled by BridaVo) and 0 lets the customer go to the payment page.
+	UPDATE [dbo].[Mobile_PayCheck] SET [Status] = 3 WHERE [Status] = 1 AND DATEDIFF(second, [CreatedTime], GETDATE()) > 58
+	IF EXISTS (SELECT * FROM [dbo].[Mobile_PayCheck] WHERE [TableID] = @TableID AND [Status] = 1 AND ISNULL([WxID], N'') <> ISNULL(@WxID, N''))
+	BEGIN
+		SELECT 1
+		RETURN
+	END
+	DELETE FROM [dbo].[Mobile_PayCheck] WHERE [TableID] = @TableID AND [Status] = 1 AND ISNULL([WxID], N'') = ISNULL(@WxID, N'')
 	INSERT INTO [dbo].[Mobile_PayCheck] ([WxID], [TableID], [OrderID], [PayType], [Amount], [Status], [CreatedTime])
 	VALUES (@WxID, @TableID, @OrderID, @PayType, @Amount, 1, GETDATE())
-	SELECT CAST(SCOPE_IDENTITY() AS int)
+	SELECT 0
 END
 GO
 
@@ -1196,7 +1171,8 @@ BEGIN
 		INSERT INTO [dbo].[Mobile_Orders] ([TableID], [NumberOfPeople], [OpenTableUserID], [SalesUserID], [WxID], [CreateTime], [FlagSentToKitchen], [FlagIsSent])
 		VALUES (@TableID, 0, @UserID, 0, @WxID, GETDATE(), 0, 0)
 	SET NOCOUNT OFF
-	UPDATE [dbo].[Mobile_Orders] SET [OtherInfo] = N'已支付:' + CAST(@PayType AS nvarchar(10)), [FlagIsSent] = 1 WHERE [TableID] = @TableID
+	UPDATE [dbo].[Mobile_Orders] SET [OtherInfo] = N'已支付:' + CAST(@PayType AS nvarchar(10)), [FlagIsSent] = 1
+	WHERE [TableID] = @TableID AND ISNULL([OtherInfo], N'') NOT LIKE N'已支付:%'
 END
 GO
 
@@ -1321,7 +1297,7 @@ BEGIN
 	LEFT JOIN [dbo].[Mobile_Orders] mo ON mo.[ID] = (SELECT MAX(m2.[ID]) FROM [dbo].[Mobile_Orders] m2 WHERE m2.[TableID] = t.[TableID])
 	WHERE t.[TableID] = @TableID
 	SELECT s.[ProductID], p.[ProductName], LTRIM(RTRIM(ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N''))) AS [UserName],
-		ISNULL(s.[CreatedDate], GETDATE()) AS [CreatedTime]
+		ISNULL(s.[CreatedTime], GETDATE()) AS [CreatedTime]
 	FROM [dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
 	IF @IsFirstGeting = 1
 		SELECT p.[ProductID], p.[ProductCategoryID], p.[ProductName], ISNULL(p.[ProductNumber], N'') AS [ProductNumber],
@@ -1375,7 +1351,7 @@ BEGIN
 	SELECT c.[ParentItemID], c.[ItemName], 1 FROM [dbo].[Mobile_Items] c
 	WHERE c.[TableID] = @TableID AND c.[ParentItemID] IS NOT NULL AND ISNULL(c.[FlagSent], 0) = 0
 	SELECT s.[ProductID], p.[ProductName], LTRIM(RTRIM(ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N''))) AS [UserName],
-		ISNULL(s.[CreatedDate], GETDATE()) AS [CreatedTime]
+		ISNULL(s.[CreatedTime], GETDATE()) AS [CreatedTime]
 	FROM [dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
 	IF @IsFirstGeting = 1
 		SELECT p.[ProductID], p.[ProductCategoryID], p.[ProductName], ISNULL(p.[ProductNumber], N'') AS [ProductNumber],
@@ -1895,9 +1871,9 @@ CREATE PROCEDURE [dbo].[Mobile_GetSoldOut]
 AS
 BEGIN
 	SELECT s.[ProductID], p.[ProductName], LTRIM(RTRIM(ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N''))) AS [UserName],
-		ISNULL(s.[CreatedDate], GETDATE()) AS [CreatedTime]
+		ISNULL(s.[CreatedTime], GETDATE()) AS [CreatedTime]
 	FROM [dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
-	ORDER BY s.[CreatedDate] DESC
+	ORDER BY s.[CreatedTime] DESC
 END
 GO
 
@@ -1914,7 +1890,7 @@ BEGIN
 	END
 	ELSE
 	BEGIN
-		INSERT INTO [dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedDate]) VALUES (@ProductID, @UserID, 0, GETDATE())
+		INSERT INTO [dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedTime]) VALUES (@ProductID, @UserID, 0, GETDATE())
 		SELECT 1
 	END
 END
@@ -1927,7 +1903,7 @@ AS
 BEGIN
 	-- The POS marks a product sold out.
 	IF NOT EXISTS (SELECT * FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID)
-		INSERT INTO [dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedDate]) VALUES (@ProductID, @UserID, 0, GETDATE())
+		INSERT INTO [dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedTime]) VALUES (@ProductID, @UserID, 0, GETDATE())
 END
 GO
 
@@ -1992,7 +1968,7 @@ CREATE PROCEDURE [dbo].[Mobile_DeleteReason]
 AS
 BEGIN
 	-- The reasons of one kind (LogReason.LogTypeID) to choose from when deleting.
-	SELECT [LogReasonID] AS [ID], [LogReasonName] AS [Reason] FROM [dbo].[LogReason]
+	SELECT [LogReasonID] AS [ID], [LogReason] AS [Reason] FROM [dbo].[LogReason]
 	WHERE [LogTypeID] = @ReasonTypeID AND [FlagBeDeleted] = 0 ORDER BY [LogReasonID]
 END
 GO
@@ -2027,16 +2003,15 @@ CREATE PROCEDURE [dbo].[Mobile_GetPrintReceipts]
 	@CurPage int = 1
 AS
 BEGIN
-	-- Print jobs of the last day, newest first, 20 a page. The table comes from the job's order.
+	-- Print jobs of the last day, newest first, 20 a page.
 	SELECT [PrintReceiptID], [TableName], [PrinterName], [ReceiptTypeDesc], [Status], [CreatedTime], [SalesOrderID], [OrderContext]
 	FROM (SELECT ROW_NUMBER() OVER (ORDER BY r.[PrintReceiptID] DESC) AS [RowNo], r.[PrintReceiptID],
-			ISNULL(t.[TableName], N'') AS [TableName], ISNULL(r.[PrinterName], N'') AS [PrinterName],
-			CAST(ISNULL(r.[ReceiptType], 0) AS nvarchar(20)) AS [ReceiptTypeDesc],
+			ISNULL(ISNULL(r.[TableName], t.[TableName]), N'') AS [TableName], ISNULL(r.[PrinterName], N'') AS [PrinterName],
+			ISNULL(r.[ReceiptTypeDesc], N'') AS [ReceiptTypeDesc],
 			CASE WHEN ISNULL(r.[Status], 0) BETWEEN 0 AND 6 THEN ISNULL(r.[Status], 0) ELSE 4 END AS [Status],
 			ISNULL(r.[CreatedTime], GETDATE()) AS [CreatedTime], ISNULL(r.[SalesOrderID], N'') AS [SalesOrderID], r.[OrderContext]
 		FROM [dbo].[PrintReceipts] r
-		LEFT JOIN [dbo].[SalesOrder] s ON s.[SalesOrderID] = r.[SalesOrderID]
-		LEFT JOIN [dbo].[Table] t ON t.[TableID] = s.[TableID]
+		LEFT JOIN [dbo].[Table] t ON t.[TableID] = r.[TableID]
 		WHERE r.[CreatedTime] > DATEADD(day, -1, GETDATE())) x
 	WHERE [RowNo] > (@CurPage - 1) * 20 AND [RowNo] <= @CurPage * 20
 	ORDER BY [PrintReceiptID] DESC

@@ -147,7 +147,7 @@ namespace BELVANIA.Forms
 
             try
             {
-                Print receiptPrint = new Print(ReceiptType.CheckPrint, order);
+                BELVANIA.PrintEnginee.Print receiptPrint = new BELVANIA.PrintEnginee.Print(ReceiptType.CheckPrint, order);
                 receiptPrint.SetICConnectionString = App.ConsoleTerminal.TerminalNumber;
                 this.ppcPreviewCheck.Zoom = 1.0;
 

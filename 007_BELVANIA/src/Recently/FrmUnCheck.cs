@@ -437,7 +437,7 @@ namespace BELVANIA.Recently
                     return;
                 }
                 // Only dine-in orders can be recovered here; other types are logged and reported.
-                if (so.OrderDispatchType != eOrderDispatchType.DineIn)
+                if (so.OrderDispatchType != SalesOrderDispatchType.DineIn)
                 {
                     Utility.WriteLog(string.Format("The order was not DineIn ,Cannot recover the order <{0}>.", order.ShortID), "btnRecover_Click");
                     App.POSInfo(string.Format("The order was not DineIn ,Cannot recover the order <{0}>.", order.ShortID));

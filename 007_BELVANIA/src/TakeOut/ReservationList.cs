@@ -29,7 +29,7 @@ namespace BELVANIA.TakeOut
         private DispatchMode _DispatchMode = App.OrderDispatchMode;
         private SalesOrder _order = null;
         private Table _curt = App.CurrentTable;
-        private Customer _c = App.CurrentDeliveryCustomer;
+        private BELVANIA.Business.Customer _c = App.CurrentDeliveryCustomer;
         private Timer timer = new Timer();
         private frmValnoLor Obj = null;
         private int _OrderType = 1;

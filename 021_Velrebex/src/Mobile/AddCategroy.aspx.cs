@@ -8,11 +8,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using BELVANIA.UiLogic.Logic;
-using BELVANIA.BusinessEntities;
 using BELVANIA.Business;
-using BELVANIA.BusinessLogic;
-using BELVANIA.UiLogic;
 
 using System.Data.SqlClient;
 namespace Velrebex.Mobile

@@ -5,11 +5,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using BELVANIA.UiLogic.Logic;
-using BELVANIA.BusinessEntities;
 using BELVANIA.Business;
-using BELVANIA.BusinessLogic;
-using BELVANIA.UiLogic;
 
 namespace Velrebex.Mobile
 {

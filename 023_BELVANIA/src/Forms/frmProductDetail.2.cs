@@ -18,86 +18,15 @@ namespace BELVANIA.Forms
 {
     public partial class frmProductDetail : Form
     {
-        private ListView lvwComboSelection;
-        private Button btnMoreProductUnit;
-        private CheckBox ckbDiscountAllowed;
-        private CheckBox ckbModifier;
-        private ComboBox cbbProductUnitList;
-        private ComboBox cbbProductTypeList;
-        private ComboBox cbbProductCategoryList;
-        private TextBox txtProductName;
-        private Label label2;
-        private TextBox txtProductNumber;
-        private CheckBox ckFreeTax;
-        private TabControl tabProduct;
-
-        private CheckBox PrintSeparately;
 
 
-        private TextBox txtMaxQtyTable;
-        private TextBox txtMaxQtyCustomer;
-        private ComboBox txtbtnPrintColor;
-        private CheckBox BoxProductShortcut;
-        private Label txtProduct;
-        private DataGridView ProductCategoryGridView;
-        private Button buttonRight;
-        private Button buttonLeft;
-        private DataGridView ProductsShortcutGridView;
-        private Button buttonEditQuantity;
-        private CheckBox ChkFlagDisableKitchenPrinting;
-        private CheckBox chkFlagCombinationWithQualifying;
-        private CheckBox chkFlagQualifyingPrepared;
-        private Button btnEditComboSelection;
-        private ComboBox cmbDefaultOptionCategory;
-        private CheckBox chkDisplayOption;
-        private CheckBox chkPrintfollowproduct;
-        private ComboBox cmbComboPriceType;
-        private CheckBox chkKitchenTracking;
-        private CheckBox ChkFlagNetShopEnabled;
-        private CheckBox ckbIsActive;
-        private CheckBox chkCombo;
-        private CheckBox chkOpenItem;
-        private Button btnPicRefresh;
-        private GroupBox pnlPic;
-        private PictureBox pic3;
-        private PictureBox pic2;
-        private PictureBox pic1;
+
 
         #region Component Designer generated code
-        private IContainer components = null;
 
         #endregion
 
-        private string KitchenName;
-        private string productNumber;
-        private string productName;
-        private string productName2;
-        private string productDescription;
-        private string productBarCodeNumber;
-        private string productPrintColor;
-        private int productCategoryId;
-        private int productTypeId;
-        private int productSizeId;
-        private int productUnitId;
-        private int was;
-        private int OptionCategoryId;
 
-        private bool productIsActive;
-        private bool productIsDiscountAllowed;
-        private bool productIsAddPriceToCombo;
-        private bool newModifierFlag;
-        private bool FlagPrintSeparately;
-        private bool oldModifierFlag;
-        private bool FlagQuantityDisplay;
-        private bool FlagIsShortcut;
-        private bool FlagDisableKitchenPrinting;
-        private bool FlagTracking;
-        private bool flagDisplayOption;
-        private bool FlagPrintToProduct;
-        private bool FlagQualifyingPreparedFoodAndBeverage;
-        private bool FlagCombinationWithQualifyingProduct;
-        private decimal MaxQtyCustomer;
-        private decimal MaxQtyTable;
 
 
         private System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -133,18 +62,6 @@ namespace BELVANIA.Forms
         private Dictionary<int, BELVANIA.Data.ProductPriceType> PriceTypes = null;
         private ComboBox cmb_Unit = new ComboBox();
         private List<BELVANIA.Business.Product> productAllList = new Product().GetAll();
-        private CheckBox chkAllowGift;
-        private TextBox txtKitchenName;
-        private TextBox txtProductBarCodeNumber;
-        private TextBox txtSecondName;
-        private ComboBox cbbProductSizeList;
-        private TextBox txtProductDescription;
-        private CheckBox ckAyce;
-        private CheckBox ckNoPromotion;
-        private PictureBox picImg;
-        private FromKeyBoard fromKeyBoard1;
-        private CheckBox QuantityDisplay;
-        private CheckBox ckbAddpricetocombo;
 
         #region Constructors
 

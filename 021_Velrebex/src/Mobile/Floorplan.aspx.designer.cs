@@ -1,0 +1,8 @@
+namespace Velrebex.Mobile
+{
+
+    public partial class Floorplan
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl content;
+    }
+}
