@@ -53,4 +53,10 @@ namespace BELVANIA
     {
         IC = 0
     }
+
+    /// <summary>App.DinningStyle: 0 (its default) dining in, _外卖 take-out (set by the take-out login).</summary>
+    public static class DinningStyle
+    {
+        public const int _外卖 = 1;
+    }
 }

@@ -307,7 +307,7 @@ namespace BELVANIA
                             AddOrderItem(ref CurrentSalesOrder, so);
                         }
                         //添加菜品的字符根据组合整理到点菜单序列表中
-                        Order.AddItemList(so);
+                        Instruction.Order.AddItemList(so);
                         IsOrdering2 = false;
                         return true;
                     }
@@ -877,7 +877,7 @@ namespace BELVANIA
                 // The refreshed language is applied to the main form, then its table info and
                 // version text are redrawn.
                 Language.Set(Program.FrmMain);
-                Program.FrmMain.ShowTableInfo();
+                Program.FrmMain.ShowTableInfo(null, null, null);
                 Program.FrmMain.SetVer();
             }
             /// <summary>
@@ -909,7 +909,7 @@ namespace BELVANIA
                     }
                 }
                 Language.Set(Obj);
-                Obj.ShowTableInfo();
+                Obj.ShowTableInfo(null, null, null);
                 Obj.SetVer();
             }
         }

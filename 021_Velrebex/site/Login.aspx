@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Velrebex.Mobile.Login" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableViewState="false" Inherits="Velrebex.Mobile.Login" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

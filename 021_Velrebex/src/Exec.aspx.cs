@@ -1145,7 +1145,7 @@ namespace Velrebex
                         sb.AppendFormat("'Index':{0},", drs[0]["pID"]);
                         sb.AppendFormat("'ImgName':'{0}',", drs[0]["ImgName"]);
                         sb.AppendFormat("'ImgSrc':'img/Category/i/{0}',", drs[0]["ImgSrc"]);
-                        sb.AppendFormat("'ImgUrl':'Pimg.aspx?ID={0}',", drs[0]["ID"]);
+                        sb.AppendFormat("'ImgUrl':'PImg.aspx?ID={0}',", drs[0]["ID"]);
                         sb.Append("'Desc':'',");
                         sb.Append("'imgbtn':''");
                         sb.Append("}");

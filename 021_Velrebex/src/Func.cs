@@ -47,14 +47,14 @@ namespace Velrebex
         }
 
         /// <summary>
-        /// Returns the session user, or redirects to /login.aspx when the session has none.
+        /// Returns the session user, or redirects to /Login.aspx when the session has none.
         /// </summary>
         public static UserInfo LoginUser(Page p)
         {
             object obj = p.Session["LoginUser"];
             if (obj == null)
             {
-                p.Response.Redirect("/login.aspx");
+                p.Response.Redirect("/Login.aspx");
                 p.Response.End();
                 return null;
             }

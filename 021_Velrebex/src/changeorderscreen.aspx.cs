@@ -57,7 +57,7 @@ namespace Velrebex
             // value. The original query string is passed on to the target page.
             if (u.OrderScreenStyle == 1)
             {
-                Response.Redirect("orderold.aspx" + Request.Url.Query);
+                Response.Redirect("OrderOld.aspx" + Request.Url.Query);
             }
             else
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.Data.SQLServer;
 using System.Text;
 using System.Data.SqlClient;
 using BELVANIA.Data;

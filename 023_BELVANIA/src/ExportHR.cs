@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using BELVANIA.Data;
 using BELVANIA.Business;
-using BELVANIA.Language;
 using System.IO;
 namespace BELVANIA
 {

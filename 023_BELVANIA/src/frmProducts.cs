@@ -1,6 +1,6 @@
 namespace BELVANIA
 {
-    using BELVANIA.Business.AppConfiguration.Commom;
+    using static BELVANIA.Business.AppConfiguration.Commom;
     using BELVANIA.Forms;
     using BELVANIA.Properties;
     using System;

@@ -819,7 +819,7 @@ namespace SqlServerStandIn
 
         void Backup(BackupDatabaseStatement bd)
         {
-            string db = Attach(Conv.Text(bd.DatabaseName.Value ?? (object)Eval(bd.DatabaseName.ValueExpression, out _), null));
+            string db = Attach(Conv.Text(bd.DatabaseName.ValueExpression != null ? Eval(bd.DatabaseName.ValueExpression, out _) : bd.DatabaseName.Value, null));
             var dev = bd.Devices.FirstOrDefault() ?? throw new SqlError(3201, 16, "Cannot open backup device.");
             string path = DiskPath(dev.PhysicalDevice);
             if (File.Exists(path)) File.Delete(path);
@@ -840,7 +840,7 @@ namespace SqlServerStandIn
                 return;
             }
             if (rs.Kind != RestoreStatementKind.Database) throw new SqlError(50000, 16, "Only RESTORE DATABASE is supported by this SQL Server stand-in.");
-            string name = Conv.Text(rs.DatabaseName.Value ?? (object)Eval(rs.DatabaseName.ValueExpression, out _), null);
+            string name = Conv.Text(rs.DatabaseName.ValueExpression != null ? Eval(rs.DatabaseName.ValueExpression, out _) : rs.DatabaseName.Value, null);
             string existing = server.FindDatabase(name);
             if (existing != null && existing.Equals(CurrentDb, StringComparison.OrdinalIgnoreCase)) throw new SqlError(3102, 16, "RESTORE cannot process database '" + name + "' because it is in use by this session.");
             if (existing != null) { DetachAll(existing); name = existing; }

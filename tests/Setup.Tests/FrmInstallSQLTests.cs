@@ -36,18 +36,20 @@ namespace Setup.Tests
         {
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "SetupData");  // the test run's own HOME
             Directory.CreateDirectory(dir);
-            Exec("IntelliInventory", "IF OBJECT_ID(N'dbo.SetupMark') IS NULL CREATE TABLE dbo.SetupMark (Name nvarchar(20)); DELETE FROM dbo.SetupMark; INSERT INTO dbo.SetupMark VALUES (N'backup')");
-            Exec("master", "BACKUP DATABASE IntelliInventory TO DISK = @p WITH INIT", Path.Combine(dir, "IntelliInventory.bak"));
-            Exec("IntelliInventory", "DELETE FROM dbo.SetupMark");
+            // a database of its own, dropped and restored the way the installer restores its three
+            Exec("master", "IF DB_ID(N'SetupRestore') IS NULL CREATE DATABASE SetupRestore");
+            Exec("SetupRestore", "IF OBJECT_ID(N'dbo.Mark') IS NULL CREATE TABLE dbo.Mark (Name nvarchar(20)); DELETE FROM dbo.Mark; INSERT INTO dbo.Mark VALUES (N'backup')");
+            Exec("master", "BACKUP DATABASE SetupRestore TO DISK = @p WITH INIT", Path.Combine(dir, "SetupRestore.bak"));
+            Exec("SetupRestore", "UPDATE dbo.Mark SET Name = N'changed'");
 
             FrmInstallSQL form = NewForm();
             Field<CheckBox>(form, "chkCustomer").Checked = true;    // the customer's data folder instead of <app>\Data
             Field<TextBox>(form, "tDir").Text = dir;
             string cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;                     // where d:\velrebex\Data lands under Mono
-            try { Assert.True((bool)Call(form, "createDatabase", "IntelliInventory")); }
+            try { Assert.True((bool)Call(form, "createDatabase", "SetupRestore")); }
             finally { Environment.CurrentDirectory = cwd; }
-            Assert.Equal("backup", Exec("IntelliInventory", "SELECT Name FROM dbo.SetupMark"));
+            Assert.Equal("backup", Exec("SetupRestore", "SELECT Name FROM dbo.Mark"));
         }
 
         [Fact]

@@ -1,6 +1,6 @@
--- IntelliConsole database: the stored procedures the desktop programs call (the ValnoLor and IntelliConsole files hold the same procedures).
 USE [IntelliConsole]
 GO
+-- IntelliConsole database: the stored procedures the desktop programs call (the ValnoLor and IntelliConsole files hold the same procedures; the Mobile_* ones are in ValnoLor/Mobile.sql, CalculateInventory in IntelliInventory/IntelliInventory.sql).
 -- ===== Print spool (014 PrintEnginee, 008 UDPClient) =====
 -- AddPrintReceipt: queues one print job (Status 0 = waiting). @IP is the job key built by the print engine
 -- (type, printer, order, items, count); a job with the same key still waiting or printing is not queued twice.

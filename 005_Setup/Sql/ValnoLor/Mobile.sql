@@ -189,7 +189,7 @@ CREATE PROCEDURE [dbo].[Mobile_GetSalesUserByTableID]
 AS
 BEGIN
 	-- Guests and server of the table (the POS order, else the phone opening), the number of lines ordered,
-	-- and whether the table asks for the number of guests when opened (Mobile.QuantityCustomerEnabled).
+	-- and whether the table asks for the number of guests when opened (setting QuantityCustomerEnabled).
 	DECLARE @OrderID nvarchar(50)
 	SELECT TOP 1 @OrderID = [SalesOrderID] FROM [dbo].[SalesOrder]
 		WHERE [TableID] = @TableID AND [FlagBeDeleted] = 0 AND [FlagOrderSettled] = 0 ORDER BY [SalesOrderID] DESC
@@ -199,8 +199,8 @@ BEGIN
 		LTRIM(RTRIM(ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N''))) AS [UserName],
 		(SELECT COUNT(*) FROM [dbo].[Mobile_Items] i WHERE i.[TableID] = @TableID AND i.[Qty] > 0)
 			+ (SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] d WHERE d.[SalesOrderID] = @OrderID AND d.[FlagBeDeleted] = 0) AS [ItemCount],
-		CASE WHEN EXISTS (SELECT * FROM [dbo].[Configuration] WHERE [ConfigItem] = N'Mobile.QuantityCustomerEnabled' AND [ConfigValue] IN (N'0', N'false', N'False'))
-			THEN N'False' ELSE N'True' END AS [QuantityCustomerEnabled]
+		CASE WHEN EXISTS (SELECT * FROM [dbo].[Configuration] WHERE [ConfigItem] = N'QuantityCustomerEnabled' AND [ConfigValue] IN (N'1', N'true', N'True'))
+			THEN N'True' ELSE N'False' END AS [QuantityCustomerEnabled]
 	FROM [dbo].[Table] t
 	LEFT JOIN [dbo].[SalesOrder] so ON so.[SalesOrderID] = @OrderID
 	LEFT JOIN [dbo].[Mobile_Orders] mo ON mo.[ID] = (SELECT MAX(m2.[ID]) FROM [dbo].[Mobile_Orders] m2 WHERE m2.[TableID] = @TableID)
@@ -222,10 +222,10 @@ CREATE PROCEDURE [dbo].[Mobile_CheckKaiTaiAutoEnabled]
 AS
 BEGIN
 	-- For a customer scanning the table's code: "opened,auto,name" - True when the table is held or opened already,
-	-- 1 when a customer may open it himself (Mobile.KaiTaiAutoEnabled), and the table's name.
+	-- 1 when a customer may open it himself (setting KaiTaiAutoEnabled), and the table's name.
 	SELECT CASE WHEN EXISTS (SELECT * FROM [dbo].[UsedTable] WHERE [TableID] = @TableID AND [TableStausID] BETWEEN 1 AND 6)
-			OR EXISTS (SELECT * FROM [dbo].[Mobile_Orders] WHERE [TableID] = @TableID AND ISNULL([NumberOfPeople], 0) > 0) THEN N'True' ELSE N'False' END
-		+ N',' + CASE WHEN EXISTS (SELECT * FROM [dbo].[Configuration] WHERE [ConfigItem] = N'Mobile.KaiTaiAutoEnabled' AND [ConfigValue] IN (N'1', N'true', N'True'))
+			OR EXISTS (SELECT * FROM [dbo].[Mobile_Orders] WHERE [TableID] = @TableID) THEN N'True' ELSE N'False' END
+		+ N',' + CASE WHEN EXISTS (SELECT * FROM [dbo].[Configuration] WHERE [ConfigItem] = N'KaiTaiAutoEnabled' AND [ConfigValue] IN (N'1', N'true', N'True'))
 			THEN N'1' ELSE N'0' END
 		+ N',' + ISNULL((SELECT [TableName] FROM [dbo].[Table] WHERE [TableID] = @TableID), N'')
 END

@@ -52,7 +52,7 @@ namespace Velrebex.Mobile
             }
             catch
             {
-                Response.Redirect("/FloorPlan.aspx");
+                Response.Redirect("/floorplan.aspx");
             }
         }
     }

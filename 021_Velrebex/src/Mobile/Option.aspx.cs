@@ -43,7 +43,7 @@ namespace Velrebex.Mobile
             Response.Write("</script>");
 
             string OrderID = string.Empty;
-            string backfile = "Order.aspx";
+            string backfile = "order.aspx";
             string PY = string.Empty;
             string CurImgIndex = "";
             try { CurImgIndex = string.Format("{0}", Request["CurImgIndex"]); }
@@ -57,7 +57,7 @@ namespace Velrebex.Mobile
             Uri backUri;
             if (!Uri.TryCreate(backfile, UriKind.Relative, out backUri))
             {
-                backfile = "Order.aspx";
+                backfile = "order.aspx";
             }
             string backUrl = string.Format("{0}?CurImgIndex={1}&CateID={2}&ProductID={3}&OrderID={4}&PY={5}#p{3}", backfile, HttpUtility.UrlEncode(CurImgIndex), CateID, ProductID, HttpUtility.UrlEncode(OrderID), HttpUtility.UrlEncode(PY));
             back.Text = string.Format("<a id='cid' href='{0}'></a><Script>var BackUrl='{1}';</Script>", HttpUtility.HtmlEncode(backUrl), HttpUtility.JavaScriptStringEncode(backUrl));

@@ -46,7 +46,7 @@ namespace Velrebex.Mobile
 
                     if(u.OrderScreenStyle==1&&!u.IsCustomer)
                 {
-                 Response.Redirect("orderold.aspx"+Request.Url.Query);
+                 Response.Redirect("OrderOld.aspx"+Request.Url.Query);
                     }
                     else
                 {

@@ -30,7 +30,7 @@ namespace Velrebex.Mobile
 
         protected void btnBack_Click(object sender, EventArgs e)
         {
-            Response.Write("<script language='javascript' type='text/javascript'>location.replace('login.aspx');</script>");
+            Response.Write("<script language='javascript' type='text/javascript'>location.replace('Login.aspx');</script>");
         }
     }
 

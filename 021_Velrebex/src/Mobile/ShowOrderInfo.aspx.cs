@@ -30,7 +30,7 @@ namespace Velrebex.Mobile
             u = Func.LoginUser(this);
             if (u == null || u.UserID < 1)
             {
-                Response.Write(string.Format("<script language='javascript' type='text/javascript'>alert('未登录');location.replace('/login.aspx')</script>"));
+                Response.Write(string.Format("<script language='javascript' type='text/javascript'>alert('未登录');location.replace('/Login.aspx')</script>"));
                 Response.End();
             }
             try

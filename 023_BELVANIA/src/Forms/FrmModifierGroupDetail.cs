@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using System.Data.SqlClient;
-using BELVANIA.Data.SQLServer;
 using BELVANIA.Properties;
 
 namespace BELVANIA.Forms

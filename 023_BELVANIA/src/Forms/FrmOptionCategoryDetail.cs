@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BELVANIA.Browe;
 using BELVANIA.Business;
 using BELVANIA.Properties;
-using BELVANIA.Valuation;
 
 
 

@@ -12,7 +12,6 @@ using BELVANIA.Business;
 
 namespace BELVANIA.Forms
 {
-    using BELVANIA.CacheData;
 
     public static class ProductManagement25
     {

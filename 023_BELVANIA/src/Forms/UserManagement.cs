@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.CacheData;
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Language;
 using BELVANIA.Properties;
 
 #endregion

@@ -4,9 +4,6 @@ using System.Windows.Forms.VisualStyles;
 using System.Data;
 using System.Data.SqlClient;
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Utility;
-using BELVANIA.Language.Utility;
 namespace BELVANIA.Forms
 {
 	public partial class frmEarnCodeDetail : Form

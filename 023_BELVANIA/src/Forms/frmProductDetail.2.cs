@@ -1,8 +1,6 @@
 using BELVANIA.Business;
-using BELVANIA.CacheData;
 using BELVANIA.Data;
 using BELVANIA.BridaVo;
-using BELVANIA.Language;
 using BELVANIA.Properties;
 using System;
 using System.Collections.Generic;

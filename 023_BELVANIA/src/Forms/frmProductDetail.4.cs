@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Data;
-using BELVANIA.Business.Terminal;
 using System.Drawing;
 
 namespace BELVANIA.Forms

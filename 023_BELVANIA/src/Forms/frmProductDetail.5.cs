@@ -4,13 +4,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using BELVANIA.Business;
 using BELVANIA.ConnectionPool;
-using BELVANIA.Language;
-using BELVANIA.Data.SQLServer;
 using System.Data;
 using BELVANIA.Data;
 using BELVANIA.Properties;
-using BELVANIA.DB.Language;
-using BELVANIA.Business.LanguageManagement;
 using BELVANIA.DB;
 
 namespace BELVANIA.Forms

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using BELVANIA.UserControls;
 using BELVANIA.Business;
 using BELVANIA.Data;
 using System.Data;
-using BELVANIA.Language;
 
 namespace BELVANIA.Forms
 {

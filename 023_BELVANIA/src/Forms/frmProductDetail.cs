@@ -2,10 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.CacheData;
-using BELVANIA.Business.Terminal;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Language;
 using BELVANIA.Data;
 
 namespace BELVANIA.Forms
@@ -55,24 +51,6 @@ namespace BELVANIA.Forms
         private int taxgroupId;
         private int printerId;
         static Predicate<Printer> ax;
-
-        /// <summary>
-        /// Releases the designer-created components only when disposing is true, which means
-        /// Dispose() was called in code. When the finalizer runs instead, other managed objects may
-        /// already be finalized and must not be touched.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            // The components container can be null, and calling Dispose on it without this check
-            // would throw a NullReferenceException.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            // Called on both paths so the Form base class always releases its window handle and
-            // child controls, even when only the finalizer runs.
-            base.Dispose(disposing);
-        }
 
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.TabPage tpPrice;

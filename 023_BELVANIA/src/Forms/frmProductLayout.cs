@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using BELVANIA.Business;
 using BELVANIA.Data;
-using BELVANIA.Language;
 
 namespace BELVANIA.Forms
 {

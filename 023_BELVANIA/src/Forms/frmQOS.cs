@@ -1,18 +1,10 @@
 using System;
 using System.Windows.Forms;
-using BELVANIA.CacheData;
 using BELVANIA.Data;
 using BELVANIA.Business;
-using BELVANIA.Property;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Language;
-using BELVANIA.Reservation.Business.Util;
 using BELVANIA.Reservation.Model;
 using BELVANIA.Reservation.Business;
-using BELVANIA.Forms.PrinterBusiness;
 using System.Collections.Generic;
-using BELVANIA.Report;
-using BELVANIA.Report.Paper;
 using System.Data;
 
 namespace BELVANIA.Forms

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.Controls;
 
 namespace BELVANIA.Forms
 {

@@ -6,10 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Utility;
 using BELVANIA.Business;
-using BELVANIA.Language.Utility;
 namespace BELVANIA.Forms
 {
     public partial class frmTableDefaultProduct : Form

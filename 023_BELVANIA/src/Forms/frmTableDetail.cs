@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Data;
-using BELVANIA.Language;
 using BELVANIA.Properties;
 
 namespace BELVANIA.Forms

@@ -9,7 +9,6 @@ using BELVANIA.Business;
 using System.Drawing.Drawing2D;
 
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
 using System.Data.SqlClient;
 
 namespace BELVANIA.Forms

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 
 using BELVANIA.Business;
 using BELVANIA.Data;
-using BELVANIA.Language;
 using BELVANIA.Properties;
 
 namespace BELVANIA.Forms

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.ConnectionPool;
-using BELVANIA.Language;
 using BELVANIA.Properties;
 
 namespace BELVANIA.Forms

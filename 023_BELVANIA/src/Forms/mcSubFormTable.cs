@@ -6,7 +6,6 @@ using BELVANIA.Properties;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Text;
-using BELVANIA.CacheData;
 
 namespace BELVANIA.Forms
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BELVANIA.Business.GiftCard;
 using BELVANIA.Data;
-using BELVANIA.Forms.Coupon;
 
 
 namespace BELVANIA.Forms.GiftCard

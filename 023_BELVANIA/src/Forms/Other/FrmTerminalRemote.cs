@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using BELVANIA.Data;
-using BELVANIA.Language;
-using BELVANIA.CacheData;
 
 namespace BELVANIA.Forms.Other
 {

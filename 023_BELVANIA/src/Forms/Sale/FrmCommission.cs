@@ -5,11 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Resources;
 using BELVANIA.Business;
-using BELVANIA.Printing;
 using BELVANIA.Data;
-using BELVANIA.BusinessTools;
-using BELVANIA.Business.DAO.Models;
-using BELVANIA.BusinessObject.CommonData;
 
 namespace BELVANIA.Forms.Sale
 {

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" EnableViewState="false" Inherits="Velrebex.Mobile.OrderByNumber" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+<meta charset="utf-8" /><meta name="viewport" content="width=device-width, initial-scale=1" />
+<title>编号点菜</title>
+<link rel="stylesheet" href="/css/m.css" /><script src="/js/m.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Panel ID="Panel1" runat="server"></asp:Panel>
+</form>
+</body>
+</html>

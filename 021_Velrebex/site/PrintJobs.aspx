@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" EnableViewState="false" Inherits="Velrebex.PrintJobs" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+<meta charset="utf-8" /><meta name="viewport" content="width=device-width, initial-scale=1" />
+<title>打印任务</title>
+<link rel="stylesheet" href="/css/m.css" /><script src="/js/m.js"></script>
+</head>
+<body>
+<div id="jobs"></div>
+</body>
+</html>

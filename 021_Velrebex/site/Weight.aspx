@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" EnableViewState="false" Inherits="Velrebex.Mobile.Weight" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+<meta charset="utf-8" /><meta name="viewport" content="width=device-width, initial-scale=1" />
+<title>重量</title>
+<link rel="stylesheet" href="/css/m.css" /><script src="/js/m.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<div id="key"><input type="text" id="num" name="num" /> <input type="button" value="确定" onclick="OK_Click();" /></div>
+<asp:Label ID="back" runat="server"></asp:Label>
+</form>
+</body>
+</html>
