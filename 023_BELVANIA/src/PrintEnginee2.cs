@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using BELVANIA.Business;
 using System.Drawing;
 using BELVANIA.Properties;
+using BELVANIA.PrintEnginee;
 namespace BELVANIA
 {
     /// <summary>

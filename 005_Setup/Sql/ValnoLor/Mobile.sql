@@ -242,7 +242,7 @@ CREATE PROCEDURE [dbo].[Mobile_SetNumberOfPeople]
 	@UserID int = 0
 AS
 BEGIN
-	-- Opens the table from a phone or the POS: guests and server go to Mobile_Orders and to the table's open order.
+	-- Opens the table from a phone or the POS: guests and server pass to Mobile_Orders and to the table's open order.
 	-- 1 = stored; -1 = the customer user may set the guests but not the server.
 	DECLARE @IsCustomer bit
 	SET @IsCustomer = 0
@@ -1141,7 +1141,7 @@ CREATE PROCEDURE [dbo].[Mobile_CheckPay]
 AS
 BEGIN
 	-- Before paying on the phone: 1 when someone else at the table is paying (a check under a minute old), else the
-	-- payment is recorded as pending (status 1, polled by BridaVo) and 0 lets the customer go to the payment page.
+	-- payment is recorded as pending (status 1, polled by BridaVo) and 0 lets the customer move to the payment page.
 	UPDATE [dbo].[Mobile_PayCheck] SET [Status] = 3 WHERE [Status] = 1 AND DATEDIFF(second, [CreatedTime], GETDATE()) > 58
 	IF EXISTS (SELECT * FROM [dbo].[Mobile_PayCheck] WHERE [TableID] = @TableID AND [Status] = 1 AND ISNULL([WxID], N'') <> ISNULL(@WxID, N''))
 	BEGIN

@@ -11,5 +11,13 @@
 <asp:Label ID="lblTitle" runat="server"></asp:Label>
 <asp:Label ID="LblInfo" runat="server"></asp:Label>
 </form>
+<script>
+var changed = false;
+function Change() { changed = true; }
+function done(r) { if (r != '1' && r != 'ok') say(r); location.replace(location.href); }
+function SaveCate(id, e) { if (changed) { changed = false; done(exec('ADDOPTIONCATE', { CateID: id, Name: e.value })); } }
+function SaveNew() { done(exec('ADDOPTIONCATE', { CateID: 0, Name: document.getElementById('NewCate').value })); }
+function Swap(a, b) { done(exec('SWAPOPTIONCATE', { ID1: a, ID2: b })); }
+</script>
 </body>
 </html>

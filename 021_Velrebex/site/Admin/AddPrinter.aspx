@@ -11,5 +11,8 @@
 <asp:Label ID="lblTitle" runat="server"></asp:Label>
 <asp:Label ID="LblInfo" runat="server"></asp:Label>
 </form>
+<script>
+function SetPrinter(id, n, printer) { say(exec('SETPRINTER', { ProductID: id, PrinterNumber: n, PrinterID: printer })); }
+</script>
 </body>
 </html>

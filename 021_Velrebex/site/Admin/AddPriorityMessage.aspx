@@ -11,5 +11,12 @@
 <asp:Label ID="lblTitle" runat="server"></asp:Label>
 <asp:Label ID="LblInfo" runat="server"></asp:Label>
 </form>
+<script>
+var changed = false;
+function Change() { changed = true; }
+function done(r) { if (r != '1' && r != 'ok') say(r); location.replace(location.href); }
+function SaveCate(id, e) { if (changed) { changed = false; done(exec('ADDPRIORITYMESSAGE', { PriorityMessageID: id, Message: e.value })); } }
+function SaveNew() { done(exec('ADDPRIORITYMESSAGE', { PriorityMessageID: 0, Message: document.getElementById('NewCate').value })); }
+</script>
 </body>
 </html>

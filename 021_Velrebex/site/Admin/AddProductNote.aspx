@@ -11,5 +11,11 @@
 <asp:Label ID="lblTitle" runat="server"></asp:Label>
 <asp:Label ID="LblInfo" runat="server"></asp:Label>
 </form>
+<script>
+var changed = false;
+function Change() { changed = true; }
+function done(r) { if (r != '1' && r != 'ok') say(r); location.replace(location.href); }
+function SaveName(id, e) { if (changed) { changed = false; done(exec('MODIFYPRODUCTNOTE', { ProductID: id, Desc: e.value })); } }
+</script>
 </body>
 </html>

@@ -11,5 +11,8 @@
 <asp:Label ID="lblTitle" runat="server"></asp:Label>
 <asp:Label ID="LblInfo" runat="server"></asp:Label>
 </form>
+<script>
+function p(cate) { location.href = (arg('q') || 'AddProduct.aspx') + '?CateID=' + cate; }
+</script>
 </body>
 </html>

@@ -11,5 +11,8 @@
 <asp:Label ID="lblTitle" runat="server"></asp:Label>
 <asp:Label ID="LblInfo" runat="server"></asp:Label>
 </form>
+<script>
+function SetSoldOut(id) { exec('SETSOLDOUT', { ProductID: id }); location.replace(location.href); }
+</script>
 </body>
 </html>
