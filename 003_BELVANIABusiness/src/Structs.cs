@@ -140,6 +140,9 @@ namespace BELVANIA.Business
        Write = 0x1,
        Delete = 0x2,
        Execute = 0x3,
+       // the names the console's forms ask for, as the four kinds App.HasPermission tells apart
+       WRITE = Write, Modify = Write, MODIFY = Write, Edit = Write, EDIT = Write, EditPrice = Write, ReadWrite = Write, Create = Write, CREATE = Write, Add = Write,
+       QUERY = Read, DELETE = Delete, Enabled = Execute,
    }
 
     /// <summary>

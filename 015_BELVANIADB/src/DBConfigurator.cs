@@ -41,7 +41,7 @@ namespace BELVANIA.DB
             // thrown.
             try {
                 ModeSelection modeSelection = new ModeSelection();
-                if (modeSelection.ShowDialog() == DialogResult.OK) { 
+                if (modeSelection.DialogResult == DialogResult.OK) { 
                         return true;
                      }
                 return false; }

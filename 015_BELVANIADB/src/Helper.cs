@@ -154,7 +154,7 @@ namespace BELVANIA.DB
             // XPath 1.0 compares with ">" as numbers, so version 5 selects ver 6, 7 and so on,
             // while -1 selects every ver above -1. Names come back in document order, not sorted
             // by ver.
-            XPathNodeIterator servers = xmlnav.Select("/sqlscript/version[@ver>'" + targetDatabaseVersion.ToString() + "']/script");
+            XPathNodeIterator servers = xmlnav.Select("/sqlscript/version[@ver>'" + targetDatabaseVersion.ToString() + "']/sql/@path");
             while (servers.MoveNext())
             {
                 string aScript = servers.Current.Value;

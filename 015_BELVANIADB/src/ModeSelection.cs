@@ -37,8 +37,8 @@ namespace BELVANIA.DB
         private Button btnConfig;
 
         /// <summary>
-        /// The constructor goes straight into configuration mode, so the form is hidden and then
-        /// disposed before any mode button can be used.
+        /// The constructor goes straight into configuration mode; the result of the configuration
+        /// dialog is kept in DialogResult, which DBConfigurator.Do reads.
         /// </summary>
         public ModeSelection()
         {
@@ -66,10 +66,7 @@ namespace BELVANIA.DB
                 string connString = cfgObject.ConnString;
                 WriteConnStringIntoConfigFile(connString, DBConfigurator.TargetAppConfigFileName);
             }
-            // The form is disposed whether or not the dialog was confirmed, so it is never shown
-            // again after config runs.
-            this.Dispose();
-            this.Close();
+            this.DialogResult = cfgObject.DialogResult;
         }
 
         /// <summary>
@@ -118,7 +115,7 @@ namespace BELVANIA.DB
             string configFilePath = Application.ExecutablePath;
             // Strips the executable's file name to get its folder, e.g. "C:\App\Tool.exe" becomes
             // "C:\App".
-            configFilePath = configFilePath.Remove(configFilePath.LastIndexOf("\\"));
+            configFilePath = configFilePath.Remove(configFilePath.LastIndexOf(Path.DirectorySeparatorChar));
             string filePath;
             // An empty configFile falls back to DBConfigurator.TargetAppConfigFileName in the same
             // folder.

@@ -1,13 +1,16 @@
 #!/usr/bin/env bash
 # Serves the ordering site (out/site, built by build/Velrebex.Web) on 127.0.0.1:<port> (default 8021):
 # nginx from Debian hands the .aspx requests to mono-fastcgi-server4 (Debian's xsp4 does not start on Mono 6.8).
-# Usage: start.sh [port] [run-dir]   Stop: stop.sh [run-dir]. Pids are kept in <run-dir> (default /tmp/velrebex-site).
+# Usage: start.sh [port] [run-dir] [sql-server]   Stop: stop.sh [run-dir]. Pids are kept in <run-dir> (default
+# /tmp/velrebex-site). sql-server (e.g. 127.0.0.1,14350) replaces the Data Source of out/site/web.config (default 127.0.0.1).
 set -eu
 ROOT=$(cd "$(dirname "$0")/../.." && pwd)
 PORT=${1:-8021}
 RUN=${2:-/tmp/velrebex-site}
 SITE=$ROOT/out/site
+SQL=${3:-127.0.0.1}
 [ -f "$SITE/bin/Velrebex.Web.dll" ] || { echo "build first: cd $ROOT/build/Velrebex.Web && dotnet build" >&2; exit 1; }
+sed -i -E "s/Data Source=[^;]*;/Data Source=$SQL;/g" "$SITE/web.config"
 mkdir -p "$RUN/tmp" "$SITE/img/Product/i" "$SITE/img/Category/i" "$SITE/img/Ad"
 SOCK=$RUN/fastcgi.sock
 rm -f "$SOCK"

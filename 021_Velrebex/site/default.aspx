@@ -11,6 +11,7 @@
 <div id="content" runat="server"></div>
 <script>
 function p(t, name) { location.href = 't.aspx?t=' + t + '&TableName=' + encodeURIComponent(name); }
+function c(t, name) { location.href = 't.aspx?t=' + t + '&TableName=' + encodeURIComponent(name) + '&q=ShowOrderInfo.aspx'; }
 </script>
 </body>
 </html>

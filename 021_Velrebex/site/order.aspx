@@ -11,5 +11,15 @@
 <span id="TableValue" runat="server"></span>
 <p>人数 <input type="text" id="PeopleValue" name="PeopleValue" runat="server" /></p>
 <div id="productlist" runat="server"></div>
+<script>
+// the picture screen: o adds one of a product, s shows its big picture
+function o(id, t, togo) {
+    var r = exec('ADDONEPRODUCT', { ProductID: id, Qty: 1, ProductPriceTypeID: t });
+    var m = /'Qty':([\d.]+)/.exec(r);
+    var e = document.getElementById('q_' + id);
+    if (m && e) e.title = m[1]; else say(r);
+}
+function s(id) { location.href = 'ProductImg.aspx?ProductID=' + id + '&CateID=' + arg('CateID'); }
+</script>
 </body>
 </html>

@@ -56,7 +56,8 @@ namespace WebServiceStandIn
     {
         const string Env = "http://schemas.xmlsoap.org/soap/envelope/";
 
-        /// <summary>Answers on the prefix until the process ends; prints "ready: ..." once it listens.</summary>
+        /// <summary>Answers on the port until the process ends; prints "ready: ..." once it listens. A null ns answers in
+        /// the namespace of each request.</summary>
         public static void Run(string name, int port, string ns, Func<SoapCall, object> handle)
         {
             HttpListener listener = new HttpListener();
@@ -102,7 +103,7 @@ namespace WebServiceStandIn
             StringBuilder sb = new StringBuilder();
             sb.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"").Append(Env)
               .Append("\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"><soap:Body><")
-              .Append(c.Method).Append("Response xmlns=\"").Append(ns).Append("\">");
+              .Append(c.Method).Append("Response xmlns=\"").Append(ns ?? call.NamespaceURI).Append("\">");
             if (result != null)
                 sb.Append('<').Append(c.Method).Append("Result>").Append(Format(result)).Append("</").Append(c.Method).Append("Result>");
             sb.Append("</").Append(c.Method).Append("Response></soap:Body></soap:Envelope>");
@@ -116,15 +117,18 @@ namespace WebServiceStandIn
             if (v is DateTime d) return XmlConvert.ToString(d, XmlDateTimeSerializationMode.Unspecified);
             if (v is DataSet ds)
             {
-                StringWriter sw = new StringWriter();
-                using (XmlWriter w = XmlWriter.Create(sw, new XmlWriterSettings { OmitXmlDeclaration = true, ConformanceLevel = ConformanceLevel.Fragment }))
-                {
-                    ds.WriteXmlSchema(w);
-                    ds.WriteXml(w, XmlWriteMode.DiffGram);
-                }
-                return sw.ToString();
+                // The data is in no namespace, as the schema says; the result element's default namespace is undone.
+                ds.AcceptChanges();
+                StringWriter diffgram = new StringWriter();
+                ds.WriteXml(diffgram, XmlWriteMode.DiffGram);
+                return NoDeclaration(ds.GetXmlSchema()) + NoDeclaration(diffgram.ToString()).Replace("<diffgr:diffgram ", "<diffgr:diffgram xmlns=\"\" ");
             }
             return Escape(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        static string NoDeclaration(string xml)
+        {
+            return xml.StartsWith("<?xml") ? xml.Substring(xml.IndexOf("?>") + 2) : xml;
         }
 
         public static string Escape(string s)

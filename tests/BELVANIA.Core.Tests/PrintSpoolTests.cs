@@ -16,7 +16,7 @@ namespace BELVANIA.Core.Tests
     [Collection("Database")]
     public class PrintSpoolTests
     {
-        [Fact(Skip = "needs [dbo].[AddPrintReceipt] in 005_Setup/Sql (ValnoLor/Proc.sql), not written yet")]
+        [Fact]
         public void RefundTicketGoesThroughTheSpoolWithItsOrder()
         {
             string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";

@@ -312,7 +312,7 @@ GO
 IF OBJECT_ID(N'dbo.PrintReceipts') IS NULL
 CREATE TABLE [dbo].[PrintReceipts] (
 	[PrintReceiptID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[IP] nvarchar(50) NULL,
+	[IP] nvarchar(100) NULL,
 	[Terminal] nvarchar(50) NULL,
 	[TableID] int NULL,
 	[TableName] nvarchar(50) NULL,
@@ -326,7 +326,7 @@ CREATE TABLE [dbo].[PrintReceipts] (
 	[ReceiptType] int NULL,
 	[ReceiptTypeDesc] nvarchar(100) NULL,
 	[Priority] int NULL,
-	[PrintCount] int NULL,
+	[PrintCount] nvarchar(20) NULL,
 	[PrintNumber] int NULL,
 	[OrderContext] nvarchar(max) NULL,
 	[DataContext] nvarchar(max) NULL,

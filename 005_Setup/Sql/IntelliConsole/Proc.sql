@@ -125,7 +125,7 @@ BEGIN
 	WHERE [DeletedUserID] = @UserID AND [FlagDeletion] = 1 AND DATEDIFF(day, ISNULL([LastUpdateTime], [OrderTime]), GETDATE()) = 0
 END
 GO
--- spSalesOrder_GetUnCheckOrderIDS: open (unsettled, not deleted) orders no table holds any more, newest first.
+-- spSalesOrder_GetUnCheckOrderIDS: open (unsettled, not deleted) table orders no table holds any more, newest first.
 IF OBJECT_ID(N'dbo.spSalesOrder_GetUnCheckOrderIDS') IS NOT NULL DROP PROCEDURE [dbo].[spSalesOrder_GetUnCheckOrderIDS]
 GO
 CREATE PROCEDURE [dbo].[spSalesOrder_GetUnCheckOrderIDS]
@@ -133,7 +133,7 @@ AS
 BEGIN
 	SELECT [SalesOrderID]
 	FROM [dbo].[SalesOrder]
-	WHERE ISNULL([FlagOrderSettled], 0) = 0 AND ISNULL([FlagBeDeleted], 0) = 0
+	WHERE ISNULL([FlagOrderSettled], 0) = 0 AND ISNULL([FlagBeDeleted], 0) = 0 AND ISNULL([TableID], 0) > 0
 		AND [SalesOrderID] NOT IN (SELECT [SalesOrderID] FROM [dbo].[UsedTable] WHERE [SalesOrderID] IS NOT NULL)
 	ORDER BY [OrderStartDateTime] DESC
 END

@@ -369,13 +369,13 @@ namespace BELVANIA.Forms
                         decimal val = Math.Abs(item.ReceivedAmount + item.ChangeAmount);
                         if (val < paidByGift)
                         {
-                            GiftCard.Function.Refound(item.GiftCardID, App.CurrentUser.Id, 0, val,
+                            BELVANIA.Business.GiftCard.Function.Refound(item.GiftCardID, App.CurrentUser.Id, 0, val,
                                 string.Format("{0}*{1}", Language.Get("Refound", "Refound"), item.SalesOrderID));
                             paidByGift = paidByGift - val;
                         }
                         else
                         {
-                            GiftCard.Function.Refound(item.GiftCardID, App.CurrentUser.Id, val - paidByGift, paidByGift,
+                            BELVANIA.Business.GiftCard.Function.Refound(item.GiftCardID, App.CurrentUser.Id, val - paidByGift, paidByGift,
                                 string.Format("{0}*{1}", Language.Get("Refound", "Refound"), item.SalesOrderID));
                             paidByGift = 0;
                         }

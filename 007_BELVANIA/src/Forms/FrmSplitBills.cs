@@ -88,7 +88,7 @@ namespace BELVANIA.Forms
                     return;
                 }
                 CurrentOrder.LockStatus = 2;
-                new POS.Commom().SetOrderLockStatus(Order, 2);
+                new BELVANIA.POS.Commom().SetOrderLockStatus(Order, 2);
             }
             // CurrentSalesOrder and CurrentOrder start as the same object.
             CurrentSalesOrder = Order;
@@ -127,7 +127,7 @@ namespace BELVANIA.Forms
                 if (OrderCount == 0)//未找到数据，直接关闭账单
                 {
                     App.POSInfo(Language.Get("NOFOUNDDATA", "NO FOUND DATA"));
-                    new POS.Commom().SetOrderLockStatus(CurrentOrder, 0);
+                    new BELVANIA.POS.Commom().SetOrderLockStatus(CurrentOrder, 0);
                     DialogResult = DialogResult.Cancel;
                     Close();
                     return;
@@ -143,7 +143,7 @@ namespace BELVANIA.Forms
             }
             catch (Exception ex)
             {
-                new POS.Commom().SetOrderLockStatus(CurrentOrder, 0);
+                new BELVANIA.POS.Commom().SetOrderLockStatus(CurrentOrder, 0);
                 Business.Utility.WriteErrorLog(ex.Message + ex.InnerException, "FrmSplitBills_Load");
                 DialogResult = DialogResult.Cancel;
                 Close();
@@ -1657,7 +1657,7 @@ namespace BELVANIA.Forms
         {
             // The lock set in the constructor is released on every close path.
             CurrentOrder.LockStatus = 0;
-            new POS.Commom().SetOrderLockStatus(CurrentOrder, 0);
+            new BELVANIA.POS.Commom().SetOrderLockStatus(CurrentOrder, 0);
             if (IsCheckOutAllBills(out int BillCount))
             {
                 DialogResult = DialogResult.OK;

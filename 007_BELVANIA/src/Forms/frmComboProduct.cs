@@ -183,7 +183,7 @@ namespace BELVANIA.Forms
                 selectionItemButton.Visible = false;
                 selectionItemButton.BackColor = unSelectedBackcolor;
                 selectionItemButton.Font = new Font(selectionItemButton.Font.FontFamily, 12F);
-                BELVANIA.Forms.App.DecorateButton(selectionItemButton);
+                BELVANIA.App.DecorateButton(selectionItemButton);
                 this.pnlComboSelectionItems.Controls.Add(selectionItemButton);
                 selectionItemButtons.Add(selectionItemButton);
                 selectionItemButton.Click += new EventHandler(selectionItemButton_Click);
@@ -229,7 +229,7 @@ namespace BELVANIA.Forms
             for (int i = first; i < last; i++) {
                 Button bt = this.selectionItemButtons[i];
                 displaySelectedProduct(comboSelectionIndex, bt);
-                BELVANIA.Forms.App.SetSoldOut(bt, SoldOut, (Product)bt.Tag);
+                BELVANIA.App.SetSoldOut(bt, SoldOut, (Product)bt.Tag);
                 bt.Visible = true;
                 bt.Top = st;
                 bt.Left = sl;

@@ -716,7 +716,7 @@ namespace BELVANIA.KitchenTracking
             else
             {
                 // Without a checkout printer the table is reverted and nothing else happens.
-                PrinterMapping printerMapping = App.GetCheckOutPrinter();
+                BELVANIA.PrintEnginee.PrinterMapping printerMapping = App.GetCheckOutPrinter();
                 if (printerMapping == null)
                 {
                     if (App.OrderDispatchMode == DispatchMode.DispatchOffline && UT != null)
@@ -899,7 +899,7 @@ namespace BELVANIA.KitchenTracking
             {
                 try
                 {
-                    PrinterMapping printerMapping = App.GetCheckOutPrinter();
+                    BELVANIA.PrintEnginee.PrinterMapping printerMapping = App.GetCheckOutPrinter();
                     if (printerMapping == null)
                     {
                         return;
@@ -1075,7 +1075,7 @@ namespace BELVANIA.KitchenTracking
                     App.PopPrinterConfigForm();
                     return;
                 }
-                PrinterMapping printerMapping = App.GetCheckOutPrinter();
+                BELVANIA.PrintEnginee.PrinterMapping printerMapping = App.GetCheckOutPrinter();
                 if (printerMapping == null)
                 {
                     return;

@@ -522,7 +522,7 @@ namespace BELVANIA.QuickMeal
 				list.Add(ss);
 				if (ss.Save(App.ConsoleTerminal.TerminalNumber))
 				{
-					if (GiftCard.Function.AddTransaction(ss.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, (int)GiftCardTransactionType.Expense, -bonus, CurrentSalesOrder.Id))
+					if (BELVANIA.Business.GiftCard.Function.AddTransaction(ss.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, (int)GiftCardTransactionType.Expense, -bonus, CurrentSalesOrder.Id))
 					{ }
 					else { return false; }
 				}
@@ -541,7 +541,7 @@ namespace BELVANIA.QuickMeal
 				list.Add(s);
 				if (s.Save(App.ConsoleTerminal.TerminalNumber))
 				{
-					if (GiftCard.Function.AddTransaction(s.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, (int)GiftCardTransactionType.Expense, -balance, CurrentSalesOrder.Id))
+					if (BELVANIA.Business.GiftCard.Function.AddTransaction(s.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, (int)GiftCardTransactionType.Expense, -balance, CurrentSalesOrder.Id))
 					{ }
 					else
 						return false;

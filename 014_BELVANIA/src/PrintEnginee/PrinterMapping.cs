@@ -457,6 +457,12 @@ namespace BELVANIA.PrintEnginee
 
         public void GetIP()
         {
+            // WMI (System.Management) is not implemented on Mono and throws: the address then stays unknown.
+            try { GetIPFromWmi(); } catch (NotImplementedException) { }
+        }
+
+        private void GetIPFromWmi()
+        {
             ManagementScope manageScope = new ManagementScope(@"\root\cimv2");
             manageScope.Connect();
 
@@ -526,8 +532,8 @@ namespace BELVANIA.PrintEnginee
         /// <summary>
         /// Builds one mapping per Business.Printer.All entry. Where the Printers.dll data file has
         /// a line for that id, the physical and backup printer names from the file override the
-        /// stored ones. A missing file means no overrides. Any exception, including one from GetIP,
-        /// is logged, and the mappings built so far are returned.
+        /// stored ones. A missing file means no overrides. Any exception is logged, and the mappings
+        /// built so far are returned.
         /// </summary>
         public static List<PrinterMapping> GetMappings()
         {

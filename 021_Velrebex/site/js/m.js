@@ -57,7 +57,7 @@ function Close_Click() { history.back(); }
 // ShowOrderInfo.aspx: send, check out, cancel, delete an item, options of an item
 function ConfirmOrder_Click(a, UserID, TableID, OrderID) {
     if (typeof a != 'string') { location.href = 'ShowOrderInfo.aspx'; return; }
-    var r = exec('CONFIRMORDER', { OrderID: OrderID, OtherInfo: '' });
+    var r = exec('CONFIRMORDER', { OrderID: OrderID, OtherInfo: 'CONFIRMORDER' });
     say(r);
     location.replace('ShowOrderInfo.aspx');
 }

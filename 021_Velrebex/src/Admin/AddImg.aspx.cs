@@ -146,7 +146,7 @@ namespace Velrebex.Admin
                     return false;
                 }
 
-                string tarFilePath2 = tarFilePath + "\\i";
+                string tarFilePath2 = Path.Combine(tarFilePath, "i");
                 if (!Directory.Exists(tarFilePath2))
                 {
                     Directory.CreateDirectory(tarFilePath2);
@@ -172,7 +172,7 @@ namespace Velrebex.Admin
                 System.Drawing.Image tBitmap = bitmap.GetThumbnailImage(100, 75, callback, IntPtr.Zero);
 
                 tBitmap.Save(tarFilePath + tarFileName, iFormat);
-                newBitmap.Save(tarFilePath2 + "\\" + tarFileName, iFormat);
+                newBitmap.Save(Path.Combine(tarFilePath2, tarFileName), iFormat);
 
                 newBitmap.Dispose();
                 bitmap.Dispose();

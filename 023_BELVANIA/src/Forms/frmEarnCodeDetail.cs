@@ -18,7 +18,7 @@ namespace BELVANIA.Forms
 		public frmEarnCodeDetail()
 		{
 			InitializeComponent();
-			Language.Utility.Language.Set(this);
+			Language.Set(this);
 		}
 
         /// <summary>

@@ -240,7 +240,7 @@ namespace BELVANIA.Forms
             // given page.
             for (int i = 0; i < buttonList.Count; i++)
             {
-                DAL.ProductManagement.GetProductLayout(pageIndex, i + 1, buttonList[i],pCategory);
+                ProductManagement.GetProductLayout(pageIndex, i + 1, buttonList[i],pCategory);
             }
         }
         #endregion
@@ -265,7 +265,7 @@ namespace BELVANIA.Forms
                     }
                     // The button is reset only after the stored slot is cleared, so screen and
                     // database stay in step.
-                    if (DAL.ProductManagement.ClearProductLayout(selectedButton))
+                    if (ProductManagement.ClearProductLayout(selectedButton))
                     {
                         selectedButton.Text = string.Empty;
                         selectedButton.Tag = null;
@@ -284,7 +284,7 @@ namespace BELVANIA.Forms
                 // button showing its old content.
                 for (int i = 0; i < buttonList.Count; i++)
                 {
-                    if (DAL.ProductManagement.ClearProductLayout(buttonList[i]))
+                    if (ProductManagement.ClearProductLayout(buttonList[i]))
                     {
                         buttonList[i].BackColor = ProductCategory.OriginalBackColor;
                         buttonList[i].Text = string.Empty;
@@ -306,7 +306,7 @@ namespace BELVANIA.Forms
                 {
                     // The slot number is 1-based, matching fillLayoutPage.
                     int buttonIndex = buttonList.IndexOf(selectedButton) + 1;
-                    DAL.ProductManagement.SetProductBackColor(currentPageIndex, buttonIndex, pCategory, selectedButton, dlg.Color);
+                    ProductManagement.SetProductBackColor(currentPageIndex, buttonIndex, pCategory, selectedButton, dlg.Color);
 
                     selectedButton.BackColor = dlg.Color;
                 }
@@ -334,7 +334,7 @@ namespace BELVANIA.Forms
                     case 20:
                         for (int i = selectedIndex; i < selectedIndex + 5; i++)
                         {
-                            DAL.ProductManagement.SetProductBackColor(currentPageIndex, i + 1, pCategory, buttonList[i], selectedButton.BackColor);
+                            ProductManagement.SetProductBackColor(currentPageIndex, i + 1, pCategory, buttonList[i], selectedButton.BackColor);
                             buttonList[i].BackColor = selectedButton.BackColor;
                         }
                         break;
@@ -373,7 +373,7 @@ namespace BELVANIA.Forms
                             selectedButton.Tag = new ProductButton(p.Id, pCategory.Id, categoryButton.ColorID,"");
                         int buttonIndex = buttonList.IndexOf(selectedButton) + 1;
                         // Text and colour change only when the save succeeds.
-                        if (DAL.ProductManagement.SaveProductLayout(currentPageIndex, buttonIndex, selectedButton, p))
+                        if (ProductManagement.SaveProductLayout(currentPageIndex, buttonIndex, selectedButton, p))
                         {
                             selectedButton.Text = p.Name;
                             // An empty category colour keeps the button's present colour.

@@ -23,7 +23,7 @@ namespace BELVANIA.Forms
         private frmTableDefaultProduct()
         {
             InitializeComponent();
-            Language.Utility.Language.Set(this);
+            Language.Set(this);
         }
         public frmTableDefaultProduct(Table table)
             :this()
@@ -109,7 +109,7 @@ namespace BELVANIA.Forms
             {
                 // The fee column shows localized text for the flag value, or the raw value if none
                 // is found.
-                dgv.Rows.Add(dr[i]["ProductName"],dr[i]["Quantity"],Language.Utility.Language.Get("Table.Product.Default."+dr[i]["FlagBeLocationFee"].ToString(),dr[i]["FlagBeLocationFee"].ToString()));
+                dgv.Rows.Add(dr[i]["ProductName"],dr[i]["Quantity"],Language.Get("Table.Product.Default."+dr[i]["FlagBeLocationFee"].ToString(),dr[i]["FlagBeLocationFee"].ToString()));
                 dgv.Rows[i].Tag = dr[i];                  
             }
         }

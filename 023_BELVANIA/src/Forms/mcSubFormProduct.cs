@@ -516,7 +516,7 @@ namespace BELVANIA.Forms
                     // Skips the copy when the source already is the target file.
                     if (image != (path+filename))
                     {
-                        Utility.SaveImage(image, path, filename, 1024, 768, ref err);
+                        Utility.SaveImage(image, path, filename, 1024, 768, out err);
 
                         p.ImageFile = filename;
                         p.Update();
@@ -1431,7 +1431,7 @@ namespace BELVANIA.Forms
                                         string err = "";
 
                                         ShowText(s, "正在从网络下载图片..." + txt);
-                                        if (Utility.SaveImage(string.Format("http://wx.shop.example/shop/images/Product/i/{0}", fileName), path, filename, 1024, 768, ref err))
+                                        if (Utility.SaveImage(string.Format("http://wx.shop.example/shop/images/Product/i/{0}", fileName), path, filename, 1024, 768, out err))
                                         {
                                             this.Text = s + " : " + err;
                                             Application.DoEvents();
@@ -1492,7 +1492,7 @@ namespace BELVANIA.Forms
                                         string err = "";
 
 
-                                        if (Utility.SaveImage(string.Format("http://wx.shop.example/shop/images/Category/i/{0}", fileName), path, filename, 1024, 768, ref err))
+                                        if (Utility.SaveImage(string.Format("http://wx.shop.example/shop/images/Category/i/{0}", fileName), path, filename, 1024, 768, out err))
                                         {
                                             this.Text = s + " : " + err;
                                             Application.DoEvents();

@@ -30,7 +30,7 @@ namespace BELVANIA.Forms
             InitializeComponent();
 
             // This runs after InitializeComponent so that the controls to translate already exist.
-            Language.Language.Set(this);
+            Language.Set(this);
         }
 
         private void mcSubFormProductGroup_Load(object sender, EventArgs e)
@@ -112,7 +112,7 @@ namespace BELVANIA.Forms
                 currentCategory = currentNode.Tag as ProductCategory;
                 if (currentCategory != null)
                 {
-                    if (App.Confirm(Language.Language.Get("ConfirmDeletingTheCategory", Properties.Resources.ConfirmDeletingTheCategory)))
+                    if (App.Confirm(Language.Get("ConfirmDeletingTheCategory", Properties.Resources.ConfirmDeletingTheCategory)))
                     {
                         if (ProductManagement.DeleteCategory(currentCategory))
                         {
@@ -131,7 +131,7 @@ namespace BELVANIA.Forms
             }
             else
             {
-                App.Info(Language.Language.Get("PleaseFirstSelectAProductCategory", Properties.Resources.PleaseFirstSelectAProductCategory));
+                App.Info(Language.Get("PleaseFirstSelectAProductCategory", Properties.Resources.PleaseFirstSelectAProductCategory));
             }
         }
 
@@ -166,7 +166,7 @@ namespace BELVANIA.Forms
                         }
                         else
                         {
-                            App.Info(Language.Language.Get("DonTCreateTheCategoryBecauseSameNameCategoryExists",
+                            App.Info(Language.Get("DonTCreateTheCategoryBecauseSameNameCategoryExists",
                                 Properties.Resources.DonTCreateTheCategoryBecauseSameNameCategoryExists));
                         }
                     }
@@ -191,7 +191,7 @@ namespace BELVANIA.Forms
                         }
                         else
                         {
-                            App.Info(Language.Language.Get("DonTCreateTheCategoryBecauseSameNameCategoryExists",
+                            App.Info(Language.Get("DonTCreateTheCategoryBecauseSameNameCategoryExists",
                                 Properties.Resources.DonTCreateTheCategoryBecauseSameNameCategoryExists));
                         }
                     }
@@ -199,7 +199,7 @@ namespace BELVANIA.Forms
             }
             else
             {
-                App.Info(Language.Language.Get("PleaseSelectACategoryAsParentCategory", Properties.Resources.PleaseSelectACategoryAsParentCategory));
+                App.Info(Language.Get("PleaseSelectACategoryAsParentCategory", Properties.Resources.PleaseSelectACategoryAsParentCategory));
             }
         }
 
@@ -230,7 +230,7 @@ namespace BELVANIA.Forms
             }
             else
             {
-                App.Info(Language.Language.Get("PleaseFirstSelectAProductCategory", Properties.Resources.PleaseFirstSelectAProductCategory));
+                App.Info(Language.Get("PleaseFirstSelectAProductCategory", Properties.Resources.PleaseFirstSelectAProductCategory));
             }
         }
         #endregion
@@ -344,7 +344,7 @@ namespace BELVANIA.Forms
                 // without a prompt.
                 if (cat != null)
                 {
-                    string msg = Language.Language.Get("ConfirmClearTheCategoryFromPOSUI", Properties.Resources.ConfirmClearTheCategoryFromPOSUI);
+                    string msg = Language.Get("ConfirmClearTheCategoryFromPOSUI", Properties.Resources.ConfirmClearTheCategoryFromPOSUI);
                     if (!App.Confirm(msg))
                     {
                         return;
@@ -363,14 +363,14 @@ namespace BELVANIA.Forms
             }
             else
             {
-                App.Info(Language.Language.Get("PleaseFirstSelectAButton", Properties.Resources.PleaseFirstSelectAButton));
+                App.Info(Language.Get("PleaseFirstSelectAButton", Properties.Resources.PleaseFirstSelectAButton));
             }
         }
 
         // clear page button
         private void btnClearPage_Click(object sender, EventArgs e)
         {
-            string msg = Language.Language.Get("ConfirmClearAllCategoryFromCurrentPage", Properties.Resources.ConfirmClearAllCategoryFromCurrentPage);
+            string msg = Language.Get("ConfirmClearAllCategoryFromCurrentPage", Properties.Resources.ConfirmClearAllCategoryFromCurrentPage);
             if (App.Confirm(msg))
             {
                 // Each slot is cleared on its own. A slot whose clear fails keeps its text, tag

@@ -150,11 +150,11 @@ namespace BELVANIA.Forms.Components
                     bool flag1 = false;
                     if (AppConfiguration.GetValue("MobileEnabled",false))
                     {
-                        if (Forms.Program.FrmMain != null && Forms.Program.FrmMain.ItemConfirm != null && Forms.Program.FrmMain.ItemConfirm.Rows.Count > 0)
+                        if (BELVANIA.Program.FrmMain != null && BELVANIA.Program.FrmMain.ItemConfirm != null && BELVANIA.Program.FrmMain.ItemConfirm.Rows.Count > 0)
                         {
                             // A confirmation row for this line's GUID turns the kitchen mark from
                             // K into √.
-                            System.Data.DataRow[] dd = Forms.Program.FrmMain.ItemConfirm.Select(string.Format("SalesOrderDetailID='{0}'", this._ShowItem.GUID));
+                            System.Data.DataRow[] dd = BELVANIA.Program.FrmMain.ItemConfirm.Select(string.Format("SalesOrderDetailID='{0}'", this._ShowItem.GUID));
                             if (dd.Length > 0)
                             {
                                 flag1=true;

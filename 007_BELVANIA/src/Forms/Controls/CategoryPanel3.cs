@@ -228,7 +228,7 @@ namespace BELVANIA.Forms.Controls
                         buttonList[i].BackColor = cb.BackColor != Color.Empty ? cb.BackColor : System.Drawing.Color.FromName("Lavender");
                         if (cb.RelatedProductCategory != null)
                         {
-                            buttonList[i].Text = new POS.Commom().GetProductCategoryName(cb.RelatedProductCategory);
+                            buttonList[i].Text = new BELVANIA.POS.Commom().GetProductCategoryName(cb.RelatedProductCategory);
                             buttonList[i].Tag = cb.RelatedProductCategory;
                             // Categories flagged or named as all-you-can-eat are enabled only when
                             // the current table is on that plan.

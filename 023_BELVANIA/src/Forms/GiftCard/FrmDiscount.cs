@@ -20,7 +20,7 @@ namespace BELVANIA.Forms.GiftCard
         public FrmDiscount()
         {
             InitializeComponent();
-            BELVANIA.Language.Language.Set(this);
+            BELVANIA.Language.Set(this);
             dgv_rule.Click += new EventHandler(dgv_rule_Click);
         }
 
@@ -60,15 +60,15 @@ namespace BELVANIA.Forms.GiftCard
             dt.Columns.Add("Name");
             dt.Columns.Add("Value");
             DataRow dr = dt.NewRow();
-            dr["Name"] = BELVANIA.Language.Language.Get("Year", "Year");
+            dr["Name"] = BELVANIA.Language.Get("Year", "Year");
             dr["Value"] = 1;
             dt.Rows.Add(dr);
             dr = dt.NewRow();
-            dr["Name"] = BELVANIA.Language.Language.Get("Month", "Month");
+            dr["Name"] = BELVANIA.Language.Get("Month", "Month");
             dr["Value"] = 2;
             dt.Rows.Add(dr);
             dr = dt.NewRow();
-            dr["Name"] = BELVANIA.Language.Language.Get("Day", "Day");
+            dr["Name"] = BELVANIA.Language.Get("Day", "Day");
             dr["Value"] = 3;
             dt.Rows.Add(dr);
             cmbUnit.DataSource = dt;
@@ -169,9 +169,9 @@ namespace BELVANIA.Forms.GiftCard
 
             //RuleType
             Dictionary<int, string> dic = new Dictionary<int, string>();
-            dic.Add(1, BELVANIA.Language.Language.Get("Year", "Year"));
-            dic.Add(2, BELVANIA.Language.Language.Get("Month", "Month"));
-            dic.Add(3, BELVANIA.Language.Language.Get("Day", "Day"));
+            dic.Add(1, BELVANIA.Language.Get("Year", "Year"));
+            dic.Add(2, BELVANIA.Language.Get("Month", "Month"));
+            dic.Add(3, BELVANIA.Language.Get("Day", "Day"));
 
             // Rules whose DiscountID is not above zero are never listed.
             DataRow[] drs = DatasRule.Select("DiscountID>'0'");

@@ -107,7 +107,7 @@ namespace BELVANIA.Forms.GiftCard
                 string msg = null;
                 // FlagActive is the state before the change, so the note records the opposite
                 // state.
-                Function.SetActive(Convert.ToInt32(dr["GiftCardID"]), App.CurrentUser.Id, desc, ref msg);
+                Function.SetActive(Convert.ToInt32(dr["GiftCardID"]), App.CurrentUser.Id, desc, out msg);
 
                 SqlServer sql = new SqlServer();
                 // If the connection fails, the method returns without redrawing the grid.

@@ -187,13 +187,13 @@ namespace BELVANIA.Forms.Other
         public FrmTerminalRemote()
         {
             InitializeComponent();
-            Language.Language.Set(this);
+            Language.Set(this);
         }
 
         public FrmTerminalRemote(DataRow dtRow)
         {
             InitializeComponent();
-            Language.Language.Set(this);
+            Language.Set(this);
 
 
             _dtRow = dtRow;
@@ -223,7 +223,7 @@ namespace BELVANIA.Forms.Other
             // can retry.
             if (!dd.IsConn(DatabaseHelper.GetDatabaseConnectionString()))
             {
-                MessageBox.Show(Language.Language.Get("Cannotconnecttodatabase", "Cannot connect to database..."));
+                MessageBox.Show(Language.Get("Cannotconnecttodatabase", "Cannot connect to database..."));
                 return false;
             }
 

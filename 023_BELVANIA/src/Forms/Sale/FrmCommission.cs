@@ -71,7 +71,7 @@ namespace BELVANIA.Forms.Sale
             if (ss.IsConn(DatabaseHelper.GetDatabaseConnectionString()))
             {
                 ss.CmdText = "delete from [dbo].[Commission] where  CommissionID=@CommissionID";
-                ss.Param("@CommissionID", ((DataRow)dgv_commission.CurrentRow.Tag)["CommissionID"]);
+                ss.Param("@CommissionID", Convert.ToInt32(((DataRow)dgv_commission.CurrentRow.Tag)["CommissionID"]));
                 ss.Execute();
                 Init();
             }
@@ -238,7 +238,7 @@ namespace BELVANIA.Forms.Sale
                     if (cmbUser.SelectedValue.ToString().Length > 0)
                     {
                         whereSub = " and ServerUserID=@ServerUserID";
-                        ss.Param("@ServerUserID", cmbUser.SelectedValue);
+                        ss.Param("@ServerUserID", Convert.ToInt32(cmbUser.SelectedValue));
                     }
                 }
                 StringBuilder sb = new StringBuilder();

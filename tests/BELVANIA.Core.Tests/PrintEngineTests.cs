@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using BELVANIA;
+using BELVANIA.Business;
+using BELVANIA.Data;
+using BELVANIA.PrintEnginee;
+using Xunit;
+using Pool = BELVANIA.ConnectionPool.ConnectionPool;
+
+namespace BELVANIA.Core.Tests
+{
+    // The print engine on this machine's printer: CUPS with the cups-pdf queue (014_BELVANIA/cups-pdf.sh; queue
+    // CUPS_QUEUE, else PDF), whose PDFs land in cups-pdf's Out folder (CUPS_PDF_OUT, else ~<user>/PDF). A logical
+    // printer of table Printer is named to the queue by the printer map Printers.dll; tickets are drawn by
+    // PrintDocument and read back with pdftotext (poppler-utils).
+    [Collection("Database")]
+    public class PrintEngineTests
+    {
+        private static readonly string Queue = Environment.GetEnvironmentVariable("CUPS_QUEUE") ?? "PDF";
+        private static readonly string Port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";
+
+        static PrintEngineTests()
+        {
+            // the print batch finds the database through velrebex.dll, the spool through the pool
+            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=127.0.0.1," + Port, "UID=sa", "PWD=print" });
+            Pool.Add("PRINT", "Data Source=127.0.0.1," + Port + ";Database=ValnoLor;Uid=sa;Pwd=print;Connect Timeout=5");
+        }
+
+        // A logical printer row and its line in the printer map, as the POS's printer configuration writes it.
+        private static PrinterMapping MapPrinter(string name, int printerType)
+        {
+            Pool.DefaultTerminalNumber = "PRINT";
+            SqlConnection conn = Pool.Get();
+            int id;
+            try
+            {
+                id = Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text,
+                    "INSERT INTO [dbo].[Printer] ([PrinterName],[FlagBeDeleted],[PhysicalPrinter],[ReservePrinter],[PagerSize],[PrinterType],[PrintMode],[PrintItemListByProductPrinterToSecondPrinter]) " +
+                    "VALUES (@Name,0,N'',N'',80,@Type,1,0); SELECT SCOPE_IDENTITY()",
+                    new SqlParameter("@Name", name), new SqlParameter("@Type", printerType)));
+            }
+            finally
+            {
+                Pool.Close(conn);
+            }
+            File.WriteAllLines(Cache.GetDataDir("Printers.dll"), new[] { Cache.jiami(id + "<|>" + Queue + "<|>" + Queue) });
+            return PrinterMapping.GetMappings().Find(m => m.LogicPrinter.Id == id);
+        }
+
+        private static SalesOrder Order(string itemName, decimal price)
+        {
+            Cache.Set("Promotion.401", null);
+            SalesOrder order = new SalesOrder { Id = "P" + DateTime.Now.Ticks, TableID = 1, TerminalNumber = "PRINT" };
+            Product product = new Product { Id = 401, FlagOpenItem = true, Name = itemName, KitchenPrintName = itemName };
+            product.SetPrice(price);
+            order.Items.Add(new SalesOrderItem { ProductID = 401, RelatedProduct = product, ProductName = itemName, Quantity = 2, UnitPrice = price,
+                SalesAmount = 2 * price, OrderTime = DateTime.Now, OrderDate = DateTime.Now });
+            return order;
+        }
+
+        private static string Run(string file, string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit(10000);
+                return output;
+            }
+        }
+
+        private static string PdfFolder()
+        {
+            string dir = Environment.GetEnvironmentVariable("CUPS_PDF_OUT");
+            if (dir != null)
+                return dir;
+            // cups-pdf's default Out is ${HOME}/PDF, the home of the job's user in the password file
+            string line = File.ReadAllLines("/etc/passwd").First(l => l.StartsWith(Environment.UserName + ":"));
+            return Path.Combine(line.Split(':')[5], "PDF");
+        }
+
+        // The text of the first PDF written since `since` that shows `text`, waiting up to 60 seconds.
+        private static string WaitForPdf(DateTime since, string text)
+        {
+            for (int i = 0; i < 120; i++)
+            {
+                if (Directory.Exists(PdfFolder()))
+                {
+                    foreach (string pdf in Directory.GetFiles(PdfFolder(), "*.pdf"))
+                    {
+                        if (File.GetLastWriteTime(pdf) < since.AddSeconds(-1))
+                            continue;
+                        string body = Run("pdftotext", "-layout \"" + pdf + "\" -");
+                        if (body.Contains(text))
+                            return body;
+                    }
+                }
+                Thread.Sleep(500);
+            }
+            return null;
+        }
+
+        [Fact]
+        public void KitchenTicketFromTheSpoolComesOutOfThePrinterWithItsItems()
+        {
+            PrinterMapping kitchen = MapPrinter("Kitchen", 1);
+            Assert.NotNull(kitchen);
+            Assert.Equal(Queue, kitchen.PhysicalPrinter);
+            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
+            engine.SetPrinters(new List<PrinterMapping> { kitchen }, new BELVANIA.Business.GiftCardService.Register());
+            string item = "Dumpling" + DateTime.Now.Ticks % 100000;
+            DateTime start = DateTime.Now;
+
+            engine.PrintToKitchen(Order(item, 6m), kitchen, "1");
+            string msg;
+            engine.PrintByBatch(out msg);
+
+            string ticket = WaitForPdf(start, item);
+            Assert.True(ticket != null, "no PDF in " + PdfFolder() + " shows " + item);
+            Assert.Contains("2", ticket);
+        }
+
+        [Fact]
+        public void PaidReceiptShowsItsItemsAndTheUnregisteredTotals()
+        {
+            PrinterMapping receipt = MapPrinter("Receipt", 2);
+            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
+            engine.SetPrinters(new List<PrinterMapping> { receipt }, new BELVANIA.Business.GiftCardService.Register());
+            string item = "Noodles" + DateTime.Now.Ticks % 100000;
+            SalesOrder order = Order(item, 8.5m);
+            DateTime start = DateTime.Now;
+
+            engine.PrintByCheckOut(order, new List<Settlement> { new Settlement { SettlementTypeID = 1, ReceivedAmount = 17m } }, receipt);
+
+            string text = WaitForPdf(start, item);
+            Assert.True(text != null, "no PDF in " + PdfFolder() + " shows " + item);
+            Assert.Contains("***", text);
+        }
+
+        [Fact]
+        public void CashDrawerKickReachesThePrinterQueueAsARawJob()
+        {
+            PrinterMapping receipt = MapPrinter("Drawer", 2);
+            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
+            engine.SetPrinters(new List<PrinterMapping> { receipt }, new BELVANIA.Business.GiftCardService.Register());
+            SalesOrder order = Order("Drawer", 1m);
+
+            engine.OpenCashdrawer(order, receipt);
+
+            // the job list of the queue, read through CUPS's own socket with ipptool (cups-ipp-utils)
+            string test = Path.Combine(Path.GetTempPath(), "get-jobs.test");
+            File.WriteAllText(test, "{\n OPERATION Get-Jobs\n GROUP operation-attributes-tag\n ATTR charset attributes-charset utf-8\n" +
+                " ATTR naturalLanguage attributes-natural-language en\n ATTR uri printer-uri $uri\n ATTR name requesting-user-name $user\n" +
+                " ATTR keyword which-jobs all\n ATTR keyword requested-attributes job-name\n DISPLAY job-name\n}\n");
+            string jobs = Run("ipptool", "-c ipp://%2Frun%2Fcups%2Fcups.sock/printers/" + Queue + " \"" + test + "\"");
+            Assert.Contains("CashDrawer " + order.Id, jobs);
+        }
+    }
+}

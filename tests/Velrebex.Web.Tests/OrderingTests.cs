@@ -1,0 +1,132 @@
+using System;
+using System.Data.SqlClient;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Velrebex.Web.Tests
+{
+    /// <summary>The waiter's and the customer's jobs, through the site's real pages.</summary>
+    [Collection("Site")]
+    public class OrderingTests
+    {
+        readonly SiteFixture site;
+        public OrderingTests(SiteFixture site) { this.site = site; }
+
+        // a waiter on table t: log in, floor plan, table grid, enter the table, open it with the guest count
+        Browser OpenTable(int t)
+        {
+            var w = new Browser(site);
+            w.LogIn("1", "1234");
+            string floor = Regex.Match(w.Get("floorplan.aspx"), @"o\('([^']+)'\)").Groups[1].Value;
+            Assert.Matches(string.Format(@"[pc]\('{0}','{0}'\)", t), w.Get("default.aspx?fp=" + Uri.EscapeDataString(floor)));
+            // a table not opened yet leads to opentable.aspx or straight to the menu, by the store's setting
+            string page = w.Follow("t.aspx?t=" + t + "&TableName=" + t + "&q=Categroy.aspx");
+            if (page.Contains("强行进入")) page = w.Follow("t.aspx?t=" + t + "&TableName=" + t + "&q=Categroy.aspx&enter=enter");   // held by another user
+            Assert.Matches("台号：" + t + "|id=\"TableValue\">" + t + "<", page);
+            Assert.Equal("ok", w.Exec("SETNUMBEROFPEOPLE", "NumberOfPeople", "2", "UserID", "0", "UserName", "", "OrderID", ""));
+            return w;
+        }
+
+        // the product list of category 1 (order.aspx, or OrderOld.aspx by the screen setting): its order number
+        static string OrderID(Browser b, int cate)
+        {
+            string list = b.Follow("order.aspx?CateID=" + cate);
+            Assert.Contains("Qty_Click(", list);
+            return Regex.Match(list, "OrderID='([0-9]*)'").Groups[1].Value;
+        }
+
+        static string Add(Browser b, string order, int product, string price)
+        {
+            string item = b.Exec("ADDPRODUCT", "OrderID", order, "ProductID", product.ToString(), "Qty", "+1", "UnitPrice", price,
+                "Amount", "0", "ProductPriceTypeID", "1", "FlagToGo", "false", "ItemName", "");
+            Guid.Parse(item);
+            return item.ToLower();
+        }
+
+        [Fact]
+        public void WaiterAddsItemsWithAnOptionAndSendsTheOrderToThePos()
+        {
+            // the seed holds no notes: the admin pages add a note category and a note (the next login loads them)
+            var admin = new Browser(site);
+            admin.LogIn("1", "1234");
+            int cate = Convert.ToInt32(admin.Exec("ADDOPTIONCATE", "CateID", "0", "Name", "辣度"));
+            admin.Exec("ADDOPTION", "CateID", cate.ToString(), "OptionID", "0", "Name", "微辣");
+
+            var w = OpenTable(2);
+            Assert.Contains("productlist", w.Get("Categroy.aspx"));
+            string order = OrderID(w, 1);
+            string item = Add(w, order, 1, "12.95");
+            Add(w, order, 2, "10.5");
+
+            string options = w.Get("Option.aspx?FlagToGo=false&ProductID=1&ProductPriceTypeID=1&ItemID=" + item + "&DefaultOptionCategoryID=0&backfile=ShowOrderInfo.aspx");
+            Match m = Regex.Match(options, @"SetOption_Click\('(\d+)','([^']*)','(\d+)','微辣'");
+            Assert.True(m.Success, options);
+            w.Exec("SETOPTION", "ItemID", item, "ProductID", "1", "PriceTypeID", "1", "FlagToGo", "false",
+                "OptionID", m.Groups[1].Value, "InstructionID", m.Groups[3].Value, "OptionName", "微辣", "Price", m.Groups[2].Value);
+
+            string shown = w.Get("ShowOrderInfo.aspx");
+            Assert.Contains("微辣", shown);
+            Assert.Contains("ConfirmOrder_Click('ConfirmOrder','1','2','" + order + "')", shown);
+            Assert.Equal("操作成功！", w.Exec("CONFIRMORDER", "OrderID", order, "OtherInfo", "CONFIRMORDER"));
+
+            Assert.Equal(order, site.Scalar("select SalesOrderID from dbo.UsedTable where TableID = 2"));
+            Assert.Equal(2, site.Scalar("select TableID from dbo.SalesOrder where SalesOrderID = @o", new SqlParameter("@o", order)));
+            Assert.Equal(true, site.Scalar("select FlagSent from dbo.Mobile_Items where ItemID = @i", new SqlParameter("@i", new Guid(item))));
+        }
+
+        [Fact]
+        public void WaiterViewsTheOrderAndDeletesAnItem()
+        {
+            var w = OpenTable(3);
+            string order = OrderID(w, 1);
+            string keep = Add(w, order, 1, "12.95");
+            string drop = Add(w, order, 2, "10.5");
+
+            string shown = w.Get("ShowOrderInfo.aspx");
+            Assert.Contains("Fried Rice", shown);
+            Assert.Contains("DeleteNonSentItem_Click('3','" + drop + "')", shown);
+            Assert.Equal("1", w.Exec("DEL", "ID", drop, "ReasonID", "0", "Reason", ""));
+
+            shown = w.Get("ShowOrderInfo.aspx");
+            Assert.DoesNotContain(drop, shown);
+            Assert.Contains(keep, shown);
+            Assert.Equal(0, site.Scalar("select count(*) from dbo.Mobile_Items where ItemID = @i", new SqlParameter("@i", new Guid(drop))));
+        }
+
+        [Fact]
+        public void CustomerOrdersByTheTableCodeUpToPayment()
+        {
+            OpenTable(4);   // "请等待服务员开台" until a waiter opens the table
+            // the customer user (empty employee number) that self-ordering logs in as; the seed has none
+            if (Convert.ToInt32(site.Scalar("select count(*) from dbo.[User] where EmployeeNumber = @n and FlagBeDeleted = 0", new SqlParameter("@n", ""))) == 0)
+                site.Scalar("insert into dbo.[User] (EmployeeNumber, FirstName, LastName, DepartmentID, UserPassword, FlagAccessPOS, FlagAccessManagementConsole, FlagDeleted, FlagBeDeleted, JoinDate) " +
+                    "values (@n, @f, @n, 1, @n, 0, 0, 0, 0, GETDATE())", new SqlParameter("@n", ""), new SqlParameter("@f", "Guest"));
+
+            var c = new Browser(site);
+            string wx = "wxTest" + DateTime.Now.Ticks;
+            c.Get("wx.aspx?000000001~11~4~" + wx);
+            if (c.Location != null && c.Location.Contains("CustomerRegByWx.aspx"))
+            {
+                string reg = c.Location.TrimStart('/');
+                Assert.Contains("tmobile", c.Get(reg));
+                c.Post(reg, "tName=Li&tMobile=13800000000&m=5&d=6");
+                Assert.StartsWith("/wx.aspx?", c.Location);
+                c.Get(c.Location.Substring(1));
+            }
+            Assert.Equal("/ShowOrderInfo.aspx", c.Location);
+
+            // the picture screen (a customer always gets it): one coffee
+            Assert.Contains("o(3,1,0)", c.Follow("order.aspx?CateID=2"));
+            Assert.Equal("{'ErrCode':0,'Qty':1.000}", c.Exec("ADDONEPRODUCT", "ProductID", "3", "Qty", "1", "ProductPriceTypeID", "1"));
+            Assert.Equal(1, site.Scalar("select count(*) from dbo.Mobile_Items where TableID = 4 and ProductID = 3 and WxID = @w", new SqlParameter("@w", wx)));
+            Assert.Contains("Coffee", c.Get("ShowOrderInfo.aspx"));
+            Assert.Equal("操作成功！", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+
+            // pay.aspx reserves the payment and sends the phone to the payment site (outside, not reached)
+            string so = (string)site.Scalar("select SalesOrderID from dbo.UsedTable where TableID = 4");
+            c.Get("pay.aspx?orderid=" + so + "&total_fee=300&body=test&paytype=2");
+            Assert.StartsWith("http://wx.paygateway.example/pay/wx/pay.aspx?", c.Location);
+            Assert.Equal(1, site.Scalar("select Status from dbo.Mobile_PayCheck where TableID = 4 and WxID = @w", new SqlParameter("@w", wx)));
+        }
+    }
+}
