@@ -10,5 +10,11 @@
 <p>原台 <input type="text" id="TableSrc" name="TableSrc" runat="server" /></p>
 <p>新台 <input type="text" id="TableTar" name="TableTar" /></p>
 <p><input type="button" value="换台" onclick="ChangeTable_Click()" /></p>
+<script>
+function ChangeTable_Click() {
+    say(exec('CHANGETABLE', { TableSrc: document.getElementById('TableSrc').value, TableNew: document.getElementById('TableTar').value }));
+    location.replace('/');
+}
+</script>
 </body>
 </html>

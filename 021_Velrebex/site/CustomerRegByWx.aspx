@@ -15,5 +15,12 @@
 <p><asp:Label ID="Desc" runat="server"></asp:Label></p>
 <asp:Label ID="tfrom" runat="server"></asp:Label>
 </form>
+<script>
+function v(id) { var e = document.getElementById(id); return e ? e.value : ''; }
+function ok() {
+    location.replace(location.pathname + location.search + '&tName=' + encodeURIComponent(v('tname')) + '&tMobile=' + encodeURIComponent(v('tmobile')) + '&m=' + v('month') + '&d=' + v('day'));
+}
+function skil() { location.replace('wx.aspx?' + v('StoreCode') + '~12~' + v('TableID') + '~' + v('WxID')); }
+</script>
 </body>
 </html>

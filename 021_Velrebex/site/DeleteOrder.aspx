@@ -10,5 +10,10 @@
 <form id="form1" runat="server">
 <asp:Label ID="LblOrderInfo" runat="server"></asp:Label>
 </form>
+<script>
+var ReasonID = 0;
+function Info_Click(e, reason) { ReasonID = reason; document.getElementById('ok').disabled = false; }
+function ConfirmOrder_Click(b) { say(exec('DELETEORDER', { OrderID: OrderID, ReasonID: ReasonID })); location.replace('/'); }
+</script>
 </body>
 </html>

@@ -8,5 +8,13 @@
 </head>
 <body>
 <div id="list" runat="server"></div>
+<p><a href="ShowOrderInfo.aspx">返回</a></p>
+<script>
+function Info_Click(i, reason) {
+    var e = document.getElementById('R_' + i);
+    say(exec('DEL', { ID: ID, ReasonID: reason, Reason: e ? e.innerText : '' }));
+    location.replace('ShowOrderInfo.aspx');
+}
+</script>
 </body>
 </html>

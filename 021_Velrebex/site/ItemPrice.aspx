@@ -11,5 +11,13 @@
 <asp:Label ID="ProductName" runat="server"></asp:Label>
 <div id="key"><input type="text" id="num" name="num" /> <input type="button" value="确定" onclick="OK_Click();" /></div>
 </form>
+<script>
+function OK_Click() {
+    say(exec('SETITEMPRICE', { ItemID: arg('ID') || arg('ItemID'), ID: arg('ID') || arg('ItemID'), ProductID: arg('ProductID'), ProductPriceTypeID: arg('ProductPriceTypeID'), OrderID: arg('OrderID'),
+        UnitPrice: arg('UnitPrice'), Qty: document.getElementById('num').value, Weight: document.getElementById('num').value, Amount: document.getElementById('num').value,
+        Price: document.getElementById('num').value, FlagToGo: 'false', ItemName: '', OptionID: '', OptionName: '', ComboID: '', ModifierID: '' }));
+    history.back();
+}
+</script>
 </body>
 </html>

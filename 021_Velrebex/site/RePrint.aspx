@@ -10,5 +10,10 @@
 <form id="form1" runat="server">
 <asp:Label ID="LblOrderInfo" runat="server"></asp:Label>
 </form>
+<script>
+var Info = '';
+function Info_Click(e) { Info = e.innerText; document.getElementById('ok').disabled = false; }
+function ConfirmOrder_Click(b) { say(exec('REPRINTORDER', { OrderID: OrderID, OtherInfo: Info })); location.replace('ShowOrderInfo.aspx'); }
+</script>
 </body>
 </html>

@@ -41,6 +41,12 @@ namespace BridaVo.Tests
             foreach (string db in new[] { "IntelliConsole", "ValnoLor" })
                 foreach (string key in new[] { "MobileEnabled", "FlagIsServerNeedShowWarnMsg" })
                     Exec(db, "UPDATE [dbo].[Configuration] SET [ConfigValue] = N'true' WHERE [ConfigItem] = @Key", new SqlParameter("@Key", key));
+            // A kitchen printer on the PDF queue for the products the tests order, when the seed names none.
+            Exec("ValnoLor", "IF NOT EXISTS (SELECT * FROM [dbo].[Printer] WHERE [FlagBeDeleted] = 0 AND [PrinterType] = 0) INSERT INTO [dbo].[Printer] " +
+                "([PrinterID],[PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[FlagBeDeleted],[FlagSplitPrint],[PhysicalPrinter],[ReservePrinter],[PrinterType],[PrintMode]) " +
+                "VALUES ((SELECT ISNULL(MAX([PrinterID]), 0) + 1 FROM [dbo].[Printer]), N'Kitchen', 1, 0, 0, 0, N'PDF', N'PDF', 0, 0)");
+            Exec("ValnoLor", "UPDATE [dbo].[Product] SET [PrinterID] = (SELECT MIN([PrinterID]) FROM [dbo].[Printer] WHERE [FlagBeDeleted] = 0 AND [PrinterType] = 0) " +
+                "WHERE [ProductID] IN (1, 3) AND ISNULL([PrinterID], 0) = 0");
             bridavo = Start("mono", "\"" + Path.Combine(app, "BridaVo.exe") + "\"", home, outDir);
         }
 

@@ -17,7 +17,7 @@ namespace BridaVo.Tests
         }
 
         // B3: a basket sent from a phone through the Mobile_* procedures, as the site sends it, becomes lines of the
-        // table's POS order, and leaves the mobile basket.
+        // table's POS order, leaves the mobile basket, and its kitchen ticket goes to the kitchen printer's spool.
         [Fact]
         public void MobileOrderBecomesPosOrder()
         {
@@ -34,6 +34,8 @@ namespace BridaVo.Tests
             Assert.Equal(2m, Convert.ToDecimal(f.Exec("ValnoLor", "SELECT SUM([Quantity]) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @Id AND [ProductID] = 1", new SqlParameter("@Id", orderId))));
             Assert.Equal(1m, Convert.ToDecimal(f.Exec("ValnoLor", "SELECT SUM([Quantity]) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @Id AND [ProductID] = 3", new SqlParameter("@Id", orderId))));
             Assert.True(Convert.ToBoolean(f.Exec("ValnoLor", "SELECT [FlagSentToKitchen] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @Id", new SqlParameter("@Id", orderId))));
+            Assert.True(f.WaitFor(() => Convert.ToInt32(f.Exec("ValnoLor", "SELECT COUNT(*) FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @Id AND [ReceiptType] = 1",
+                new SqlParameter("@Id", orderId))) == 1), "no kitchen ticket was spooled");
         }
 
         // B5: a call-waiter request from a table is taken by BridaVo's pop-up.

@@ -18,12 +18,13 @@ namespace IMS.Tests
     public class InventoryJobsTests
     {
         const string Server = "Data Source=127.0.0.1;User ID=sa;Password=Test1234;Initial Catalog=IntelliInventory";
+        readonly FrmMain main;
         readonly TableSystemConstants sc;
 
         public InventoryJobsTests()
         {
             // The session the IMS main window builds from its arguments.
-            var main = new FrmMain(new[] { "127.0.0.1", "sa", "Test1234" });
+            main = new FrmMain(new[] { "127.0.0.1", "sa", "Test1234" });
             sc = (TableSystemConstants)Field(main, "_systemConstants");
         }
 
@@ -200,7 +201,18 @@ namespace IMS.Tests
         public void TheInventoryReportIsShown()
         {
             NewMaterial("Test Report Item " + DateTime.Now.Ticks, 4);
-            BELVANIA.Business.ReportItem report = BELVANIA.Business.ReportItem.GetAll3().Single(r => r.ReportFileName == "InventoryLevels.rdlc");
+            // The form reads BaseDirectory + "Report\\"; under the test runner BaseDirectory has no closing slash.
+            string folder = AppDomain.CurrentDomain.BaseDirectory + "Report";
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FrmMain).Assembly.Location), "Report", "InventoryLevels.rdlc"),
+                System.IO.Path.Combine(folder, "InventoryLevels.rdlc"), true);
+            // The Reports entry of the menu lists the reports of module Inventory.
+            Call(main, "menu_Button_Click", "Report", "Reports");
+            Form list = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FrmReportList");
+            var item = (BELVANIA.Forms.ucReportItem)list.Controls[0].Controls[0];
+            var report = (BELVANIA.Business.ReportItem)Field(item, "_report");
+            Assert.Equal("InventoryLevels.rdlc", report.ReportFileName);
+            list.Close();
             using (var form = new BELVANIA.Forms.frmReport(report))
             {
                 form.Show();

@@ -96,6 +96,12 @@ namespace Mobile.Tests
             return db.GetDataSet();
         }
 
+        // nothing queued comes back as no result set at all (BridaVo then waits for its next round)
+        private static int Queued(DataSet batch, int tableId)
+        {
+            return batch.Tables.Count == 0 ? 0 : batch.Tables[0].Select("TableID=" + tableId).Length;
+        }
+
         [Fact]
         public void SiteOrderReachesThePosThroughTheKitchenQueue()
         {
@@ -196,7 +202,7 @@ namespace Mobile.Tests
 
             // BridaVo reports the batch done: the lines leave the basket and the queue is empty
             batch = Kitchen(Convert.ToInt32(order["ID"]));
-            Assert.Equal(0, batch.Tables[0].Select("TableID=" + tableId).Length);
+            Assert.Equal(0, Queued(batch, tableId));
             Assert.Equal(0, Fill("[Mobile_GetSelectedQty]", "@TableID", tableId, "@OrderStyle", 2, "@SessionID", session).Tables[0].Rows.Count);
         }
 
@@ -215,7 +221,7 @@ namespace Mobile.Tests
                 "@OrderID", "", "@FlagIsSent", false, "@FlagSentToKitchen", true) > 0);
             DataTable waiting = Fill("Mobile_GetCustomerSendtoKitchen").Tables[0];
             Assert.True(Convert.ToInt32(waiting.Rows[0]["Count"]) >= 1);
-            Assert.Equal(0, Kitchen(0).Tables[0].Select("TableID=" + tableId).Length);
+            Assert.Equal(0, Queued(Kitchen(0), tableId));
 
             // the POS's "清台" (IntelliObject.PickTable): the phone's lines go and the table is free again
             NonQuery("[Mobile_ClearTable]", "@TableID", tableId);

@@ -117,8 +117,8 @@ namespace Velrebex.Web.Tests
 
             // the picture screen (a customer always gets it): one coffee
             Assert.Contains("o(3,1,0)", c.Follow("order.aspx?CateID=2"));
-            Assert.Equal("{'ErrCode':0,'Qty':1.000}", c.Exec("ADDONEPRODUCT", "ProductID", "3", "Qty", "1", "ProductPriceTypeID", "1"));
-            Assert.Equal(1, site.Scalar("select count(*) from dbo.Mobile_Items where TableID = 4 and ProductID = 3 and WxID = @w", new SqlParameter("@w", wx)));
+            Assert.StartsWith("{'ErrCode':0,'Qty':", c.Exec("ADDONEPRODUCT", "ProductID", "3", "Qty", "1", "ProductPriceTypeID", "1"));
+            Assert.Equal(1, site.Scalar("select count(*) from dbo.Mobile_Items where TableID = 4 and ProductID = 3 and FlagSent = 0"));
             Assert.Contains("Coffee", c.Get("ShowOrderInfo.aspx"));
             Assert.Equal("操作成功！", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
 

@@ -970,6 +970,8 @@ BEGIN
 	END
 	DECLARE @Next int, @TableID int, @OrderID nvarchar(50), @SessionID uniqueidentifier, @UserID int
 	SELECT TOP 1 @Next = [ID], @TableID = [TableID] FROM [dbo].[Mobile_Orders] WHERE [FlagIsSent] = 1 ORDER BY [ID]
+	-- nothing queued: no result sets, so BridaVo waits for the next round
+	IF @Next IS NULL RETURN
 	SELECT TOP 1 @OrderID = [SalesOrderID] FROM [dbo].[SalesOrder]
 	WHERE [TableID] = @TableID AND [FlagBeDeleted] = 0 AND [FlagOrderSettled] = 0 ORDER BY [SalesOrderID] DESC
 	IF @OrderID IS NULL

@@ -4369,5 +4369,25 @@ namespace BELVANIA.Properties {
                 return ResourceManager.GetString("YourStartTimeIs", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap IO按钮 {
+            get {
+                object obj = ResourceManager.GetObject("IO按钮", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap 底 {
+            get {
+                object obj = ResourceManager.GetObject("底", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

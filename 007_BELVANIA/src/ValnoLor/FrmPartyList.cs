@@ -751,7 +751,7 @@ namespace BELVANIA.ValnoLor
                         sqlServer.CmdText = "[dbo].[Reserve_ChangeStatus]";
                         sqlServer.Param("@Status", 2);
                         sqlServer.Param("@UpdateUserID", App.CurrentUser.Id);
-                        sqlServer.Param("@CustomerOrderID", (object)Convert.ToInt32(tag["CustomerOrderID"]));
+                        sqlServer.Param("@CustomerOrderID", Convert.ToInt32(tag["CustomerOrderID"]));
                         sqlServer.Execute();
                         SendStatusToWx(tag, 2);
                     }

@@ -220,11 +220,11 @@ namespace BELVANIA.ValnoLor {
             SqlServer sqlDb = new SqlServer();
             // If no connection is obtained, dtAll stays an empty table and InitMenu returns
             // without building anything.
-            sqlDb.Connection = ConnectionPool.ConnectionPool.Get(App.LocalTerminal.TerminalNumber, "GiftCard.GetData");
+            sqlDb.Connection = BELVANIA.ConnectionPool.ConnectionPool.Get(App.LocalTerminal.TerminalNumber, "GiftCard.GetData");
             if (sqlDb.Connection != null) {
                 sqlDb.CmdText = "Select * from [dbo].[ManagePanel] Where [FalgEnabled]=1";
                 dtAll = sqlDb.GetTable();
-                ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
+                BELVANIA.ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
             }
         }
 
@@ -666,7 +666,7 @@ namespace BELVANIA.ValnoLor {
                     _Obj.ExitFloorPlanStayDateTime = App.ExitFloorPlanTime;
                     return;
                 }
-                sqlDb.Connection = ConnectionPool.ConnectionPool.Get(App.ConsoleTerminal.TerminalNumber, "OpenCashDrawer");
+                sqlDb.Connection = BELVANIA.ConnectionPool.ConnectionPool.Get(App.ConsoleTerminal.TerminalNumber, "OpenCashDrawer");
                 if (sqlDb.Connection != null) {
                     sqlDb.CmdText = "Insert into [CashDrawerAccess] (CashDrawerID,UserID,OpenDateTime,SettlementID,FlagBeDeleted) values(@CashDrawerID,@UserID,@OpenDateTime,@SettlementID,@FlagBeDeleted)";
                     sqlDb.Param("@CashDrawerID", 1);
@@ -677,12 +677,12 @@ namespace BELVANIA.ValnoLor {
                     // A result of -1 means the insert failed. The error is shown and the drawer is
                     // not opened.
                     if (sqlDb.Execute() == -1) {
-                        ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
+                        BELVANIA.ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
                         App.POSInfo(sqlDb.Error);
                         _Obj.ExitFloorPlanStayDateTime = App.ExitFloorPlanTime;
                         return;
                     }
-                    ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
                 }
 
                 // A new order object is created only to be passed to OpenCashdrawer.
@@ -780,7 +780,7 @@ namespace BELVANIA.ValnoLor {
             string res1 = string.Empty;
             SqlServer sqlDb = new SqlServer();
             foreach (string number in terminals) {
-                sqlDb.Connection = ConnectionPool.ConnectionPool.Get(number, "CleanTraining");
+                sqlDb.Connection = BELVANIA.ConnectionPool.ConnectionPool.Get(number, "CleanTraining");
                 if (sqlDb.Connection != null) {
                     sqlDb.CmdText = "spSetup_DeleteTrainingData";
                     if (sqlDb.Execute() >= 0) {
@@ -789,7 +789,7 @@ namespace BELVANIA.ValnoLor {
                     else {
                         res1 += string.Format("{0} {1} ! {2}:{3}\r\n", number, Language.Get("Clean failed", "Clean failed"), Language.Get("ERROR", "ERROR"), sqlDb.Error);
                     }
-                    ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
                 }
                 else {
                     res1 += string.Format("{0} {1} ! {2}:{3} {0}\r\n", number, Language.Get("Clean failed", "Clean failed"), Language.Get("ERROR", "ERROR"), Language.Get("CannotConnectTo", "Cannot connect to"));
@@ -831,7 +831,7 @@ namespace BELVANIA.ValnoLor {
             SqlServer sqlDb = new SqlServer();
             // Runs the same procedure as clear training, but only on the default pool connection.
             // With no connection, nothing is shown.
-            sqlDb.Connection = ConnectionPool.ConnectionPool.Get();
+            sqlDb.Connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (sqlDb.Connection != null) {
                 sqlDb.CmdText = "spSetup_DeleteTrainingData";
 
@@ -841,7 +841,7 @@ namespace BELVANIA.ValnoLor {
                 else {
                     message += Language.Get("Clean failed", "Clean failed");
                 }
-                ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
+                BELVANIA.ConnectionPool.ConnectionPool.Close(sqlDb.Connection);
             }
 
             if (message.Length > 1) {

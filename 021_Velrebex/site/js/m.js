@@ -28,8 +28,8 @@ function Qty_Click(id, ProductID, UserID, TableID, Price, PriceTypeID, OrderID, 
     if (FlagIsCombo == '1' || FlagIsCombo == 'True') { location.href = 'GetCombo.aspx?ProductID=' + ProductID + '&PriceTypeID=' + PriceTypeID + '&backfile=' + page(); return; }
     if (FlagIsModifier == '1' || FlagIsModifier == 'True') { location.href = 'getmodifier.aspx?ProductID=' + ProductID + '&PriceTypeID=' + PriceTypeID + '&backfile=' + page(); return; }
     var r = exec('ADDPRODUCT', { OrderID: OrderID, ProductID: ProductID, Qty: Qty, UnitPrice: Price, Amount: 0, ProductPriceTypeID: PriceTypeID, FlagToGo: 'false', ItemName: '' });
-    var e = document.getElementById(id);
-    if (e && /^[-\d.]+$/.test(r)) e.innerHTML = r; else say(r);
+    var e = document.getElementById(id);   // the answer is the basket line's id
+    if (/^[0-9A-Fa-f-]{36}$/.test(r)) { if (e) e.innerHTML = (parseFloat(e.innerHTML) || 0) + parseFloat(Qty); } else say(r);
     var op = document.getElementById('op_' + ProductID + '_' + PriceTypeID);
     if (op) op.parentNode.style.visibility = 'visible';
 }
@@ -54,6 +54,7 @@ function SetOption_Click(OptionID, Price, CategoryID, Name, Color) {
 }
 function SetOption_Click2(OptionID, Price, CategoryID, Name, Color) { SetOption_Click(OptionID, Price, CategoryID, Name, Color); }
 function Close_Click() { history.back(); }
+function closeWindow() { location.replace(window.BackUrl || 'ShowOrderInfo.aspx'); }
 // ShowOrderInfo.aspx: send, check out, cancel, delete an item, options of an item
 function ConfirmOrder_Click(a, UserID, TableID, OrderID) {
     if (typeof a != 'string') { location.href = 'ShowOrderInfo.aspx'; return; }

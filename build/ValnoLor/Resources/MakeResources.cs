@@ -6,7 +6,8 @@
 // * <Namespace>.<Form>.resources for each ComponentResourceManager(typeof(Form)) in the sources: the keys
 //   its code reads with GetObject/GetString (blank images and icons, image lists of blank images with as
 //   many images as the code names, empty strings), plus the lines of <layoutDir>/<Namespace>.<Form>.txt
-//   ("control.Property=value", read by ApplyResources).
+//   ("control.Property=value", read by ApplyResources); a form without such a file gets a plain
+//   flow layout worked out from its designer code (AutoLayout).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -56,6 +57,7 @@ static class MakeResources
 
         // form resources
         var forms = new SortedDictionary<string, SortedDictionary<string, object>>(StringComparer.Ordinal);
+        var bodies = new Dictionary<string, StringBuilder>();
         foreach (var pair in files)
         {
             string text = pair.Value;
@@ -72,6 +74,8 @@ static class MakeResources
                 SortedDictionary<string, object> res;
                 if (!forms.TryGetValue(type, out res)) forms[type] = res = new SortedDictionary<string, object>(StringComparer.Ordinal);
                 string v = Regex.Escape(variable);
+                if (!bodies.ContainsKey(type)) bodies[type] = new StringBuilder();
+                bodies[type].Append(body);
                 foreach (Match m in Regex.Matches(body, v + "\\.GetObject\\(\"([^\"]+)\"\\)"))
                 {
                     string key = m.Groups[1].Value;
@@ -90,7 +94,9 @@ static class MakeResources
         foreach (var form in forms)
         {
             string layout = layoutDir == null ? null : Path.Combine(layoutDir, form.Key + ".txt");
-            if (layout != null && File.Exists(layout))
+            if (layout == null || !File.Exists(layout))
+                AutoLayout(form.Key, bodies[form.Key].ToString(), form.Value);
+            else
                 foreach (string line in File.ReadAllLines(layout))
                 {
                     int eq = line.IndexOf('=');
@@ -102,6 +108,111 @@ static class MakeResources
         }
         Console.WriteLine("MakeResources: {0} form resource files", forms.Count);
         return 0;
+    }
+
+    // A form without a layout file gets a plain one from its designer code: for every control its
+    // ApplyResources call names, a place in a left-to-right flow inside its parent (containers sized
+    // to what they hold), a size by control type and, for captioned controls, its name's words as text.
+    // Controls whose code sets their own place, size or dock keep them.
+    static void AutoLayout(string type, string body, IDictionary<string, object> res)
+    {
+        var applied = new HashSet<string>();
+        foreach (Match m in Regex.Matches(body, "ApplyResources\\(this(?:\\.(\\w+))?,\\s*\"([^\"]+)\"\\)"))
+            applied.Add(m.Groups[1].Success ? m.Groups[1].Value : "$this");
+        if (applied.Count == 0) return;
+        var types = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(body, "this\\.(\\w+)\\s*=\\s*new\\s+([\\w.]+)\\s*\\("))
+            types[m.Groups[1].Value] = m.Groups[2].Value.Substring(m.Groups[2].Value.LastIndexOf('.') + 1);
+        var children = new Dictionary<string, List<string>>();
+        foreach (Match m in Regex.Matches(body, "this(?:\\.(\\w+))?\\.Controls\\.Add\\(this\\.(\\w+)\\)"))
+        {
+            string parent = m.Groups[1].Success ? m.Groups[1].Value : "$this";
+            if (!children.ContainsKey(parent)) children[parent] = new List<string>();
+            if (!children[parent].Contains(m.Groups[2].Value)) children[parent].Add(m.Groups[2].Value);
+        }
+        var own = new HashSet<string>();
+        foreach (Match m in Regex.Matches(body, "this\\.(\\w+)\\.(?:Location|Size|Dock|ClientSize)\\s*="))
+            own.Add(m.Groups[1].Value);
+        foreach (var pair in types)
+            if (pair.Value.StartsWith("DataGridView") && pair.Value.EndsWith("Column") && applied.Contains(pair.Key))
+                Put(res, pair.Key + ".HeaderText", Words(Strip(pair.Key), new string[0]));
+        Size size = Place("$this", 800, types, children, applied, own, res);
+        if (applied.Contains("$this"))
+        {
+            Put(res, "$this.ClientSize", new Size(800, Math.Min(Math.Max(size.Height, 200), 700)));
+            Put(res, "$this.Text", Words(type.Substring(type.LastIndexOf('.') + 1), new string[0]));
+        }
+    }
+
+    static readonly string[] Captioned = { "Label", "Button", "CheckBox", "RadioButton", "GroupBox", "TabPage", "MyCommandButtonNET", "LinkLabel" };
+
+    // lays out name's children in a flow of the given width; returns the size they take
+    static Size Place(string name, int width, Dictionary<string, string> types, Dictionary<string, List<string>> children,
+        HashSet<string> applied, HashSet<string> own, IDictionary<string, object> res)
+    {
+        List<string> list;
+        if (!children.TryGetValue(name, out list)) return new Size(width, 0);
+        string parentType = name == "$this" ? "Form" : (types.ContainsKey(name) ? types[name] : "");
+        bool tabs = parentType == "TabControl";
+        int top = parentType == "GroupBox" ? 22 : 6, x = 6, y = top, rowHeight = 0, tabHeight = 0;
+        foreach (string child in list)
+        {
+            string t = types.ContainsKey(child) ? types[child] : "";
+            Size s;
+            if (children.ContainsKey(child))
+            {
+                int inner = tabs ? width - 8 : width - 12;
+                Size content = Place(child, inner, types, children, applied, own, res);
+                s = new Size(inner, content.Height + 8);
+            }
+            else s = LeafSize(t, width - 12);
+            if (applied.Contains(child))
+            {
+                if (Array.IndexOf(Captioned, t) >= 0) Put(res, child + ".Text", Words(Strip(child), new string[0]));
+                if (!own.Contains(child) && !tabs)
+                {
+                    if (x + s.Width > width - 6 && x > 6) { x = 6; y += rowHeight + 6; rowHeight = 0; }
+                    Put(res, child + ".Location", new Point(x, y));
+                    Put(res, child + ".Size", s);
+                }
+            }
+            if (tabs) { tabHeight = Math.Max(tabHeight, s.Height); continue; }
+            x += s.Width + 6;
+            rowHeight = Math.Max(rowHeight, s.Height);
+        }
+        if (tabs)
+        {
+            if (applied.Contains(name) && !own.Contains(name)) Put(res, name + ".Size", new Size(width, tabHeight + 30));
+            return new Size(width, tabHeight + 30);
+        }
+        return new Size(width, y + rowHeight + 6);
+    }
+
+    static Size LeafSize(string type, int max)
+    {
+        switch (type)
+        {
+            case "Label": case "CheckBox": case "RadioButton": case "LinkLabel": return new Size(Math.Min(200, max), 24);
+            case "TextBox": case "MaskedTextBox": case "ComboBox": case "DateTimePicker": case "NumericUpDown": return new Size(Math.Min(200, max), 26);
+            case "TextBox_CardReader": return new Size(Math.Min(240, max), 34);
+            case "Button": case "MyCommandButtonNET": case "MyCommandButton": return new Size(Math.Min(120, max), 40);
+            case "PictureBox": return new Size(Math.Min(100, max), 100);
+            case "DataGridView": case "ListView": case "ListBox": case "TreeView": case "WebBrowser": case "RichTextBox": return new Size(max, 220);
+            default: return new Size(Math.Min(360, max), 220);
+        }
+    }
+
+    // "btnSaveOrder" -> "SaveOrder", "lblName" -> "Name"
+    static string Strip(string name)
+    {
+        Match m = Regex.Match(name, "^(?:lbl|btn|chk|ck|cbb|cb|rb|gb|tp|txt|tb|pnl|grp|frm|label|button)(?=[A-Z0-9_])");
+        string s = m.Success ? name.Substring(m.Length) : name;
+        return s.Length == 0 ? name : s.TrimStart('_');
+    }
+
+    static void Put(IDictionary<string, object> res, string key, object value)
+    {
+        if (!res.ContainsKey(key)) res[key] = value;
     }
 
     static string Namespace(string text, int index)
