@@ -112,7 +112,7 @@ namespace BELVANIA.DB
             {
                 Directory.CreateDirectory(SystemFolder);
             }
-            string path = SystemFolder + "\\Velrebex.dll";
+            string path = SystemFolder + "\\velrebex.dll";
 
             // Lines starting with Server=, UID= or PWD= prefill the matching fields, and other
             // lines are ignored.

@@ -15,10 +15,10 @@ mkdir -p "$RUN/tmp" "$SITE/img/Product/i" "$SITE/img/Category/i" "$SITE/img/Ad"
 SOCK=$RUN/fastcgi.sock
 rm -f "$SOCK"
 sed -e "s|@PORT@|$PORT|g" -e "s|@RUN@|$RUN|g" -e "s|@SITE@|$SITE|g" -e "s|@SOCK@|$SOCK|g" "$ROOT/021_Velrebex/host/nginx.conf" > "$RUN/nginx.conf"
-MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$SITE" /socket=unix:"$SOCK" /loglevels=Standard /printlog=false > "$RUN/fastcgi.log" 2>&1 &
+MONO_IOMAP=all $(command -v fastcgi-mono-server4 || echo /usr/bin/fastcgi-mono-server4) /applications=/:"$SITE" /socket=unix:"$SOCK" /loglevels=Standard /printlog=false > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
 for i in $(seq 1 100); do [ -S "$SOCK" ] && break; sleep 0.1; done
 chmod 666 "$SOCK" 2>/dev/null || true
-nginx -c "$RUN/nginx.conf" -p "$RUN" -g "pid $RUN/nginx.pid;"
+$(command -v nginx || echo /usr/sbin/nginx) -c "$RUN/nginx.conf" -p "$RUN" -g "pid $RUN/nginx.pid;"
 for i in $(seq 1 50); do [ -s "$RUN/nginx.pid" ] && break; sleep 0.1; done
 echo "site: http://127.0.0.1:$PORT/Login.aspx"

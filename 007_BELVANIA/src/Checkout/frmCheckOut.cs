@@ -91,7 +91,7 @@ namespace BELVANIA.Forms
                 _totalDue = _order.ShowTotalReceived;
             }
 
-            lblCheckNo.Text = string.Format("{0}{1}", Language.Get("Check", "Check#"), _order.Id);
+            lblCheckNo.Text = Language.Get("Check", "Check#") + _order.ShortID;
             loadNumPad();
             ShowPaymentType();
             ShowSettle();

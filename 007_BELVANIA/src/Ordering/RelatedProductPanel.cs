@@ -112,7 +112,7 @@ namespace BELVANIA.Forms.Controls
                 Button b = buttonList[i];
                 if (index < productList.Count)
                 {
-                    b.Text = new BELVANIA.POS.Commom().GetProductName(productList[index]).Replace("&", "&&");
+                    b.Text = new BELVANIA.POS.Commom().GetProductName(productList[index]);
                     b.Tag = productList[index];
                     b.BackColor = colorList[index];
                     b.Visible = true;

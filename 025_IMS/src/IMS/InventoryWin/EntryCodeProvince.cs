@@ -129,7 +129,7 @@ namespace IMS.InventoryWin
 
 		private void buttonExit_Click(object sender, EventArgs e)
 		{
-			this.Dispose(true);
+			this.Close();
 		}
 
 		private void buttonSave_Click(object sender, EventArgs e)
