@@ -13,7 +13,7 @@ namespace BELVANIA.Data
     /// command, then clears its parameters and closes the connection, so calls on one instance must
     /// not overlap.
     /// </summary>
-    public class SqlServer : DataBase, IData
+    public class SqlServer : DataBase, IData, IDisposable
     {
         protected SqlConnection conn = new SqlConnection();
         protected SqlCommand cmd = new SqlCommand();
@@ -35,6 +35,7 @@ namespace BELVANIA.Data
         /// </summary>
         public SqlConnection Connection
         {
+            get { return this.conn; }
             set { this.conn = value; }
         }
 

@@ -6,12 +6,12 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using BELVANIA.Business;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.Data;
 
 using BELVANIA.PrintEnginee;
 
-using BELVANIA.Language;
+using static BELVANIA.Language;
 
 
 

@@ -13,7 +13,6 @@ using BridaVo;
 using BELVANIA.Instruction;
 using System.Data.SqlClient;
 using BELVANIA.Model;
-using BELVANIA.CacheData;
 namespace BELVANIA
 {
     public partial class App

@@ -9,13 +9,13 @@ using BELVANIA.Business;
 using BELVANIA.Forms;
 using System.Text;
 
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 
 using System.Data;
 using System.Net.Sockets;
 using System.Web;
 
-using BELVANIA.FloorPlan.Commom;
+using static BELVANIA.FloorPlan.Commom;
 using BELVANIA.Reservation.Model;
 using BELVANIA.Properties;
 using System.Linq;

@@ -1,13 +1,12 @@
 using Velrebex;
 using BELVANIA.Business;
-using BELVANIA.Business.AppConfig;
 using BELVANIA.Business.GiftCardService;
 using BELVANIA.Business.MTermEngine;
 using BELVANIA.Business.UDP;
 using BELVANIA.Common;
 using BELVANIA.ConnectionPool;
 using BELVANIA.Data;
-using BELVANIA.FloorPlan.Commom;
+using static BELVANIA.FloorPlan.Commom;
 using BELVANIA.Forms;
 using BELVANIA.POS;
 using BELVANIA.PrintEnginee;

@@ -7,7 +7,7 @@ namespace BELVANIA
     using BELVANIA.Business.NetSale;
     using BELVANIA.Data;
     using BELVANIA.Instruction;
-    using BELVANIA.Language;
+    using static BELVANIA.Language;
     using POS;
     using System;
     using System.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BELVANIA.CommandAnalyse;
 using BELVANIA.Business;
 using BELVANIA.Data;
 using BELVANIA.AuditLog;

@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using BELVANIA.Data;
 using BELVANIA.Business;
-using BELVANIA.Business.MTermEngine.MultipleEngine;
+using static BELVANIA.Business.MTermEngine.MultipleEngine;
 using BELVANIA.ValnoLor;
 
 namespace BELVANIA

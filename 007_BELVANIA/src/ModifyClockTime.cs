@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.Business;
 using BELVANIA.Instruction;
 

@@ -7,13 +7,12 @@ using System.Data;
 using BELVANIA.Business;
 using BELVANIA.Business.NetSale;
 using BELVANIA.Forms;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.DisplayPortData;
 using BELVANIA.Properties;
 using BELVANIA.Instruction;
 using BELVANIA.ValnoLor;
 using BELVANIA.PrintEnginee;
-using BELVANIA.CacheData;
 
 namespace BELVANIA
 {

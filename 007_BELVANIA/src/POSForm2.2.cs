@@ -6,10 +6,7 @@ using BELVANIA.Data;
 using BELVANIA.Forms.Controls;
 using BELVANIA.Business.MTermEngine;
 using BELVANIA.Reservation.Model;
-using BELVANIA.Web;
-using BELVANIA.Reservation.BL;
-using BELVANIA.Language;
-using BELVANIA.OrderHistory;
+using static BELVANIA.Language;
 
 namespace BELVANIA
 {

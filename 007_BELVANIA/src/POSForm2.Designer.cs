@@ -10,10 +10,8 @@ using BELVANIA.Forms.Controls;
 using BELVANIA.Instruction;
 using BELVANIA.ValnoLor;
 using BELVANIA.Business;
-using BELVANIA.CacheData;
 using BELVANIA.POS;
 
-using BELVANIA.Reservation.Model.Common;
 
 namespace BELVANIA
 {

@@ -6,11 +6,9 @@ using BELVANIA.Forms.Controls;
 using BELVANIA.Instruction;
 using System.Data;
 using System.Windows.Forms.Layout;
-using BELVANIA.Language.Resources;
 using BELVANIA.Forms.POS;
 using BELVANIA.Forms;
 using BELVANIA.ValnoLor;
-using BELVANIA.Business.PaymentEngine;
 using BELVANIA.POS;
 
 namespace BELVANIA

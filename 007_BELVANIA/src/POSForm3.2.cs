@@ -3,15 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BELVANIA.POS;
 using BELVANIA.Business;
-using BELVANIA.Business.OperationLog;
 using BELVANIA.PrintEnginee;
-using BELVANIA.PMS;
-using BELVANIA.Halo;
 using BELVANIA.AuditLog;
-using BELVANIA.Receipt;
-using BELVANIA.Business.GroupSale;
-using BELVANIA.BarCode;
-using PosException = BELVANIA.POS.Exception;
 
 namespace BELVANIA
 {

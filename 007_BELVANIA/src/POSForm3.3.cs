@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Reservation.Business;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.POS;
 
 

@@ -7,10 +7,9 @@ using BELVANIA.Business;
 using BELVANIA.Business.GiftCardService;
 using BELVANIA.Business.MTermEngine;
 using BELVANIA.Business.NetSale;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using static Namtuk.MyCommandButtonNET;
 using Print;
 

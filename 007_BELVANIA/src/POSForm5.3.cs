@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BELVANIA.ValnoLor;
 using BELVANIA.Business;
-using BELVANIA.Commonality;
 using BELVANIA.Forms.POS;
 using System.Collections.Generic;
 using BELVANIA.Model;

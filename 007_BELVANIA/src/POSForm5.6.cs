@@ -1,12 +1,8 @@
-using BELVANIA.CacheData;
 using BELVANIA.Business;
-using BELVANIA.Business.BelvaniaService;
 using BELVANIA.Business.MTermEngine;
-using BELVANIA.Business.Terminal;
-using BELVANIA.Business.Utilities;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using System;
 using System.Drawing;
 using System.Media;

@@ -6,16 +6,8 @@ using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.ValnoLor;
 using System.Linq;
-using BELVANIA.Controls;
-using BELVANIA.WaitingList;
 using BELVANIA.Model;
-using BELVANIA.HardwareBridge;
-using BELVANIA.EventLog;
-using BELVANIA.WaitingList.DAL;
-using BELVANIA.WaitingList.Model;
 using BELVANIA.POS;
-using BELVANIA.Business.DinnerTable;
-using BELVANIA.Business.DinnerTable.DAL;
 using BELVANIA.Data;
 
 namespace BELVANIA

@@ -7,9 +7,7 @@ using BELVANIA.PrintEnginee;
 using BELVANIA.Instruction;
 using System.Drawing.Printing;
 using BELVANIA.Forms;
-using BELVANIA.CustomExceptions;
 using BELVANIA.Forms.Controls;
-using BELVANIA.Business.LabelPrint;
 using BELVANIA.ValnoLor;
 using BELVANIA.POS;
 

@@ -4,13 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BELVANIA.Business;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.Data;
 using BridaVo;
 using System.Threading;
 using BELVANIA.ConnectionPool;
 using BELVANIA.Forms;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 
 namespace BELVANIA
 {

@@ -5,14 +5,13 @@ using System.Media;
 using System.Security.Cryptography;
 using BELVANIA.Model;
 using BELVANIA.Properties;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.Forms;
 using BELVANIA.Business;
 using BELVANIA.Instruction;
 using BELVANIA.ValnoLor;
 using BELVANIA.QualityOfService;
 using BELVANIA.TakeOut;
-using Language = BELVANIA.Language.Language;
 using Item = BELVANIA.Instruction.Item;
 using Order = BELVANIA.Instruction.Order;
 

@@ -5,19 +5,13 @@ using System.Drawing;
 using BELVANIA.Instruction;
 using BELVANIA.Business;
 using BELVANIA.Forms.Controls;
-using BELVANIA.PrintTools;
 using BELVANIA.POS;
-using BELVANIA.Forms.Receipt;
 using Namtuk;
 using System.Threading;
 using System.Data;
-using BELVANIA.DAL.BaseController;
 using BELVANIA.Forms;
 using System.Drawing.Imaging;
-using BELVANIA.Model.Reservation;
-using BELVANIA.BLL.Reservation;
 using BELVANIA.Model;
-using BELVANIA.Model.Terminal;
 using BELVANIA.ValnoLor;
 
 namespace BELVANIA

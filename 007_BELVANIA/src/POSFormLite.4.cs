@@ -4,14 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Data;
-using BELVANIA.Business.Terminal;
-using BELVANIA.Language;
-using BELVANIA.CacheData;
+using static BELVANIA.Business.Terminal;
+using static BELVANIA.Language;
 using System.Data.SqlClient;
 using BELVANIA.Business.GiftCardService;
-using BELVANIA.Reservation.Business.Class;
-using BELVANIA.Reservation.Business.Interface;
-using BELVANIA.Reservation.DAL.DataAccess;
 namespace BELVANIA
 {
     public partial class POSFormLite : System.Windows.Forms.Form

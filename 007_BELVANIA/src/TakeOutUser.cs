@@ -6,7 +6,7 @@ namespace BELVANIA
     using System.Windows.Forms;
     using System.Text;
     using System.Text.RegularExpressions;
-    using BELVANIA.Language;
+    using static BELVANIA.Language;
     using BELVANIA.Business;
     using BELVANIA.Model;
     using BELVANIA.Data;

@@ -11,7 +11,6 @@ using BELVANIA.ValnoLor;
 using BELVANIA.Forms;
 using BELVANIA.Reservation;
 using BELVANIA.Reservation.Business;
-using BELVANIA.CacheData;
 
 namespace BELVANIA 
 {

@@ -10,7 +10,7 @@
 <span id="TableName" runat="server"></span>
 <p>人数 <input type="text" id="people" name="people" runat="server" /></p>
 <p>定台人 <input type="text" id="salesuser" name="salesuser" runat="server" /></p>
-<a id="btnOK" runat="server" href="javascript:void(0);" onclick="ok_Click();">开台</a>
+<p><span id="btnOK" runat="server" class="btn" onclick="ok_Click();">开台</span></p>
 <div id="script" runat="server"></div>
 <script>
 var SalesUserID = 0;

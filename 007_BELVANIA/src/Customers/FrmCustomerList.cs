@@ -5,8 +5,7 @@ using System.Drawing;
 using BELVANIA.Business;
 using BELVANIA.Forms;
 using BELVANIA.Data;
-using BELVANIA.Customer;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.ValnoLor;
 
 namespace BELVANIA.Customers

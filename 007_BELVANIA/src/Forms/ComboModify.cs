@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using BELVANIA.Forms.POS;
-using BELVANIA.Validation;
 using BELVANIA.Business;
 namespace BELVANIA.Forms
 {

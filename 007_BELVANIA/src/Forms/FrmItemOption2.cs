@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BELVANIA.Business.POS;
 using BELVANIA.Forms.POS;
 using System.Data.SqlClient;
 using System.Data;

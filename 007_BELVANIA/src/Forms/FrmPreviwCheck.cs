@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using BELVANIA.BarcodeReader;
 using BELVANIA.PrintEnginee;
 using System.Collections.Generic;
 using BELVANIA.Business;

@@ -7,14 +7,10 @@ using System.Collections.Generic;
 
 using BELVANIA.Business;
 using BELVANIA.PrintEnginee;
-using BELVANIA.ManageControl;
 using BELVANIA.Forms.Controls;
 using BELVANIA.Forms.POS;
-using BELVANIA.DataMapping;
-using BELVANIA.Business.Terminal;
-using BELVANIA.PriceChangeLog;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.AuditLog;
-using BELVANIA.IPrinting;
 namespace BELVANIA.Forms
 {
     public partial class FrmRefund : Form

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BELVANIA.CacheData;
 using BELVANIA.Business;
 using System.Collections.Generic;
 using System.Text;

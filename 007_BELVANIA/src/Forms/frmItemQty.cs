@@ -6,12 +6,7 @@ using System.Collections.Generic;
 
 using BELVANIA.Business;
 using BELVANIA.Forms.Controls;
-using BELVANIA.CAMS;
-using BELVANIA.UI;
-using BELVANIA.Service;
-using BELVANIA.Basic.Print;
 using BELVANIA.Data;
-using BELVANIA.Forms.Reservation;
 
 namespace BELVANIA.Forms
 {

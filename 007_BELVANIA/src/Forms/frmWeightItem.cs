@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Forms.Controls;
 
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 using System.IO.Ports;
 using System.Threading;
 

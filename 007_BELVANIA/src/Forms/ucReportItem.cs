@@ -4,10 +4,8 @@ using System.IO;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
 using BELVANIA.Forms;
 using BELVANIA.Properties;
-using BELVANIA.Reports;
 
 namespace BELVANIA.Forms
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.Profile;
 
 namespace BELVANIA.Forms
 {

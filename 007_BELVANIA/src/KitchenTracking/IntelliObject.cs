@@ -9,7 +9,7 @@ using BELVANIA.ConnectionPool;
 using BELVANIA.AuditLog;
 using BELVANIA.ValnoLor;
 using System.Text.RegularExpressions;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 
 using System.Drawing.Imaging;
 

@@ -12,13 +12,11 @@ using System.Collections;
 using System.Media;
 using BELVANIA.Data;
 using BELVANIA.Business;
-using BELVANIA.Data.SQLServer;
 using BELVANIA.Forms;
 using BELVANIA.Properties;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.KitchenTracking;
 using BELVANIA.Business.MTermEngine;
-using BELVANIA.CacheData;
 
 namespace BELVANIA.KitchenTracking
 {

@@ -1,6 +1,6 @@
 using BELVANIA.Data;
 using BELVANIA.Business;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 
 namespace BELVANIA.Other
 {

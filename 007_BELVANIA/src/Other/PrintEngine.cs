@@ -1,6 +1,6 @@
 using System.IO.Ports;
 using BELVANIA.Business;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.Data;
 
 namespace BELVANIA.Other

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.CacheData;
 using BELVANIA.Data;
 using BELVANIA.Forms;
 using BELVANIA.Forms.POS;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using BELVANIA.Data;
-using BELVANIA.Base;
 using BELVANIA.ConnectionPool;
 
 namespace BELVANIA.Phone

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BELVANIA.App;
+using static BELVANIA.App;
 using BELVANIA.Business;
 
 namespace BELVANIA.QuickMeal

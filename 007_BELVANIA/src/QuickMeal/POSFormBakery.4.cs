@@ -3,24 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using BELVANIA;
-using BELVANIA.Extend;
 using BELVANIA.Forms;
-using BELVANIA.Forms.Data;
 using BELVANIA.Forms.Controls;
-using BELVANIA.Forms.Redeem;
 using BELVANIA.Business;
-using BELVANIA.Business.Service;
-using BELVANIA.Business.Print;
-using BELVANIA.Business.Terminal;
-using BELVANIA.Business.CompEngineService;
-using BELVANIA.Business.Notice;
-using BELVANIA.Business.Foodpanda;
-using BELVANIA.Business.Foody;
-using BELVANIA.Forms.Inventory;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.Forms.POS;
 using BELVANIA.Data;
 using BELVANIA.Business.MTermEngine;
-using BELVANIA.Business.VTender;
 #if JPOS
 using BELVANIA.Forms.JPOS;
 #endif

@@ -4,11 +4,9 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using Print;
 using BELVANIA.Business;
-using BELVANIA.Business.Reservation;
 using BELVANIA.Data;
-using BELVANIA.Data.SQLServer;
 using BELVANIA.Forms;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 using BELVANIA.Forms.Controls;
 
 

@@ -6,20 +6,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BELVANIA.ValnoLor;
 using BELVANIA.Business;
-using BELVANIA.InserFunc;
 using BELVANIA.Forms;
 using BELVANIA.Forms.Controls;
-using BELVANIA.Forms.Controls.RestrictItem;
-using BELVANIA.Forms.Report;
 using BELVANIA.POS;
-using BELVANIA.POS.ExtendedControls;
-using BELVANIA.POS.Payment;
 using BELVANIA.Model;
 using BELVANIA.Business.MTermEngine;
 using BELVANIA.Data;
 using SalesOrder = BELVANIA.Business.SalesOrder;
-using BELVANIA.TermConfig;
-using BELVANIA.Data.SQLServer;
 
 namespace BELVANIA.QuickMeal
 {

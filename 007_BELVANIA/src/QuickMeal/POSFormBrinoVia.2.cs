@@ -6,16 +6,10 @@ using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Forms;
 using BELVANIA.Forms.POS;
-using BELVANIA.Forms.Reservation;
-using BELVANIA.InterWebGateway;
 using BELVANIA.POS;
 using BELVANIA.PrintEnginee;
 using BELVANIA.Properties;
-using BELVANIA.Public;
-using BELVANIA.SidePanels;
-using BELVANIA.SidePanels.Order;
 using Namtuk;
-using App = BELVANIA.Business.App;
 using Utility = BELVANIA.Business.Utility;
 using System.Media;
 

@@ -8,12 +8,11 @@ using System.Windows.Forms;
 using BELVANIA.Data;
 using BELVANIA.Forms;
 using BELVANIA.Forms.POS;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.Business;
 using BELVANIA.ValnoLor;
 using BELVANIA.Forms.Controls;
 
-using BELVANIA.CacheData;
 using BELVANIA.Instruction;
 using BELVANIA.Model;
 

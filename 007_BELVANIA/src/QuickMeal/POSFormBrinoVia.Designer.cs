@@ -1,4 +1,3 @@
-using BELVANIA.ATerminal.Forms.Controls;
 using BELVANIA.Forms.Controls;
 
 namespace BELVANIA.QuickMeal

@@ -5,11 +5,8 @@ using System.Data;
 using System.Data.SqlClient;
 using BELVANIA.Instruction;
 using BELVANIA.ConnectionPool;
-using BELVANIA.Business.TableNear;
 using BELVANIA.Business;
-using BELVANIA.Data.SQLServer;
 using BELVANIA.Properties;
-using BELVANIA.Reservation.BL;
 
 namespace BELVANIA.QuickMeal
 {

@@ -15,7 +15,6 @@ using BELVANIA.Forms;
 using BELVANIA.Instruction;
 using BELVANIA.Reservation;
 using BELVANIA.ValnoLor;
-using BELVANIA.Delivery;
 using BELVANIA.QuickMeal;
 
 using BELVANIA.Forms.TakeOut;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 
 namespace BELVANIA.ValnoLor
 {

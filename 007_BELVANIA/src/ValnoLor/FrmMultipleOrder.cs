@@ -11,7 +11,6 @@ using System.Threading;
 using BELVANIA.POS;
 using System.Linq;
 using BELVANIA.Forms;
-using BELVANIA.ValnoLor.Data;
 
 namespace BELVANIA.ValnoLor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BELVANIA.Print;
 using System.Diagnostics;
 using BELVANIA.Business;
 using System.Data;

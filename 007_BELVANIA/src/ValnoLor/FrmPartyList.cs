@@ -2,7 +2,7 @@ namespace BELVANIA.ValnoLor
 {
     using BELVANIA.Business;
     using BELVANIA.Data;
-    using BELVANIA.FloorPlan.Commom;
+    using static BELVANIA.FloorPlan.Commom;
     using BELVANIA.Forms;
     using BELVANIA.Instruction;
     using System;

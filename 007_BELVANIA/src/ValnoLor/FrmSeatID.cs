@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.ComponentModel;
 
-using BELVANIA.Utility;
 
 namespace BELVANIA.ValnoLor
 {

@@ -8,13 +8,10 @@ namespace BELVANIA.ValnoLor {
     using System.Windows.Forms;
     using BELVANIA.Forms;
     using BELVANIA.PrintEnginee;
-    using BELVANIA.Business.Domain;
     using BELVANIA.Business;
     using BELVANIA.Customers;
-    using BELVANIA.Business.Terminal;
+    using static BELVANIA.Business.Terminal;
     using BELVANIA.ConnectionPool;
-    using BELVANIA.Business.Terminal.ComponentCount;
-    using BELVANIA.DateAccess;
     using BELVANIA.Recently;
 
     /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.GiftCard.Reader;
-using BELVANIA.BELVANIA.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using BELVANIA.PrintEnginee;
@@ -11,7 +9,6 @@ using BELVANIA.Customers;
 using BELVANIA.Data;
 using BELVANIA.ConnectionPool;
 using BELVANIA.Instruction;
-using BELVANIA.BridaVo;
 using BELVANIA.Business.GiftCard;
 
 namespace BELVANIA.ValnoLor

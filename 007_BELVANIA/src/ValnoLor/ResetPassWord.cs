@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BELVANIA.CardReader;
-using BELVANIA.Business.Terminal;
+using static BELVANIA.Business.Terminal;
 
 
 namespace BELVANIA.ValnoLor

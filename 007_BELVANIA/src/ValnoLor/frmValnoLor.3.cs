@@ -10,11 +10,8 @@ using BELVANIA.Data;
 using BELVANIA.Forms.POS;
 using BELVANIA.Forms;
 using BELVANIA.POS;
-using BELVANIA.Data.SQLServer;
-using BELVANIA.Business.Reports.SalesPT.BaseService;
 using System.Linq;
-using BELVANIA.Language;
-using BELVANIA.Forms.Message;
+using static BELVANIA.Language;
 
 namespace BELVANIA.ValnoLor
 {

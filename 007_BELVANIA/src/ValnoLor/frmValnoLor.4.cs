@@ -12,10 +12,8 @@ using BELVANIA.Business;
 using BELVANIA.Data;
 using BELVANIA.Forms;
 using System.Linq;
-using BELVANIA.Language;
-using BELVANIA.CacheData;
+using static BELVANIA.Language;
 using BELVANIA.ConnectionPool;
-using BELVANIA.Business.MTermEngine.Models;
 
 
 namespace BELVANIA.ValnoLor

@@ -1,14 +1,11 @@
 using BELVANIA.Business;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BELVANIA.ValnoLor.Froms;
-using BELVANIA.ValnoLor.UserControls;
 using BELVANIA.FloorPlan;
-using BELVANIA.FloorPlan.Froms;
 using System.Collections.Generic;
 using System.Linq;
 

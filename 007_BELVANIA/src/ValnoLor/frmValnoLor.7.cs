@@ -4,9 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.Business.DAO;
-using BELVANIA.ValnoLor.FormUI;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using Namtuk;
 namespace BELVANIA.ValnoLor
 {

@@ -7,12 +7,10 @@ using System.Drawing.Drawing2D;
 using System.Text;
 using System.Resources;
 using System.Windows.Forms;
-using BELVANIA.UI;
 using BELVANIA.Data;
 using BELVANIA.Business;
 using BELVANIA.ConnectionPool;
 using BELVANIA.ValnoLor.Control_Button;
-using BELVANIA.Db.Conn;
 using BELVANIA.Forms;
 using BELVANIA.Forms.POS;
 

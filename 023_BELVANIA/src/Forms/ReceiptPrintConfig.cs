@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using BELVANIA.Business;
 using BELVANIA.Data;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.Properties;
 
 namespace BELVANIA.Forms

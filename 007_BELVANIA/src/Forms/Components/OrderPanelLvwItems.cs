@@ -1,7 +1,7 @@
 using System;
 using BELVANIA.Business;
 using System.Windows.Forms;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 
 namespace BELVANIA.Forms.Components
 {

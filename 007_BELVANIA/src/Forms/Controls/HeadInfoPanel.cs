@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using BELVANIA.Business;
 using System.Drawing.Imaging;
-using BELVANIA.Business.Printing;
-using BELVANIA.Business.Objects;
 using BELVANIA.Business.MTermEngine;
 
 

@@ -4,12 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BELVANIA.Business;
-using BELVANIA.Business.Util;
-using BELVANIA.CacheData;
-using BELVANIA.Business.Data.CacheData;
-using BELVANIA.Business.Check;
 using BELVANIA.Forms.POS;
-using BELVANIA.Business.DAL;
 
 namespace BELVANIA.Forms.Controls
 {

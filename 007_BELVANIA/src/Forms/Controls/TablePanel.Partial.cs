@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BELVANIA.Business;
 using BELVANIA.Forms.Controls;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 
 namespace BELVANIA.Forms.Controls
 {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using BELVANIA.Business;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using BELVANIA.ValnoLor;
 
 namespace BELVANIA.Forms.POS

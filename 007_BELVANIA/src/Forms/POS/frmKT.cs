@@ -1,6 +1,5 @@
-using BELVANIA.CacheData.ObjInfo;
 using BELVANIA.Forms.Controls;
-using BELVANIA.Language;
+using static BELVANIA.Language;
 using Namtuk;
 using System;
 using System.ComponentModel;

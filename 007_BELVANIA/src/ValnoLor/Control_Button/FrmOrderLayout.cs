@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using BELVANIA.FloorPlan.Commom;
-using BELVANIA.ValnoLor.UI;
-using BELVANIA.ValnoLor.Properties;
+using static BELVANIA.FloorPlan.Commom;
 
 namespace BELVANIA.ValnoLor.Control_Button
 {
