@@ -368,7 +368,7 @@ namespace BELVANIA.Forms
         /// <summary>Puts the amount on the order customer's account.</summary>
         private Settlement OnCredit(decimal amount)
         {
-            Customer customer = _order.CustomerID == Guid.Empty ? null : _order.Customer;
+            BELVANIA.Business.Customer customer = _order.CustomerID == Guid.Empty ? null : _order.Customer;
             if (customer == null || customer.ID == Guid.Empty)
             {
                 App.POSInfo(Language.Get("PleaseSelectACustomerFirst", "Please select a customer first."));
