@@ -1647,6 +1647,14 @@ namespace BELVANIA.Business
             return orders;
         }
 
+        /// <summary>
+        /// The unsettled table orders (style 2) of the console terminal's database, without their lines.
+        /// </summary>
+        public List<SalesOrder> GetUnCheckOrders()
+        {
+            return GetUnCheckSalesOrderNonDetail(ConnectionPool.ConnectionPool.ConsoleTerminalNumner, 2);
+        }
+
         public List<SalesOrder> GetUnCheckSalesOrderNonDetail(string TerminalNumber, int style)
         {
             var daos = new SalesOrderDAO().GetUnCheckSalesOrder(TerminalNumber, style);

@@ -103,6 +103,12 @@ namespace BELVANIA.Business
             set { settlement.PayBarCode = value; }
         }
 
+        public string PayID
+        {
+            get { return settlement.PayID; }
+            set { settlement.PayID = value; }
+        }
+
         public int UserID
         {
             get { return settlement.UserID; }

@@ -30,7 +30,9 @@ namespace BELVANIA.Business
         Point=13,
         Round=14,
         WeiXin=15,
-        Rounded = Round, Moneyless = Round, RoundAmount = Round, RedeemPoints = Point
+        Rounded = Round, Moneyless = Round, RoundAmount = Round, RedeemPoints = Point,
+        // the names the POS's payment, refund and gift-card screens use
+        American = Amex, MasterCard = Master, GiftCard = Gift, WeChat = WeiXin, UnPay = Round, CustomerCard = Bonus, MenuPrice = Bonus
     }
 
     /// <summary>  
@@ -49,6 +51,12 @@ namespace BELVANIA.Business
         /// </summary>
         Bar = 4,
         FoodHere = DineIn, TakeAway = TakeOut, Pickup = TakeOut,
+        // the names the POS's screens use
+        DINEIN = DineIn, Default = DineIn, Dine = DineIn, DineInforTable = DineIn, DiningHere = DineIn, EatIn = DineIn, InStore = DineIn,
+        Local = DineIn, Nomarl = DineIn, Normal = DineIn, OnSite = DineIn, All = DineIn,
+        TakeOutOrder = TakeOut, Takeout = TakeOut, ToGo = TakeOut, PickUp = TakeOut, Booking = TakeOut, Phone = TakeOut, Remote = TakeOut, swallowed = TakeOut,
+        Waitering = Delivery, QuickOrder = Delivery, OnlineOrdering = Delivery, OnlineFinished = Delivery,
+        BarOrder = Bar,
     }
     /// <summary>  
     /// 点餐模式
@@ -68,7 +76,25 @@ namespace BELVANIA.Business
         SetSoldOut,
         BarMode,
         QuickMeal,
-        DINING = DineIn
+        /// <summary>
+        /// Take-out carried away (cost centre 2), beside TakeOut picked up on site (cost centre 1):
+        /// App.POS.NewSalesOrder tells the two apart.
+        /// </summary>
+        TakeAway = 7,
+        DINING = DineIn,
+        // the names the POS's screens use for the same modes
+        Dinning = DineIn, Single = DineIn, Normal = DineIn, Now = DineIn, None = DineIn, Default = DineIn, TableService = DineIn,
+        TableMode = DineIn, PickTable = DineIn, DispatchOffline = DineIn, general = DineIn, RestaurantDineIn = DineIn, HallOrder = DineIn, Reservation = DineIn,
+        TakeOutHere = TakeOut, PickUpOnSite = TakeOut, DispatchOnline = TakeOut, drive = TakeOut, List = TakeOut, Day = TakeOut, TakeOutCheckout = TakeOut,
+        HomeDelivery = Delivery, ManageDelivery = Delivery, DispatchMixed = Delivery,
+        TakeOutLeave = TakeAway, DeliveryOrder = TakeAway, DispatchDelivery = TakeAway, denna = TakeAway, TakeOutService = TakeAway, Cloud = TakeAway,
+        ISales = iSales, CheckOut = iSales, Detail = iSales, ICMStyle = iSales,
+        SoldOut = SetSoldOut, ChangeSoldOut = SetSoldOut, SoldList = SetSoldOut, OrderForOutOfStock = SetSoldOut, Counter = SetSoldOut, StoreView = SetSoldOut,
+        Take = SetSoldOut, Menu = SetSoldOut, InternetOrder = SetSoldOut, NetSale = SetSoldOut, WebOrder = SetSoldOut, QueueOrderDisplay = SetSoldOut,
+        MTermOnly = SetSoldOut, takeOut = SetSoldOut,
+        Bar = BarMode, BarTab = BarMode,
+        FastService = QuickMeal, HERE = QuickMeal, KIOSK = QuickMeal, Both = QuickMeal, HotDog = QuickMeal, Canteen = QuickMeal, OverCounter = QuickMeal,
+        KDS = QuickMeal, ChangeAyce = QuickMeal, SelfOrdering = QuickMeal
     }
     /// <summary>  
     ///  点单状态
@@ -82,7 +108,17 @@ namespace BELVANIA.Business
         PreChecked = 3,
         CheckOut = 4,
         Merged = 5,
-        PrintFinal = PreChecked, Settled = CheckOut
+        PrintFinal = PreChecked, Settled = CheckOut,
+        // the names the POS's screens use
+        None = Empty, Canceled = Empty,
+        New = Ordering, Created = Ordering, Opened = Ordering, OPEN = Ordering, Normal = Ordering, Dining = Ordering, NoSent = Ordering,
+        Running = Ordering, Reserve = Ordering, PendingPayment = Ordering,
+        Dispatched = Sent, Printed = Sent, Preparing = Sent, WaitCooking = Sent, WaitPrepare = Sent, Ready = Sent,
+        Held = Sent, Holden = Sent, Pended = Sent, Pending = Sent, Unfinished = Sent,
+        PRINT = PreChecked, Paying = PreChecked, WaitSettlement = PreChecked, PreSettled = PreChecked, UnSettled = PreChecked,
+        PartPaid = PreChecked, PaidUnfinished = PreChecked, Refund = PreChecked,
+        Closed = CheckOut, Close = CheckOut, Complete = CheckOut, Completed = CheckOut, Completeed = CheckOut, Finished = CheckOut,
+        PAID = CheckOut, Paid = CheckOut, CheckedOut = CheckOut, OrderSettled = CheckOut
     }
     /// <summary>
     /// 配置项数值类型
@@ -93,7 +129,10 @@ namespace BELVANIA.Business
         Integer = 1,
         Decimal = 2,
         Boolean = 3,
-        Normal = String
+        Normal = String,
+        // the names the POS's settings screens save with
+        Text = String, Int = Integer, _int = Integer, Number = Integer, System = Integer, TerminalConfig = Integer,
+        YesOrNo = Boolean, JustForOneTerminal = Boolean
     }
 
 
@@ -104,7 +143,8 @@ namespace BELVANIA.Business
     {
         PercentageDiscount = 0,
         FlatAmountDiscount = 1,
-        QuantityDiscount = 2
+        QuantityDiscount = 2,
+        Percent = PercentageDiscount, Amount = FlatAmountDiscount
     }
 
     /// <summary>
@@ -124,6 +164,10 @@ namespace BELVANIA.Business
         Combo = 0x8,
         InCombo = 0x10,
         Combo_Item = InCombo, ComboSelection = InCombo, ComboProduct = Combo,
+        // the names the POS's ordering screens use
+        None = 0, Product = Normal, ModifierItem = Modifier, Modifiable = WithModifier,
+        Combination = Combo, GeneralCombo = Combo, Package = Combo, FreeChoiceCombo = Combo,
+        ComboItem = InCombo, ProductInCombo = InCombo, ComboModifier = InCombo,
         // product type codes (Product.ProductTypeCodeID) the print engine compares
         Service = 3, OpenItem = 4, Weight = 5, TimeItem = 7
     }
@@ -143,7 +187,42 @@ namespace BELVANIA.Business
        // the names the console's forms ask for, as the four kinds App.HasPermission tells apart
        WRITE = Write, Modify = Write, MODIFY = Write, Edit = Write, EDIT = Write, EditPrice = Write, ReadWrite = Write, Create = Write, CREATE = Write, Add = Write,
        QUERY = Read, DELETE = Delete, Enabled = Execute,
+       // the names App.HasPermission switches on, and the POS's checks (all of them actions: Execute)
+       Readable = Read, Writable = Write, Deletable = Delete, Executable = Execute,
+       Exec = Execute, Execution = Execute, AccessAndExecute = Execute, Administer = Execute, AdvancedFunction = Execute, AllowOperate = Execute,
+       Authority = Execute, Authorized = Execute, Cover = Execute, CustomPermissionB = Execute, Customer = Execute, DenyAccess = Execute,
+       Form = Execute, Granted = Execute, Host = Execute, InputNumber = Execute, Launch = Execute, MANAGEMENT = Execute, MANUALLY = Execute,
+       Manager = Execute, ManagerOverride = Execute, Password = Execute, Process = Execute, Query = Execute, QuickMenu = Execute,
+       READWRITE = Execute, Submit = Execute, Supervisor = Execute, Update = Execute, UsePermission = Execute, User = Execute,
+       View = Execute, Visible = Execute,
    }
+
+    /// <summary>
+    /// Printer.PrinterType, as the console's printer form saves it: 0 Kitchen, 1 Check Out,
+    /// 2 Customer, 3 Confirm, 4 Kitchen Confirm. Constants, because callers compare the int property
+    /// with them directly.
+    /// </summary>
+    public static class PrinterType
+    {
+        public const int Kitchen = 0;
+        public const int CheckOut = 1;
+        public const int Customer = 2;
+        public const int Confirm = 3;
+        public const int KitchenConfirm = 4;
+        // the names the POS's screens use
+        public const int KitchenPrinter = Kitchen, KitchenBill = Kitchen, Oven = Kitchen, Bar = Kitchen;
+        public const int Receipt = CheckOut, Recipt = CheckOut, Cashier = CheckOut, CustomerCopy = Customer;
+    }
+
+    /// <summary>
+    /// TakeOut.StatusType of a take-out or delivery ticket, as FrmTakeOutList writes it: 2 printed,
+    /// 4 out for delivery; below 3 still waits for pickup confirmation.
+    /// </summary>
+    public enum OrderStatusType
+    {
+        OEprintonly = 2,
+        OEdelivered = 4
+    }
 
     /// <summary>
     /// Interface IEntityType

@@ -724,6 +724,13 @@ namespace BELVANIA.Business
                 return Dal.DeleteByConnectionstring(terminal.TerminalNumber);
             }
 
+            public bool Delete(UsedTable usedTable, Terminal terminal)
+            {
+                // Set must come first, since the delete targets the record held by Set.
+                Dal.Set = usedTable.getInfoObject();
+                return Delete(terminal);
+            }
+
             public void Clear()
             {
                 Dal.Clear();

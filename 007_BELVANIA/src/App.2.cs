@@ -851,7 +851,7 @@ namespace BELVANIA
 
                         }
                         //桌位释放和退出，不是吧桌位置为Ordered状态而不会置为Normal状态
-                        if (Flag && printOrder != null && printOrder.CostCentreID != (int)CostCentre.Quick && printOrder.CostCentreID != (int)CostCentre.TakeOut)
+                        if (Flag && printOrder != null && printOrder.CostCentreID != (int)CostCentre.Delivery && printOrder.CostCentreID != (int)CostCentre.ToGo)
                         {
                             // Quick-service and takeout orders have no table, so only dine-in
                             // orders get their table status restored.

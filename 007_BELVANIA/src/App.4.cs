@@ -519,7 +519,7 @@ namespace BELVANIA
                 CurrentProductCategory = null;
                 CurrentProduct = null;
 
-                TerminalService.Stop();
+                MultipleEngine.UDP.Stop();
             }
 
             /// <summary>

@@ -537,7 +537,7 @@ namespace BELVANIA
                         }
                         if (ret)
                         {
-                            Settlement s = MakeSettlement(SettlementTypeEnum.UnPay, salesOrder, -salesOrder.RoundAmount, -salesOrder.RoundAmount);
+                            Settlement s = MakeSettlement((int)SettlementTypeEnum.UnPay, salesOrder, -salesOrder.RoundAmount, -salesOrder.RoundAmount);
                             settlements.Add(s);
                         }
                     }

@@ -185,7 +185,7 @@ namespace BELVANIA
                         // bit, so this test is true for items without that bit. For example, if
                         // ConsoleItem were bit 4 and Type held 4|1, the OR gives 4|1 again and the
                         // test is false.
-                        if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier && (SalesOrderItemType.ConsoleItem | orderItem.Type) != orderItem.Type)
+                        if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier && (ProductType.InCombo | orderItem.Type) != orderItem.Type)
                         {
                             btnDiscountItem.Enabled = true;
                             btnItemRepeat.Enabled = true;
@@ -202,7 +202,7 @@ namespace BELVANIA
                             btnDeleteItem.Enabled = false;
                             this.btnOption.Enabled = false;
                             this.btnItemMarkSent.Enabled = false;
-                            if ((SalesOrderItemType.ConsoleItem | orderItem.Type) != orderItem.Type && !orderItem.FlagIsModifier)
+                            if ((ProductType.InCombo | orderItem.Type) != orderItem.Type && !orderItem.FlagIsModifier)
                             {
                                 btnDeleteItem.Enabled = true;
                                 btnItemReprint.Enabled = true;
@@ -226,7 +226,7 @@ namespace BELVANIA
                                 // 0 means the next click holds it.
                                 btnHold.Tag = orderItem.Hold == true ? 1 : 0;
                                 btnHold.Text = orderItem.Hold == true ? Language.Get("UnHoldItem", "UnHold Item") : Language.Get("HoldItem", "Hold Item");
-                                if ((SalesOrderItemType.ConsoleItem | orderItem.Type) != orderItem.Type)
+                                if ((ProductType.InCombo | orderItem.Type) != orderItem.Type)
                                 {
                                     btnDeleteItem.Enabled = true;
                                     btnRecipes.Enabled = true;
@@ -278,7 +278,7 @@ namespace BELVANIA
                             btnModifier.Enabled = false;
                         }
 
-                        if ((SalesOrderItemType.ConsoleItem | orderItem.Type) != orderItem.Type && !orderItem.FlagIsModifier)
+                        if ((ProductType.InCombo | orderItem.Type) != orderItem.Type && !orderItem.FlagIsModifier)
                         {
                             btnEditItemQty.Enabled = true;
                         }

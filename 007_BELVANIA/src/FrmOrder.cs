@@ -921,12 +921,12 @@ namespace BELVANIA
 
                 // Two entries are written: this one under order two's SalesOrderID, the next under
                 // order one's.
-                AuditLog.AuditLog aLog = new AuditLog.AuditLog(AuditCategoryType.AlterTableCode,
+                AuditLog.AuditLog aLog = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MoveTable,
                      App.CurrentUser.Id, Language.Get("MergeTable", "Merge Table"), _OrderTwo.SalesOrderID, Guid.Empty, 0);
                 // Each side is written as terminal.tableName(tableID).salesOrderID, with {6} and
                 // {7} filled by the table names.
                 aLog.SaveAuditLog(string.Format("移台 {0}.{6}({1}).{2} 到 {3}.{7}({4}).{5} ", _OrderOne.TerminalNumber, _OrderOne.TableID, _OrderOne.SalesOrderID, _OrderTwo.TerminalNumber, _OrderTwo.TableID, _OrderTwo.SalesOrderID, tableFrom.Name, tableTo.Name));
-                aLog = new AuditLog.AuditLog(AuditCategoryType.MergeTable,
+                aLog = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MergeTable,
                     App.CurrentUser.Id, Language.Get("MergeTable", "Merge Table"), _OrderOne.SalesOrderID, Guid.Empty, 0);
                 aLog.SaveAuditLog(string.Format("移台# {0} ", _OrderTwo.SalesOrderID));
 

@@ -137,7 +137,7 @@ namespace BELVANIA
                 int ret = 0;
                 // Uses the first order terminal that returns the order. If none does, ret stays 0
                 // and the order field ends up null.
-                List<string> terms = App.POS.GetTerminalNumbers(TerminalState.ORDER);
+                List<string> terms = App.POS.GetTerminalNumbers(6);
                 foreach (string term in terms)
                 {
                     order = new SalesOrder().GetSalesOrderAndDetailsByID(term, OrderId);
@@ -207,7 +207,7 @@ namespace BELVANIA
                     case 1:
                         # region 操作日志记录
                         // ManageUser is non-null here, since CheckPermission returned true.
-                        AuditLog.AuditLog frm = new BELVANIA.AuditLog.AuditLog(AuditLog.AuditLogType.ReopenCheck, Program.FrmMain.ManageUser.Id, order.ShortID, order.Id, Guid.Empty, order.TotalAmount);
+                        AuditLog.AuditLog frm = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ReopenCheck, Program.FrmMain.ManageUser.Id, order.ShortID, order.Id, Guid.Empty, order.TotalAmount);
                         frm.ShowDialog();
                         frm.Dispose();
                         // Every action button has DialogResult Cancel, so the dialog closes on any
@@ -266,7 +266,7 @@ namespace BELVANIA
                 // when the order has no terminal or names the console.
                 if (order.TerminalNumber == string.Empty || order.TerminalNumber.Length < 1 || order.TerminalNumber == App.ConsoleTerminal.TerminalNumber)
                 {
-                    List<string> terms = App.POS.GetTerminalNumbers(TerminalState.ORDER);
+                    List<string> terms = App.POS.GetTerminalNumbers(6);
                     foreach (string term in terms)
                     {
                         SalesOrder so = new SalesOrder().GetSalesOrderNonDetailsByID(term, order.Id);
@@ -316,7 +316,7 @@ namespace BELVANIA
                     order.OrderStartDateTime.ToString("yyyy-MM-dd"));
 
                     App.CurrentHandleSalesOrder = order;
-                    BELVANIA.AuditLog.AuditLog auditLog = new BELVANIA.AuditLog.AuditLog(AuditLog.AuditLogType.UndoCancelOrder, Program.FrmMain.ManageUser.Id, order.ShortID, order.Id, Guid.Empty, order.TotalAmount);
+                    BELVANIA.AuditLog.AuditLog auditLog = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.UndoCancelOrder, Program.FrmMain.ManageUser.Id, order.ShortID, order.Id, Guid.Empty, order.TotalAmount);
                     auditLog.ShowDialog();
                     auditLog.Dispose();
                     DialogResult = DialogResult.OK;

@@ -770,7 +770,7 @@ namespace BELVANIA
                     var _CustomerID = Guid.Empty;
                     var _People = 0;
                     var OrderID = new SalesOrder().GetIdByCodeId(ref _CustomerID, ref _People, CurrentTable.Id,
-                        ref _Tables, GetTerminalNumbers(DispatchMode.Reservation));
+                        ref _Tables, GetTerminalNumbers((int)DispatchMode.Reservation));
                     if (_Tables.Count > 0 && _Tables.Contains(CurrentTable.Id))
                     {
                         _Tables.Remove(CurrentTable.Id);

@@ -290,7 +290,7 @@ namespace BELVANIA
                         // (ComboItem | Type) != Type holds only when Type lacks the ComboItem bit.
                         // If the bit is already set, OR-ing it in leaves Type unchanged and the
                         // test is false. Combo parts, like modifiers, get no item discount.
-                        if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier && ((Business.SalesOrderItemType.ComboItem | orderItem.Type) != orderItem.Type))
+                        if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier && ((BELVANIA.Business.ProductType.InCombo | orderItem.Type) != orderItem.Type))
                             btnDiscountItem.Enabled = true;
                         else
                             btnDiscountItem.Enabled = false;
@@ -314,7 +314,7 @@ namespace BELVANIA
                                 // Tag 1 means the selected item is held, so a click releases it;
                                 // Tag 0 means a click holds it. btnHold_Click reads this Tag.
                                 btnHold.Tag = orderItem.Hold ? 1 : 0;
-                                if ((Business.SalesOrderItemType.ComboItem | orderItem.Type) != orderItem.Type)
+                                if ((BELVANIA.Business.ProductType.InCombo | orderItem.Type) != orderItem.Type)
                                 {
                                     btnDeleteItem.Enabled = true;
                                     btnToGo.Enabled = true;
@@ -332,7 +332,7 @@ namespace BELVANIA
                                 btnToGo.Enabled = false;
                             }
                         }
-                        if ((Business.SalesOrderItemType.ComboItem | orderItem.Type) != orderItem.Type && !orderItem.FlagIsModifier)
+                        if ((BELVANIA.Business.ProductType.InCombo | orderItem.Type) != orderItem.Type && !orderItem.FlagIsModifier)
                             btnEditItemQty.Enabled = true;
                         else
                             btnEditItemQty.Enabled = false;
@@ -593,14 +593,14 @@ namespace BELVANIA
 
                     // 修改订单状态为canceled
                     App.POS _pos = new App.POS();
-                    _pos.SalesOrderDelete(CurrentSalesOrder, u.Id, (int)BELVANIA.Business.AuditType.Cancel, "Cancel Order");
+                    _pos.SalesOrderDelete(CurrentSalesOrder, u.Id, BELVANIA.AuditLog.AuditLogType.CancelOrder, "Cancel Order");
 
                     if (App.AuditlogEnabled)
                     {
                         // The audit dialog is shown only when an authorising user was required.
                         if (needDelOperationAuth) //power user auth
                         {
-                            AuditLog.AuditLog audit = new AuditLog.AuditLog((int)BELVANIA.Business.AuditType.Cancel, u.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
+                            AuditLog.AuditLog audit = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, u.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
                             audit.ShowDialog();
                             audit.Dispose();
                         }
@@ -833,7 +833,7 @@ namespace BELVANIA
             Business.SalesOrderItem item = App.POS.CurrentSelectedOrderDetailItem;
             if (item != null)
             {
-                if ((Business.SalesOrderItemType.ComboItem | item.Type) == item.Type)
+                if ((BELVANIA.Business.ProductType.InCombo | item.Type) == item.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
                 }
@@ -887,7 +887,7 @@ namespace BELVANIA
             {
                 // Combo parts and modifiers cannot be marked on their own. Marking needs no
                 // confirmation; removing the mark does.
-                if ((Business.SalesOrderItemType.ComboItem | item.Type) == item.Type)
+                if ((BELVANIA.Business.ProductType.InCombo | item.Type) == item.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboPleaseReselectAnItem", Properties.Resources.TheSelectedItemIsBelongToAComboPleaseReselectAnItem));
                 }

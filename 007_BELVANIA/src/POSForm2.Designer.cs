@@ -348,7 +348,7 @@ namespace BELVANIA
         ""};
             this.btnOrderTips.Size = new System.Drawing.Size(122, 40);
             this.btnOrderTips.TabIndex = 87;
-            this.btnOrderTips.Click += new System.EventHandler(this.btnOrderQty_Click);
+            this.btnOrderTips.Click += new System.EventHandler(this.btnOrderTips_Click);
             // 
             // btnAdd
             // 
@@ -647,7 +647,7 @@ namespace BELVANIA
         ""};
             this.btnModifier.Size = new System.Drawing.Size(55, 19);
             this.btnModifier.TabIndex = 75;
-            this.btnModifier.Click += new System.EventHandler(this.btnModifier_Click);
+            this.btnModifier.Click += new System.EventHandler(this.btnMidifier_Click);
             // 
             // btnDeleteItem
             // 
@@ -738,7 +738,7 @@ namespace BELVANIA
         ""};
             this.myCommandButtonNET1.Size = new System.Drawing.Size(82, 52);
             this.myCommandButtonNET1.TabIndex = 69;
-            this.myCommandButtonNET1.Click += new System.EventHandler(this.btnPaidOrder_Click);
+            this.myCommandButtonNET1.Click += new System.EventHandler(this.btnPay_Click);
             // 
             // gbOrder
             // 

@@ -531,7 +531,7 @@ namespace BELVANIA
             {
                 // ORing in the Combo bit leaves Type unchanged only when that bit is already set.
                 // This tests for combo items.
-                if ((selectedOrderItem.Type | SalesOrderItemType.Combo) == selectedOrderItem.Type)
+                if ((selectedOrderItem.Type | ProductType.InCombo) == selectedOrderItem.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", BELVANIA.Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
                 }
@@ -588,7 +588,7 @@ namespace BELVANIA
             SalesOrderItem selectedOrderItem = App.POS.CurrentSelectedOrderDetailItem;
             if (selectedOrderItem != null)
             {
-                if ((selectedOrderItem.Type | SalesOrderItemType.Combo) == selectedOrderItem.Type)
+                if ((selectedOrderItem.Type | ProductType.InCombo) == selectedOrderItem.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboPleaseReselectAnItem", BELVANIA.Properties.Resources.TheSelectedItemIsBelongToAComboPleaseReselectAnItem));
                 }

@@ -275,7 +275,7 @@ namespace BELVANIA
                     }
 
                     //Delete db history data
-                    BELVANIA.Business.Terminal.POS posTerminal = new BELVANIA.Business.Terminal.POS();
+                    BELVANIA.App.POS posTerminal = new BELVANIA.App.POS();
                     posTerminal.SalesOrderDelete(CurrentSalesOrder, CurrentUser.Id, 2, "Cancel Order");
 
                     //Record Audit log
@@ -563,7 +563,7 @@ namespace BELVANIA
             {
                 // True only when the ComboDetails flag is set on the item type, i.e. the item is
                 // part of a combo.
-                if ((soi.Type | SalesOrderItem.ItemType.ComboDetails) == soi.Type)
+                if ((soi.Type | ProductType.InCombo) == soi.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
                 }
@@ -621,7 +621,7 @@ namespace BELVANIA
             {
                 // Combo parts and modifiers cannot be marked take-out on their own; the mark
                 // follows the parent item.
-                if ((CollectionItem.Type | SalesOrderItem.ItemType.ComboDetails) == CollectionItem.Type)
+                if ((CollectionItem.Type | ProductType.InCombo) == CollectionItem.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboPleaseReselectAnItem", Properties.Resources.TheSelectedItemIsBelongToAComboPleaseReselectAnItem));
                 }

@@ -514,7 +514,7 @@ namespace BELVANIA
                         // The bitwise test is true only when Type does not already carry the Combo
                         // bit. If the Combo bit is set, OR-ing it in changes nothing, the values
                         // match, and the item is treated as a combo. The same test recurs below.
-                        if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier && (orderItem.Type | BELVANIA.Business.ProductItemType.Combo) != orderItem.Type)
+                        if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier && (orderItem.Type | BELVANIA.Business.ProductType.InCombo) != orderItem.Type)
                         {
                             // Discount and repeat need a discount-allowed product that is neither
                             // a modifier nor a combo.
@@ -536,7 +536,7 @@ namespace BELVANIA
                             btnToGo.Enabled = false;
                             btnOption.Enabled = false;
                             btnItemMarkSent.Enabled = false;
-                            if ((orderItem.Type | ProductItemType.Combo) != orderItem.Type && !orderItem.FlagIsModifier)
+                            if ((orderItem.Type | ProductType.InCombo) != orderItem.Type && !orderItem.FlagIsModifier)
                             {
                                 btnDeleteItem.Enabled = true;
                                 btnItemReprint.Enabled = true;
@@ -563,7 +563,7 @@ namespace BELVANIA
                                 // next to the matching button text.
                                 btnHold.Tag = orderItem.Hold ? 1 : 0;
                                 btnHold.Text = orderItem.Hold ? Language.Get("UnHoldItem", "UnHold Item") : Language.Get("HoldItem", "Hold Item");
-                                if ((orderItem.Type | ProductItemType.Combo) != orderItem.Type)
+                                if ((orderItem.Type | ProductType.InCombo) != orderItem.Type)
                                 {
                                     btnDeleteItem.Enabled = true;
                                     btnToGo.Enabled = true;
@@ -619,7 +619,7 @@ namespace BELVANIA
 
                         // Quantity editing is for items that are neither combos nor modifiers. Add
                         // and btnNuims also require the item to be unsent.
-                        if ((orderItem.Type | ProductItemType.Combo) != orderItem.Type && !orderItem.FlagIsModifier)
+                        if ((orderItem.Type | ProductType.InCombo) != orderItem.Type && !orderItem.FlagIsModifier)
                         {
                             btnEditItemQty.Enabled = true;
                             if (!orderItem.FlagSentToKitchen)

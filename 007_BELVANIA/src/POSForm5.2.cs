@@ -482,7 +482,7 @@ namespace BELVANIA
 			{
 				// True when the ComboSelection bit is set in Type, whatever other bits are
 				// present.
-				if ((orderItem.Type | SalesOrderItemType.ComboSelection) == orderItem.Type)
+				if ((orderItem.Type | ProductType.InCombo) == orderItem.Type)
 				{
 					App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
 				}

@@ -143,7 +143,7 @@ namespace BELVANIA
 
         public void ShowCustomer()
         {
-            String name = Commonality.Language.Get("Customer", "Customer");
+            String name = Language.Get("Customer", "Customer");
             Int32 qty = App.CustomerQuantity;
             if (CurrentSalesOrder != null)
             {

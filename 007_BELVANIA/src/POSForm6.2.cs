@@ -163,7 +163,7 @@ namespace BELVANIA
 					App.POS p = new App.POS();
 					p.SalesOrderDelete(CurrentSalesOrder, lvuser.Id, 2, "Cancel Order");
 					if (App.AuditlogEnabled & OrderHasBeenSaved) {
-						AuditLog.AuditLog audit = new AuditLog.AuditLog(AuditType.Cancel, lvuser.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, new Guid(), CurrentSalesOrder.ShowTotalReceived);
+						AuditLog.AuditLog audit = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, lvuser.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, new Guid(), CurrentSalesOrder.ShowTotalReceived);
 						audit.ShowDialog();
 						audit.Dispose();
 					}
@@ -404,7 +404,7 @@ namespace BELVANIA
 			if (item != null) {
 				// Combo selections and modifiers never take a manual discount, and the product
 				// itself must allow discounts.
-				if ((item.Type & SalesOrderItemType.Combo) == SalesOrderItemType.Combo) {
+				if ((item.Type & ProductType.InCombo) == ProductType.InCombo) {
 					App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
 				} else if (item.FlagIsModifier) {
 					App.POSInfo(Language.Get("TheSelectedItemIsAModifierAndManualDiscountCanTBeAppliedOnIt", Properties.Resources.TheSelectedItemIsAModifierAndManualDiscountCanTBeAppliedOnIt));
@@ -446,7 +446,7 @@ namespace BELVANIA
 		private void btnToGo_Click(object sender, EventArgs e) {
 			SalesOrderItem item = App.POS.CurrentSelectedOrderDetailItem;
 			if (item != null) {
-				if ((item.Type & SalesOrderItemType.Combo) == SalesOrderItemType.Combo) {
+				if ((item.Type & ProductType.InCombo) == ProductType.InCombo) {
 					App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboPleaseReselectAnItem", Properties.Resources.TheSelectedItemIsBelongToAComboPleaseReselectAnItem));
 				} else if (item.FlagIsModifier) {
 					App.POSInfo(Language.Get("TheSelectedItemIsAModifierPleaseReselectAnItem", Properties.Resources.TheSelectedItemIsAModifierPleaseReselectAnItem));

@@ -538,7 +538,7 @@ namespace BELVANIA
 
                         lblOrderTime.Text = string.Format("{0} :   {1}    {2}    {3}   {4}", orderItem.ProductName, orderItem.OrderTime.ToLongTimeString(),user,server,sendTime);
                         if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier
-                            && ((orderItem.Type | SalesOrderItemStatus.BeDeleted) != orderItem.Type))
+                            && ((orderItem.Type | ProductType.InCombo) != orderItem.Type))
                         {
                             btnDiscountItem.Enabled = true;
                             btnItemRepeat.Enabled = true;
@@ -558,7 +558,7 @@ namespace BELVANIA
                             btnItemMarkSent.Enabled = false;
                             // After sending, deleted items and modifiers can be neither deleted
                             // nor reprinted.
-                            if ((orderItem.Type | SalesOrderItemStatus.BeDeleted) != orderItem.Type && !orderItem.FlagIsModifier)
+                            if ((orderItem.Type | ProductType.InCombo) != orderItem.Type && !orderItem.FlagIsModifier)
                             {
                                 btnDeleteItem.Enabled = true;
                                 btnItemReprint.Enabled = true;
@@ -584,7 +584,7 @@ namespace BELVANIA
                                 // Tag keeps the item's hold state as 1 or 0 next to the matching
                                 // button text.
                                 btnHold.Text = orderItem.Hold ? Language.Get("UnHoldItem", "UnHold Item") : Language.Get("HoldItem", "Hold Item");
-                                if ((orderItem.Type | SalesOrderItemStatus.BeDeleted) != orderItem.Type)
+                                if ((orderItem.Type | ProductType.InCombo) != orderItem.Type)
                                 {
                                     btnDeleteItem.Enabled = true;
                                     btnToGo.Enabled = true;
@@ -631,7 +631,7 @@ namespace BELVANIA
                             btnModifier.Enabled = false;
                         }
 
-                        if ((orderItem.Type | SalesOrderItemStatus.BeDeleted) != orderItem.Type && !orderItem.FlagIsModifier)
+                        if ((orderItem.Type | ProductType.InCombo) != orderItem.Type && !orderItem.FlagIsModifier)
                         {
                             btnEditItemQty.Enabled = true;
                             if (!orderItem.FlagSentToKitchen)

@@ -667,11 +667,11 @@ namespace BELVANIA
 
             // Slots per page: rows × per row, e.g. 3 × 3 = 9.
             int CPrRowCount = CateRowCount * BtnAll;//每页菜单数
-            int cPtLeft = 0, cPtTop = 0, site = 1, one = 0;
+            int cPtLeft = 0, cPtTop = 0, site = 1, cnt = 0;
 
 
             pnlCategoryList.Controls.Clear();
-            while (one < CPrRowCount)
+            while (cnt < CPrRowCount)
             {
                 Forms.Controls.UserControlObj CategoryBtn = new Forms.Controls.UserControlObj();
                 CategoryBtn.Name = "btnCategory";
@@ -693,7 +693,7 @@ namespace BELVANIA
                     cPtTop += (BtnHeight1 + space);
                     site = 1;
                 }
-                one++;
+                cnt++;
             }
 
             //绑定翻页按钮
@@ -741,11 +741,11 @@ namespace BELVANIA
             CPrRowCount = CateRowCount * BtnAll;//每页菜单数
             cPtLeft = 0;
             cPtTop = 0;
-            one = 0;
+            cnt = 0;
             site = 1;
 
             pnlProductList.Controls.Clear();
-            while (one < CPrRowCount)
+            while (cnt < CPrRowCount)
             {
                 Forms.Controls.UserControlObj product = new Forms.Controls.UserControlObj();
                 product.Name = "btnProduct";
@@ -762,7 +762,7 @@ namespace BELVANIA
                     cPtTop += (BtnHeight1 + space);
                     site = 1;
                 }
-                one++;
+                cnt++;
             }
 
             //绑定翻页按钮
@@ -2307,7 +2307,7 @@ namespace BELVANIA
                             _CurrentSalesOrder.ManageUser = user;
                             if (App.AuditlogEnabled & HasSent)
                             {
-                                AuditLog.AuditLog auidtLog = new AuditLog.AuditLog((int)AuditLogType.CancelOrder, user.Id, _CurrentSalesOrder.ShortID, _CurrentSalesOrder.Id, Guid.Empty, _CurrentSalesOrder.ShowTotalReceived);
+                                AuditLog.AuditLog auidtLog = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, user.Id, _CurrentSalesOrder.ShortID, _CurrentSalesOrder.Id, Guid.Empty, _CurrentSalesOrder.ShowTotalReceived);
                                 auidtLog.ShowDialog();
                                 // The order note is overwritten with the cancellation text
                                 // followed by the audit comment.
@@ -2319,7 +2319,7 @@ namespace BELVANIA
                             new Instruction.Order().Update(_CurrentSalesOrder);
 
                             App.POS pos = new App.POS();
-                            pos.SalesOrderDelete(_CurrentSalesOrder, user.Id, (int)AuditLogType.CancelOrder, "Cancel Order");
+                            pos.SalesOrderDelete(_CurrentSalesOrder, user.Id, BELVANIA.AuditLog.AuditLogType.CancelOrder, "Cancel Order");
                         }
                         // The field is nulled before ExitPos, so on success ExitPos receives null.
                         // If an exception is thrown before this point, the catch block still holds

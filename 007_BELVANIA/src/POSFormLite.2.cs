@@ -514,7 +514,7 @@ namespace BELVANIA
             {
                 // Tests whether the ComboSelection bit is set in Type. Combo components and
                 // modifiers are rejected, so discounts and take-out marks go on the parent item.
-                if ((item.Type | Business.ItemType.ComboSelection) == item.Type)
+                if ((item.Type | BELVANIA.Business.ProductType.InCombo) == item.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
                     return;
@@ -572,7 +572,7 @@ namespace BELVANIA
             BELVANIA.Business.SalesOrderItem item = App.POS.CurrentSelectedOrderDetailItem;
             if (item != null)
             {
-                if ((item.Type | Business.ItemType.ComboSelection) == item.Type)
+                if ((item.Type | BELVANIA.Business.ProductType.InCombo) == item.Type)
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboPleaseReselectAnItem", Properties.Resources.TheSelectedItemIsBelongToAComboPleaseReselectAnItem));
                     return;

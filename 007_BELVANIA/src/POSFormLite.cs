@@ -593,7 +593,7 @@ namespace BELVANIA
                         // Vouchers and modifiers can never be discounted or repeated.
                         if (orderItem.RelatedProduct.FlagDiscountAllowed &&
                             orderItem.FlagIsModifier == false &&
-                            ((orderItem.Type | SalesOrderItemType.Voucher) != orderItem.Type))
+                            ((orderItem.Type | ProductType.InCombo) != orderItem.Type))
                         {
                             btnDiscountItem.Enabled = true;
                             btnItemRepeat.Enabled = true;
@@ -615,7 +615,7 @@ namespace BELVANIA
                             btnToGo.Enabled = false;
                             btnOption.Enabled = false;
                             btnItemMarkSent.Enabled = false;
-                            if (((orderItem.Type | SalesOrderItemType.Voucher) != orderItem.Type) && (orderItem.FlagIsModifier == false))
+                            if (((orderItem.Type | ProductType.InCombo) != orderItem.Type) && (orderItem.FlagIsModifier == false))
                             {
                                 btnDeleteItem.Enabled = true;
                                 btnItemReprint.Enabled = true;
@@ -639,7 +639,7 @@ namespace BELVANIA
                                 // offers UnHold.
                                 btnHold.Tag = orderItem.Hold == true ? 1 : 0;
                                 btnHold.Text = orderItem.Hold == true ? Language.Get("UnHoldItem", "UnHold Item") : Language.Get("HoldItem", "Hold Item");
-                                if ((orderItem.Type | SalesOrderItemType.Voucher) != orderItem.Type)
+                                if ((orderItem.Type | ProductType.InCombo) != orderItem.Type)
                                 {
                                     btnDeleteItem.Enabled = true;
                                     btnToGo.Enabled = true;
@@ -692,7 +692,7 @@ namespace BELVANIA
                             btnModifier.Enabled = false;
                         }
 
-                        if ((orderItem.Type | SalesOrderItemType.Voucher) != orderItem.Type)
+                        if ((orderItem.Type | ProductType.InCombo) != orderItem.Type)
                         {
                             if (orderItem.FlagIsModifier == false)
                             {

@@ -105,7 +105,7 @@ namespace BELVANIA
         #region Private methods
         private void GetCustomers()
         {
-            int[] termNums = App.POS.GetTerminalNumbers(TerminalType.All);
+            List<string> termNums = App.POS.GetTerminalNumbers((int)TerminalType.All);
             Reservation.Business.Business.GetCustomers(termNums);
         }
 
@@ -312,7 +312,7 @@ namespace BELVANIA
                 {
                     try
                     {
-                        _netSalesOrder.SendToKitchen(App.POS.GetTerminalNumbers(TerminalType.ConsoleTerminal));
+                        _netSalesOrder.SendToKitchen(App.POS.GetTerminalNumbers((int)TerminalType.ConsoleTerminal));
                     }
                     catch (Exception ex)
                     {
@@ -524,22 +524,22 @@ namespace BELVANIA
         {
             foreach (Guid id in Reservation.Data.Customers.Keys)
             {
-                if (firstname.Length > 0 && ((Customer)Reservation.Data.Customers[id]).FirstName.Length > 0 && !((Customer)Reservation.Data.Customers[id]).FirstName.Equals(firstname, StringComparison.CurrentCultureIgnoreCase))
+                if (firstname.Length > 0 && (Reservation.Data.Customers[id]).FirstName.Length > 0 && !(Reservation.Data.Customers[id]).FirstName.Equals(firstname, StringComparison.CurrentCultureIgnoreCase))
                 {
                     continue;
                 }
 
-                if (lastname.Length > 0 && ((Customer)Reservation.Data.Customers[id]).LastName.Length > 0 && !((Customer)Reservation.Data.Customers[id]).LastName.Equals(lastname, StringComparison.CurrentCultureIgnoreCase))
+                if (lastname.Length > 0 && (Reservation.Data.Customers[id]).LastName.Length > 0 && !(Reservation.Data.Customers[id]).LastName.Equals(lastname, StringComparison.CurrentCultureIgnoreCase))
                 {
                     continue;
                 }
 
-                if (phone.Length > 0 && ((Customer)Reservation.Data.Customers[id]).Phone.Length > 0 && !((Customer)Reservation.Data.Customers[id]).Phone.Equals(phone, StringComparison.CurrentCultureIgnoreCase))
+                if (phone.Length > 0 && (Reservation.Data.Customers[id]).Phone.Length > 0 && !(Reservation.Data.Customers[id]).Phone.Equals(phone, StringComparison.CurrentCultureIgnoreCase))
                 {
                     continue;
                 }
 
-                Reservation.Data.CurrentCustomer = ((Customer)Reservation.Data.Customers[id]);
+                Reservation.Data.CurrentCustomer = (Reservation.Data.Customers[id]);
                 return true;
             }
             return false;
@@ -612,7 +612,7 @@ namespace BELVANIA
             try
             {
                 // A failure here is only logged, and the printed tickets are not undone.
-                _netSalesOrder.SendToKitchen(App.POS.GetTerminalNumbers(TerminalType.ConsoleTerminal));
+                _netSalesOrder.SendToKitchen(App.POS.GetTerminalNumbers((int)TerminalType.ConsoleTerminal));
 
                 App.AppPos.SalesOrderSave(this.CurrentSalesOrder);
             }
@@ -633,7 +633,7 @@ namespace BELVANIA
             {
                 // Dispatch runs after printing. If it fails, the failure is only logged and the
                 // grid is still refreshed.
-                _netSalesOrder.Dispatch(App.POS.GetTerminalNumbers(TerminalType.ConsoleTerminal));
+                _netSalesOrder.Dispatch(App.POS.GetTerminalNumbers((int)TerminalType.ConsoleTerminal));
             }
             catch (Exception ex)
             {
@@ -665,7 +665,7 @@ namespace BELVANIA
             {
                 try
                 {
-                    _netSalesOrder.Settle(App.POS.GetTerminalNumbers(TerminalType.ConsoleTerminal));
+                    _netSalesOrder.Settle(App.POS.GetTerminalNumbers((int)TerminalType.ConsoleTerminal));
                 }
                 catch (Exception ex)
                 {
@@ -696,7 +696,7 @@ namespace BELVANIA
                         {
                             try
                             {
-                                _netSalesOrder.Settle(App.POS.GetTerminalNumbers(TerminalType.ConsoleTerminal));
+                                _netSalesOrder.Settle(App.POS.GetTerminalNumbers((int)TerminalType.ConsoleTerminal));
                             }
                             catch (Exception ex)
                             {

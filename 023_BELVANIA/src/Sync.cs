@@ -111,7 +111,7 @@ namespace BELVANIA.Business
                 if (ds.Tables.Count == 0) return "Fail.";
                 ds.Tables[0].TableName = TableName;
                 if (ds.Tables[0].Rows.Count == 0) return "OK 0";
-                Velrebex.Server server = new Velrebex.Server(store, new Register());
+                Velrebex.Server server = new Velrebex.Server(store, new GiftCardService.Register());
                 Dictionary<string, int> result = server.SyncTableToServer(ds);
                 return result.ContainsKey(TableName) ? "OK " + result[TableName] : "Fail.";
             }

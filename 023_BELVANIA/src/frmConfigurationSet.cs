@@ -245,7 +245,7 @@ namespace BELVANIA
             Business.Sync bllS = new Business.Sync();
             Business.Terminal curTerminal = Business.Terminal.GetConsoleTerminal();
             System.Data.DataTable SearchColumn = BELVANIA.Data.SynchronizationDAL.GetAllColumns(curTerminal.TerminalNumber);
-            Dictionary<Data.TerminalInfo, DataTable> IMColumns = bllS.IMColumns(out ParameterName);
+            Dictionary<Data.TerminalInfo, DataTable> IMColumns = bllS.IMColumns(ref ParameterName);
             // This result replaces the name returned by IMColumns and is what the user sees.
             ParameterName = bllS.Synchronize("Configuration", "ConfigItem", SearchColumn, IMColumns);
             MessageBox.Show(ParameterName);

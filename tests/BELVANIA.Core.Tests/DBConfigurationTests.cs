@@ -34,7 +34,7 @@ namespace BELVANIA.Core.Tests
             Directory.CreateDirectory(dir);
             string valid = "Data Source=127.0.0.1," + Port + ";Database=IntelliConsole;Uid=sa;Pwd=x";
             string error = null;
-            bool submitted = false, busy = false;
+            bool submitted = false;
             DateTime deadline = DateTime.Now.AddSeconds(60);
 
             Timer driver = new Timer { Interval = 200 };
@@ -49,22 +49,21 @@ namespace BELVANIA.Core.Tests
                         return;
                     }
                 }
-                if (busy || submitted)
+                if (submitted)
                     return;
                 foreach (Form form in Application.OpenForms)
                 {
                     DBConfiguration dialog = form as DBConfiguration;
                     if (dialog == null || !dialog.Visible || Find<Label>(dialog, "lblErrMsg").Text.Length == 0)
                         continue;
-                    busy = true;
                     error = Find<Label>(dialog, "lblErrMsg").Text;
                     Find<TextBox>(dialog, "txtServerName").Text = "127.0.0.1," + Port;
                     Find<TextBox>(dialog, "txtDatabaseName").Text = "IntelliConsole";
                     Find<TextBox>(dialog, "txtLoginName").Text = "sa";
                     Find<TextBox>(dialog, "txtLoginPwd").Text = "x";
                     submitted = true;
-                    Find<Button>(dialog, "btnOK").PerformClick();
-                    busy = false;
+                    // clicked after this tick returns, so the timer goes on ticking in the dialog's message box
+                    dialog.BeginInvoke((MethodInvoker)Find<Button>(dialog, "btnOK").PerformClick);
                     return;
                 }
             };

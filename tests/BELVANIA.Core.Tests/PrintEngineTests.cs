@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
 using BELVANIA.Data;
@@ -110,7 +111,7 @@ namespace BELVANIA.Core.Tests
         public void KitchenTicketFromTheSpoolComesOutOfThePrinter()
         {
             string name = "Kitchen" + DateTime.Now.Ticks % 100000;
-            PrinterMapping kitchen = MapPrinter(name, 1);
+            PrinterMapping kitchen = MapPrinter(name, 0);
             Assert.NotNull(kitchen);
             Assert.Equal(Queue, kitchen.PhysicalPrinter);
             BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
@@ -177,6 +178,60 @@ namespace BELVANIA.Core.Tests
                 " ATTR keyword which-jobs all\n ATTR keyword requested-attributes job-name\n DISPLAY job-name\n}\n");
             string jobs = Run("ipptool", "-c ipp://%2Frun%2Fcups%2Fcups.sock/printers/" + Queue + " \"" + test + "\"");
             Assert.Contains("CashDrawer " + order.Id, jobs);
+        }
+
+        [Fact]
+        public void PrintJobScreenListsTheSpoolAndDeletesAJob()
+        {
+            PrinterMapping kitchen = MapPrinter("Bar" + DateTime.Now.Ticks % 100000, 0);
+            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
+            engine.SetPrinters(new List<PrinterMapping> { kitchen }, new BELVANIA.Business.GiftCardService.Register());
+            SalesOrder order = Order("Tea", 3m);
+            engine.PrintToKitchen(order, kitchen, "1");
+            SqlConnection conn = Pool.Get();
+            int id;
+            try
+            {
+                id = Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text,
+                    "SELECT [PrintReceiptID] FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @SalesOrderID", new SqlParameter("@SalesOrderID", order.Id)));
+            }
+            finally
+            {
+                Pool.Close(conn);
+            }
+
+            using (FrmPrintJob screen = new FrmPrintJob(engine, new List<PrinterMapping> { kitchen }))
+            {
+                screen.Show();
+                DataGridView grid = (DataGridView)screen.Controls.Find("dataGridViewPrintJob", true)[0];
+                DataGridViewRow row = null;
+                // the screen's timer reads the spool every half second
+                for (int i = 0; i < 100 && row == null; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(100);
+                    row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == id);
+                }
+                Assert.NotNull(row);
+                Assert.Contains("Tea", string.Join(" ", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value))));
+
+                // select the job, as a click on the grid does, and delete it
+                grid.CurrentCell = row.Cells[0];
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                ((Button)screen.Controls.Find("Delete", true)[0]).PerformClick();
+                screen.Close();
+            }
+
+            conn = Pool.Get();
+            try
+            {
+                Assert.Equal(4, Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text,
+                    "SELECT [Status] FROM [dbo].[PrintReceipts] WHERE [PrintReceiptID] = @ID", new SqlParameter("@ID", id))));
+            }
+            finally
+            {
+                Pool.Close(conn);
+            }
         }
     }
 }

@@ -156,6 +156,39 @@ namespace BELVANIA.Business.GiftCard
             return 0;
         }
         /// <summary>
+        /// Adds Times uses of a product to the card, with the name, unit and price the caller shows
+        /// (a product already on the card gets the uses added). Returns the count reported by
+        /// Execute, or 0 on a missing connection or an exception.
+        /// </summary>
+        public static int SetGiftCardItems(string CardNumber, string ProductName, string UnitName, int ProductID, int Price, int Times)
+        {
+            try
+            {
+                SqlConnection conn = ConnectionPool.ConnectionPool.Get(ConnectionPool.ConnectionPool.ConsoleTerminalNumner, "GiftCard.SetGiftCardItems");
+                if (conn != null)
+                {
+                    SqlServer db = new SqlServer();
+                    db.Connection = conn;
+                    db.CmdText = "IF EXISTS (SELECT * FROM [dbo].[GiftCardProducts] WHERE [CardNumber]=@CardNumber AND [ProductID]=@ProductID) "
+                        + "UPDATE [dbo].[GiftCardProducts] SET [Times]=ISNULL([Times],0)+@Times,[TimesTotal]=ISNULL([TimesTotal],0)+@Times,[TimesRemain]=ISNULL([TimesRemain],0)+@Times,[FlagSyncToServer]=0 WHERE [CardNumber]=@CardNumber AND [ProductID]=@ProductID "
+                        + "ELSE INSERT INTO [dbo].[GiftCardProducts] ([CardNumber],[ProductID],[ProductName],[UnitName],[Price],[Times],[TimesTotal],[TimesRemain],[TimesUsed],[FlagSyncToServer]) "
+                        + "VALUES (@CardNumber,@ProductID,@ProductName,@UnitName,@Price,@Times,@Times,@Times,0,0)";
+                    db.Param("@CardNumber", CardNumber, 100);
+                    db.Param("@ProductID", ProductID);
+                    db.Param("@ProductName", ProductName, 200);
+                    db.Param("@UnitName", UnitName, 50);
+                    db.Param("@Price", (decimal)Price);
+                    db.Param("@Times", Times);
+                    return db.Execute();
+                }
+            }
+            catch
+            {
+
+            }
+            return 0;
+        }
+        /// <summary>
         /// CardValue and SalesAmount go to the procedure as two separate amounts; this method does
         /// not compare or validate them.
         /// </summary>

@@ -71,6 +71,13 @@ namespace BELVANIA.Business.GiftCard
             set { _CreatedTime = value; }
         }
 
+        /// <summary>
+        /// The payment service's order number and the scanned pay code of a WeChat/QR payment.
+        /// </summary>
+        public string PayID { get; set; }
+
+        public string PayBarCode { get; set; }
+
 
     }
 }

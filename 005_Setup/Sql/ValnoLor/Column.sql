@@ -489,10 +489,10 @@ END
 GO
 IF NOT EXISTS (SELECT * FROM [dbo].[Product])
 BEGIN
-INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'101',N'Fish and Chips',N'Fish and Chips',N'',1,1,1,1,0,0,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Fish and Chips',N'',0,0,0,N'',N'FC')
-INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'102',N'Fried Rice',N'Fried Rice',N'',1,1,1,1,0,0,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Fried Rice',N'',0,0,0,N'',N'FR')
-INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'201',N'Coffee',N'Coffee',N'',1,2,1,1,0,0,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Coffee',N'',0,0,0,N'',N'KF')
-INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'202',N'Lemonade',N'Lemonade',N'',1,2,1,1,0,0,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Lemonade',N'',0,0,0,N'',N'NMS')
+INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'101',N'Fish and Chips',N'Fish and Chips',N'',1,1,1,1,0,1,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Fish and Chips',N'',0,0,0,N'',N'FC')
+INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'102',N'Fried Rice',N'Fried Rice',N'',1,1,1,1,0,1,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Fried Rice',N'',0,0,0,N'',N'FR')
+INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'201',N'Coffee',N'Coffee',N'',1,2,1,1,0,1,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Coffee',N'',0,0,0,N'',N'KF')
+INSERT INTO [dbo].[Product] ([ProductNumber],[ProductName],[ProductName2],[Description],[TaxGroupID],[ProductCategoryID],[ProductSizeID],[ProductUnitID],[ImageID],[ProductTypeCodeID],[BarCodeNumber],[TaxExemptCode],[FlagActiveProduct],[FlagDiscountAllowed],[FlagAuthorizedForSale],[FlagIsDeleted],[CreateDate],[UpdateDate],[PrinterID],[PrinterID2],[PrinterID3],[FlagBeDeleted],[MaxQtyCustomer],[MaxQtyTable],[PrintColor],[DefaultOptionCategoryID],[KitchenPrintName],[KitchenPrintName2],[RelatedProductGroupID],[ProductGroupID],[ComboPriceType],[ImageFile],[PinYin]) VALUES (N'202',N'Lemonade',N'Lemonade',N'',1,2,1,1,0,1,N'',N'',1,1,1,0,GETDATE(),GETDATE(),0,0,0,0,0,0,N'',0,N'Lemonade',N'',0,0,0,N'',N'NMS')
 END
 GO
 IF NOT EXISTS (SELECT * FROM [dbo].[ProductPrice])
@@ -1081,4 +1081,34 @@ INSERT INTO [dbo].[User] ([EmployeeNumber],[FirstName],[LastName],[DepartmentID]
 GO
 IF NOT EXISTS (SELECT * FROM [dbo].[UserRoleDetail])
 INSERT INTO [dbo].[UserRoleDetail] ([UserID],[RoleID],[FlagBeDeleted]) SELECT u.[UserID],r.[RoleID],0 FROM [dbo].[User] u, [dbo].[Role] r WHERE u.[EmployeeNumber]=N'1' AND r.[RoleName]=N'Owner'
+GO
+-- Report definitions: the same rows as IntelliConsole Report.sql (the POS reads the report list from its own database).
+-- Report definitions of the POS report panel (mode 100 and the management panel's reports); the .rdlc files are in the
+-- program's Report folder. RoleID lists the roles that see a report (1 Owner, 2 Manager).
+IF NOT EXISTS (SELECT * FROM [dbo].[Report] WHERE [ReportFileName]=N'SalesByDay.rdlc')
+INSERT INTO [dbo].[Report] ([ReportName],[Description],[ReportFileName],[SortOrder],[PanelID],[Module],[RoleID],[FlagBeDeleted]) VALUES (N'Sales by Day',N'Settled sales of each day',N'SalesByDay.rdlc',1,1,N'Sales',N'1 2',0)
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[Report] WHERE [ReportFileName]=N'ProductSales.rdlc')
+INSERT INTO [dbo].[Report] ([ReportName],[Description],[ReportFileName],[SortOrder],[PanelID],[Module],[RoleID],[FlagBeDeleted]) VALUES (N'Product Sales',N'Quantity and amount of each product sold',N'ProductSales.rdlc',1,2,N'Sales',N'1 2',0)
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[ReportParameter] WHERE [ParameterName]=N'@FromDate' AND [ReportID] IN (SELECT [ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'SalesByDay.rdlc'))
+INSERT INTO [dbo].[ReportParameter] ([ParameterName],[ParameterDesc],[ParameterType],[SqlDbType],[FlagDefaultValue],[DefaultValue],[FormatString],[ReportID]) SELECT N'@FromDate',N'开始时间 From',N'System.DateTime',N'DateTime',1,N'0',N'',[ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'SalesByDay.rdlc'
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[ReportParameter] WHERE [ParameterName]=N'@ToDate' AND [ReportID] IN (SELECT [ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'SalesByDay.rdlc'))
+INSERT INTO [dbo].[ReportParameter] ([ParameterName],[ParameterDesc],[ParameterType],[SqlDbType],[FlagDefaultValue],[DefaultValue],[FormatString],[ReportID]) SELECT N'@ToDate',N'结束时间 To',N'System.DateTime',N'DateTime',1,N'0',N'',[ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'SalesByDay.rdlc'
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[ReportParameter] WHERE [ParameterName]=N'@FromDate' AND [ReportID] IN (SELECT [ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'ProductSales.rdlc'))
+INSERT INTO [dbo].[ReportParameter] ([ParameterName],[ParameterDesc],[ParameterType],[SqlDbType],[FlagDefaultValue],[DefaultValue],[FormatString],[ReportID]) SELECT N'@FromDate',N'开始时间 From',N'System.DateTime',N'DateTime',1,N'0',N'',[ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'ProductSales.rdlc'
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[ReportParameter] WHERE [ParameterName]=N'@ToDate' AND [ReportID] IN (SELECT [ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'ProductSales.rdlc'))
+INSERT INTO [dbo].[ReportParameter] ([ParameterName],[ParameterDesc],[ParameterType],[SqlDbType],[FlagDefaultValue],[DefaultValue],[FormatString],[ReportID]) SELECT N'@ToDate',N'结束时间 To',N'System.DateTime',N'DateTime',1,N'0',N'',[ReportID] FROM [dbo].[Report] WHERE [ReportFileName]=N'ProductSales.rdlc'
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[ProductTypeCode])
+BEGIN
+	SET IDENTITY_INSERT [dbo].[ProductTypeCode] ON
+	-- the codes the POS and the print engine compare: 5 sold by weight, 7 by time
+	INSERT INTO [dbo].[ProductTypeCode] ([ProductTypeCodeID],[ProductTypeCode],[Description],[FlagBeDeleted]) VALUES
+		(1,N'Normal',N'Normal',0),(3,N'Service',N'Service',0),(4,N'Open Price',N'Open Price',0),(5,N'Weight',N'Sold by weight',0),(7,N'Time',N'Charged by time',0)
+	SET IDENTITY_INSERT [dbo].[ProductTypeCode] OFF
+END
 GO

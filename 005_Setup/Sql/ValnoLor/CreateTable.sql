@@ -1288,7 +1288,9 @@ CREATE TABLE [dbo].[SynchronizationPK] (
 	[SynchronizationPKID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[TableName] nvarchar(200) NULL,
 	[ColumnName] nvarchar(200) NULL,
-	[SortOrder] int NULL
+	[SortOrder] int NULL,
+	[IsSync] bit NULL DEFAULT (0),
+	[IsSyncRemote] bit NULL DEFAULT (0)
 )
 GO
 IF OBJECT_ID(N'dbo.Tax') IS NULL

@@ -96,7 +96,7 @@ namespace BELVANIA.Customers
                 if ((DateTime.Now - starttime).TotalSeconds > 3)
                 {
 
-                    string wxidfile = Business.Cache.GetDataDir("wxid.txt");
+                    string wxidfile = BELVANIA.Cache.GetDataDir("wxid.txt");
 
                     if (File.Exists(wxidfile))
                     {

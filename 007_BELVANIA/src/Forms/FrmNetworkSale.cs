@@ -241,7 +241,7 @@ namespace BELVANIA.Forms
             // The cash figure is the received amount plus taxes, for example 20.00 + 1.60 = 21.60.
             // It is passed as both amount arguments.
             decimal cash = so.TotalReceivedAmount + so.TotalTaxes;
-            Settlement settle = App.AppPos.MakeSettlement((int)PaymentMethods.Cash, so, cash, cash);
+            Settlement settle = App.AppPos.MakeSettlement((int)SettlementTypeEnum.Cash, so, cash, cash);
             dgvCookingSalesOrder.DataSource = NetSalesOrder.GetCookingOrderHeaders();
             _netSalesOrder = null;
             setButtonStatus();

@@ -264,7 +264,7 @@ namespace BELVANIA.Forms
                        App.POSError(string.Format(Language.Get("TableIsBeingOccupiedOrderCannotBeBroughtBack", "Table {0} is being Occupied, Order {1} cannot be brought back."), _salesOrder.TableID, _salesOrder.ShortID));
                        break;
                    case 1:
-                       AuditLog.AuditLog frmReopen_log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditActionType.ReOpen_Check, _Obj.ManageUser.Id, _salesOrder.ShortID, _salesOrder.Id, Guid.Empty, _salesOrder.TotalAmount);
+                       AuditLog.AuditLog frmReopen_log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ReopenCheck, _Obj.ManageUser.Id, _salesOrder.ShortID, _salesOrder.Id, Guid.Empty, _salesOrder.TotalAmount);
                        frmReopen_log.ShowDialog();
                        frmReopen_log.Dispose();
                        App.POSInfo(Language.Get("OrderReopenCheckSuccessfully", "Order reopen check successfully."));

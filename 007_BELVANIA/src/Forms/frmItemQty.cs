@@ -239,7 +239,7 @@ namespace BELVANIA.Forms
                     {
                         if (App.AuditlogEnabled && NewPrice != currentOrderItem.UnitPrice && currentOrderItem.UnitPrice > 0)
                         {
-                            BELVANIA.AuditLog.AuditLog auditLog = new BELVANIA.AuditLog.AuditLog(AuditLogModifySource.SalesOrderItemUnitPrice,
+                            BELVANIA.AuditLog.AuditLog auditLog = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ChangeItemPrice,
                                                                                     EditPriceUser.Id,
                                                                                     currentOrderItem.ProductName,
                                                                                     currentOrderItem.SalesOrderID,

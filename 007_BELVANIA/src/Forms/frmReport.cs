@@ -430,7 +430,7 @@ namespace BELVANIA.Forms
                                     sqlserver.Param(sqlParameters[i].ParameterName, sqlParameters[i].Value, SqlServer.DbType.Decimal, sqlParameters[i].Size);
                                     break;
                                 case System.Data.DbType.Boolean:
-                                    sqlserver.Param(sqlParameters[i].ParameterName, sqlParameters[i].Value, SqlServer.DbType.Boolean, sqlParameters[i].Size);
+                                    sqlserver.Param(sqlParameters[i].ParameterName, sqlParameters[i].Value, SqlServer.DbType.Bit, sqlParameters[i].Size);
                                     break;
                                 case System.Data.DbType.Double:
                                     sqlserver.Param(sqlParameters[i].ParameterName, sqlParameters[i].Value, SqlServer.DbType.Double, sqlParameters[i].Size);

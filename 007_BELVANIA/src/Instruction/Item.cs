@@ -236,7 +236,7 @@ namespace BELVANIA.Instruction
             try
             {
                 //以账单为单位（个人为单位）的时候并且OrderDispatchMode==0单独点菜界面支持移菜
-                if (BELVANIA.App.OrderDispatchMode != BELVANIA.Business.OrderDispatchMode.PersonOrder || BELVANIA.App.CurrentTable == null || Order == null) return 0;
+                if (BELVANIA.App.OrderDispatchMode != BELVANIA.Business.DispatchMode.DineIn || BELVANIA.App.CurrentTable == null || Order == null) return 0;
                 BELVANIA.Business.User user = BELVANIA.App.CurrentUser;
                 if (!BELVANIA.App.HasPermission("MoveItem", BELVANIA.Business.PermissionType.Authority))
                 {
@@ -452,7 +452,7 @@ namespace BELVANIA.Instruction
                 // found.
                 if (table != null && usr != null)
                 {
-                    BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog((int)BELVANIA.Business.AuditActionType.ChangeUser, usr.Id, "", Item.SalesOrderID, Item.GUID, Item.SalesAmount);
+                    BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ChangeUser, usr.Id, "", Item.SalesOrderID, Item.GUID, Item.SalesAmount);
                     log.SaveAuditLog(string.Format("变更操作员 {0} 为 {1} 在 {2}. ", usr.FullName, ChangeUser.FullName, table.Name + BELVANIA.Cache.GetSeatNumberShowChar(Order.MultipleOrderNumber)));
                 }
             }
@@ -473,7 +473,7 @@ namespace BELVANIA.Instruction
                 BELVANIA.Business.Table table = new BELVANIA.Business.Table().Get(Order.TableID);
                 if (table != null && usr != null)
                 {
-                    BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog((int)BELVANIA.Business.AuditActionType.ChangeServer, usr.Id, "", Item.SalesOrderID, Item.GUID, Item.SalesAmount);
+                    BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ChangeServer, usr.Id, "", Item.SalesOrderID, Item.GUID, Item.SalesAmount);
                     log.SaveAuditLog(string.Format("变更服务员 {0} 为 {1} 在 {2}. ", usr.FullName, ChangeServer.FullName, table.Name + BELVANIA.Cache.GetSeatNumberShowChar(Order.MultipleOrderNumber)));
                 }
             }

@@ -1901,7 +1901,7 @@ namespace BELVANIA.KitchenTracking
             {
                 UsedTable targetTable = null;
                 int targetTableId = 0;
-                Table floorTable = frmValnoLor.FloorplanUsedTable.Find(d => d.Id == RemtingOrder.TableID);
+                Table floorTable = BELVANIA.ValnoLor.frmValnoLor.FloorplanUsedTable.Find(d => d.Id == RemtingOrder.TableID);
                 if (floorTable != null)
                 {
                     targetTableId = floorTable.Id;

@@ -445,7 +445,7 @@ namespace BELVANIA.KitchenTracking
                     ExitFloorPlanStayDateTime = App.ExitFloorPlanTime;
                 }
                 #region Printer Error
-                string PrinterStatus = App.PrintEnginee.Errors(ref errMsg);
+                string PrinterStatus = App.PrintEnginee.Errors(out errMsg);
 
                 #endregion
 

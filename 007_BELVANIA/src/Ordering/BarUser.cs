@@ -21,9 +21,6 @@ namespace BELVANIA
         {
             InitializeComponent();
             BELVANIA.Language.Set(this);
-            App.SetButtonStyle(btnSearch);
-            App.SetButtonStyle(btnNew);
-            App.SetButtonStyle(btnCancel);
             keyboard = new ScreenKeyboard();
             keyboard.Dock = DockStyle.Fill;
             keyboard.TargetControl = txtKey;

@@ -24,8 +24,6 @@ namespace BELVANIA.Forms
             lblProductName.Text = productName;
             txtOptionName.Text = optionName;
             txtOptionPrice.Text = price.ToString("0.##");
-            App.SetButtonStyle(btnOK);
-            App.SetButtonStyle(btnCancel);
             keyboard = new ScreenKeyboard();
             keyboard.Dock = DockStyle.Fill;
             pnlKeyboard.Controls.Add(keyboard);

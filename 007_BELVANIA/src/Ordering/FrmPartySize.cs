@@ -26,10 +26,6 @@ namespace BELVANIA.Forms
             lblTitle.Text = title;
             lblCaption.Text = caption;
             txtNumber.Text = value > 0 ? value.ToString() : string.Empty;
-            foreach (Control c in Controls)
-            {
-                if (c is Namtuk.MyCommandButtonNET) App.SetButtonStyle((Namtuk.MyCommandButtonNET)c);
-            }
         }
 
         public int Number { get; private set; }

@@ -32,9 +32,6 @@ namespace BELVANIA.Forms.POS
             InitializeComponent();
             BELVANIA.Language.Set(this);
             lblTitle.Text = title;
-            App.SetButtonStyle(btnUp);
-            App.SetButtonStyle(btnDown);
-            App.SetButtonStyle(btnCancel);
             users = User.GetAll().FindAll(delegate(User u) { return !u.FlagBeDeleted && !u.FlagDeleted && filter(u); });
             users.Sort(delegate(User a, User b) { return string.Compare(a.FullName, b.FullName, StringComparison.CurrentCulture); });
         }

@@ -30,9 +30,6 @@ namespace BELVANIA.Forms.Controls
         {
             CurrentSalesOrder = _CurrentSalesOrder;
             InitializeComponent();
-            App.SetButtonStyle(btnPageUp);
-            App.SetButtonStyle(btnPageDown);
-            App.SetButtonStyle(btnBack);
             Visible = false;
         }
 

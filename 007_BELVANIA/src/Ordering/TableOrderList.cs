@@ -22,9 +22,6 @@ namespace BELVANIA.QuickMeal
         {
             InitializeComponent();
             BELVANIA.Language.Set(this);
-            App.SetButtonStyle(btnUp);
-            App.SetButtonStyle(btnDown);
-            App.SetButtonStyle(btnCancel);
         }
 
         public Table SelectTable { get; private set; }

@@ -89,13 +89,14 @@ namespace BELVANIA.Forms.Controls
         private void btnObj_Click(object sender, EventArgs e)
         {
             if (_value == null) return;
-            selected = true;
-            btnObj.BackColor = SelectedBackColor;
-            btnObj.ForeColor = Color.White;
+            // The screen unmarks its previous slot in the handler, so this one is marked afterwards.
             if (ButtonClick != null)
             {
                 ButtonClick(this, e);
             }
+            selected = true;
+            btnObj.BackColor = SelectedBackColor;
+            btnObj.ForeColor = Color.White;
         }
     }
 }

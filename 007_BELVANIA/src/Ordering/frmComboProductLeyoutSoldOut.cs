@@ -27,9 +27,6 @@ namespace BELVANIA.Forms
             _ComboProduct = ComboProduct;
             _CurComboSelectionIndex = CurComboSelectionIndex;
             lblTitle.Text = ComboProduct.Name;
-            App.SetButtonStyle(btnUp);
-            App.SetButtonStyle(btnDown);
-            App.SetButtonStyle(btnClose);
         }
 
         private void frmComboProductLeyoutSoldOut_Load(object sender, EventArgs e)

@@ -13,9 +13,6 @@ namespace BELVANIA.Forms.POS
         {
             InitializeComponent();
             BELVANIA.Language.Set(this);
-            App.SetButtonStyle(btnDiscount);
-            App.SetButtonStyle(btnGiftCard);
-            App.SetButtonStyle(btnCancel);
         }
 
         public int DiscountType { get; private set; }

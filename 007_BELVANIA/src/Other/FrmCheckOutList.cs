@@ -180,7 +180,7 @@ namespace BELVANIA.Other
             // Besides building the label, this method rewrites order.Server. It is set to the
             // terminal holding the take-out ticket or the table when one is found; otherwise it
             // stays the console terminal.
-            if (order.CostCentreID == (int)(CostCentreType.Delivery))
+            if (order.CostCentreID == (int)(CostCentre.ToGo))
             {
                 string number = string.Empty;
                 if (TMS != null && TMS.Count > 0)
@@ -203,7 +203,7 @@ namespace BELVANIA.Other
                 }
                 Name = string.Format("{0} {1}", Language.Get("TakeoutNumberName", "Ticket #:"), number);
             }
-            else if (order.CostCentreID == (int)(CostCentreType.HomeDelivery))
+            else if (order.CostCentreID == (int)(CostCentre.Delivery))
             {
                 string number = string.Empty;
                 if (TMS != null && TMS.Count > 0)
@@ -224,7 +224,7 @@ namespace BELVANIA.Other
                 }
                 Name = string.Format("{0} {1}", Language.Get("DeliveryNumberName", "Delivery #:"), number);
             }
-            else if (order.CostCentreID == (int)(CostCentreType.Bar))
+            else if (order.CostCentreID == (int)(CostCentre.Bar))
             {
                 string number = string.Empty;
                 if (TMS != null)
@@ -255,7 +255,7 @@ namespace BELVANIA.Other
                 }
                 Name = string.Format("{0} {1}", Language.Get("BarNumberName", "Bar #:"), number);
             }
-            else if (order.CostCentreID == (int)(CostCentreType.SalesOrderDetail))
+            else if (order.CostCentreID == (int)(CostCentre.Lounge))
             {
                 Name = string.Format("{0} {1}", Language.Get("iSalesNumberName", "iSales #:"), order.ShortID);
             }
@@ -715,13 +715,13 @@ namespace BELVANIA.Other
             // for tables. The table branch below reads App.CurrentTable again.
             switch (CurrentSalesOrder.CostCentreID)
             {
-                case (int)CostCentreType.Delivery:
+                case (int)CostCentre.ToGo:
                     App.OrderDispatchMode = DispatchMode.TakeOut;
                     break;
-                case (int)CostCentreType.HomeDelivery:
+                case (int)CostCentre.Delivery:
                     App.OrderDispatchMode = DispatchMode.HomeDelivery;
                     break;
-                case (int)CostCentreType.Bar:
+                case (int)CostCentre.Bar:
                     App.OrderDispatchMode = DispatchMode.Bar;
                     break;
                 default:
@@ -745,19 +745,19 @@ namespace BELVANIA.Other
                     dgv_orderlist.Rows.Remove(dgv_orderlist.CurrentRow);
                     switch (CurrentSalesOrder.CostCentreID)
                     {
-                        case (int)CostCentreType.Delivery:
+                        case (int)CostCentre.ToGo:
                             if (TMS.ContainsKey(CurrentSalesOrder.Id))
                             {
                                 App.MultipleEngine.TakeOutCheckOut(TMS[CurrentSalesOrder.Id]);
                             }
                             break;
-                        case (int)CostCentreType.HomeDelivery:
+                        case (int)CostCentre.Delivery:
                             if (TMS.ContainsKey(CurrentSalesOrder.Id))
                             {
                                 App.MultipleEngine.TakeOutCheckOut(TMS[CurrentSalesOrder.Id]);
                             }
                             break;
-                        case (int)CostCentreType.Bar:
+                        case (int)CostCentre.Bar:
                             if (TMS.ContainsKey(CurrentSalesOrder.Id))
                             {
                                 App.MultipleEngine.TakeOutCheckOut(TMS[CurrentSalesOrder.Id]);

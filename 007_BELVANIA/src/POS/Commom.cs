@@ -1147,7 +1147,7 @@ namespace BELVANIA.POS{
                 if(CurrentSalesOrderDetailItem.FlagSentToKitchen) {
                     Recall(CurrentSalesOrder, CurrentSalesOrderDetailItem, 0);
                     return true;
-                } else if((CurrentSalesOrderDetailItem.Type & SalesItemType.ComboAddendum) == SalesItemType.ComboAddendum) {
+                } else if((CurrentSalesOrderDetailItem.Type & ProductType.InCombo) == ProductType.InCombo) {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndCanTBeDeleted",
                                             BELVANIA.Properties.Resources.TheSelectedItemIsBelongToAComboAndCanTBeDeleted));
                     return false;

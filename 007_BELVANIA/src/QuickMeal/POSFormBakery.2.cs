@@ -107,7 +107,7 @@ namespace BELVANIA.QuickMeal
             {
                 order.OrderDiscount = discount;
                 CurrentSalesOrder.calculateDiscount();
-                BELVANIA.App.App.AppPos.SalesOrderSave(order);
+                BELVANIA.App.AppPos.SalesOrderSave(order);
                 SalesOrderContainer.Display(CurrentSalesOrder);
             }
         }
@@ -210,7 +210,7 @@ namespace BELVANIA.QuickMeal
                             return;
                         }
                     }
-                    App.POS p = new BELVANIA.App.App.POS();
+                    App.POS p = new BELVANIA.App.POS();
                     p.SalesOrderDelete(CurrentSalesOrder, user.Id, 2, "Cancel Order");
                     // With "&" both operands are evaluated. The audit dialog only appears when
                     // items had already gone to the kitchen.
@@ -522,7 +522,7 @@ namespace BELVANIA.QuickMeal
         {
             item.LastUpdateTime = System.DateTime.Now;
             item.SetManualDiscount(discount);
-            item.DiscountUserID = discount != null ? BELVANIA.App.App.CurrentUser.Id : 0;
+            item.DiscountUserID = discount != null ? BELVANIA.App.CurrentUser.Id : 0;
             // When the console terminal is reachable, the item is saved once under its terminal
             // number. Server is then reset to the order's server and saved again, so the last
             // stored value is always the order's server.
@@ -576,7 +576,7 @@ namespace BELVANIA.QuickMeal
             {
                 // True when Type already has the MODIFIER bit set, because OR-ing in a bit that is
                 // already present leaves the value unchanged.
-                if (((item.Type | SalesOrderItemType.MODIFIER) == item.Type))
+                if (((item.Type | ProductType.InCombo) == item.Type))
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
                     return;

@@ -517,7 +517,7 @@ namespace BELVANIA.QuickMeal
                                             // the destination's order and Transfer against the
                                             // current table's order.
                                             AuditLog.AuditLog log = new AuditLog.AuditLog(
-                                                (int)AuditType.MergeTable, userId, Language.Get("MergeTable", "Merge Table"), desUsedTable.SalesOrderID, Guid.Empty, 0);
+                                                BELVANIA.AuditLog.AuditLogType.MergeTable, userId, Language.Get("MergeTable", "Merge Table"), desUsedTable.SalesOrderID, Guid.Empty, 0);
                                             log.TopMost = true;
 
                                             log.SaveAuditLog(string.Format("移台 {0}.{6}({1}).{2} to {3}.{7}({4}).{5} ",
@@ -527,7 +527,7 @@ namespace BELVANIA.QuickMeal
                                                 table.Name, App.CurrentTable.Name
                                                 ));
 
-                                            log = new AuditLog.AuditLog((int)AuditType.Transfer, userId, Language.Get("MergeTable", "Merge Table"), usedTable.SalesOrderID, Guid.Empty, 0);
+                                            log = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, userId, Language.Get("MergeTable", "Merge Table"), usedTable.SalesOrderID, Guid.Empty, 0);
                                             log.TopMost = true;
                                             log.SaveAuditLog(string.Format("移台# {0} ", usedTable.SalesOrderID));
 
@@ -735,7 +735,7 @@ namespace BELVANIA.QuickMeal
             // Unlike take-out, the order on screen is kept and put back after the delivery or
             // reservation list closes.
             SalesOrder order = CurrentSalesOrder;
-            if (App.OrderStyle == (int)OrderStyle.Reservation)
+            if (App.OrderStyle == 9)
             {
                 BELVANIA.TakeOut.ReservationList _frm = new BELVANIA.TakeOut.ReservationList();
                 _frm.ShowDialog();

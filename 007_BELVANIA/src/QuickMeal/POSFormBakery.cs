@@ -496,12 +496,12 @@ namespace BELVANIA.QuickMeal
 
                 TakeOutBusiness bus = new TakeOutBusiness();
                 bus.ConnectString = terminal.TerminalNumber;
-                Dictionary<string, TakeOutModel> lst = bus.GetAllNonCheckOut((int)TakeOutOrderType.TakeOut);
+                Dictionary<string, TakeOutModel> lst = bus.GetAllNonCheckOut(0);
                 IsDisplayTakeOut = lst.Count;
 
                 // If the take-out query succeeds and this one throws, only the take-out count is
                 // updated.
-                Dictionary<string, TakeOutModel> lst2 = bus.GetAllNonCheckOut((int)TakeOutOrderType.Delivery);
+                Dictionary<string, TakeOutModel> lst2 = bus.GetAllNonCheckOut(1);
                 IsDisplayDelivery = lst2.Count;
             }
             catch (Exception e)
@@ -717,7 +717,7 @@ namespace BELVANIA.QuickMeal
 
                     // (Type | Quantity) == Type is true when the Quantity flag is set, so
                     // quantity-type items and modifiers can never be discounted or repeated.
-                    if (orderItem.RelatedProduct.FlagDiscountAllowed && (!orderItem.FlagIsModifier) && (!((orderItem.Type | SalesOrderItemType.Quantity) == orderItem.Type)))
+                    if (orderItem.RelatedProduct.FlagDiscountAllowed && (!orderItem.FlagIsModifier) && (!((orderItem.Type | ProductType.InCombo) == orderItem.Type)))
                     {
                         btnDiscountItem.Enabled = true;
                         btnItemRepeat.Enabled = true;
@@ -738,7 +738,7 @@ namespace BELVANIA.QuickMeal
                         btnOption.Enabled = false;
                         btnItemMarkSent.Enabled = false;
 
-                        if ((!((orderItem.Type | SalesOrderItemType.Quantity) == orderItem.Type)) && (!orderItem.FlagIsModifier))
+                        if ((!((orderItem.Type | ProductType.InCombo) == orderItem.Type)) && (!orderItem.FlagIsModifier))
                         {
                             btnDeleteItem.Enabled = true;
                             btnItemReprint.Enabled = true;
@@ -762,10 +762,10 @@ namespace BELVANIA.QuickMeal
                             btnItemHoldTime.Enabled = true;
                             // The tag records the current hold state, so the same button works as
                             // both Hold and UnHold.
-                            btnHold.Tag = orderItem.Hold ? (int)StateType.On : (int)StateType.Off;
+                            btnHold.Tag = orderItem.Hold ? 1 : 0;
                             btnHold.Text = orderItem.Hold ? Language.Get("UnHoldItem", "UnHold Item") : Language.Get("HoldItem", "Hold Item");
 
-                            if (!((orderItem.Type | SalesOrderItemType.Quantity) == orderItem.Type))
+                            if (!((orderItem.Type | ProductType.InCombo) == orderItem.Type))
                             {
                                 btnDeleteItem.Enabled = true;
                                 btnRecipes.Enabled = true;
@@ -816,7 +816,7 @@ namespace BELVANIA.QuickMeal
                         btnModifier.Enabled = false;
                     }
 
-                    if ((!((orderItem.Type | SalesOrderItemType.Quantity) == orderItem.Type)) && (!orderItem.FlagIsModifier))
+                    if ((!((orderItem.Type | ProductType.InCombo) == orderItem.Type)) && (!orderItem.FlagIsModifier))
                     {
                         btnEditItemQty.Enabled = true;
                     }

@@ -201,7 +201,7 @@ namespace BELVANIA.QuickMeal
                         lblOrderTime.Text = string.Format("{0} :   {1}    {2}    {3}   {4}", orderItem.ProductName, orderItem.OrderTime.ToLongTimeString(), orderuser,serveruser, sendTime);
                         if (orderItem.RelatedProduct.FlagDiscountAllowed &&
                             !orderItem.FlagIsModifier &&
-                            ((orderItem.Type | BELVANIA.Business.ItemType.BeingAdded) !=orderItem.Type))
+                            ((orderItem.Type | BELVANIA.Business.ProductType.InCombo) !=orderItem.Type))
                         {
                             btnDiscountItem.Enabled = true;
                             btnItemRepeat.Enabled = true;
@@ -220,7 +220,7 @@ namespace BELVANIA.QuickMeal
                             btnDeleteItem.Enabled = false;
                             btnOption.Enabled = false;
                             btnItemMarkSent.Enabled = false;
-                            if ((orderItem.Type | BELVANIA.Business.ItemType.BeingAdded) !=orderItem.Type
+                            if ((orderItem.Type | BELVANIA.Business.ProductType.InCombo) !=orderItem.Type
                             && !orderItem.FlagIsModifier)
                             {
                                 btnDeleteItem.Enabled = true;
@@ -245,7 +245,7 @@ namespace BELVANIA.QuickMeal
                                 // caption offers the opposite action.
                                 btnHold.Tag = orderItem.Hold ? 1 : 0;
                                 btnHold.Text = orderItem.Hold ? Language.Get("UnHoldItem", "UnHold Item") : Language.Get("HoldItem", "Hold Item");
-                                if ((orderItem.Type | BELVANIA.Business.ItemType.BeingAdded) !=orderItem.Type)
+                                if ((orderItem.Type | BELVANIA.Business.ProductType.InCombo) !=orderItem.Type)
                                 {
                                     btnDeleteItem.Enabled = true;
                                     btnRecipes.Enabled = true;
@@ -288,7 +288,7 @@ namespace BELVANIA.QuickMeal
                         { btnModifier.Enabled = false; }
 
 
-                        if ((orderItem.Type | BELVANIA.Business.ItemType.BeingAdded) != orderItem.Type && !orderItem.FlagIsModifier)
+                        if ((orderItem.Type | BELVANIA.Business.ProductType.InCombo) != orderItem.Type && !orderItem.FlagIsModifier)
                         {
                             btnEditItemQty.Enabled = true;
                         }

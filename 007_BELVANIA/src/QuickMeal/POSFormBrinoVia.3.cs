@@ -32,7 +32,7 @@ namespace BELVANIA.QuickMeal
                 // Flag test: OR-ing in ComboItem leaves Type unchanged only when that bit is
                 // already set. So this is true for any type that includes ComboItem, whatever
                 // other bits it carries.
-                if ((CurrentItem.Type | BELVANIA.Business.SalesOrderItemType.ComboItem) == CurrentItem.Type)
+                if ((CurrentItem.Type | BELVANIA.Business.ProductType.InCombo) == CurrentItem.Type)
                 {
                     string strMessage = BELVANIA.Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", BELVANIA.Properties.Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt);
                     App.POSInfo(strMessage);

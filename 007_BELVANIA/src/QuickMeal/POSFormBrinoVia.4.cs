@@ -360,7 +360,7 @@ namespace BELVANIA.QuickMeal
                 Table oldTable = App.CurrentTable;
                 CurrentSalesOrder.Items.Clear();
                 App.CurrentTable = null;
-                if (App.OrderStyle == (int)OrderStyle.Reservation)
+                if (App.OrderStyle == 9)
                 {
 
                     BELVANIA.TakeOut.ReservationList frm = new BELVANIA.TakeOut.ReservationList();

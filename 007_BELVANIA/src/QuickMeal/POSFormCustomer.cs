@@ -342,7 +342,7 @@ namespace BELVANIA.QuickMeal
 						btnOption.Enabled = false;
 						// True when the item's Type lacks the Comb flag. Combo items and modifiers
 						// can never be deleted or have their quantity edited here.
-						if ((orderItem.Type | OrderType.Comb) != orderItem.Type && !orderItem.FlagIsModifier)
+						if ((orderItem.Type | ProductType.InCombo) != orderItem.Type && !orderItem.FlagIsModifier)
 						{
 							btnDeleteItem.Enabled = true;
 						}
@@ -357,7 +357,7 @@ namespace BELVANIA.QuickMeal
 						btnOption.Enabled = true;
 						if (!orderItem.FlagIsModifier)
 						{
-							if ((orderItem.Type | OrderType.Comb) != orderItem.Type)
+							if ((orderItem.Type | ProductType.InCombo) != orderItem.Type)
 							{
 								btnDeleteItem.Enabled = true;
 							}
@@ -371,7 +371,7 @@ namespace BELVANIA.QuickMeal
 							btnDeleteItem.Enabled = false;
 						}
 					}
-					if ((orderItem.Type | OrderType.Comb) != orderItem.Type && !orderItem.FlagIsModifier)
+					if ((orderItem.Type | ProductType.InCombo) != orderItem.Type && !orderItem.FlagIsModifier)
 					{
 						btnEditItemQty.Enabled = true;
 					}
@@ -516,13 +516,13 @@ namespace BELVANIA.QuickMeal
 			{
 				// Bonus use is capped at the amount due, so bonus 40 on a 30 order spends only 30.
 				bonus = Math.Min(BonusBalance, TotalReceivedAmount);
-				Settlement ss = App.AppPos.MakeSettlement((int)PaymentMethod.CustomCard1, CurrentSalesOrder, bonus, bonus);
+				Settlement ss = App.AppPos.MakeSettlement((int)SettlementTypeEnum.Bonus, CurrentSalesOrder, bonus, bonus);
 				ss.SettlementDateTime = App.POS.GetSettlementDatetime(CurrentSalesOrder);
 				ss.GiftCardID = GiftCardID;
 				list.Add(ss);
 				if (ss.Save(App.ConsoleTerminal.TerminalNumber))
 				{
-					if (BELVANIA.Business.GiftCard.Function.AddTransaction(ss.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, (int)GiftCardTransactionType.Expense, -bonus, CurrentSalesOrder.Id))
+					if (BELVANIA.Business.GiftCard.Function.AddTransaction(ss.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, 1, -bonus, CurrentSalesOrder.Id))
 					{ }
 					else { return false; }
 				}
@@ -534,14 +534,14 @@ namespace BELVANIA.QuickMeal
 				// The caller has already checked that card plus bonus is at least the amount, so
 				// this normally covers the whole remainder.
 				decimal balance = Math.Min(GiftCardBalance, TotalReceivedAmount - bonus);
-				Settlement s = App.AppPos.MakeSettlement((int)PaymentMethod.GiftCard, CurrentSalesOrder, balance, balance);
+				Settlement s = App.AppPos.MakeSettlement((int)SettlementTypeEnum.Gift, CurrentSalesOrder, balance, balance);
 				s.SettlementDateTime = App.POS.GetSettlementDatetime(CurrentSalesOrder);
 				s.GiftCardID = GiftCardID;
 
 				list.Add(s);
 				if (s.Save(App.ConsoleTerminal.TerminalNumber))
 				{
-					if (BELVANIA.Business.GiftCard.Function.AddTransaction(s.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, (int)GiftCardTransactionType.Expense, -balance, CurrentSalesOrder.Id))
+					if (BELVANIA.Business.GiftCard.Function.AddTransaction(s.GiftCardID, App.CurrentUser.Id, CurrentSalesOrder.Customer.ID, 1, -balance, CurrentSalesOrder.Id))
 					{ }
 					else
 						return false;
@@ -914,7 +914,7 @@ namespace BELVANIA.QuickMeal
 
 		private void InitTableNumber()
 		{
-			List<SalesOrder> Orders = new SalesOrder().GetUnCheckSalesOrder(App.ConsoleTerminal.TerminalNumber, (int)SeatingType.TableSeatingType);
+			List<SalesOrder> Orders = new SalesOrder().GetUnCheckSalesOrder(App.ConsoleTerminal.TerminalNumber, 2);
 			if (Orders.Count > 0)
 			{
 				CurrentSalesOrder = Orders[0];

@@ -140,7 +140,7 @@ namespace BELVANIA.QuickMeal
             {
                 // Combo selections are refused before modifiers, and only then is the product's
                 // discount permission checked.
-                if (ordItem.Type.HasFlag(SalesOrderItemType.ComboSelectionItem))
+                if (ordItem.Type.HasFlag(ProductType.InCombo))
                 {
                     App.POSInfo(Language.Get("TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt", Resources.TheSelectedItemIsBelongToAComboAndManualDiscountCanTBeAppliedOnIt));
                 }

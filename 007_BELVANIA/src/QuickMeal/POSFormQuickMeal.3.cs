@@ -149,7 +149,7 @@ namespace BELVANIA.QuickMeal
                                                 {
                                                     CurrentSalesOrder = new SalesOrder().GetSalesOrderAndDetailsByID(CurrentSalesOrder.Server, CurrentSalesOrder.Id);
                                                     SalesOrderContainer.DisplayNew(CurrentSalesOrder);
-                                                    var audit = new AuditLog.AuditLog((int)OperationType.MergeTableSuucess, userid, Language.Get("MergeTable", "Merge Table"), sourceUsedTable.SalesOrderID, Guid.Empty, 0);
+                                                    var audit = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MergeTable, userid, Language.Get("MergeTable", "Merge Table"), sourceUsedTable.SalesOrderID, Guid.Empty, 0);
                                                     audit.TopMost = true;
                                                     audit.SaveAuditLog(string.Format("移台 {0}.{6}({1}).{2} 到 {3}.{7}({4}).{5} "
                                                         , t.TerminalNumber, sourceUsedTable.TerminalNumber, sourceUsedTable.TableID, sourceUsedTable.SalesOrderID, t.TableID
@@ -159,7 +159,7 @@ namespace BELVANIA.QuickMeal
                                                     // t.SalesOrderID. After that, the source table
                                                     // record is saved with status id 0 and a refresh is
                                                     // flagged on the UDP channel.
-                                                    audit = new AuditLog.AuditLog((int)OperationType.DeleteOrderSuucess, userid, Language.Get("MergeTable", "Merge Table"), t.SalesOrderID, Guid.Empty, 0);
+                                                    audit = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, userid, Language.Get("MergeTable", "Merge Table"), t.SalesOrderID, Guid.Empty, 0);
                                             audit.TopMost = true;
                                             audit.SaveAuditLog(string.Format("移台# {0} ", t.SalesOrderID));
                                             sourceUsedTable.TableStausID = 0;

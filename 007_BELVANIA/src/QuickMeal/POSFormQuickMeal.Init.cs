@@ -191,13 +191,12 @@ namespace BELVANIA.QuickMeal
             this.pnlQO.Visible = false;
             _QuickOrder.ProductClick += new System.EventHandler(this.QuickOrder_ProductClick);
             this.pnlQO.Controls.Add(_QuickOrder);
-            btnModifier.Visible = false;
-            // 牌号模式：取未结的快餐单或新牌号
-            this.InitTableNumber();
             if (CurrentSalesOrder == null)
             {
                 NewOrder();
             }
+            // 牌号模式：取未结的快餐单或新牌号
+            this.InitTableNumber();
             RefreshOrder();
             if (CurrentSalesOrder.Items.Count > 0)
             {

@@ -177,7 +177,7 @@ namespace BELVANIA.QuickMeal
                                        orderItem.OrderTime.ToLongTimeString(),userstr ,serverstr ,timemsg);
 
                 if (orderItem.RelatedProduct.FlagDiscountAllowed && !orderItem.FlagIsModifier
-                    && !((orderItem.Type | SalesOrderItemType.FreeExchange) == orderItem.Type))
+                    && !((orderItem.Type | ProductType.InCombo) == orderItem.Type))
                 {
                     btnDiscountItem.Enabled = true;
                     btnItemRepeat.Enabled = true;
@@ -197,7 +197,7 @@ namespace BELVANIA.QuickMeal
                     // After a sent item reaches the kitchen it can no longer be held, optioned or
                     // marked sent. Delete and reprint stay available only for ordinary items that
                     // are neither modifiers nor free exchanges.
-                    if (!((orderItem.Type | SalesOrderItemType.FreeExchange) == orderItem.Type)
+                    if (!((orderItem.Type | ProductType.InCombo) == orderItem.Type)
                         && !orderItem.FlagIsModifier)
                     {
                         btnDeleteItem.Enabled = true;
@@ -222,7 +222,7 @@ namespace BELVANIA.QuickMeal
                         // caption follows the same state.
                         btnHold.Tag = orderItem.Hold ? 1 : 0;
                         btnHold.Text = orderItem.Hold ? Language.Get("UnHoldItem", "UnHold Item") : Language.Get("HoldItem", "Hold Item");
-                        if (!((orderItem.Type | SalesOrderItemType.FreeExchange) == orderItem.Type))
+                        if (!((orderItem.Type | ProductType.InCombo) == orderItem.Type))
                         {
                             btnDeleteItem.Enabled = true;
                             btnRecipes.Enabled = true;
@@ -265,7 +265,7 @@ namespace BELVANIA.QuickMeal
                 {
                     btnModifier.Enabled = false;
                 }
-                if (!((orderItem.Type | SalesOrderItemType.FreeExchange) == orderItem.Type)
+                if (!((orderItem.Type | ProductType.InCombo) == orderItem.Type)
                     && !orderItem.FlagIsModifier)
                 {
                     btnEditItemQty.Enabled = true;

@@ -605,7 +605,7 @@ namespace BELVANIA.Recently
                     // The audit dialog is modal, and the list is reloaded only after it closes.
                     // The ids, then the slots, then the page buttons are refreshed, so the
                     // reopened order drops out.
-                    BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogModuleEnum.UpdateInvoice, userid, so.ShortID, so.Id, Guid.Empty, so.TotalAmount);
+                    BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ReopenCheck, userid, so.ShortID, so.Id, Guid.Empty, so.TotalAmount);
                     log.ShowDialog();
                     log.Dispose();
                     GetOrders();

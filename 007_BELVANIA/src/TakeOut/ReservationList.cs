@@ -1448,7 +1448,7 @@ namespace BELVANIA.TakeOut
                                 {
                                     _order.CustomerID = App.CurrentDeliveryCustomer.ID;
                                     _order.Customer = App.CurrentDeliveryCustomer;
-                                    new Order().Update(_order);
+                                    new BELVANIA.Instruction.Order().Update(_order);
                                 }
                             }
                             s1.Dispose();

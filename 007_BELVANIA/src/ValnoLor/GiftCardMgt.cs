@@ -367,7 +367,7 @@ namespace BELVANIA.ValnoLor
             card.SettlementTypeID = 1;
             card.TerminalNumber = App.LocalTerminal.TerminalNumber;
             card.UserID = App.CurrentUser.Id;
-            card.TypeName = SettlementTypeEnum.退票.ToString();
+            card.TypeName = SettlementTypeEnum.Cash.ToString();
             BELVANIA.Business.GiftCard.Function.AddGiftCardSettlement(card);
 
             CardNumberReader.Text = string.Empty;

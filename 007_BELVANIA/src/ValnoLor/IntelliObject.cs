@@ -1221,7 +1221,7 @@ namespace BELVANIA.ValnoLor
                              || key.StartsWith("Chair", StringComparison.CurrentCultureIgnoreCase))
                             key = "DinningH2";
                     }
-                    else if (t != null && t.CostCentreID == (int)CostCenterType.OutSide)
+                    else if (t != null && t.CostCentreID == CostCentre.Patio)
                     {
                         if (key.StartsWith("Dinning", StringComparison.CurrentCultureIgnoreCase)
                         || key.StartsWith("Chair", StringComparison.CurrentCultureIgnoreCase))
@@ -1238,7 +1238,7 @@ namespace BELVANIA.ValnoLor
                 }
                 else if (skinType == "jianjie")
                 {
-                    if (t != null && t.CostCentreID == (int)CostCenterType.OutSide)
+                    if (t != null && t.CostCentreID == CostCentre.Patio)
                     {
                         if (key.StartsWith("Dinning", StringComparison.CurrentCultureIgnoreCase)
                         || key.StartsWith("Chair", StringComparison.CurrentCultureIgnoreCase))

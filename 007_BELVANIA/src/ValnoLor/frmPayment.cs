@@ -325,7 +325,7 @@ namespace BELVANIA.ValnoLor
                                 if ((os.SettlementTypeID == (int)SettlementTypeEnum.GiftCard || os.SettlementTypeID == (int)SettlementTypeEnum.MenuPrice) && os.GiftCardID > 0)
                                 {
                                     decimal OvarAmount = os.ReceivedAmount + os.ChangeAmount;
-                                    BELVANIA.Business.GiftCard.Function.AddTransaction(os.GiftCardID, App.CurrentUser.Id, CID, (int)BELVANIA.Business.GiftCard.Type.TransactionType.TransactionType_Consume, -OvarAmount, _CardNumber);
+                                    BELVANIA.Business.GiftCard.Function.AddTransaction(os.GiftCardID, App.CurrentUser.Id, CID, 1, -OvarAmount, _CardNumber);
                                 }
                             }
                         }

@@ -249,6 +249,20 @@ namespace BELVANIA.Business.GiftCardService
             }
         }
 
+        /// <summary>
+        /// A card number made from a text (the POS passes a WeChat id and the key 520): the MD5 of
+        /// the text and the key, its first eight bytes as a number, 16 digits. The same text always
+        /// gives the same number.
+        /// </summary>
+        public string GetMd5(string text, int key)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(text + key));
+                return (BitConverter.ToUInt64(hash, 0) % 10000000000000000UL).ToString("D16");
+            }
+        }
+
         private static string ReadFirstLine(string path, string prefix)
         {
             try

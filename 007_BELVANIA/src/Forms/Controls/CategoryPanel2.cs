@@ -335,16 +335,16 @@ namespace BELVANIA.Forms.Controls
             {
                 // The product list loads only when the host form is one of these types. For any
                 // other host this does nothing.
-                if (this.TopLevelControl is BELVANIA.POS.POSForm2)
-                    (this.TopLevelControl as BELVANIA.POS.POSForm2).ProductCustContainer.LoadProductList(selectedProductCategory);
-                else if (this.TopLevelControl is BELVANIA.POS.POSForm3)
+                if (this.TopLevelControl is BELVANIA.POSForm2)
+                    (this.TopLevelControl as BELVANIA.POSForm2).ProductCustContainer.LoadProductList(selectedProductCategory);
+                else if (this.TopLevelControl is BELVANIA.POSForm3)
                 {
-                    (this.TopLevelControl as BELVANIA.POS.POSForm3).ProductContainer.LoadProductList(selectedProductCategory);
+                    (this.TopLevelControl as BELVANIA.POSForm3).ProductContainer.LoadProductList(selectedProductCategory);
                 }
-                else if (this.TopLevelControl is BELVANIA.POS.POSForm5)
-                    (this.TopLevelControl as BELVANIA.POS.POSForm5).ProductCustContainer.LoadProductList(selectedProductCategory);
-                else if (this.TopLevelControl is BELVANIA.POS.POSForm6)
-                    (this.TopLevelControl as BELVANIA.POS.POSForm6).ProductCustContainer.LoadProductList(selectedProductCategory);
+                else if (this.TopLevelControl is BELVANIA.POSForm5)
+                    (this.TopLevelControl as BELVANIA.POSForm5).ProductCustContainer.LoadProductList(selectedProductCategory);
+                else if (this.TopLevelControl is BELVANIA.POSForm6)
+                    (this.TopLevelControl as BELVANIA.POSForm6).ProductCustContainer.LoadProductList(selectedProductCategory);
                 else if (this.TopLevelControl is BELVANIA.QuickMeal.POSFormQuickMeal)
                     (this.TopLevelControl as BELVANIA.QuickMeal.POSFormQuickMeal).ProductCustContainer.LoadProductList(selectedProductCategory);
                 else if (this.TopLevelControl is BELVANIA.QuickMeal.POSFormBrinoVia)
@@ -352,7 +352,7 @@ namespace BELVANIA.Forms.Controls
                 else if (this.TopLevelControl is BELVANIA.QuickMeal.POSFormCustomer)
                     (this.TopLevelControl as BELVANIA.QuickMeal.POSFormCustomer).ProductCustContainer.LoadProductList(selectedProductCategory);
                 else if (this.TopLevelControl is POSFormBar)
-                    (this.TopLevelControl as BELVANIA.POS.POSFormBar).ProductContainer.LoadProductList(selectedProductCategory);
+                    (this.TopLevelControl as BELVANIA.POSFormBar).ProductContainer.LoadProductList(selectedProductCategory);
             }
             catch
             {
