@@ -161,8 +161,9 @@ namespace BELVANIA.QuickMeal
         {
             this.timer.Interval = 500;
             this.timer.Enabled = true;
-            // 更新界面显示语言
+            // 更新界面显示语言，显示分类按钮
             this.InitLanguage();
+            this.CategoryContainer.BindCategoryToButton();
             this.Location = Screen.PrimaryScreen.Bounds.Location;
             this.Left = (Screen.PrimaryScreen.Bounds.Width - this.Width) / 2;
             this.Size = new Size(1024, 768);
