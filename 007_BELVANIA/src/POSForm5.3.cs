@@ -300,7 +300,7 @@ namespace BELVANIA
 
         private void btnFunc_Click(object sender, EventArgs e)
         {
-            Function fun=new Function();
+            QuickMeal.Function fun=new QuickMeal.Function();
             if (fun.ShowDialog()==DialogResult.OK)
             {
                 switch (fun.Action)

@@ -11,7 +11,7 @@ namespace BELVANIA
     {
         private void btnFunc_Click(object sender, EventArgs e)
         {
-            Function frmFun = new Function();
+            QuickMeal.Function frmFun = new QuickMeal.Function();
             if (frmFun.ShowDialog() == DialogResult.OK)
             {
                 switch (frmFun.Action)

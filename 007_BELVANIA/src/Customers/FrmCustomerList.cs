@@ -295,7 +295,7 @@ namespace BELVANIA.Customers
 
         private void btnExpense_Click(object sender, EventArgs e)
         {
-            FrmExpense myform = new FrmExpense();
+            ValnoLor.FrmExpenses myform = new ValnoLor.FrmExpenses();
             myform.ShowDialog();
             myform.Dispose();
         }

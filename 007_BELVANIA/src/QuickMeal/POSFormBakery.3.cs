@@ -377,7 +377,7 @@ namespace BELVANIA.QuickMeal
 
         private void btnFunc_Click(object sender, EventArgs e)
         {
-            ValnoLor.Function fun = new ValnoLor.Function();
+            Function fun = new Function();
             if (fun.ShowDialog() == DialogResult.OK)
             {
                 switch (fun.Action)
