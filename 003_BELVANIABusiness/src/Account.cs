@@ -61,6 +61,14 @@ namespace BELVANIA.Business
             }
         }
 
+        /// <summary>
+        /// The account's type; AccountType compares by Id, so it selects the matching item of a type list.
+        /// </summary>
+        public AccountType RelativeAccountType
+        {
+            get { return AccountType.Get(AccountTypeID); }
+        }
+
         public Account ParentAccount
         {
             get { return string.IsNullOrEmpty(ParentAccountID) || ParentAccountID == "0" ? null : Get(ParentAccountID); }
@@ -109,6 +117,35 @@ namespace BELVANIA.Business
         public void Update()
         {
             dal.Update(account);
+        }
+
+        /// <summary>
+        /// Inserts the account, then the mappings under its Id.
+        /// </summary>
+        public Account Insert(List<AccountMapping> mappings)
+        {
+            Account inserted = Insert();
+            insertMappings(mappings);
+            return inserted;
+        }
+
+        /// <summary>
+        /// Updates the account and replaces its mappings by the given ones.
+        /// </summary>
+        public void Update(List<AccountMapping> mappings)
+        {
+            Update();
+            AccountMapping.Delete(this);
+            insertMappings(mappings);
+        }
+
+        void insertMappings(List<AccountMapping> mappings)
+        {
+            foreach (AccountMapping mapping in mappings)
+            {
+                mapping.AccountID = Id;
+                mapping.Insert();
+            }
         }
 
         /// <summary>

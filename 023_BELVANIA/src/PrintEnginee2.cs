@@ -579,7 +579,7 @@ namespace BELVANIA
         {
             // Modifiers and combo lines show a blank quantity, and combos also show a blank price.
             // That way only real sale lines carry numbers.
-            if (item.FlagIsModifier || item.Type.HasFlag(SalesOrderItemType.Combo)) return " ";
+            if (item.FlagIsModifier || item.Type.HasFlag(ProductType.InCombo)) return " ";
             return item.Quantity.ToString();
         }
 
@@ -589,7 +589,7 @@ namespace BELVANIA
         /// <param name="item">item</param>
         private string getItemSalesAmount(SalesOrderItem item)
         {
-            if (item.Type.HasFlag(SalesOrderItemType.Combo)) return " ";
+            if (item.Type.HasFlag(ProductType.InCombo)) return " ";
             return item.SalesAmount.ToString("0.00");
         }
 
@@ -603,7 +603,7 @@ namespace BELVANIA
             // Leading spaces indent modifiers and combo parts under their parent line. A name can
             // get up to two spaces.
             if (item.FlagIsModifier) name = " " + name;
-            if (item.Type.HasFlag(SalesOrderItemType.Combo)) name = " " + name;
+            if (item.Type.HasFlag(ProductType.InCombo)) name = " " + name;
             // On a cancellation slip, a leading "*" marks an item that was already sent to the
             // kitchen.
             if (item.FlagSentToKitchen && this.receiptType == ReceiptType.Cancellation) name = "*" + name;
@@ -616,7 +616,7 @@ namespace BELVANIA
             {
                 string name = "[" + item.ProductName2 + "]";
                 if (item.FlagIsModifier) name = " " + name;
-                if (item.Type.HasFlag(SalesOrderItemType.Combo)) name = " " + name;
+                if (item.Type.HasFlag(ProductType.InCombo)) name = " " + name;
                 if (item.FlagSentToKitchen && this.receiptType == ReceiptType.Cancellation) name = "*" + name;
                 return name;
             }

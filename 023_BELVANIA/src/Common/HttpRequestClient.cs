@@ -15,7 +15,7 @@ namespace BELVANIA.Common.Helper
     {
         public static string GetRegCode()
         {
-            return new Register().RegCode ?? string.Empty;
+            return new Business.GiftCardService.Register().RegCode ?? string.Empty;
         }
     }
 

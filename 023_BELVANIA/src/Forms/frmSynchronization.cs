@@ -478,7 +478,7 @@ namespace BELVANIA.Forms
             parentServer.DBLoginPwd=console.DBLoginPwd;
             DataTable dt_Columns=synchron.ICColumns(parentServer);
             SqlServer sql=new SqlServer();
-            Register reg = new Register();
+            Business.GiftCardService.Register reg = new Business.GiftCardService.Register();
             reg.Check();
             Store store= new Store().GetLocalStore();
             Server server = new Server(store, reg);            

@@ -55,9 +55,9 @@ namespace BELVANIA.Forms
                 DataRow row = table.NewRow();
                 row[0] = reportItems[i].Id;
                 row[1] = reportItems[i].Name;
-                // RoleID holds comma-separated ids, e.g. "1,3" ticks the columns of roles 1 and 3.
+                // RoleID holds comma- or space-separated ids, e.g. "1,3" ticks the columns of roles 1 and 3.
                 // A null RoleID formats to an empty string and ticks nothing.
-                string[] roleIds = string.Format("{0}", reportItems[i].RoleID).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] roleIds = string.Format("{0}", reportItems[i].RoleID).Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string roleId in roleIds)
                 {
                     if (roleId.Length > 0 && RoleIDS.ContainsKey(Convert.ToInt32(roleId)))
