@@ -578,7 +578,7 @@ AS
 BEGIN
 	SELECT g.[GiftCardID], g.[CardNumber], g.[GiftCardBalance], g.[BonusBalance], g.[CardValue], g.[SalesAmount], g.[DiscountID],
 		g.[GiftCardTypeID], t.[GiftCardTypeName], t.[Description] AS [CardTypeDescription], g.[InDate], g.[ExpiryDate], g.[CreatedDate],
-		ISNULL(g.[FlagActive], 1) AS [FlagActive], g.[Description], g.[CustomerID], c.[FirstName], c.[LastName],
+		ISNULL(g.[FlagActive], 1) AS [FlagActive], g.[Description], g.[CustomerID], c.[FirstName], c.[LastName], c.[Mobile], c.[Phone], c.[Email],
 		ISNULL(c.[FirstName], N'') + ISNULL(c.[LastName], N'') AS [FullName],
 		ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N'') AS [UserName],
 		(SELECT TOP 1 s.[StoreName] FROM [dbo].[Store] s WHERE s.[FlagLocalStore] = 1) AS [Store]

@@ -1283,7 +1283,7 @@ namespace BELVANIA.ValnoLor
                         {
                             img = Image.FromFile(
                                        String.Format("{0}\\Image\\{1}\\{2}.png",
-                                           Application.StartupPath, "HaoHua", file)
+                                           Application.StartupPath, "HaoHua", file).Replace('\\', System.IO.Path.DirectorySeparatorChar)
                                            );
                         }
                     }
@@ -1291,7 +1291,7 @@ namespace BELVANIA.ValnoLor
                     {
                         img = Image.FromFile(
                        String.Format("{0}\\Image\\{1}\\{2}.png",
-                           Application.StartupPath, skinType, file)
+                           Application.StartupPath, skinType, file).Replace('\\', System.IO.Path.DirectorySeparatorChar)
                            );
                     }
                     // The cache entry is added only after a successful load. If a load fails, the

@@ -345,7 +345,7 @@ namespace BELVANIA.ValnoLor
 
 				// The Bitmap constructor throws if the file is missing under the application's
 				// Image folder.
-				Bitmap OldBmp = new Bitmap(String.Format(@"{0}\Image\HaoHua\DinningR2_Sent.png", Application.StartupPath));
+				Bitmap OldBmp = new Bitmap(String.Format(@"{0}\Image\HaoHua\DinningR2_Sent.png", Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 				Image NewBmp = (Image)GetNewBitMap(OldBmp, lblT1.Width, lblT1.Height);
 				lblT1.Image = NewBmp;
 			}
@@ -354,7 +354,7 @@ namespace BELVANIA.ValnoLor
 				lblT1.BackColor = Color.Empty;
 				if (lblT1.Image != null) { lblT1.Image.Dispose(); lblT1.Image = null; }
 
-				Bitmap OldBmp = new Bitmap(String.Format(@"{0}\Image\JianJie\DinningR4_Normal.png", Application.StartupPath));
+				Bitmap OldBmp = new Bitmap(String.Format(@"{0}\Image\JianJie\DinningR4_Normal.png", Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 				Image NewBmp = (Image)GetNewBitMap(OldBmp, lblT1.Width, lblT1.Height);
 				lblT1.Image = NewBmp;
 			}

@@ -34,11 +34,11 @@ namespace BELVANIA.ValnoLor
 
                 if (System.IO.File.Exists(imgPath1))
                 {
-                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(imgPath1);
+                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(imgPath1.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
                 else if (System.IO.File.Exists(imgPath0))
                 {
-                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(imgPath0);
+                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(imgPath0.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
                 else
                 {
@@ -51,7 +51,7 @@ namespace BELVANIA.ValnoLor
                         imgPath0 = string.Format("{0}\\Image\\BackImage\\{1}.jpg", Application.StartupPath, i);
                         if (System.IO.File.Exists(imgPath0))
                         {
-                            this.pnlFloorPlan.BackgroundImage = Image.FromFile(imgPath0);
+                            this.pnlFloorPlan.BackgroundImage = Image.FromFile(imgPath0.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             break;
                         }
                     }
