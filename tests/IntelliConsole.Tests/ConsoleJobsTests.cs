@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -58,7 +57,7 @@ namespace IntelliConsole.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.DialogResult == DialogResult.None);
                 if (form == null) return;
                 timer.Stop();
                 timer.Dispose();
@@ -115,6 +114,8 @@ namespace IntelliConsole.Tests
                     ((ComboBox)Field(d, "cbTaxGroups")).SelectedIndex = 0;
                     Call(d, "btnOK_Click");
                     title = d.Text;
+                    // after a save the form offers the next new product: that one is cancelled
+                    OnDialog<frmProductDetail>(next => { });
                 });
                 Call(form, "btnNewProduct_Click");
             }
@@ -144,6 +145,46 @@ namespace IntelliConsole.Tests
         }
 
         [Fact]
+        public void AModifierGroupIsAddedThroughTheModifierGroupForm()
+        {
+            string name = "Test Sauces " + DateTime.Now.Ticks % 100000, message = "no dialog";
+            using (var form = new mcSubFormModifierGroup2())
+            {
+                form.Show();
+                OnDialog<frmModifierGroupDetail>(d =>
+                {
+                    ((TextBox)Field(d, "txtModifierGroupName")).Text = name;
+                    ((TextBox)Field(d, "txtMinSelectionCount")).Text = "1";
+                    ((TextBox)Field(d, "txtMaxSelectionCount")).Text = "2";
+                    Call(d, "btnOK_Click");
+                    message = ((Label)Field(d, "lblErrMsg")).Text;
+                });
+                Call(form, "btnAddModifierGroup_Click");
+            }
+            object max = Scalar("SELECT MaximumSelection FROM ModifierGroup WHERE ModifierGroupName = @n", new SqlParameter("@n", name));
+            Assert.True(max != null, message);
+            Assert.Equal(2, Convert.ToInt32(max));
+        }
+
+        [Fact]
+        public void ATableIsAddedThroughTheStoreForm()
+        {
+            string name = "T" + DateTime.Now.Ticks % 100000;
+            using (var form = new mcSubFormTable())
+            {
+                form.Show();
+                OnDialog<frmTableDetail>(d =>
+                {
+                    ((TextBox)Field(d, "txtTableName")).Text = name;
+                    ((TextBox)Field(d, "tNumberOfPeopleMax")).Text = "6";
+                    Call(d, "btnOK_Click");
+                });
+                Call(form, "btnAddTable_Click");
+            }
+            Assert.Equal(6, Convert.ToInt32(Scalar("SELECT NumberOfPeopleMax FROM [Table] WHERE TableName = @n", new SqlParameter("@n", name))));
+        }
+
+        [Fact]
         public void ATaxItemIsAddedThroughTheTaxForm()
         {
             string name = "Test Tax " + DateTime.Now.Ticks % 100000;
@@ -159,6 +200,27 @@ namespace IntelliConsole.Tests
                 Call(form, "btnNewTaxItem_Click");
             }
             Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT TaxRate FROM Tax WHERE TaxName = @n", new SqlParameter("@n", name))));
+        }
+
+        [Fact]
+        public void AUserIsAddedThroughTheUserForm()
+        {
+            string number = (DateTime.Now.Ticks % 10000 + 2000).ToString();
+            using (var form = new mcSubFormUser())
+            {
+                form.Show();
+                OnDialog<frmUserDetail>(d =>
+                {
+                    ((TextBox)Field(d, "txtEmployeeNum")).Text = number;
+                    ((TextBox)Field(d, "txtFirstName")).Text = "Test Waiter";
+                    ((MaskedTextBox)Field(d, "mtxtSSN")).Text = "123-45-6789";
+                    Call(d, "btnOK_Click");
+                });
+                Call(form, "btnNewUser_Click");
+            }
+            User user = User.GetUserByEmployeeNumber(number);
+            Assert.NotNull(user);
+            Assert.Equal("Test Waiter", user.FirstName);
         }
 
         [Fact]
@@ -179,6 +241,32 @@ namespace IntelliConsole.Tests
             Role role = Role.Get(name);
             Assert.NotNull(role);
             Assert.Equal(10m, role.DiscountLimit);
+        }
+
+        [Fact]
+        public void AnAccountIsAddedThroughTheChartOfAccounts()
+        {
+            if (Convert.ToInt32(Scalar("SELECT COUNT(*) FROM AccountType")) == 0)
+                Scalar("INSERT INTO AccountType (AccountTypeName, Description, FlagDebit, StatementTypeID) VALUES (N'Assets', N'', 1, 2)");
+            string id = "T" + DateTime.Now.Ticks % 100000, message = "no dialog";
+            using (var form = new mcSubFormAccount())
+            {
+                form.Show();
+                OnDialog<frmNewAccount>(d =>
+                {
+                    ((TextBox)Field(d, "txtAccountID")).Text = id;
+                    ((TextBox)Field(d, "txtAccountName")).Text = "Test Cash " + id;
+                    ((ComboBox)Field(d, "cbbParentAccount")).SelectedIndex = 0;
+                    ((CheckBox)Field(d, "ckbIsLeafAccount")).Checked = false;
+                    Call(d, "btnOK_Click");
+                    message = ((Label)Field(d, "lblErrMsg")).Text;
+                });
+                Call(form, "btnNew_Click");
+            }
+            Account account = Account.Get(id);
+            Assert.True(account != null, message);
+            Assert.Equal(1, account.AccountLevel);
+            Assert.Equal(account.AccountTypeID, account.RelativeAccountType.Id);
         }
 
         [Fact]
