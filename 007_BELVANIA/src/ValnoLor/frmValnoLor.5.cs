@@ -25,6 +25,7 @@ namespace BELVANIA.ValnoLor
                 if (this.pnlFloorPlan.BackgroundImage != null)
                 {
                     this.pnlFloorPlan.BackgroundImage.Dispose();
+                    this.pnlFloorPlan.BackgroundImage = null;
                 }
 
                 // The path has the form StartupPath\Image\BackImage\<BackImage>.jpg, e.g.

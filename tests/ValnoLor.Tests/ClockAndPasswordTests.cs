@@ -1,0 +1,59 @@
+using System.Windows.Forms;
+using BELVANIA;
+using BELVANIA.Business;
+using Xunit;
+using static ValnoLor.Tests.PosStart;
+
+namespace ValnoLor.Tests
+{
+    [Collection("POS")]
+    public class ClockAndPasswordTests
+    {
+        static bool ClockedIn()
+        {
+            WorkerTimePunchEntry last = WorkerTimePunchEntry.GetLastestWorkerTimePunchEntry(1, App.ConsoleTerminal.TerminalNumber);
+            return last != null && !last.Closed;
+        }
+
+        // J13: the login screen's clock key with the employee identified by number and password punches
+        // in, and again (later than ClockTimeInterval) punches out.
+        [Fact]
+        public void ClocksInAndOut()
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                using (LoginScreen form = new LoginScreen(LoginScreenMode.Login, "0.0.0"))
+                {
+                    form.Show();
+                    // the last punch an hour back, so no "you just clocked" question comes up
+                    Scalar("IntelliConsole", "UPDATE dbo.WorkerTimePunchEntry SET StartTime = DATEADD(hour, -1, StartTime), EndTime = DATEADD(hour, -1, EndTime) WHERE UserID = @p0", 1);
+                    bool before = ClockedIn();
+                    PressKeys(form, "1", "enter", "1", "2", "3", "4");
+                    Assert.True(Field<Button>(form, "btnLogin").Enabled);
+                    AnswerOK(() => Field<Button>(form, "btnClock").PerformClick());
+                    Assert.NotEqual(before, ClockedIn());
+                }
+            }
+        }
+
+        // J14: the change-password screen (LoginScreen "修改密码") writes the new password, and back.
+        [Fact]
+        public void ChangesThePassword()
+        {
+            foreach (string[] pw in new[] { new[] { "1234", "5678" }, new[] { "5678", "1234" } })
+            {
+                using (var form = new BELVANIA.ValnoLor.ResetPassWord(null))
+                {
+                    form.Show();
+                    Field<TextBox>(form, "tEmployeeNumber").Text = "1";
+                    Field<TextBox>(form, "tOld").Text = pw[0];
+                    Field<TextBox>(form, "tNew").Text = pw[1];
+                    Field<TextBox>(form, "tNewRe").Text = pw[1];
+                    AnswerOK(() => Field<Button>(form, "btnOK").PerformClick());
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                    Assert.Equal(pw[1], User.GetUserByEmployeeNumber("1").UserPassword);
+                }
+            }
+        }
+    }
+}
