@@ -29,17 +29,25 @@ namespace ValnoLor.Tests
         public void OpensATable()
         {
             frmValnoLor form = FloorPlan();
+            IntelliButton table = Table(form, "3");
+            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = @p0", ((Table)table.Tag).Id);   // a free table, also on a rerun
+            App.MultipleEngine.UDP.IsRefresh = true;
+            Pump(1500);
             string opened = null;
             Timer t = new Timer { Interval = 300 };
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.Modal && f.GetType().Name.StartsWith("POSForm")) { opened = f.GetType().Name + " " + App.CurrentTable?.Name; f.DialogResult = DialogResult.Cancel; break; }
+                    if (f.Modal)
+                    {
+                        if (f.GetType().Name.StartsWith("POSForm")) opened = f.GetType().Name + " " + App.CurrentTable?.Name;
+                        f.DialogResult = DialogResult.Cancel;
+                        break;
+                    }
             };
             t.Start();
             try
             {
-                IntelliButton table = Table(form, "3");
                 Click(table);
                 typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { EventArgs.Empty });
                 Pump(1000);
