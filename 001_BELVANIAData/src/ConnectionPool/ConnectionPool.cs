@@ -69,12 +69,12 @@ namespace BELVANIA.ConnectionPool
             return Get(terminalNumber, caller);
         }
 
+        /// <summary>Closes the connection, which keeps its connection string: a caller that uses it again reopens it.</summary>
         public static void Close(SqlConnection conn)
         {
             if (conn != null)
             {
                 conn.Close();
-                conn.Dispose();
             }
         }
 
