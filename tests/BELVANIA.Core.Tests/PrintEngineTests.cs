@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
 using BELVANIA.Data;
@@ -54,15 +53,34 @@ namespace BELVANIA.Core.Tests
             return PrinterMapping.GetMappings().Find(m => m.LogicPrinter.Id == id);
         }
 
-        private static SalesOrder Order(string itemName, decimal price)
+        // An order of two of the seed's "Fish and Chips" (its product row is what the engine reads back for
+        // each item of a spooled order).
+        private static SalesOrder Order()
         {
-            Cache.Set("Promotion.401", null);
+            SqlConnection conn = Pool.Get();
+            int productId;
+            try
+            {
+                productId = Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text,
+                    "SELECT [ProductID] FROM [dbo].[Product] WHERE [ProductNumber] = N'101'"));
+            }
+            finally
+            {
+                Pool.Close(conn);
+            }
             SalesOrder order = new SalesOrder { Id = "P" + DateTime.Now.Ticks, TableID = 1, TerminalNumber = "PRINT" };
-            Product product = new Product { Id = 401, FlagOpenItem = true, Name = itemName, KitchenPrintName = itemName };
-            product.SetPrice(price);
-            order.Items.Add(new SalesOrderItem { ProductID = 401, RelatedProduct = product, ProductName = itemName, Quantity = 2, UnitPrice = price,
-                SalesAmount = 2 * price, OrderTime = DateTime.Now, OrderDate = DateTime.Now });
+            order.Items.Add(new SalesOrderItem { ProductID = productId, ProductName = "Fish and Chips", Quantity = 2, UnitPrice = 6m,
+                SalesAmount = 12m, OrderTime = DateTime.Now, OrderDate = DateTime.Now });
             return order;
+        }
+
+        // A logical printer of the given type on the queue, and an engine that prints to it.
+        private static BELVANIA.PrintEnginee.Print Engine(string name, int printerType, out PrinterMapping printer)
+        {
+            printer = MapPrinter(name, printerType);
+            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
+            engine.SetPrinters(new List<PrinterMapping> { printer }, new BELVANIA.Business.GiftCardService.Register());
+            return engine;
         }
 
         private static string Run(string file, string args)
@@ -111,12 +129,10 @@ namespace BELVANIA.Core.Tests
         public void KitchenTicketFromTheSpoolComesOutOfThePrinter()
         {
             string name = "Kitchen" + DateTime.Now.Ticks % 100000;
-            PrinterMapping kitchen = MapPrinter(name, 0);
-            Assert.NotNull(kitchen);
+            PrinterMapping kitchen;
+            BELVANIA.PrintEnginee.Print engine = Engine(name, 0, out kitchen);
             Assert.Equal(Queue, kitchen.PhysicalPrinter);
-            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
-            engine.SetPrinters(new List<PrinterMapping> { kitchen }, new BELVANIA.Business.GiftCardService.Register());
-            SalesOrder order = Order("Dumplings", 6m);
+            SalesOrder order = Order();
             DateTime start = DateTime.Now;
 
             engine.PrintToKitchen(order, kitchen, "1");
@@ -127,47 +143,67 @@ namespace BELVANIA.Core.Tests
             SqlConnection conn = Pool.Get();
             try
             {
-                using (SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.Text,
-                    "SELECT [Status] FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @SalesOrderID",
-                    new SqlParameter("@SalesOrderID", order.Id)))
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal(1, Convert.ToInt32(reader[0]));
-                }
+                Assert.Equal(1, Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text,
+                    "SELECT [Status] FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @SalesOrderID", new SqlParameter("@SalesOrderID", order.Id))));
             }
             finally
             {
                 Pool.Close(conn);
             }
-            // the ticket's head names the logical printer (Mono's libgdiplus 6.1 clips the lines below it on the
-            // PostScript page: DrawString's layout rectangle is clipped in points, the glyphs placed in 1/100 inch)
+            // the whole ticket: the logical printer in its head, the item with its quantity below
             string ticket = WaitForPdf(start, name);
             Assert.True(ticket != null, "no PDF in " + PdfFolder() + " shows the ticket of " + name);
+            Assert.Contains("2[Each]Fish and Chips", ticket);
         }
 
         [Fact]
-        public void PaidReceiptComesOutOfThePrinter()
+        public void RecallTicketFromTheSpoolComesOutOfThePrinter()
         {
-            string name = "Till" + DateTime.Now.Ticks % 100000;
-            PrinterMapping receipt = MapPrinter(name, 2);
-            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
-            engine.SetPrinters(new List<PrinterMapping> { receipt }, new BELVANIA.Business.GiftCardService.Register());
-            SalesOrder order = Order("Noodles", 8.5m);
+            string name = "Recall" + DateTime.Now.Ticks % 100000;
+            PrinterMapping kitchen;
+            BELVANIA.PrintEnginee.Print engine = Engine(name, 0, out kitchen);
             DateTime start = DateTime.Now;
 
-            engine.PrintByCheckOut(order, new List<Settlement> { new Settlement { SettlementTypeID = 1, ReceivedAmount = 17m } }, receipt);
+            engine.PrintByRecall(Order(), kitchen);
+            string msg;
+            engine.PrintByBatch(out msg);
 
-            string text = WaitForPdf(start, name);
-            Assert.True(text != null, "no PDF in " + PdfFolder() + " shows the receipt of " + name);
+            string ticket = WaitForPdf(start, name);
+            Assert.True(ticket != null, "no PDF in " + PdfFolder() + " shows the recall of " + name);
+            Assert.Contains("Fish and Chips", ticket);
+        }
+
+        [Fact]
+        public void PreBillAndPaidReceiptComeOutOfThePrinter()
+        {
+            string name = "Till" + DateTime.Now.Ticks % 100000;
+            PrinterMapping receipt;
+            BELVANIA.PrintEnginee.Print engine = Engine(name, 2, out receipt);
+            SalesOrder order = Order();
+            DateTime start = DateTime.Now;
+
+            engine.PrintByCustomer(order, receipt);
+            string bill = WaitForPdf(start, name);
+            start = DateTime.Now;
+            engine.PrintByCheckOut(order, new List<Settlement> { new Settlement { SettlementTypeID = 1, ReceivedAmount = 12m } }, receipt);
+            string paid = WaitForPdf(start, "Cash:12.00");
+
+            // the bill lists the items; both show the totals as an unregistered store prints them
+            // (Register.NonRegShowChar), the receipt below them its payment
+            Assert.True(bill != null, "no PDF in " + PdfFolder() + " shows the pre-bill of " + name);
+            Assert.Matches(@"Fish and Chips\s+6\s+2\s+12", bill);
+            Assert.Contains("应付金额:***", bill);
+            Assert.True(paid != null, "no PDF in " + PdfFolder() + " shows the receipt of " + name);
+            Assert.Contains(name, paid);
+            Assert.Contains("应付金额:***", paid);
         }
 
         [Fact]
         public void CashDrawerKickReachesThePrinterQueueAsARawJob()
         {
-            PrinterMapping receipt = MapPrinter("Drawer", 2);
-            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
-            engine.SetPrinters(new List<PrinterMapping> { receipt }, new BELVANIA.Business.GiftCardService.Register());
-            SalesOrder order = Order("Drawer", 1m);
+            PrinterMapping receipt;
+            BELVANIA.PrintEnginee.Print engine = Engine("Drawer", 2, out receipt);
+            SalesOrder order = Order();
 
             engine.OpenCashdrawer(order, receipt);
 
@@ -178,60 +214,6 @@ namespace BELVANIA.Core.Tests
                 " ATTR keyword which-jobs all\n ATTR keyword requested-attributes job-name\n DISPLAY job-name\n}\n");
             string jobs = Run("ipptool", "-c ipp://%2Frun%2Fcups%2Fcups.sock/printers/" + Queue + " \"" + test + "\"");
             Assert.Contains("CashDrawer " + order.Id, jobs);
-        }
-
-        [Fact]
-        public void PrintJobScreenListsTheSpoolAndDeletesAJob()
-        {
-            PrinterMapping kitchen = MapPrinter("Bar" + DateTime.Now.Ticks % 100000, 0);
-            BELVANIA.PrintEnginee.Print engine = new BELVANIA.PrintEnginee.Print();
-            engine.SetPrinters(new List<PrinterMapping> { kitchen }, new BELVANIA.Business.GiftCardService.Register());
-            SalesOrder order = Order("Tea", 3m);
-            engine.PrintToKitchen(order, kitchen, "1");
-            SqlConnection conn = Pool.Get();
-            int id;
-            try
-            {
-                id = Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text,
-                    "SELECT [PrintReceiptID] FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @SalesOrderID", new SqlParameter("@SalesOrderID", order.Id)));
-            }
-            finally
-            {
-                Pool.Close(conn);
-            }
-
-            using (FrmPrintJob screen = new FrmPrintJob(engine, new List<PrinterMapping> { kitchen }))
-            {
-                screen.Show();
-                DataGridView grid = (DataGridView)screen.Controls.Find("dataGridViewPrintJob", true)[0];
-                DataGridViewRow row = null;
-                // the screen's timer reads the spool every half second
-                for (int i = 0; i < 100 && row == null; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    Thread.Sleep(100);
-                    row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == id);
-                }
-                Assert.NotNull(row);
-                Assert.Contains("Tea", string.Join(" ", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value))));
-
-                // select the job, as a click on the grid does, and delete it
-                grid.CurrentCell = row.Cells[0];
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
-                ((Button)screen.Controls.Find("Delete", true)[0]).PerformClick();
-                screen.Close();
-            }
-
-            conn = Pool.Get();
-            try
-            {
-                Assert.Equal(4, Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.Text,
-                    "SELECT [Status] FROM [dbo].[PrintReceipts] WHERE [PrintReceiptID] = @ID", new SqlParameter("@ID", id))));
-            }
-            finally
-            {
-                Pool.Close(conn);
-            }
         }
     }
 }

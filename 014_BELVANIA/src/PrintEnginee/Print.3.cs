@@ -131,6 +131,11 @@ namespace BELVANIA.PrintEnginee
         void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
             Utility.WriteLog("HardMarginX:" + e.PageSettings.HardMarginX + "  HardMarginY:" + e.PageSettings.HardMarginY, "PrintReceipt.PrintDocument.pd_PrintPage");
+            // Mono's libgdiplus places a printed page's text in points whatever the page unit, but clips each
+            // DrawString rectangle in the page unit (1/100 inch), which drops every line below the first;
+            // in points the two agree. Previews draw on a bitmap and keep the page unit.
+            if (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview)
+                e.Graphics.PageUnit = GraphicsUnit.Point;
             pd_PrintPage(e.Graphics);
         }
 
