@@ -215,5 +215,31 @@ namespace BELVANIA.Core.Tests
             string jobs = Run("ipptool", "-c ipp://%2Frun%2Fcups%2Fcups.sock/printers/" + Queue + " \"" + test + "\"");
             Assert.Contains("CashDrawer " + order.Id, jobs);
         }
+
+        // The printer check screen (print-job screen 打印机检测) lists each printer whose port names an address:
+        // under CUPS the queue's device URI. A network queue is added for it and removed again.
+        [Fact]
+        public void PrinterCheckScreenListsANetworkPrinter()
+        {
+            string name = "Net" + DateTime.Now.Ticks % 100000;
+            Run("lpadmin", "-p " + name + " -v socket://127.0.0.1:9100");
+            try
+            {
+                PrinterMapping net = MapPrinter(name, 0);
+                File.WriteAllLines(Cache.GetDataDir("Printers.dll"), new[] { Cache.jiami(net.LogicPrinter.Id + "<|>" + name + "<|>" + name) });
+                using (PrinterStatus screen = new PrinterStatus())
+                {
+                    screen.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    string[] shown = screen.Controls.Find("gb", true)[0].Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text).ToArray();
+                    Assert.Contains(name, shown);
+                    Assert.Contains("127.0.0.1", shown);
+                }
+            }
+            finally
+            {
+                Run("lpadmin", "-x " + name);
+            }
+        }
     }
 }

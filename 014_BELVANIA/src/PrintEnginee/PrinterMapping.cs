@@ -457,8 +457,26 @@ namespace BELVANIA.PrintEnginee
 
         public void GetIP()
         {
-            // WMI (System.Management) is not implemented on Mono and throws: the address then stays unknown.
-            try { GetIPFromWmi(); } catch (NotImplementedException) { }
+            // WMI (System.Management) is not implemented on Mono and throws: there the printer's port is its
+            // CUPS queue's device URI (lpstat -v), e.g. socket://192.168.1.50:9100, and the address is taken from it.
+            try { GetIPFromWmi(); }
+            catch (NotImplementedException)
+            {
+                if (string.IsNullOrEmpty(this.PhysicalPrinter))
+                    return;
+                try
+                {
+                    ProcessStartInfo psi = new ProcessStartInfo("lpstat", "-v \"" + this.PhysicalPrinter + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                    using (Process p = Process.Start(psi))
+                    {
+                        Match m = Regex.Match(p.StandardOutput.ReadToEnd(), @"([1-9]|[1-9]\d|1\d{2}|2[0-4]\d|25[0-5])(\.(\d|[1-9]\d|1\d{2}|2[0-4]\d|25[0-5])){3}");
+                        p.WaitForExit(5000);
+                        if (m.Success)
+                            this.LogicPrinter.IP = m.Value;
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception) { }
+            }
         }
 
         private void GetIPFromWmi()
