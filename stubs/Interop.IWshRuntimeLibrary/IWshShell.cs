@@ -1,7 +1,9 @@
 // Stand-in for IWshRuntimeLibrary, the COM interop assembly of Windows Script Host's WScript.Shell,
 // which exists only on Windows. It keeps the shortcut members the POS calls at start; a saved
 // shortcut is written as a plain freedesktop .desktop entry (text) at the path given, starting
-// the target with mono.
+// the target with mono. Mono has no Startup folder (its path is ""), so a shortcut given without a
+// folder goes to the freedesktop autostart folder, which starts it at logon as Startup does.
+using System;
 using System.IO;
 
 namespace IWshRuntimeLibrary
@@ -25,7 +27,10 @@ namespace IWshRuntimeLibrary
 
             public void Save()
             {
-                File.WriteAllText(path, "[Desktop Entry]\nType=Application\nName=" + Path.GetFileNameWithoutExtension(path)
+                string file = Path.GetDirectoryName(path) != "" ? path
+                    : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".config", "autostart", Path.ChangeExtension(path, ".desktop"));
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "[Desktop Entry]\nType=Application\nName=" + Path.GetFileNameWithoutExtension(path)
                     + "\nExec=mono \"" + TargetPath + "\"\nPath=" + Path.GetDirectoryName(TargetPath) + "\n");
             }
         }
