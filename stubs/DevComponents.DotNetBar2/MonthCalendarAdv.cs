@@ -55,7 +55,16 @@ namespace DevComponents.Editors.DateTimeAdv
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public ElementStyle NavigationBackgroundStyle { get; } = new ElementStyle();
         public MonthCalendarColors Colors { get; } = new MonthCalendarColors();
-        public Size DaySize { get; set; }
+        Size daySize;
+
+        /// <summary>Size of a day cell. MonthCalendar sizes its cells from its font, so the day height sets the
+        /// font size; the font is Liberation Sans, because with DejaVu Sans Mono's MonthCalendar measures a line
+        /// taller than its cells and draws no day.</summary>
+        public Size DaySize
+        {
+            get { return daySize; }
+            set { daySize = value; Font = new Font("Liberation Sans", value.Height * 0.3f); }
+        }
         public bool TwoLetterDayName { get; set; }
 
         /// <summary>Raised when a day is clicked.</summary>
