@@ -58,7 +58,7 @@ namespace ValnoLor.Tests
 
         // J26: 拼台 on the toolbar, then the main table and the table to join; the joined table is saved
         // as Associate with the main table's id. Selecting it and pressing 拼台 again breaks the join.
-        [Fact(Skip = "TableStaus (006) puts the free states UnManaged (16) and NotSeated (28) above Ordering, so the floor plan takes every free table for busy and refuses the join")]
+        [Fact]
         public void JoinsTwoTablesAndBreaksTheJoin()
         {
             frmValnoLor form = FloorPlan();
