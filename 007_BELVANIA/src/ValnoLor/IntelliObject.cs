@@ -2939,9 +2939,9 @@ namespace BELVANIA.ValnoLor
         /// </summary>
         public void MergeTable(IntelliButton selectTable, IntelliButton MergeToTable)
         {
-            // MergeTable acts only while IsMoveTable is set. The associate path in DinningFunc
-            // sets both IsMoveTable and IsMergeTable before calling it for that reason.
-            if (!IsMoveTable)
+            // MergeTable acts only in move or merge mode (the associate path in DinningFunc sets
+            // both before calling it).
+            if (!IsMoveTable && !IsMergeTable)
             {
                 return;
             }
