@@ -77,16 +77,30 @@ namespace BELVANIA.Forms.Controls
             LayoutKeys();
         }
 
+        // Each row fills the width to its last pixel; a key with a long label (Enter, Shift) takes
+        // room for it, one unit for every three letters.
         private void LayoutKeys()
         {
             if (_rows.Count == 0) return;
-            int height = this.ClientSize.Height / _rows.Count;
+            Size size = this.ClientSize;
             for (int r = 0; r < _rows.Count; r++)
             {
-                int width = this.ClientSize.Width / _rows[r].Count;
-                for (int k = 0; k < _rows[r].Count; k++)
-                    _rows[r][k].SetBounds(k * width + 1, r * height + 1, width - 2, height - 2);
+                float units = 0, x = 0;
+                foreach (Button b in _rows[r]) units += Weight(b);
+                int top = r * size.Height / _rows.Count, bottom = (r + 1) * size.Height / _rows.Count;
+                foreach (Button b in _rows[r])
+                {
+                    int left = (int)(x * size.Width / units);
+                    x += Weight(b);
+                    int right = (int)(x * size.Width / units);
+                    b.SetBounds(left + 1, top + 1, right - left - 2, bottom - top - 2);
+                }
             }
+        }
+
+        private static float Weight(Button key)
+        {
+            return Math.Max(1f, ((string)key.Tag).Length / 3f);
         }
 
         private void key_Click(object sender, EventArgs e)
