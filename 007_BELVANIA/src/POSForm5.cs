@@ -835,6 +835,10 @@ namespace BELVANIA
             this.ProductCustContainer = new Forms.Controls.ProductPanelCust(ref CurrentSalesOrder);
             this.pnlProduct.Controls.Add(this.ProductCustContainer);
 
+            // The quantity pad stands right of the product panel, as on POSFormBakery.
+            this.posNumberPad = new Forms.Controls.POSNumPad4 { Location = new System.Drawing.Point(941, 78) };
+            this.Controls.Add(this.posNumberPad);
+
             RelatedProductPaneContainer.ProductClick += new EventHandler(ProductCustContainer_ProductClick);
             ProductCustContainer.ProductClick += new EventHandler(ProductCustContainer_ProductClick);
         }

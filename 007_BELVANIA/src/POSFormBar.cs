@@ -471,6 +471,9 @@ namespace BELVANIA
             pnlCategory.Controls.Add(CategoryContainer);
             pnlProduct.Controls.Add(ProductContainer);
             pnlOrder.Controls.Add(SalesOrderContainer);
+            // The quantity pad stands right of the product panel, as on POSFormBakery.
+            posNumberPad = new POSNumPad4 { Location = new Point(941, 77) };
+            Controls.Add(posNumberPad);
 
             pnlCategory.Controls.Add(RelatedProductPaneContainer);
 

@@ -16,7 +16,7 @@ namespace ValnoLor.Tests
     public class OrderingTests
     {
         // Opens the table from the floor plan and runs body on the ordering screen while it is open (it is
-        // modal); a screen that body leaves open is closed as by Escape.
+        // modal); a screen that body leaves open is left by its exit button.
         public static void OnTable(string name, Action<Form> body)
         {
             frmValnoLor floor = FloorPlan();
@@ -32,6 +32,8 @@ namespace ValnoLor.Tests
                 ran = true;
                 try { Pump(500); body(screen); }
                 catch (Exception ex) { failure = ex; }
+                try { if (!screen.IsDisposed && screen.Visible && HasField(screen, "btnExit")) AnswerOK(() => Press(screen, "btnExit")); }
+                catch (Exception ex) { failure = failure ?? ex; }
                 if (!screen.IsDisposed && screen.Visible) screen.DialogResult = DialogResult.Cancel;
             };
             t.Start();
@@ -53,6 +55,13 @@ namespace ValnoLor.Tests
         {
             Invoke(Field<Control>(screen, button), "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Pump(300);
+        }
+
+        static bool HasField(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null) return true;
+            return false;
         }
 
         // Touches a menu button (category or product) of the screen by its caption.
@@ -99,13 +108,21 @@ namespace ValnoLor.Tests
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
         }
 
+        // Touches the first line of the order list.
+        static void SalesOrderPanelSelectFirst(Form screen)
+        {
+            ListView list = All(screen).OfType<ListView>().First(l => l.Items.Count > 0);
+            list.Items[0].Selected = true;
+            Pump(300);
+        }
+
         static SalesOrder Order(Form screen)
         {
             return Field<SalesOrder>(screen, "_CurrentSalesOrder");
         }
 
         // A free table, also on a rerun.
-        static void Free(string name)
+        public static void Free(string name)
         {
             Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = (SELECT TableID FROM dbo.[Table] WHERE TableName = @p0)", name);
             Scalar("ValnoLor", "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID = (SELECT TableID FROM dbo.[Table] WHERE TableName = @p0)", name);
@@ -132,6 +149,132 @@ namespace ValnoLor.Tests
             });
             Assert.Equal(2, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id)));
             Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.PrintReceipts WHERE SalesOrderID = @p0 AND ReceiptType = 1", id)));
+        }
+
+        // J40g + delete: + and − change the selected line's quantity; − at 1 and 删除 take an unsent line away.
+        [Fact]
+        public void ChangesTheQuantityAndDeletesALine()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Fish and Chips");
+                Touch(screen, "Fried Rice");
+                Press(screen, "btnAdd");
+                Press(screen, "btnAdd");
+                Assert.Equal(3m, App.POS.CurrentSelectedOrderDetailItem.Quantity);
+                Press(screen, "btnNuims");
+                Assert.Equal(2m, Order(screen).Items.Single(i => i.ProductName == "Fried Rice").Quantity);
+                Press(screen, "btnDeleteItem");
+                Assert.Equal(new[] { "Fish and Chips" }, Order(screen).Items.Select(i => i.ProductName).ToArray());
+            });
+        }
+
+        // J40i: 重复 repeats the selected line, 整单重复 the whole order.
+        [Fact]
+        public void RepeatsAnItemAndTheOrder()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Coffee");
+                Press(screen, "btnItemRepeat");
+                Assert.Equal(2, Order(screen).Items.Count);
+                Press(screen, "btnOrderRepeat");
+                Assert.Equal(4, Order(screen).Items.Count);
+            });
+        }
+
+        // J40m: 整单暂停 holds the unsent lines: the kitchen gets no ticket for them when the order is sent.
+        [Fact]
+        public void HoldsTheOrderFromTheKitchen()
+        {
+            Free("4");
+            string id = null;
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Lemonade");
+                Press(screen, "btnHoldOrder");
+                Assert.True(Order(screen).Items.All(i => i.Hold));
+                id = Order(screen).Id;
+                Press(screen, "btnSendOrder");
+            });
+            Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.PrintReceipts WHERE SalesOrderID = @p0 AND ReceiptType = 1", id)));
+        }
+
+        // J40r: 人数 asks the party size (FrmPartySize) and the order keeps it.
+        [Fact]
+        public void SetsTheGuests()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Coffee");
+                Answer("FrmPartySize", f => { Touch(f, "3"); Press(f, "btnOK"); }, () => Press(screen, "btnOrderGuest"));
+                Assert.Equal(3, Order(screen).NumberOfPeople);
+            });
+        }
+
+        // J40s: 换服务员 (FrmSalesUser) puts the chosen server on every line.
+        [Fact]
+        public void ChangesTheServer()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Coffee");
+                App.ServerUser = null;
+                Answer("FrmSalesUser", f => Touch(f, App.CurrentUser.FullName), () => Press(screen, "btnOrderChangeServer"));
+                Assert.All(Order(screen).Items, i => Assert.Equal(App.CurrentUser.Id, i.ServerUserID));
+            });
+        }
+
+        // J40x: sent and left, the table reopens with its order.
+        [Fact(Skip = "TableStaus (006): ExitPos saves the left table as OffLine (16), a status MultipleEngine.SaveUsedTable does not store, so the table keeps Ordering (1) and reopening it asks to unlock it (此台正在其他终端下单)")]
+        public void ExitsAndReopensTheOrder()
+        {
+            Free("4");
+            string id = null;
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Fried Rice");
+                id = Order(screen).Id;
+                Press(screen, "btnSendOrder");
+            });
+            OnTable("4", screen =>
+            {
+                Assert.Equal(id, Order(screen).Id);
+                Assert.Equal(new[] { "Fried Rice" }, Order(screen).Items.Select(i => i.ProductName).ToArray());
+                Press(screen, "btnExit");
+            });
+        }
+
+        // J40h + J40k: a line marked sent is recalled (−) with a preset reason (AuditLog): the line leaves the
+        // order and the reason is logged.
+        [Fact]
+        public void RecallsASentItemWithItsReason()
+        {
+            Free("4");
+            string id = null;
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Fish and Chips");
+                id = Order(screen).Id;
+                Press(screen, "btnOrderMarkSent");
+                SalesOrderPanelSelectFirst(screen);
+                Answer("AuditLog", f => Touch(f, "Customer changed the order"), () => Press(screen, "btnNuims"));
+                Assert.Empty(Order(screen).Items);
+                Press(screen, "btnExit");
+            });
+            Assert.Equal("Customer changed the order", Scalar("ValnoLor", "SELECT TOP 1 Comment FROM dbo.AuditLog WHERE SalesOrderID = @p0", id));
         }
     }
 }

@@ -1120,3 +1120,7 @@ BEGIN
 	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Receipt',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,0,0,1,1,1,0,80,2,1,0,0)
 END
 GO
+-- a preset reason for recalling an item (audit log type 1), as the console's reason list keeps them
+IF NOT EXISTS (SELECT * FROM [dbo].[LogReason])
+INSERT INTO [dbo].[LogReason] ([LogTypeID],[LogReason],[FlagBeDeleted]) VALUES (1,N'Customer changed the order',0)
+GO
