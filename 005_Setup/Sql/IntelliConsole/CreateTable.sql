@@ -1896,7 +1896,7 @@ CREATE TABLE [dbo].[CashDrawerAccess] (
 	[CashDrawerID] int NULL,
 	[UserID] int NULL,
 	[OpenDateTime] datetime NULL,
-	[SettlementID] uniqueidentifier NULL,
+	[SettlementID] int NULL,
 	[FlagBeDeleted] bit NULL DEFAULT (0)
 )
 GO

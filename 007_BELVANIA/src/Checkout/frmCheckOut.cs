@@ -513,8 +513,7 @@ namespace BELVANIA.Forms
         }
 
         /// <summary>
-        /// The drawer opens when a tender's type has FlagOpenCashDraw (cash); the opening is recorded
-        /// in CashDrawerAccess against that settlement.
+        /// The drawer opens when a tender's type has FlagOpenCashDraw (cash).
         /// </summary>
         private void OpenCashdrawer(PrinterMapping printer)
         {
@@ -524,21 +523,6 @@ namespace BELVANIA.Forms
                 if (_types.TryGetValue(s.SettlementTypeID, out st) && st.FlagOpenCashDraw)
                 {
                     App.PrintEnginee.OpenCashdrawer(_order, printer);
-                    if (App.ConsoleTerminal != null && App.ConsoleTerminal.Connectable)
-                    {
-                        SqlServer sql = new SqlServer(App.ConsoleTerminal.ConnectionString);
-                        if (sql.IsConn())
-                        {
-                            sql.CmdText = "Insert into [CashDrawerAccess] (CashDrawerID,UserID,OpenDateTime,SettlementID,FlagBeDeleted) values(@CashDrawerID,@UserID,@OpenDateTime,@SettlementID,@FlagBeDeleted)";
-                            sql.Param("@CashDrawerID", 1);
-                            sql.Param("@UserID", App.CurrentUser.Id);
-                            sql.Param("@OpenDateTime", DateTime.Now);
-                            sql.Param("@SettlementID", s.Id);
-                            sql.Param("@FlagBeDeleted", false);
-                            sql.Execute();
-                        }
-                        sql.Dispose();
-                    }
                     return;
                 }
             }
