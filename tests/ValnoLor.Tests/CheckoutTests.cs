@@ -207,6 +207,86 @@ namespace ValnoLor.Tests
             form.Dispose();
         }
 
+        // Pays the form's balance in cash, as the cashier pressing the cash key on the exact amount.
+        static void PayRestInCash(Form f)
+        {
+            if (f is frmCheckOut)
+            {
+                Field<TextBox>(f, "txtPaidAmount").Text = Field<Label>(f, "lblBalance").Text;
+                Field<GroupBox>(f, "gbPayType").Controls.OfType<Button>().First(x => (int)x.Tag == (int)SettlementTypeEnum.Cash).PerformClick();
+            }
+            else OK(f);
+        }
+
+        static SalesOrder PaidOrder()
+        {
+            SalesOrder order = NewOrder();
+            frmCheckOut form = CheckOut(order);
+            Answering(() => PayRestInCash(form), OK);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            form.Dispose();
+            return new SalesOrder().GetSalesOrderAndDetailsByID(App.ConsoleTerminal.TerminalNumber, order.Id);
+        }
+
+        // J25: the bill split evenly in two, each part checked out on its own; the parts together pay the order.
+        [Fact]
+        public void SplitsABillAndPaysEachPart()
+        {
+            DayOpen();
+            SalesOrder order = NewOrder();
+            var split = new FrmSplitBills(order);
+            split.Show();
+            Pump(500);
+            Answering(() => Press(split, "btnSplitEvenly"), f =>
+            {
+                if (f is FrmPartySize) { Field<TextBox>(f, "txtNumber").Text = "2"; Press(f, "btnOK"); }
+            });
+            var bills = Field<System.Collections.Generic.List<GroupBox>>(split, "gbBills").Where(g => ((SalesOrder)g.Tag).Items.Count > 0).ToList();
+            Assert.Equal(2, bills.Count);
+            foreach (GroupBox bill in bills)
+            {
+                Call(typeof(FrmSplitBills), split, "FrmSplitBills_Click", bill, EventArgs.Empty);
+                Answering(() => Press(split, "btnCheckout"), PayRestInCash);
+            }
+            // The parts are stored under the order's number, one cash settlement each.
+            Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.Settlement WHERE SalesOrderID = @p0", order.Id));
+            Assert.Equal(order.ShowTotalReceived, Paid(order, SettlementTypeEnum.Cash));
+            split.Dispose();
+        }
+
+        // J52: the whole of a paid order refunded in cash from the refund screen: a refund settlement of minus
+        // the total on the console.
+        [Fact]
+        public void RefundsAPaidOrder()
+        {
+            DayOpen();
+            SalesOrder order = PaidOrder();
+            var refund = new FrmRefund(order);
+            refund.Show();
+            Pump(300);
+            Field<TextBox>(refund, "txtRefundAmount").Text = order.ShowTotalReceived.ToString();
+            Press(refund, "btnCash");
+            Answering(() => Press(refund, "btnSaveAndExit"), f => { if (f is BELVANIA.AuditLog.AuditLog) Press(f, "btnClose"); else OK(f); });
+            Assert.Equal(-order.ShowTotalReceived, Scalar("IntelliConsole", "SELECT SUM(ReceivedAmount) FROM dbo.Settlement WHERE SalesOrderID = @p0 AND FlagRefund = 1", order.Id));
+            refund.Dispose();
+        }
+
+        // J52: 重开已结账单 — a paid check brought back by its number and table is open again.
+        [Fact]
+        public void ReopensAPaidCheck()
+        {
+            DayOpen();
+            SalesOrder order = PaidOrder();
+            var recent = new BELVANIA.Recently.FrmRecently(FloorPlan());
+            recent.Show();
+            Pump(300);
+            Field<TextBox>(recent, "txtOrderID").Text = order.ShortID;
+            Field<TextBox>(recent, "txtTableID").Text = "4";
+            Answering(() => Press(recent, "btnBringBack"), f => { if (f is BELVANIA.AuditLog.AuditLog) Press(f, "btnClose"); else OK(f); });
+            Assert.Equal(false, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order.Id));
+            recent.Dispose();
+        }
+
         // J55: pay-out from the management panel: the drawer access is recorded, then the cash taken out.
         [Fact]
         public void PaysMoneyOut()
