@@ -83,5 +83,49 @@ namespace ValnoLor.Tests
             Assert.Equal("A12345", Scalar("IntelliConsole", "SELECT c.CarNumber FROM dbo.CustomerCar c WHERE c.CustomerID = @p0", id));
             Assert.Equal("no onion", Scalar("IntelliConsole", "SELECT Preference FROM dbo.CustomerPreference WHERE CustomerID = @p0", id));
         }
+
+        // J61: panel 服务 → new complaint: a type, its reason, a comment, saved.
+        [Fact]
+        public void RecordsAServiceComplaint()
+        {
+            // The complaint types, reasons and statuses are kept by the console (frmQOSType).
+            Scalar("IntelliConsole", "IF NOT EXISTS (SELECT * FROM dbo.QualityOfServiceType) BEGIN INSERT INTO dbo.QualityOfServiceType (QualityOfServiceTypeName) VALUES (N'Food'); INSERT INTO dbo.QualityOfServiceOptional (QualityOfServiceTypeID, QualityOfServiceOptionalName) VALUES (SCOPE_IDENTITY(), N'Cold dish'); INSERT INTO dbo.QualityOfServiceStatus (QualityOfServiceStatusName, Color, FlagDefault) VALUES (N'Open', N'Red', 1) END");
+            string comment = "late " + DateTime.Now.Ticks;
+            Steps(() => Manage("service"),
+                ("FrmQualityOfServiceMgt", f => Press(f, "btnNew")),
+                ("QualityOfServiceAdd", f =>
+                {
+                    Field<GroupBox>(f, "gbType").Controls.OfType<Button>().First().PerformClick();
+                    Field<GroupBox>(f, "gbSelect").Controls.OfType<Button>().First().PerformClick();
+                    Type(f, "txtOtherReason", comment);
+                    Press(f, "btnOk");
+                }),
+                ("FrmQualityOfServiceMgt", f => Press(f, "btnCancel")));
+            Assert.Equal("Cold dish", Scalar("IntelliConsole", "SELECT q.Message FROM dbo.QualityOfService q JOIN dbo.QualityOfServiceComment c ON c.QualityOfServiceID = q.QualityOfServiceID WHERE c.Comment = @p0", comment));
+        }
+
+        // §9 expenses: panel 费用 → a new expense type and item, today's amount typed into the week grid.
+        [Fact]
+        public void RecordsAnExpense()
+        {
+            string item = "Gas" + DateTime.Now.Ticks % 100000;
+            Steps(() => Manage("expenses"),
+                ("FrmExpenses", f => Press(f, "btnTypeAdd")),
+                ("FrmExpType", f => { Type(f, "tName", "Utilities"); Press(f, "btnOK"); }),
+                ("FrmExpenses", f =>
+                {
+                    DataGridView types = Field<DataGridView>(f, "dgvType");
+                    types.CurrentCell = types.Rows.Cast<DataGridViewRow>().First(r => "Utilities".Equals(r.Cells[0].Value)).Cells[0];
+                    Press(f, "btnItemAdd");
+                }),
+                ("FrmExpItem", f => { Type(f, "tName", item); Field<ComboBox>(f, "cmbType").Text = "Utilities"; Press(f, "btnOK"); }),
+                ("FrmExpenses", f =>
+                {
+                    DataGridView detail = Field<DataGridView>(f, "dgv_detail");
+                    detail.Rows.Cast<DataGridViewRow>().First(r => item.Equals(r.Cells[0].Value)).Cells[7].Value = "120";
+                    Press(f, "btnClose");
+                }));
+            Assert.Equal(120m, Scalar("IntelliConsole", "SELECT d.Amount FROM dbo.ExpensesDetail d JOIN dbo.ExpensesItem i ON i.ExpensesItemID = d.ExpensesItemID WHERE i.ItemName = @p0 AND d.ExpensesDate = @p1", item, DateTime.Today));
+        }
     }
 }
