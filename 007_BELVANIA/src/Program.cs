@@ -805,7 +805,7 @@ namespace BELVANIA
             try
             {
 
-                Process[] arrProcess = Process.GetProcessesByName("BridaVo");
+                Process[] arrProcess = GetBridaVoProcesses();
                 count = arrProcess.Length;
 
             }
@@ -814,11 +814,19 @@ namespace BELVANIA
             }
             return count;
         }
+        // Under Mono a program runs as the runtime ("mono-sgen"), with its .exe among the files it has loaded.
+        private static Process[] GetBridaVoProcesses()
+        {
+            List<Process> list = new List<Process>(Process.GetProcessesByName("BridaVo"));
+            foreach (Process p in Process.GetProcessesByName("mono-sgen"))
+                try { foreach (ProcessModule m in p.Modules) if (m.ModuleName == "BridaVo.exe") { list.Add(p); break; } } catch { }
+            return list.ToArray();
+        }
         public static void StartBridaVo()
         {
             try
             {
-                string strServicexe = string.Format(@"{0}\BridaVo.exe", Application.StartupPath);
+                string strServicexe = Path.Combine(Application.StartupPath, "BridaVo.exe");
                 Process.Start(strServicexe);
             }
             catch
@@ -831,7 +839,7 @@ namespace BELVANIA
                 int exitTime = 0;
                 // Re-queries after each kill round until no process is left, giving up after 100
                 // rounds. An exception, e.g. a process that already exited, ends the attempt.
-                for (Process[] arrProcess = Process.GetProcessesByName("BridaVo"); arrProcess.Length != 0 && exitTime++ < 100; arrProcess = Process.GetProcessesByName("BridaVo"))
+                for (Process[] arrProcess = GetBridaVoProcesses(); arrProcess.Length != 0 && exitTime++ < 100; arrProcess = GetBridaVoProcesses())
                 {
                     for (int i = 0; i < arrProcess.Length; i++)
                     {

@@ -91,6 +91,8 @@ namespace BELVANIA.DB
             return masterDBConnString;
         }
 
+        private string path;
+
         private void DBConfiguration_Load(object sender, EventArgs e)
         {
             lblErrMsg.Text = string.Empty;
@@ -112,7 +114,7 @@ namespace BELVANIA.DB
             {
                 Directory.CreateDirectory(SystemFolder);
             }
-            string path = SystemFolder + "\\velrebex.dll";
+            path = SystemFolder + "\\velrebex.dll";
 
             // Lines starting with Server=, UID= or PWD= prefill the matching fields, and other
             // lines are ignored.
@@ -228,9 +230,13 @@ namespace BELVANIA.DB
                         result = createDatabase();
                         break;
                 }
-                // On failure the dialog stays open so the entries can be corrected.
+                // On failure the dialog stays open so the entries can be corrected. On success the
+                // entries go back into the settings file Load read them from, which the programs connect by.
                 if (result)
+                {
+                    File.WriteAllLines(path, new string[] { "Server=" + server, "UID=" + login, "PWD=" + pwd });
                     DialogResult = DialogResult.OK;
+                }
             }
         }
 
