@@ -101,7 +101,7 @@ namespace BELVANIA
                                 MessageBox.Show("数据库配置完成！");
                                 // After configuring, ValnoLor.exe is started and this
                                 // process exits rather than logging in.
-                                System.Diagnostics.Process.Start(Application.StartupPath + "\\ValnoLor.exe");
+                                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "ValnoLor.exe"));
                             }
                             return;
                         }
@@ -112,7 +112,7 @@ namespace BELVANIA
                             if (dbc2.Do())
                             {
                                 MessageBox.Show("数据库配置完成！");
-                                System.Diagnostics.Process.Start(Application.StartupPath + "\\ValnoLor.exe");
+                                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "ValnoLor.exe"));
                             }
                             return;
                         }
