@@ -17,7 +17,7 @@ namespace BridaVo.Tests
         }
 
         // B3: a basket sent from a phone through the Mobile_* procedures, as the site sends it, becomes lines of the
-        // table's POS order, leaves the mobile basket, and its kitchen ticket goes to the kitchen printer's spool.
+        // table's POS order, leaves the mobile basket, and BridaVo's print service prints its kitchen ticket on the kitchen printer.
         [Fact]
         public void MobileOrderBecomesPosOrder()
         {
@@ -34,8 +34,8 @@ namespace BridaVo.Tests
             Assert.Equal(2m, Convert.ToDecimal(f.Exec("ValnoLor", "SELECT SUM([Quantity]) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @Id AND [ProductID] = 1", new SqlParameter("@Id", orderId))));
             Assert.Equal(1m, Convert.ToDecimal(f.Exec("ValnoLor", "SELECT SUM([Quantity]) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @Id AND [ProductID] = 3", new SqlParameter("@Id", orderId))));
             Assert.True(Convert.ToBoolean(f.Exec("ValnoLor", "SELECT [FlagSentToKitchen] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @Id", new SqlParameter("@Id", orderId))));
-            Assert.True(f.WaitFor(() => Convert.ToInt32(f.Exec("ValnoLor", "SELECT COUNT(*) FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @Id AND [ReceiptType] = 1",
-                new SqlParameter("@Id", orderId))) == 1), "no kitchen ticket was spooled");
+            Assert.True(f.WaitFor(() => Convert.ToInt32(f.Exec("ValnoLor", "SELECT COUNT(*) FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @Id AND [ReceiptType] = 1 AND [Status] = 3",
+                new SqlParameter("@Id", orderId))) == 1), "the kitchen ticket was not printed");   // spooled (0), sent to the printer (1), done (3)
         }
 
         // B5: a call-waiter request from a table is taken by BridaVo's pop-up.
