@@ -89,7 +89,6 @@ namespace BELVANIA.Forms
             this.btnRefresh.Size = new Size(120, 44);
             this.btnRefresh.Text = "Refresh";
             this.btnRefresh.Click += new EventHandler(this.btnRefresh_Click);
-            this.btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnClose.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold);
             this.btnClose.Location = new Point(568, 8);
             this.btnClose.Name = "btnClose";

@@ -178,7 +178,6 @@ namespace BELVANIA.ValnoLor
             // 
             // btnClose
             // 
-            this.btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnClose.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold);
             this.btnClose.Location = new Point(668, 8);
             this.btnClose.Name = "btnClose";

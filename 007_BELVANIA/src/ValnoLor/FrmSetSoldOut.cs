@@ -111,7 +111,6 @@ namespace BELVANIA.ValnoLor
             this.btnSoldOut.Size = new Size(160, 44);
             this.btnSoldOut.Text = "Sold Out / Resume";
             this.btnSoldOut.Click += new EventHandler(this.btnSoldOut_Click);
-            this.btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnClose.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold);
             this.btnClose.Location = new Point(468, 8);
             this.btnClose.Name = "btnClose";

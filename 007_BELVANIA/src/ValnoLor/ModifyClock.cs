@@ -91,7 +91,6 @@ namespace BELVANIA.ValnoLor
             this.btnModify.Size = new Size(120, 44);
             this.btnModify.Text = "Modify";
             this.btnModify.Click += new EventHandler(this.btnModify_Click);
-            this.btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnClose.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold);
             this.btnClose.Location = new Point(568, 8);
             this.btnClose.Name = "btnClose";

@@ -226,7 +226,7 @@ namespace BELVANIA.ValnoLor
             {
                 // Image.FromFile keeps the file open for as long as the image exists. A missing
                 // file falls back to a plain red background.
-                LblDinning.Image = Image.FromFile(imgPath);
+                LblDinning.Image = Image.FromFile(imgPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 LblDinning.BackColor = Color.White;
             }
             else
