@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BELVANIA;
@@ -37,6 +38,32 @@ namespace ValnoLor.Tests
                 Call(typeof(BELVANIA.ValnoLor.ManagePanel), panel, "DoFunc", "kaitaiauto");
                 Assert.Equal(before, AppConfiguration.GetValue("KaiTaiAutoEnabled", false));
             }
+        }
+        // J37: the terminal status screen tries each other terminal's database: one that answers shows
+        // as connected, one that does not (nothing listens on 127.0.0.2) as disconnected.
+        [Fact]
+        public void TerminalStatusShowsWhichTerminalsAnswer()
+        {
+            BELVANIA.ValnoLor.frmValnoLor form = FloorPlan();
+            var down = new Terminal { TerminalNumber = "T9", ConnectionString = "Data Source=127.0.0.2;UID=sa;PWD=x;Connect Timeout=3" };
+            List<Terminal> saved = App.RemoteTerminals;
+            App.RemoteTerminals = new List<Terminal> { App.ConsoleTerminal, down };
+            var shown = new List<string>();
+            Timer t = new Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is BELVANIA.Forms.frmRemoteTerminalStatus && f.Visible)
+                    {
+                        foreach (DataGridViewRow row in Field<DataGridView>(f, "dgv").Rows) shown.Add(row.Cells[0].Value + " " + row.Cells[4].Value);
+                        f.Close();
+                        break;
+                    }
+            };
+            t.Start();
+            try { form.TerminalStatus(); }
+            finally { t.Stop(); t.Dispose(); App.RemoteTerminals = saved; }
+            Assert.Equal(new[] { App.ConsoleTerminal.TerminalNumber + " Connected", "T9 Disconnected" }, shown);
         }
     }
 }
