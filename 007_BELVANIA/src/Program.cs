@@ -260,6 +260,7 @@ namespace BELVANIA
                                 default:
                                     Business.Utility.WriteLog("FrmMain.ShowDialog.Start", "frmValnoLor.ShowDialog");
                                     FrmMain.WindowState = FormWindowState.Maximized;
+                                    FrmMain.Enabled = true;    // Mono leaves it disabled when the idle logout closed it under a dialog
                                     FrmMain.ShowDialog();
                                     Application.DoEvents();
                                     // After the form closes it is minimized and maximized again
