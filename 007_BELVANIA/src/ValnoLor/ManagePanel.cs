@@ -50,13 +50,13 @@ namespace BELVANIA.ValnoLor {
         private void ManagePanel_Load(object sender, EventArgs e) {
             string BackgroundImageFileName = string.Format("{0}\\Image\\Manage\\BackImage.jpg", Application.StartupPath);
             if (File.Exists(BackgroundImageFileName)) {
-                this.BackgroundImage = System.Drawing.Image.FromFile(BackgroundImageFileName);
+                this.BackgroundImage = System.Drawing.Image.FromFile(BackgroundImageFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             }
 
             BackgroundImageFileName = string.Format("{0}\\Image\\Manage\\Close.png", Application.StartupPath);
             if (File.Exists(BackgroundImageFileName)) {
-                btnClose.BackgroundImage = System.Drawing.Image.FromFile(BackgroundImageFileName);
+                btnClose.BackgroundImage = System.Drawing.Image.FromFile(BackgroundImageFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 btnClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             }
             App.DecorateButton(btnClose);
@@ -118,7 +118,7 @@ namespace BELVANIA.ValnoLor {
                             // restores the normal look.
                             string imgFilename = rb.Tag as string;
                             if (File.Exists(imgFilename)) {
-                                rb.BackgroundImage = Image.FromFile(imgFilename);
+                                rb.BackgroundImage = Image.FromFile(imgFilename.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 rb.BackgroundImageLayout = ImageLayout.Stretch;
                             }
                         }
@@ -152,7 +152,7 @@ namespace BELVANIA.ValnoLor {
                 // path is left unchanged, so the same image is reloaded.
                 string iFilename = (btn.Tag as string).Replace(".png", "_selected.png");
                 if (File.Exists(iFilename)) {
-                    btn.BackgroundImage = Image.FromFile(iFilename);
+                    btn.BackgroundImage = Image.FromFile(iFilename.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     btn.BackgroundImageLayout = ImageLayout.Stretch;
                 }
                 ShowFunc();
@@ -248,13 +248,13 @@ namespace BELVANIA.ValnoLor {
                 rbItem.Name = Convert.ToString("btn" + drMain[intI]["Name"]);
                 string BackgroundImageFileName = string.Format("{0}\\Image\\Manage\\{1}", Application.StartupPath, drMain[intI]["Img"]);
                 if (File.Exists(BackgroundImageFileName)) {
-                    rbItem.BackgroundImage = Image.FromFile(BackgroundImageFileName);
+                    rbItem.BackgroundImage = Image.FromFile(BackgroundImageFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     rbItem.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
                 }
                 else {
                     BackgroundImageFileName = string.Format("{0}\\Image\\Manage\\Customer.png", Application.StartupPath);
                     if (File.Exists(BackgroundImageFileName)) {
-                        rbItem.BackgroundImage = Image.FromFile(BackgroundImageFileName);
+                        rbItem.BackgroundImage = Image.FromFile(BackgroundImageFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         rbItem.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
                     }
                 }
@@ -294,7 +294,7 @@ namespace BELVANIA.ValnoLor {
                         lbl.Enabled = false;
                         string iFilename = (rbItem.Tag as string).Replace(".png", "_selected.png");
                         if (File.Exists(iFilename)) {
-                            rbItem.BackgroundImage = Image.FromFile(iFilename);
+                            rbItem.BackgroundImage = Image.FromFile(iFilename.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             rbItem.BackgroundImageLayout = ImageLayout.Stretch;
                         }
                     }
@@ -311,7 +311,7 @@ namespace BELVANIA.ValnoLor {
                 gbMenu.Controls[1].Enabled = false;
                 string iFilename = (rbItem.Tag as string).Replace(".png", "_selected.png");
                 if (File.Exists(iFilename)) {
-                    rbItem.BackgroundImage = Image.FromFile(iFilename);
+                    rbItem.BackgroundImage = Image.FromFile(iFilename.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     rbItem.BackgroundImageLayout = ImageLayout.Stretch;
                 }
             }
@@ -345,13 +345,13 @@ namespace BELVANIA.ValnoLor {
                 rbItemF.Name = Convert.ToString("btn" + drFunc[intI]["Name"]);
                 string BackgroundImageFileName = string.Format("{0}\\Image\\Manage\\{1}", Application.StartupPath, drFunc[intI]["Img"]);
                 if (File.Exists(BackgroundImageFileName)) {
-                    rbItemF.BackgroundImage = Image.FromFile(BackgroundImageFileName);
+                    rbItemF.BackgroundImage = Image.FromFile(BackgroundImageFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     rbItemF.BackgroundImageLayout = ImageLayout.Stretch;
                 }
                 else {
                     BackgroundImageFileName = string.Format("{0}\\Image\\Manage\\Customer.png", Application.StartupPath);
                     if (File.Exists(BackgroundImageFileName)) {
-                        rbItemF.BackgroundImage = Image.FromFile(BackgroundImageFileName);
+                        rbItemF.BackgroundImage = Image.FromFile(BackgroundImageFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         rbItemF.BackgroundImageLayout = ImageLayout.Stretch;
                     }
                 }
