@@ -96,20 +96,22 @@ namespace ValnoLor.Tests
             Assert.Equal(100m, Scalar("ValnoLor", "SELECT TOP 1 OpenCashBalance FROM dbo.OpenCloseOperation WHERE FlagOpening = 1 ORDER BY OpenCloseOperationID DESC"));
         }
 
-        // J51: cash above the total; the change is the difference and the order is checked out.
+        // J51: checkout from the floor plan (the licence check, unregistered, lets it pass): cash above the
+        // total; the change is the difference and the order is checked out.
         [Fact]
         public void PaysByCashWithChange()
         {
             DayOpen();
             SalesOrder order = NewOrder();
-            frmCheckOut form = CheckOut(order);
             decimal total = order.ShowTotalReceived;
-            Tender(form, "100", SettlementTypeEnum.Cash);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Answering(() => FloorPlan().CheckOrder(order, false, false), f =>
+            {
+                if (f is frmCheckOut) Tender((frmCheckOut)f, "100", SettlementTypeEnum.Cash);
+                else OK(f);
+            });
             Assert.Equal(total, Paid(order, SettlementTypeEnum.Cash));
             Assert.Equal(100 - total, Paid(order, SettlementTypeEnum.Cash, "ChangeAmount"));
             Assert.Equal(true, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order.Id));
-            form.Dispose();
         }
 
         // J51: part by card, the rest in cash; the order closes when the balance is covered.
