@@ -52,7 +52,7 @@ namespace ValnoLor.Tests
             panel.Dispose();
         }
 
-        public static void Press(Form f, string button) { Field<Button>(f, button).PerformClick(); }
+        public static void Press(Control f, string button) { Field<Button>(f, button).PerformClick(); }
         public static void Type(Form f, string box, string text) { Field<Control>(f, box).Text = text; }
 
         // J56: panel 顾客 → new customer (name, phone), found by phone, edited, given a car and a preference.
