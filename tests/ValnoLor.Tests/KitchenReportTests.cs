@@ -48,5 +48,25 @@ namespace ValnoLor.Tests
             Assert.Equal("2001-01-01", shown.Rows[0]["Day"]);
             Assert.Equal(88m, shown.Rows[0]["Amount"]);
         }
+
+        // J59: the kitchen tracking board (mode 101) lists an item sent to the kitchen; a click in the
+        // cell of its next stage moves it there.
+        [Fact]
+        public void KitchenBoardShowsAndMovesAnItem()
+        {
+            int table = 700 + DateTime.Now.Millisecond;
+            int id = (int)Scalar("IntelliConsole", "INSERT INTO dbo.ProductTracking (SalesOrderID, TableID, ProductID, Status, SortOrder, SendTime, SendUserID, FlagBeDeleted) VALUES (@p1, @p0, 1, 1, 0, GETDATE(), 1, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", table, DateTime.Now.ToString("yyyyMMdd") + "0000001");
+            FloorPlan();
+            FrmKitchenTracking board = new FrmKitchenTracking { TableID = table };
+            board.Show();
+            Pump(1000);
+            DataGridView list = Field<DataGridView>(board, "dgv_list");
+            DataGridViewRow row = Assert.Single(list.Rows.Cast<DataGridViewRow>());
+            Assert.Equal(id.ToString(), row.Cells[0].Value.ToString());
+            list.CurrentCell = row.Cells[6];
+            Call(typeof(FrmKitchenTracking), board, "dgv_list_CellClick", list, new DataGridViewCellEventArgs(6, 0));
+            Press(board, "btnClose");
+            Assert.Equal(2, Scalar("IntelliConsole", "SELECT Status FROM dbo.ProductTracking WHERE ProductTrackingID = @p0", id));
+        }
     }
 }

@@ -1291,7 +1291,8 @@ BEGIN
 	ORDER BY pt.[SendTime], pt.[ProductTrackingID]
 END
 GO
--- SPSetProductTrackStatus: moves a tracked item to a stage, stamping that stage's time and user; returns the status set.
+-- SPSetProductTrackStatus: moves a tracked item to a stage (@Status 0: the next stage, as a click or a scan on the board),
+-- stamping that stage's time and user; returns the status set.
 IF OBJECT_ID(N'dbo.SPSetProductTrackStatus') IS NOT NULL DROP PROCEDURE [dbo].[SPSetProductTrackStatus]
 GO
 CREATE PROCEDURE [dbo].[SPSetProductTrackStatus]
@@ -1300,6 +1301,7 @@ CREATE PROCEDURE [dbo].[SPSetProductTrackStatus]
 	@Status int
 AS
 BEGIN
+	IF @Status = 0 SELECT @Status = ISNULL([Status], 0) + 1 FROM [dbo].[ProductTracking] WHERE [ProductTrackingID] = @ProductTrackingID
 	UPDATE [dbo].[ProductTracking] SET [Status] = @Status, [SortOrder] = 0,
 		[SendTime] = CASE WHEN @Status = 1 THEN GETDATE() ELSE [SendTime] END,
 		[SendUserID] = CASE WHEN @Status = 1 THEN @UserID ELSE [SendUserID] END,
