@@ -392,6 +392,12 @@ namespace BELVANIA
                     exec_sql();
                     IsRun = true;
                     App.BridaVo.CheckNet();
+                    if (PhoneOrder != null)
+                    {
+                        InitPhoneOrder();
+                        PhoneOrder.IncomingCallEvent();
+                        if (count % 10 == 0) PhoneOrder.CheckMissingCall();
+                    }
                     if (count%10==0)
                     {
                         try

@@ -40,6 +40,17 @@ namespace BELVANIA.PHONEORDER
         }
 
         /// <summary>
+        /// The calls are checked on the POS's status thread; the phone windows open on the thread that made
+        /// this object (the POS's UI thread), as Mono's forms hang when a second thread opens one.
+        /// </summary>
+        private System.Threading.SynchronizationContext m_UIContext = System.Threading.SynchronizationContext.Current;
+        private void RaisePhoneEvent(string PhoneNumber)
+        {
+            if (m_UIContext == null) PhoneEvent(PhoneNumber, new EventArgs());
+            else m_UIContext.Post(p => { if (PhoneEvent != null) PhoneEvent(p, new EventArgs()); }, PhoneNumber);
+        }
+
+        /// <summary>
         /// Clearing PhoneEvent makes later IncomingCallEvent and CheckMissingCall calls return at
         /// once. Failures are logged, not thrown.
         /// </summary>
@@ -117,6 +128,8 @@ namespace BELVANIA.PHONEORDER
         public void IncomingCallEvent()
         {
             if (PhoneEvent == null) return;
+            // Mono's SerialPort raises no DataReceived: what the modem sent is read here.
+            if (serialPortPhone.IsOpen && serialPortPhone.BytesToRead > 0) serialPortPhone_DataReceived(serialPortPhone, null);
             if (m_strServerReceive.Length > 0)
             {
                 m_strServerReceive.Replace("\0", "");
@@ -146,7 +159,7 @@ namespace BELVANIA.PHONEORDER
                             {
                                 // The event is raised before the status update, with the returned
                                 // value as sender.
-                                PhoneEvent(PhoneNumber, new EventArgs());
+                                RaisePhoneEvent(PhoneNumber);
 
                                 // Sets Status 2 on every PhoneOrder row with this number.
                                 Db.CmdText = "Update [dbo].[PhoneOrder] set [Status]=@Status Where [Phone]=@PhoneNumber";
@@ -185,7 +198,7 @@ namespace BELVANIA.PHONEORDER
                         string PhoneNumber = Db.GetValue();
                         if (PhoneNumber.Length > 3)
                         {
-                            PhoneEvent(PhoneNumber, new EventArgs());
+                            RaisePhoneEvent(PhoneNumber);
                         }
                     }
                     Db.Dispose();
