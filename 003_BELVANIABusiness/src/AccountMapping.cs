@@ -119,7 +119,7 @@ namespace BELVANIA.Business
         string getEntityName()
         {
             string name = string.Empty;
-            Assembly assembly = Assembly.Load("BELVANIA.Business");
+            Assembly assembly = Assembly.Load("BELVANIA.Core");
             Type objectType = assembly.GetType("BELVANIA.Business." + this.EntityType.TargetObject);
             MethodInfo method = objectType.GetMethod("Get", BindingFlags.Public | BindingFlags.Static);
             if (method != null)

@@ -74,6 +74,9 @@ namespace BELVANIA
             Expando report = AddGroup(Language.Get("TopMenuName_Report", "Report"));
             report.AddItem(Language.Get("Menu_Report", "Report"), delegate { Open(ref MCFrame.mcSubForm_Report_List, () => new mcSubFormReport()); });
 
+            Expando terminal = AddGroup(Language.Get("TopMenuName_Terminal", "Terminal"));
+            terminal.AddItem(Language.Get("Menu_Terminal", "Terminal"), delegate { new frmTerminalDetail().ShowDialog(this); });
+
             Expando user = AddGroup(Language.Get("TopMenuName_User", "User"));
             user.AddItem(Language.Get("Menu_User", "User"), delegate { Open(ref MCFrame.mcSubForm_User_User, () => new mcSubFormUser()); });
             user.AddItem(Language.Get("Menu_Role", "Role"), delegate { Open(ref MCFrame.mcSubForm_User_Role, () => new mcSubFormRole()); });
@@ -89,6 +92,7 @@ namespace BELVANIA
             configuration.AddItem(Language.Get("Menu_ShowToolbox", "Floor Plan"), delegate { Open(ref MCFrame.mcSubForm_FloorPlan_Decorate, () => new frmFloorPlan()); });
 
             Expando product = AddGroup(Language.Get("TopMenuName_Product", "Product"));
+            product.AddItem(Language.Get("TopMenuName_Product", "Product"), delegate { new frmProducts().ShowDialog(this); });
             product.AddItem(Language.Get("Menu_Product", "Product"), delegate { Open(ref MCFrame.mcSubForm_Product_Product, () => new mcSubFormProduct()); });
             product.AddItem(Language.Get("Menu_Category", "Category"), delegate { Open(ref MCFrame.mcSubForm_Product_ProductCategory, () => new mcSubFormCategory()); });
             product.AddItem(Language.Get("Menu_ModifierGroup", "Modifier Group"), delegate { Open(ref MCFrame.mcSubForm_Product_ModifierGroup, () => new mcSubFormModifierGroup2()); });

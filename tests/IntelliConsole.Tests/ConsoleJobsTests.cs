@@ -32,15 +32,17 @@ namespace IntelliConsole.Tests
             App.CurrentUser = User.Login("1", "1234");
             App.GetPermissionInfo(App.CurrentUser);
             App.EnterMC();
+            // the pool key of the reservation settings, which the main window registers
+            BELVANIA.ConnectionPool.ConnectionPool.Add("C1", DatabaseHelper.GetDatabaseConnectionString());
         }
 
-        static object Field(object o, string name) =>
+        internal static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
-        static void Call(object o, string name) =>
+        internal static void Call(object o, string name) =>
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        static object Scalar(string sql, params SqlParameter[] ps)
+        internal static object Scalar(string sql, params SqlParameter[] ps)
         {
             using (var cn = new SqlConnection(Console))
             using (var cmd = new SqlCommand(sql, cn))
@@ -52,7 +54,7 @@ namespace IntelliConsole.Tests
         }
 
         /// <summary>Acts on the dialog of type T once its ShowDialog loop runs; a dialog left open is cancelled.</summary>
-        static void OnDialog<T>(Action<T> act) where T : Form
+        internal static void OnDialog<T>(Action<T> act) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += delegate

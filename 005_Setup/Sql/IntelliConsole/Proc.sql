@@ -1964,10 +1964,9 @@ CREATE PROCEDURE [dbo].[spSynchronizationTable]
 AS
 BEGIN
 	SELECT t.[name] AS [TableName], ISNULL(k.[ColumnName], N'') AS [ColumnName], ISNULL(k.[SortOrder], 0) AS [SortOrder],
-		ISNULL(s.[FlagPushStatus], s.[FlagDefaultPushStatus]) AS [IsSync]
+		ISNULL(k.[IsSync], 0) AS [IsSync]
 	FROM [sys].[tables] t
 	LEFT JOIN [dbo].[SynchronizationPK] k ON k.[TableName] = t.[name]
-	LEFT JOIN [dbo].[StgTablePublishStatus] s ON s.[TableName] = t.[name]
 	WHERE t.[schema_id] = SCHEMA_ID(N'dbo')
 	ORDER BY ISNULL(k.[SortOrder], 0), t.[name]
 END

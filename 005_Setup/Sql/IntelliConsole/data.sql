@@ -225,3 +225,16 @@ BEGIN
 	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Receipt',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,0,0,1,1,1,0,80,2,1,0,0)
 END
 GO
+-- a discount type (the discount dialog offers types with an id above 0) and the promotion types the POS tells
+-- apart: 1 a discount, 2 a special price, 3 a quantity discount, 4 the second item at half price
+IF NOT EXISTS (SELECT * FROM [dbo].[DiscountType])
+	INSERT INTO [dbo].[DiscountType] ([DiscountTypeName],[Description],[FlagIsDeleted],[FlagBeDeleted]) VALUES (N'General',N'General',0,0)
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[PromotionType])
+BEGIN
+	SET IDENTITY_INSERT [dbo].[PromotionType] ON
+	INSERT INTO [dbo].[PromotionType] ([PromotionTypeID],[PromotionTypeName],[Description],[FlagIsDeleted],[FlagBeDeleted]) VALUES
+		(1,N'Discount',N'Discount',0,0),(2,N'Special Price',N'Special price',0,0),(3,N'Quantity',N'Quantity discount',0,0),(4,N'Second Half Price',N'Second item at half price',0,0)
+	SET IDENTITY_INSERT [dbo].[PromotionType] OFF
+END
+GO

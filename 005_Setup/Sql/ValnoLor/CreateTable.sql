@@ -173,7 +173,7 @@ CREATE TABLE [dbo].[Terminal] (
 GO
 IF OBJECT_ID(N'dbo.ProductButton') IS NULL
 CREATE TABLE [dbo].[ProductButton] (
-	[ProductButtonID] int NOT NULL PRIMARY KEY,
+	[ProductButtonID] int NOT NULL,
 	[ProductCategoryID] int NULL,
 	[ProductID] int NULL,
 	[ColorID] int NULL,

@@ -1041,14 +1041,14 @@ namespace BELVANIA.Forms
 
                 // A terminal whose clear fails gets no ids and goes into the failed list. Printer
                 // terminals are skipped before this point.
-                if (new Product().ClearAllSlodOut(_terminal.ConnectionString))
+                if (new Product().ClearAllSlodOut(_terminal.TerminalNumber))
                 {
                     // SlodOut is filled only by the sold-out buttons on this form and starts
                     // empty. If none of them has been used this session, this push clears every
                     // reachable terminal's sold-out list and writes nothing back.
                     foreach (int _id in SlodOut)
                     {
-                        new Product().SaveSlodOut(_id, _terminal.ConnectionString, App.CurrentUser.Id);
+                        new Product().SaveSlodOut(_id, _terminal.TerminalNumber, App.CurrentUser.Id);
                     }
                     successTxt += _terminal.TerminalNumber + " ";
                 }

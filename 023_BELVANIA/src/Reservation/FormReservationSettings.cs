@@ -326,6 +326,8 @@ namespace BELVANIA.Reservation
         {
             // The comparison uses the localized text, so Yes/No must come from the same language
             // setting as BindTable.
+            // The overlay combos are also bound (and select) when the grid's data is bound, before any cell is current.
+            if (dataGridView_Data.CurrentCell == null) return;
             if (((ComboBox)sender).Text == BELVANIA.Language.Get("Yes", "Yes"))
             {
                 dataGridView_Data.CurrentCell.Value = BELVANIA.Language.Get("Yes", "Yes");
@@ -340,12 +342,14 @@ namespace BELVANIA.Reservation
 
         private void cmb_Number_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (dataGridView_Data.CurrentCell == null) return;
             dataGridView_Data.CurrentCell.Value = ((ComboBox)sender).Text;
             dataGridView_Data.CurrentCell.Tag = ((ComboBox)sender).Text;
         }
 
         private void cmb_Section_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (dataGridView_Data.CurrentCell == null) return;
             dataGridView_Data.CurrentCell.Value = ((ComboBox)sender).Text;
             dataGridView_Data.CurrentCell.Tag = ((ComboBox)sender).Text;
         }
