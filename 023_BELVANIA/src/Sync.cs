@@ -48,13 +48,15 @@ namespace BELVANIA.Business
 
         /// <summary>
         /// The column lists of the POS terminals, by terminal. Terminals that give no columns (not
-        /// reachable) are left out and named in FailMessage.
+        /// reachable) are left out and named in FailMessage. Each POS terminal's own database is put in
+        /// the pool under its number (as the terminal dialog does), where Synchronization writes.
         /// </summary>
         public Dictionary<TerminalInfo, DataTable> IMColumns(ref string FailMessage)
         {
             Dictionary<TerminalInfo, DataTable> result = new Dictionary<TerminalInfo, DataTable>();
             foreach (TerminalInfo im in TerminalDAL.GetTerminalInfos("[TerminalTypeID] = " + (int)TerminalType.POS))
             {
+                ConnectionPool.ConnectionPool.Add(im.TerminalNumber, im.ConnectionString);
                 DataTable columns = SynchronizationDAL.GetAllColumns(im.TerminalNumber);
                 if (columns.Rows.Count > 0)
                     result.Add(im, columns);

@@ -251,6 +251,7 @@ namespace IntelliConsole.Tests
                 form.Show();
                 var grid = (DataGridView)Field(form, "dataGridViewSyncTable");
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => string.Equals(r.Cells[0].Value as string, "Product", StringComparison.OrdinalIgnoreCase)).Cells[3];
+                Call(form, "dataGridViewSyncTable_Click"); // the click shows the cell's editor
                 ((ComboBox)Field(form, "cmb_IsSync")).SelectedIndex = 0; // the table is marked to be synchronised
             }
             using (var form = new frmSynchronization(false))

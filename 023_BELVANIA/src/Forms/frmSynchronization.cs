@@ -275,6 +275,8 @@ namespace BELVANIA.Forms
 
         private void cmb_Number_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // The overlay combos are also bound (and select) when the form first shows, before the user is on their cell.
+            if (!((Control)sender).Visible) return;
             string sortOrder = ((ComboBox)sender).Text;
             string number = dataGridViewSyncTable.CurrentCell.Value.ToString();
             if (!sortOrder.Equals(number, StringComparison.CurrentCultureIgnoreCase)
@@ -295,6 +297,7 @@ namespace BELVANIA.Forms
         /// </summary>
         private void cmb_IsSync_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (!((Control)sender).Visible) return;
             bool isSyncOld = Convert.ToBoolean(dataGridViewSyncTable.CurrentCell.Tag);
             bool isSyncNew = Convert.ToBoolean(((ComboBox)sender).SelectedValue);
             string isSyncText = ((ComboBox)sender).Text;
