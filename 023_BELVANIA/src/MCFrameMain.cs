@@ -92,7 +92,6 @@ namespace BELVANIA
             configuration.AddItem(Language.Get("Menu_ShowToolbox", "Floor Plan"), delegate { Open(ref MCFrame.mcSubForm_FloorPlan_Decorate, () => new frmFloorPlan()); });
 
             Expando product = AddGroup(Language.Get("TopMenuName_Product", "Product"));
-            product.AddItem(Language.Get("TopMenuName_Product", "Product"), delegate { new frmProducts().ShowDialog(this); });
             product.AddItem(Language.Get("Menu_Product", "Product"), delegate { Open(ref MCFrame.mcSubForm_Product_Product, () => new mcSubFormProduct()); });
             product.AddItem(Language.Get("Menu_Category", "Category"), delegate { Open(ref MCFrame.mcSubForm_Product_ProductCategory, () => new mcSubFormCategory()); });
             product.AddItem(Language.Get("Menu_ModifierGroup", "Modifier Group"), delegate { Open(ref MCFrame.mcSubForm_Product_ModifierGroup, () => new mcSubFormModifierGroup2()); });
