@@ -64,12 +64,13 @@ namespace ValnoLor.Tests
             return false;
         }
 
-        // Touches a menu button (category or product) of the screen by its caption.
-        public static void Touch(Control root, string caption)
+        // Touches a menu button (category or product) of the screen by its caption. A dialog that disposes
+        // itself on the touch is not pumped after it (Mono's modal loop would miss its end).
+        public static void Touch(Control root, string caption, bool pump = true)
         {
             Button b = All(root).OfType<Button>().First(x => x.Text == caption && x.Visible);
             Invoke(b, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Pump(300);
+            if (pump) Pump(300);
         }
 
         // Presses, answering the modal dialog of the given type that the press opens with answer.
@@ -85,7 +86,7 @@ namespace ValnoLor.Tests
                 t.Stop();
                 seen = true;
                 try { Pump(300); answer(f); }
-                catch (Exception ex) { failure = ex; if (f.Visible) f.DialogResult = DialogResult.Cancel; }
+                catch (Exception ex) { failure = ex; f.DialogResult = DialogResult.Cancel; }
             };
             t.Start();
             try { press(); Pump(300); }
@@ -270,7 +271,7 @@ namespace ValnoLor.Tests
                 id = Order(screen).Id;
                 Press(screen, "btnOrderMarkSent");
                 SalesOrderPanelSelectFirst(screen);
-                Answer("AuditLog", f => Touch(f, "Customer changed the order"), () => Press(screen, "btnNuims"));
+                Answer("AuditLog", f => Touch(f, "Customer changed the order", false), () => Press(screen, "btnNuims"));
                 Assert.Empty(Order(screen).Items);
                 Press(screen, "btnExit");
             });
