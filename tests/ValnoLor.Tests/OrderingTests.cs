@@ -277,5 +277,23 @@ namespace ValnoLor.Tests
             });
             Assert.Equal("Customer changed the order", Scalar("ValnoLor", "SELECT TOP 1 Comment FROM dbo.AuditLog WHERE SalesOrderID = @p0", id));
         }
+
+        // J40p + J40o: 单品折扣 and 整单折扣 (frmApplyDiscount) put the seeded 10% discounts on the line and the order.
+        [Fact]
+        public void DiscountsAnItemAndTheOrder()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Fish and Chips");
+                Answer("frmApplyDiscount", f => { Touch(f, "Discount"); Touch(f, "10% Item"); Press(f, "btnOK"); }, () => Press(screen, "btnDiscountItem"));
+                Assert.Equal("10% Item", Order(screen).Items[0].RelatedDiscount.Name);
+                Touch(screen, "Drinks");
+                Touch(screen, "Coffee");
+                Answer("frmApplyDiscount", f => { Touch(f, "Discount"); Touch(f, "10% Order"); Press(f, "btnOK"); }, () => Press(screen, "btnDiscountOrder"));
+                Assert.Equal("10% Order", Order(screen).OrderDiscount.Name);
+            });
+        }
     }
 }

@@ -1124,3 +1124,13 @@ GO
 IF NOT EXISTS (SELECT * FROM [dbo].[LogReason])
 INSERT INTO [dbo].[LogReason] ([LogTypeID],[LogReason],[FlagBeDeleted]) VALUES (1,N'Customer changed the order',0)
 GO
+-- a discount type with a 10% discount for the whole order and one for an item (value type 0 = percent)
+IF NOT EXISTS (SELECT * FROM [dbo].[DiscountType])
+INSERT INTO [dbo].[DiscountType] ([DiscountTypeName],[Description],[FlagIsDeleted],[FlagBeDeleted]) VALUES (N'Discount',N'Discount',0,0)
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[Discount])
+BEGIN
+INSERT INTO [dbo].[Discount] ([DiscountName],[DiscountTypeID],[DiscountValueTypeID],[DiscountValue],[DiscountValueMax],[MinimumQuantity],[MaximumQuantity],[IsDiscountTaxable],[Description],[FlagIsDeleted],[FlagOrderDiscount],[FlagOrderItemDiscount],[FlagIsGiftCard],[FlagBeDeleted]) VALUES (N'10% Order',1,0,10,0,0,0,0,N'',0,1,0,0,0)
+INSERT INTO [dbo].[Discount] ([DiscountName],[DiscountTypeID],[DiscountValueTypeID],[DiscountValue],[DiscountValueMax],[MinimumQuantity],[MaximumQuantity],[IsDiscountTaxable],[Description],[FlagIsDeleted],[FlagOrderDiscount],[FlagOrderItemDiscount],[FlagIsGiftCard],[FlagBeDeleted]) VALUES (N'10% Item',1,0,10,0,0,0,0,N'',0,0,1,0,0)
+END
+GO
