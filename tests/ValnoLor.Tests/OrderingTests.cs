@@ -295,5 +295,29 @@ namespace ValnoLor.Tests
                 Assert.Equal("10% Order", Order(screen).OrderDiscount.Name);
             });
         }
+
+        // J40t: 移菜 (FrmMoveItem, then the table in FrmMoveItemSelectTable) moves a line to table 2's order.
+        [Fact]
+        public void MovesAnItemToAnotherTable()
+        {
+            Free("2");
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Fish and Chips");
+                Touch(screen, "Drinks");
+                Touch(screen, "Lemonade");
+                Answer("FrmMoveItem", f =>
+                {
+                    DataGridView from = Field<DataGridView>(f, "dataGridViewFromTable");
+                    from.CurrentCell = from.Rows.Cast<DataGridViewRow>().First(r => ((SalesOrderItem)r.Tag).ProductName == "Lemonade").Cells[0];
+                    Press(f, "btnMoveItem");
+                    Answer("FrmMoveItemSelectTable", g => { Touch(g, "2"); Press(g, "btnMove"); }, () => Press(f, "btnNext"));
+                }, () => Press(screen, "btnItemMoveItem"));
+                Assert.Equal(new[] { "Fish and Chips" }, Order(screen).Items.Select(i => i.ProductName).ToArray());
+            });
+            Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.SalesOrder o ON o.SalesOrderID = d.SalesOrderID WHERE o.TableID = 2 AND o.FlagOrderSettled = 0 AND d.ProductID = 4")));
+        }
     }
 }
