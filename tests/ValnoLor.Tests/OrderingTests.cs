@@ -319,5 +319,29 @@ namespace ValnoLor.Tests
             });
             Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.SalesOrder o ON o.SalesOrderID = d.SalesOrderID WHERE o.TableID = 2 AND o.FlagOrderSettled = 0 AND d.ProductID = 4")));
         }
+
+        // J40u: 顾客 (FrmGetCustomer) lists the members; the one picked goes on the order.
+        [Fact]
+        public void PutsACustomerOnTheOrder()
+        {
+            Guid member = Guid.NewGuid();
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                Scalar(db, "INSERT INTO dbo.Customer (ID, FirstName, LastName, Phone, Sex, FlagIsActive, FlagBeDeleted, CreatedDate) VALUES (@p0, N'Ann', N'Lee', N'5550100', 2, 1, 0, GETDATE())", member);
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Coffee");
+                Answer("FrmGetCustomer", f =>
+                {
+                    DataGridView list = Field<DataGridView>(f, "dataGridViewGuest");
+                    for (int i = 0; i < 20 && list.Rows.Count == 0; i++) Pump(200);    // the list loads on its own thread
+                    list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => member.Equals(r.Tag)).Cells[0];
+                    Invoke(list, "OnClick", EventArgs.Empty);
+                    Press(f, "btnSelect");
+                }, () => Press(screen, "BtnCustomers"));
+                Assert.Equal(member, Order(screen).CustomerID);
+            });
+        }
     }
 }
