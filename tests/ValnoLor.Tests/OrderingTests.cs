@@ -343,5 +343,19 @@ namespace ValnoLor.Tests
                 Assert.Equal(member, Order(screen).CustomerID);
             });
         }
+
+        // J40d: 附加说明 (FrmItemOption2) puts the seeded note on the selected line.
+        [Fact]
+        public void PutsANoteOnAnItem()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Lemonade");
+                Answer("FrmItemOption2", f => { Touch(f, "No ice"); Press(f, "btnCancel"); }, () => Press(screen, "btnOption"));
+                Assert.Equal("No ice", Order(screen).Items[0].Options.Single().OptionItemName);
+            });
+        }
     }
 }

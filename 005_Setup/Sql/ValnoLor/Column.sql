@@ -1134,3 +1134,10 @@ INSERT INTO [dbo].[Discount] ([DiscountName],[DiscountTypeID],[DiscountValueType
 INSERT INTO [dbo].[Discount] ([DiscountName],[DiscountTypeID],[DiscountValueTypeID],[DiscountValue],[DiscountValueMax],[MinimumQuantity],[MaximumQuantity],[IsDiscountTaxable],[Description],[FlagIsDeleted],[FlagOrderDiscount],[FlagOrderItemDiscount],[FlagIsGiftCard],[FlagBeDeleted]) VALUES (N'10% Item',1,0,10,0,0,0,0,N'',0,0,1,0,0)
 END
 GO
+-- an option category with one note for the kitchen
+IF NOT EXISTS (SELECT * FROM [dbo].[OptionCategory])
+INSERT INTO [dbo].[OptionCategory] ([OptionCategoryName],[FlagBeDeleted],[SortOrder],[FlagisInstruction],[FlagUseInstruction],[PriceNumber]) VALUES (N'Notes',0,1,0,0,1)
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[OptionItem])
+INSERT INTO [dbo].[OptionItem] ([OptionItemName],[UnitPrice],[OptionCategoryID],[FlagBeDeleted],[SortOrder],[Price2],[Price3]) VALUES (N'No ice',0,1,0,1,0,0)
+GO
