@@ -64,12 +64,13 @@ namespace ValnoLor.Tests
             return false;
         }
 
-        // Touches a menu button (category or product) of the screen by its caption.
-        public static void Touch(Control root, string caption)
+        // Touches a menu button (category or product) of the screen by its caption. A dialog that disposes
+        // itself on the touch is not pumped after it (Mono's modal loop would miss its end).
+        public static void Touch(Control root, string caption, bool pump = true)
         {
             Button b = All(root).OfType<Button>().First(x => x.Text == caption && x.Visible);
             Invoke(b, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Pump(300);
+            if (pump) Pump(300);
         }
 
         // Presses, answering the modal dialog of the given type that the press opens with answer.
@@ -85,7 +86,7 @@ namespace ValnoLor.Tests
                 t.Stop();
                 seen = true;
                 try { Pump(300); answer(f); }
-                catch (Exception ex) { failure = ex; if (f.Visible) f.DialogResult = DialogResult.Cancel; }
+                catch (Exception ex) { failure = ex; f.DialogResult = DialogResult.Cancel; }
             };
             t.Start();
             try { press(); Pump(300); }
@@ -270,11 +271,91 @@ namespace ValnoLor.Tests
                 id = Order(screen).Id;
                 Press(screen, "btnOrderMarkSent");
                 SalesOrderPanelSelectFirst(screen);
-                Answer("AuditLog", f => Touch(f, "Customer changed the order"), () => Press(screen, "btnNuims"));
+                Answer("AuditLog", f => Touch(f, "Customer changed the order", false), () => Press(screen, "btnNuims"));
                 Assert.Empty(Order(screen).Items);
                 Press(screen, "btnExit");
             });
             Assert.Equal("Customer changed the order", Scalar("ValnoLor", "SELECT TOP 1 Comment FROM dbo.AuditLog WHERE SalesOrderID = @p0", id));
+        }
+
+        // J40p + J40o: 单品折扣 and 整单折扣 (frmApplyDiscount) put the seeded 10% discounts on the line and the order.
+        [Fact]
+        public void DiscountsAnItemAndTheOrder()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Fish and Chips");
+                Answer("frmApplyDiscount", f => { Touch(f, "Discount"); Touch(f, "10% Item"); Press(f, "btnOK"); }, () => Press(screen, "btnDiscountItem"));
+                Assert.Equal("10% Item", Order(screen).Items[0].RelatedDiscount.Name);
+                Touch(screen, "Drinks");
+                Touch(screen, "Coffee");
+                Answer("frmApplyDiscount", f => { Touch(f, "Discount"); Touch(f, "10% Order"); Press(f, "btnOK"); }, () => Press(screen, "btnDiscountOrder"));
+                Assert.Equal("10% Order", Order(screen).OrderDiscount.Name);
+            });
+        }
+
+        // J40t: 移菜 (FrmMoveItem, then the table in FrmMoveItemSelectTable) moves a line to table 2's order.
+        [Fact]
+        public void MovesAnItemToAnotherTable()
+        {
+            Free("2");
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Fish and Chips");
+                Touch(screen, "Drinks");
+                Touch(screen, "Lemonade");
+                Answer("FrmMoveItem", f =>
+                {
+                    DataGridView from = Field<DataGridView>(f, "dataGridViewFromTable");
+                    from.CurrentCell = from.Rows.Cast<DataGridViewRow>().First(r => ((SalesOrderItem)r.Tag).ProductName == "Lemonade").Cells[0];
+                    Press(f, "btnMoveItem");
+                    Answer("FrmMoveItemSelectTable", g => { Touch(g, "2"); Press(g, "btnMove"); }, () => Press(f, "btnNext"));
+                }, () => Press(screen, "btnItemMoveItem"));
+                Assert.Equal(new[] { "Fish and Chips" }, Order(screen).Items.Select(i => i.ProductName).ToArray());
+            });
+            Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.SalesOrder o ON o.SalesOrderID = d.SalesOrderID WHERE o.TableID = 2 AND o.FlagOrderSettled = 0 AND d.ProductID = 4")));
+        }
+
+        // J40u: 顾客 (FrmGetCustomer) lists the members; the one picked goes on the order.
+        [Fact]
+        public void PutsACustomerOnTheOrder()
+        {
+            Guid member = Guid.NewGuid();
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                Scalar(db, "INSERT INTO dbo.Customer (ID, FirstName, LastName, Phone, Sex, FlagIsActive, FlagBeDeleted, CreatedDate) VALUES (@p0, N'Ann', N'Lee', N'5550100', 2, 1, 0, GETDATE())", member);
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Coffee");
+                Answer("FrmGetCustomer", f =>
+                {
+                    DataGridView list = Field<DataGridView>(f, "dataGridViewGuest");
+                    for (int i = 0; i < 20 && list.Rows.Count == 0; i++) Pump(200);    // the list loads on its own thread
+                    list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => member.Equals(r.Tag)).Cells[0];
+                    Invoke(list, "OnClick", EventArgs.Empty);
+                    Press(f, "btnSelect");
+                }, () => Press(screen, "BtnCustomers"));
+                Assert.Equal(member, Order(screen).CustomerID);
+            });
+        }
+
+        // J40d: 附加说明 (FrmItemOption2) puts the seeded note on the selected line.
+        [Fact]
+        public void PutsANoteOnAnItem()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Drinks");
+                Touch(screen, "Lemonade");
+                Answer("FrmItemOption2", f => { Touch(f, "No ice"); Press(f, "btnCancel"); }, () => Press(screen, "btnOption"));
+                Assert.Equal("No ice", Order(screen).Items[0].Options.Single().OptionItemName);
+            });
         }
     }
 }
