@@ -393,6 +393,7 @@ namespace BELVANIA
                     exec_sql();
                     IsRun = true;
                     App.BridaVo.CheckNet();
+                    if (count % 10 == 0) IsUDPConntion = App.MultipleEngine.UDP.CheckConnToServer();
                     if (PhoneOrder != null)
                     {
                         InitPhoneOrder();

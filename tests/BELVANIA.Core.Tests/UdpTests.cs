@@ -45,7 +45,9 @@ namespace BELVANIA.Core.Tests
                 "engine.ConsoleTerminal = new BELVANIA.Business.Terminal { IPAddress = \"" + ConsoleIP + "\" };\n" +
                 "engine.StartUDPServer();\nstring answer;\n" +
                 "int r = engine.UDP.CheckServer(\"Get\", \"CheckServer#\", \"ok\", out answer);\n" +
-                "System.Console.WriteLine(\"answer \" + r + \" \" + answer + \" from \" + engine.UDP.GetLocalIP());\nSystem.Environment.Exit(0);\n");
+                "System.Console.WriteLine(\"answer \" + r + \" \" + answer + \" from \" + engine.UDP.GetLocalIP());\n" +
+                "System.Console.WriteLine(\"connected \" + engine.UDP.CheckConnToServer());\n" +
+                "r = engine.UDP.GetValue(\"Get\", \"CheckServer#\", \"echo\", out answer);\nSystem.Console.WriteLine(\"value \" + r + \" \" + answer);\nSystem.Environment.Exit(0);\n");
             // the child waits for a line on its input until its end of the link is up
             ProcessStartInfo start = new ProcessStartInfo("unshare", "-n -m --propagation private sh -c 'mount --bind " + dir + "/hosts /etc/hosts && read go && exec csharp"
                 + " -r:" + typeof(MultipleEngine).Assembly.Location + " -r:" + typeof(Cache).Assembly.Location + " " + dir + "/terminal.csx'")
@@ -63,6 +65,8 @@ namespace BELVANIA.Core.Tests
                 Assert.True(terminal.WaitForExit(60000));
 
                 Assert.Contains("answer 1 ok from " + TerminalIP, output);
+                Assert.Contains("connected True", output);
+                Assert.Contains("value 1 echo", output);
             }
             finally
             {

@@ -425,7 +425,7 @@ namespace BELVANIA.Business.UDP {
     /// <returns></returns>
     public Boolean CheckConnToServer() {
       String Value;
-      if(this.isGeting) {
+      if(this.IsGeting) {
         String LocalIP = this.GetLocalIP();
         if(!string.IsNullOrEmpty(LocalIP)) {
           this.CheckServer("Get", "CheckServer#", "ok", out Value);
