@@ -230,9 +230,9 @@ namespace BELVANIA
 
                 foreach (Terminal terminal in terminals)
                 {
-                    // Backup terminals keep their own stored connection string. Every other
-                    // terminal gets the local connection string.
-                    if (terminal.Type == TerminalType.Backup)
+                    // Backup and POS terminals keep their own stored connection string. Every
+                    // other terminal gets the local connection string.
+                    if (terminal.Type == TerminalType.Backup || terminal.Type == TerminalType.POS)
                     {
                         ConnectionPool.ConnectionPool.Add(terminal.TerminalNumber, terminal.ConnectionString);
                     }

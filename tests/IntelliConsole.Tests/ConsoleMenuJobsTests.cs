@@ -137,6 +137,8 @@ namespace IntelliConsole.Tests
                 Call(form, "btnUpdate_Click");
             }
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
+            // POS terminal 1 gets the list in its own database
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
             Assert.DoesNotContain("failed", message, StringComparison.OrdinalIgnoreCase);
             Assert.Contains("successfully", message, StringComparison.OrdinalIgnoreCase);
         }
