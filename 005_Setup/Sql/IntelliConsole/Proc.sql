@@ -1959,14 +1959,14 @@ BEGIN
 	WHERE [FlagOrderSettled] = 1 AND ISNULL([FlagBeDeleted], 0) = 0 AND DATEDIFF(day, [OrderStartDateTime], @SyncSaleLastDateTime) = 0
 END
 GO
--- spSynchronizationTable: the user tables with their sync key column, order and whether they are pushed.
+-- spSynchronizationTable: the user tables with their sync key column, order and whether they are pushed (to the POS terminals, to remote consoles).
 IF OBJECT_ID(N'dbo.spSynchronizationTable') IS NOT NULL DROP PROCEDURE [dbo].[spSynchronizationTable]
 GO
 CREATE PROCEDURE [dbo].[spSynchronizationTable]
 AS
 BEGIN
 	SELECT t.[name] AS [TableName], ISNULL(k.[ColumnName], N'') AS [ColumnName], ISNULL(k.[SortOrder], 0) AS [SortOrder],
-		ISNULL(k.[IsSync], 0) AS [IsSync]
+		ISNULL(k.[IsSync], 0) AS [IsSync], ISNULL(k.[IsSyncRemote], 0) AS [IsSyncRemote]
 	FROM [sys].[tables] t
 	LEFT JOIN [dbo].[SynchronizationPK] k ON k.[TableName] = t.[name]
 	WHERE t.[schema_id] = SCHEMA_ID(N'dbo')
