@@ -32,28 +32,26 @@ namespace ValnoLor.Tests
             Assert.Equal(Scalar("IntelliConsole", "SELECT ID FROM dbo.Customer WHERE Phone = @p0", phone), ticket);
         }
 
-        static void Touch(Control root, string caption)
-        {
-            foreach (Control c in root.Controls)
-            {
-                if (c is Button && c.Text == caption && c.Visible) { Call(typeof(Control), c, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)); Pump(300); return; }
-                Touch(c, caption);
-            }
-        }
-
-        // J30/J46: floor plan Delivery → the take-out list → 点单: an item ordered and sent; the list
-        // holds the new take-out ticket.
-        [Fact(Skip = "the ordering screen's menu buttons stay blank on this branch (POSForm2's panels are the ordering-screen work), so no item can be touched")]
-        public void TakesATakeOutOrder()
+        // J30/J46/J51: floor plan Delivery → the delivery list → 点单: an item ordered on the take-out menu page
+        // (the category panel opens on page TakeOutCategoryPageNumber, 2; the test pages back to Drinks) and
+        // sent, the pickup time confirmed, no driver picked; then the order's tile is touched and paid in
+        // cash: the delivery is marked delivered (spSetDeliveryed, on the console) and its ticket checked out.
+        [Fact]
+        public void TakesADeliveryOrderAndDeliversIt()
         {
             BELVANIA.ValnoLor.frmValnoLor floor = FloorPlan();
+            Call(typeof(CheckoutTests), null, "DayOpen");
             App.DeliveryEnabled = App.TakeOutEnabled = true;    // the store's settings DeliveryEnabled, TakeOutEnabled
-            object before = Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut");
+            string order = null;
             Steps(() => floor.button_Delivery_Click(null, EventArgs.Empty),
                 ("FrmTakeOutList", f => Press(f, "btnOrder")),
-                ("POSForm2", f => { Touch(f, "Drinks"); Touch(f, "Coffee"); Press(f, "btnSendOrder"); }),
+                ("POSForm2", f => { Call(typeof(Control), Field<Control>(Field<Control>(f, "CategoryContainer"), "btnPageUp"), "OnClick", EventArgs.Empty); OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); order = App.CurrentTakeOut.TakeOutID.ToString(); OrderingTests.Press(f, "btnSendOrder"); }),
+                ("TakeOutConfirm", f => Press(f, "btnOK")),
+                ("frmDeliveryUser", f => f.DialogResult = DialogResult.Cancel),
+                ("FrmTakeOutList", f => { Call(f.GetType(), f, "Bill_Click", Field<TextBox[]>(f, "Bills").First(b => b.Tag != null && ((BELVANIA.Model.TakeOutModel)b.Tag).TakeOutID.ToString() == order), EventArgs.Empty); OrderingTests.Press(f, "btnCheckout"); }),
+                ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", BELVANIA.Business.SettlementTypeEnum.Cash)),
                 ("FrmTakeOutList", f => Press(f, "btnClose")));
-            Assert.Equal((int)before + 1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut"));
+            Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut WHERE TakeOutID = @p0 AND OrderType = 1 AND FlagOrderSettled = 1 AND StatusType = 3", int.Parse(order)));
         }
 
         // J31/J48: floor plan 预订 → the reservation list → 新增: the caller's number finds the customer,

@@ -200,7 +200,7 @@ BEGIN
 END
 GO
 -- GetTakeOutNumber: the next ticket number of today, per order type (@TicketType 0) or over all types (1),
--- as a take-out row the caller fills in.
+-- reserved as a take-out row the caller fills in (RealDelete frees a ticket left without an order).
 IF OBJECT_ID(N'dbo.GetTakeOutNumber') IS NOT NULL DROP PROCEDURE [dbo].[GetTakeOutNumber]
 GO
 CREATE PROCEDURE [dbo].[GetTakeOutNumber]
@@ -211,9 +211,10 @@ BEGIN
 	DECLARE @TicketNumber int
 	SELECT @TicketNumber = ISNULL(MAX([TicketNumber]), 0) + 1 FROM [dbo].[TakeOut]
 	WHERE DATEDIFF(day, [OrderTime], GETDATE()) = 0 AND (@TicketType = 1 OR [OrderType] = @OrderType)
-	SELECT N'' AS [Note], 0 AS [TakeOutID], @TicketNumber AS [TicketNumber], N'' AS [TerminalNumber], N'' AS [SalesOrderID],
-		CONVERT(uniqueidentifier, '00000000-0000-0000-0000-000000000000') AS [CustomerID], GETDATE() AS [OrderTime], GETDATE() AS [PickupTime],
-		@OrderType AS [OrderType], 0 AS [StatusType], 0 AS [DeliveryUserID], NULL AS [DeliveryStartTime], NULL AS [DeliveryEndTime]
+	INSERT INTO [dbo].[TakeOut] ([TicketNumber],[TerminalNumber],[SalesOrderID],[CustomerID],[OrderTime],[PickupTime],[OrderType],[StatusType],[DeliveryUserID],[Note])
+	VALUES (@TicketNumber, N'', N'', CONVERT(uniqueidentifier, '00000000-0000-0000-0000-000000000000'), GETDATE(), GETDATE(), @OrderType, 0, 0, N'')
+	SELECT [Note],[TakeOutID],[TicketNumber],[TerminalNumber],[SalesOrderID],[CustomerID],[OrderTime],[PickupTime],[OrderType],[StatusType],[DeliveryUserID],[DeliveryStartTime],[DeliveryEndTime]
+	FROM [dbo].[TakeOut] WHERE [TakeOutID] = SCOPE_IDENTITY()
 END
 GO
 -- spSetDeliveryUser: hands a take-out order to a delivery user.
