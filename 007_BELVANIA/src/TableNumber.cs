@@ -7,7 +7,8 @@ namespace BELVANIA
 {
     /// <summary>
     /// Asks for a table / ticket number on the number pad. It opens with App.CurrentTable.Id and, on OK,
-    /// puts the number typed back into App.CurrentTable.Id.
+    /// puts the number typed back into App.CurrentTable.Id; with no current table (none selected on the
+    /// floor plan) the floor plan's table of that number becomes the current one, as a reservation is seated.
     /// </summary>
     public partial class TableNumber : Form
     {
@@ -37,7 +38,7 @@ namespace BELVANIA
                 lblMsg.Text = Language.Get("PleaseInputTheTableNumber", "Please input the table number");
                 return;
             }
-            if (App.CurrentTable == null) App.CurrentTable = new BELVANIA.Business.Table();
+            if (App.CurrentTable == null) App.CurrentTable = App.Tables.Find(t => t.Id == number) ?? new BELVANIA.Business.Table();
             App.CurrentTable.Id = number;
             this.DialogResult = DialogResult.OK;
         }

@@ -47,7 +47,7 @@ namespace ValnoLor.Tests
                 { "customer", "FrmCustomerList" }, { "resetpwd", "ResetPassWord" },
                 { "expenses", "FrmExpenses" }, { "reopencheck", "FrmRecently" }, { "undocancel", "FrmCancelled" },
                 { "uncheck", "FrmUnCheck" }, { "orderlayout", "FrmOrderLayout" }, { "printerconfig", "FrmPrintJob" },
-                { "register", "FrmRegister" },
+                { "register", "FrmRegister" }, { "party", "FrmPartyList" },
             };
             var opened = new List<string>();
             foreach (string entry in entries.Keys)

@@ -70,5 +70,35 @@ namespace ValnoLor.Tests
                 ("frmPhoneReservationList", f => Press(f, "BtnClose")));
             Assert.Equal("window seat", Scalar("IntelliConsole", "SELECT o.Note FROM dbo.CustomerOrder o JOIN dbo.Customer c ON c.ID = o.CustomerID WHERE c.Phone = @p0", phone));
         }
+
+        // J31: a reservation made, then seated from the list (its 入座 item, toolStripMenuItemOK) at table 3
+        // typed on the number pad with no table selected on the floor plan; an item sent there: the table
+        // holds the reservation's order.
+        [Fact]
+        public void SeatsAReservation()
+        {
+            string phone = "0773" + (DateTime.Now.Ticks % 10000000).ToString("0000000");
+            Scalar("IntelliConsole", "INSERT INTO dbo.Customer (ID, FirstName, LastName, Phone, Mobile, FlagBeDeleted) VALUES (NEWID(), N'Wu', N'', @p0, N'', 0)", phone);
+            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = 3");
+            BELVANIA.ValnoLor.frmValnoLor floor = FloorPlan();
+            App.ReserveEnabled = true;
+            App.Reserve = new BELVANIA.Reservation.Reserve(floor);
+            App.CurrentTable = null;    // no table selected
+            App.OrderDispatchMode = BELVANIA.Business.DispatchMode.TableService;    // the floor plan's dine-in mode
+            Steps(() => floor.button_Reserve_Click(null, EventArgs.Empty),
+                ("frmPhoneReservationList", f => Press(f, "btnNew")),
+                ("frmPhoneReservation", f => { Type(f, "tPhone", phone); Type(f, "tNote", phone); Press(f, "BtnClose"); }),
+                ("frmPhoneReservationList", f =>
+                {
+                    DataGridView grid = Field<DataGridView>(f, "dgvOrders");
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => phone.Equals(r.Cells[4].Value)).Cells[0];
+                    Call(f.GetType(), f, "contextMenuStripRes_ItemClicked", null, new ToolStripItemClickedEventArgs(Field<ToolStripItem>(f, "toolStripMenuItemOK")));
+                }),
+                ("TableNumber", f => { Type(f, "txtNumber", "3"); Press(f, "btnOK"); }),
+                ("POSForm2", f => { OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); OrderingTests.Press(f, "btnSendOrder"); }));
+            Assert.Equal(Scalar("IntelliConsole", "SELECT b.SalesOrderID FROM dbo.CustomerOrderID b JOIN dbo.CustomerOrder o ON o.CustomerOrderID = b.CustomerOrderID WHERE o.Note = @p0", phone),
+                Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = 3"));
+            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = 3");
+        }
     }
 }
