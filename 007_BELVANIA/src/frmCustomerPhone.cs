@@ -125,7 +125,7 @@ namespace BELVANIA
 
             #region ...载入号码头...
             System.Windows.Forms.Panel phonel = new System.Windows.Forms.Panel();
-            phonel.BackgroundImage = Image.FromFile(string.Format("{0}\\Image\\Back3.jpg", System.Windows.Forms.Application.StartupPath));
+            phonel.BackgroundImage = Image.FromFile(string.Format("{0}\\Image\\Back3.jpg", System.Windows.Forms.Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
             phonel.Size = new System.Drawing.Size(307, 52);
             phonel.Location = new System.Drawing.Point(0, y);
             y = y + 52;
@@ -207,7 +207,7 @@ namespace BELVANIA
                     custl.Controls.Add(lblName);
 
                     System.Windows.Forms.Label lblfinger = new System.Windows.Forms.Label();
-                    lblfinger.Image = Image.FromFile(string.Format("{0}\\Image\\finger2.jpg", System.Windows.Forms.Application.StartupPath));
+                    lblfinger.Image = Image.FromFile(string.Format("{0}\\Image\\finger2.jpg", System.Windows.Forms.Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     lblfinger.Size = new System.Drawing.Size(50, 35);
                     lblfinger.Location = new System.Drawing.Point(193, 7);
                     lblfinger.AutoSize = false;
@@ -266,7 +266,7 @@ namespace BELVANIA
                 custl.Controls.Add(lblName);
 
                 System.Windows.Forms.Label lblNew = new System.Windows.Forms.Label();
-                lblNew.Image = Image.FromFile(string.Format("{0}\\Image\\new_en.png", System.Windows.Forms.Application.StartupPath));
+                lblNew.Image = Image.FromFile(string.Format("{0}\\Image\\new_en.png", System.Windows.Forms.Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 lblNew.Size = new System.Drawing.Size(40, 35);
                 // The name label auto-sizes to its text, so its Width is known here. It starts at
                 // x = 10, so x = 15 + Width leaves a 5 px gap before the icon.
