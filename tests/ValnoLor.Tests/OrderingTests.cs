@@ -237,7 +237,7 @@ namespace ValnoLor.Tests
         }
 
         // J40x: sent and left, the table reopens with its order.
-        [Fact(Skip = "TableStaus (006): ExitPos saves the left table as OffLine (16), a status MultipleEngine.SaveUsedTable does not store, so the table keeps Ordering (1) and reopening it asks to unlock it (此台正在其他终端下单)")]
+        [Fact]
         public void ExitsAndReopensTheOrder()
         {
             Free("4");
@@ -249,12 +249,16 @@ namespace ValnoLor.Tests
                 id = Order(screen).Id;
                 Press(screen, "btnSendOrder");
             });
-            OnTable("4", screen =>
+            try
             {
-                Assert.Equal(id, Order(screen).Id);
-                Assert.Equal(new[] { "Fried Rice" }, Order(screen).Items.Select(i => i.ProductName).ToArray());
-                Press(screen, "btnExit");
-            });
+                OnTable("4", screen =>
+                {
+                    Assert.Equal(id, Order(screen).Id);
+                    Assert.Equal(new[] { "Fried Rice" }, Order(screen).Items.Select(i => i.ProductName).ToArray());
+                    Press(screen, "btnExit");
+                });
+            }
+            finally { Free("4"); }    // the sent order leaves the table for the next test
         }
 
         // J40h + J40k: a line marked sent is recalled (−) with a preset reason (AuditLog): the line leaves the

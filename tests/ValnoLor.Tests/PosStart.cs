@@ -9,8 +9,8 @@ using Xunit;
 namespace ValnoLor.Tests
 {
     // The POS's start as Program.Main runs it (without the splash, the process checks and the login loop):
-    // the settings file naming the stand-in, the terminal rows, CheckServer (language, EnterPOS) and the
-    // table list, once for every test of the collection.
+    // the settings file naming the stand-in, the terminal rows, CheckServer (language, EnterPOS), the
+    // table list and the UDP engine's start, once for every test of the collection.
     public class PosStart
     {
         public PosStart()
@@ -22,6 +22,7 @@ namespace ValnoLor.Tests
             App.loadTerminals();
             Assert.True((bool)Call(typeof(Program), null, "CheckServer"));
             App.Tables = new BELVANIA.Business.Table().GetAll("FlagEnabled=1");
+            App.MultipleEngine.StartUDPServer();
         }
 
         // The administrator logged in and the floor plan open, as Program.Main leaves them after a login
