@@ -756,7 +756,7 @@ namespace BELVANIA
                         return;
                     }
                 }
-                if (product.Type == (product.Type | ProductType.Modifier))
+                if (product.Type == (product.Type | ProductType.WithModifier))
                 {
                     if (product.ModifierGroups.Count > 0)
                     {

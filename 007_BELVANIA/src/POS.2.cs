@@ -509,7 +509,7 @@ namespace BELVANIA
                 if (App.OrderDispatchMode == DispatchMode.Delivery || App.OrderDispatchMode == DispatchMode.TakeOut)
                     newSalesOrderItem.FlagToGo = true;
                 // This is a bit-flag test: OR-ing a flag into Type leaves Type unchanged only when
-                // that bit is already set. A product with both the GeneralCombo and the Modifier
+                // that bit is already set. A product with both the GeneralCombo and the WithModifier
                 // bits passes this check and the one below, so it gets combo children and then
                 // modifiers.
                 if ((selectedProduct.Type | ProductType.GeneralCombo) == selectedProduct.Type)
@@ -604,7 +604,7 @@ namespace BELVANIA
                         return null;
                     }
                 }
-                if ((selectedProduct.Type | ProductType.Modifier) == selectedProduct.Type)
+                if ((selectedProduct.Type | ProductType.WithModifier) == selectedProduct.Type)
                 {
                     if (selectedProduct.ModifierGroups.Count > 0)
                     {

@@ -293,10 +293,59 @@ namespace ValnoLor.Tests
                 Touch(screen, "Fish and Chips");
                 Answer("frmApplyDiscount", f => { Touch(f, "Discount"); Touch(f, "10% Item"); Press(f, "btnOK"); }, () => Press(screen, "btnDiscountItem"));
                 Assert.Equal("10% Item", Order(screen).Items[0].RelatedDiscount.Name);
+                Assert.Equal(1.30m, Order(screen).Items[0].DiscountAmount);
                 Touch(screen, "Drinks");
                 Touch(screen, "Coffee");
                 Answer("frmApplyDiscount", f => { Touch(f, "Discount"); Touch(f, "10% Order"); Press(f, "btnOK"); }, () => Press(screen, "btnDiscountOrder"));
                 Assert.Equal("10% Order", Order(screen).OrderDiscount.Name);
+                Assert.Equal(0.22m, Order(screen).TotalOrderDiscount);    // of the coffee: a line with its own discount is left out
+            });
+        }
+
+        // J40b: a product with a modifier group asks for its modifiers (frmPickModifier); the one touched goes
+        // on the line.
+        [Fact]
+        public void OrdersAnItemWithAModifier()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Answer("frmPickModifier", f => { Touch(f, "Extra Cheese"); Press(f, "btnOK"); }, () => Touch(screen, "Burger"));
+                Assert.Equal("Extra Cheese", Order(screen).Items.Single().ModifierItems.Single().ProductName);
+            });
+        }
+
+        // J40c: a combo whose one selection leaves nothing to choose puts its products under the combo line.
+        [Fact]
+        public void OrdersACombo()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Touch(screen, "Lunch Set");
+                Assert.Equal(new[] { "Fried Rice", "Coffee" }, Order(screen).Items.Single().ComboSelectionItems.Select(i => i.ProductName).ToArray());
+            });
+        }
+
+        // J40e: an open item asks its name and price (FrmOpenProduct) and the line takes them.
+        [Fact]
+        public void OrdersAnOpenPriceItem()
+        {
+            Free("4");
+            OnTable("4", screen =>
+            {
+                Touch(screen, "Mains");
+                Answer("FrmOpenProduct", f =>
+                {
+                    Field<TextBox>(f, "tbOpenItemName").Text = "Sea Bass";
+                    Field<TextBox>(f, "tbItemPrice").Text = "18.50";
+                    Press(f, "buttonOK");
+                }, () => Touch(screen, "Market Fish"));
+                SalesOrderItem line = Order(screen).Items.Single();
+                Assert.Equal("Sea Bass", line.ProductName);
+                Assert.Equal(18.50m, line.UnitPrice);
             });
         }
 
