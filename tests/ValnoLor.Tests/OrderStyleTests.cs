@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
@@ -42,29 +43,11 @@ namespace ValnoLor.Tests
         [InlineData(98)]
         public void OpensItsScreenAfterTheLogin(int style)
         {
-            var main = FloorPlan();
-            App.OrderStyle = style;
             DispatchMode mode = App.OrderDispatchMode;
             Form form = null;
             try
             {
-                App.CurrentTable = new Table { Id = style == 8 ? 0 : 1, CostCentreID = style == 4 ? 1 : 3 };
-                SalesOrder so = App.AppPos.SalesOrderCreate(App.CurrentTable);
-                switch (style)
-                {
-                    case 4: form = new POSFormLite(main, ref so); break;
-                    case 8: form = new BELVANIA.QuickMeal.POSFormQuickMeal(main, ref so); break;
-                    case 9: form = new BELVANIA.QuickMeal.POSFormBakery(main, ref so); break;
-                    case 88: form = new BELVANIA.QuickMeal.POSFormBrinoVia(main); break;
-                    case 89:
-                        App.CurrentDeliveryCustomer = new Customer { ID = Guid.NewGuid() };   // the member LoginScreenCustomer signs in
-                        form = new BELVANIA.QuickMeal.POSFormCustomer(main); break;
-                    case 98:
-                        App.CurrentTable = null;
-                        App.OrderDispatchMode = DispatchMode.TakeOut;
-                        form = new BELVANIA.TakeOut.FrmWashing(main, 1);
-                        break;
-                }
+                form = Screen(style);
                 form.Show();
                 Pump(1500);
                 Assert.True(form.Visible);
@@ -75,6 +58,104 @@ namespace ValnoLor.Tests
                 App.OrderDispatchMode = mode;
                 App.CurrentDeliveryCustomer = null;
                 if (form != null) form.Dispose();
+            }
+        }
+
+        // "An order is taken on each screen": a coffee (or a main) touched on the screen and sent with the screen's own send
+        // key reaches the database (style 0: the bar screen, POSFormBar, that the floor plan's function key opens).
+        [Theory]
+        [InlineData(1)]
+        [InlineData(3)]
+        [InlineData(5)]
+        [InlineData(6)]
+        [InlineData(4)]
+        [InlineData(8)]
+        [InlineData(9)]
+        [InlineData(88)]
+        [InlineData(89)]
+        [InlineData(0)]
+        public void TakesAnOrderOnItsScreen(int style)
+        {
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })    // no open order left on the screens' tables 0 and 1
+                Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
+            object before = Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail");
+            DispatchMode mode = App.OrderDispatchMode;
+            Form form = null;
+            try
+            {
+                if (style == 1 || style == 3 || style == 5 || style == 6)
+                {
+                    App.OrderStyle = style;
+                    OrderingTests.Free("3");
+                    OrderingTests.OnTable("3", Send);
+                }
+                else
+                {
+                    form = Screen(style);
+                    form.Show();
+                    Pump(1500);
+                    Send(form);
+                }
+            }
+            finally
+            {
+                App.OrderStyle = 2;
+                App.OrderDispatchMode = mode;
+                App.CurrentDeliveryCustomer = null;
+                if (form != null) form.Dispose();
+                OrderingTests.Free("3");
+            }
+            Assert.True(Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail")) > Convert.ToInt32(before));
+        }
+
+        static void Send(Form screen)
+        {
+            Touch(screen, "Drinks");    // the screens that show their categories
+            if (!Touch(screen, "Coffee"))
+            {
+                Touch(screen, "Mains");
+                Assert.True(Touch(screen, "Fish and Chips"));
+            }
+            Control send = OrderingTests.All(screen).First(c => c.Name == "btnSendOrder" || c.Name.ToLower() == "send");
+            AnswerOK(() => Touch(send));
+        }
+
+        // Touches the shown menu key (a button, or a category's caption) with that text.
+        static bool Touch(Control root, string caption)
+        {
+            Control key = OrderingTests.All(root).FirstOrDefault(c => c.Text == caption && c.Visible);
+            if (key != null) Touch(key);
+            return key != null;
+        }
+
+        static void Touch(Control key)
+        {
+            OrderingTests.Invoke(key, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Pump(1000);
+        }
+
+        // The screen of the style as Program.Main (or the floor plan, style 0) creates it.
+        static Form Screen(int style)
+        {
+            var main = FloorPlan();
+            App.OrderStyle = style;
+            App.CurrentTable = new Table { Id = style == 8 ? 0 : 1, CostCentreID = style == 4 ? 1 : 3 };
+            SalesOrder so = App.AppPos.SalesOrderCreate(App.CurrentTable);
+            switch (style)
+            {
+                case 0: return new POSFormBar(main, null);
+                case 4: return new POSFormLite(main, ref so);
+                case 8: return new BELVANIA.QuickMeal.POSFormQuickMeal(main, ref so);
+                case 9: return new BELVANIA.QuickMeal.POSFormBakery(main, ref so);
+                case 88: return new BELVANIA.QuickMeal.POSFormBrinoVia(main);
+                case 89:
+                    App.CurrentDeliveryCustomer = new Customer { ID = Guid.NewGuid() };   // the member LoginScreenCustomer signs in,
+                    Scalar("IntelliConsole", "INSERT INTO dbo.GiftCard (CustomerID, GiftCardBalance, BonusBalance, FlagBeDeleted) VALUES (@p0, 100, 0, 0)", App.CurrentDeliveryCustomer.ID);   // with a card to pay by
+                    return new BELVANIA.QuickMeal.POSFormCustomer(main);
+                default:
+                    App.CurrentTable = null;
+                    App.OrderDispatchMode = DispatchMode.TakeOut;
+                    return new BELVANIA.TakeOut.FrmWashing(main, 1);
             }
         }
     }

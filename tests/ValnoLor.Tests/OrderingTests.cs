@@ -104,7 +104,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        static void Invoke(Control c, string method, EventArgs e)
+        public static void Invoke(Control c, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
         }
