@@ -460,7 +460,7 @@ namespace BELVANIA
                     System.GC.Collect();
                     IsRun = false;
 
-                    Application.DoEvents();
+                    if (Type.GetType("Mono.Runtime") == null) Application.DoEvents();    // Mono's X11 driver is not pumped from this thread (see Print.DoEvents)
                     Thread.Sleep(500);
 
                     count++;

@@ -173,14 +173,14 @@ namespace BELVANIA.PrintEnginee
             while (!this.IsStop)
             {
                 this.IsRun = true;
-                Application.DoEvents();
+                DoEvents();
                 Thread.Sleep(500);
-                Application.DoEvents();
+                DoEvents();
                 Thread.Sleep(500);
                 CheckPrinterSatatus();
-                Application.DoEvents();
+                DoEvents();
                 Thread.Sleep(500);
-                Application.DoEvents();
+                DoEvents();
                 Thread.Sleep(500);
                 PrintJobs = GetPrintJobCount();
             }
@@ -551,7 +551,7 @@ namespace BELVANIA.PrintEnginee
                             {
                                 PrintingDatas.Add(pName, PrintReceiptID);
                             }
-                            Application.DoEvents();
+                            DoEvents();
                             // A successful print clears any pending -1 timestamp, so the 90-second
                             // spooler restart does not fire for this printer.
                             if (PrintingPrintersPrintTime.ContainsKey(pName))
@@ -565,9 +565,9 @@ namespace BELVANIA.PrintEnginee
                         // default of 2.
                         while (aa < AppConfiguration.GetValue("PrintReceiptSpeed", 2))
                         {
-                            Application.DoEvents();
+                            DoEvents();
                             Thread.Sleep(50);
-                            Application.DoEvents();
+                            DoEvents();
                             aa++;
                         }
                     }

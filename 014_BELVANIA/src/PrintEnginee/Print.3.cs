@@ -128,6 +128,14 @@ namespace BELVANIA.PrintEnginee
             }
         }
 
+        // The engine pumps messages from its own thread. On Windows that thread has no windows, so the pump
+        // does nothing; Mono's X11 driver is one for all threads, and pumping it here races the UI thread
+        // (a native crash), so under Mono this thread does not pump.
+        static void DoEvents()
+        {
+            if (Type.GetType("Mono.Runtime") == null) Application.DoEvents();
+        }
+
         void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
             Utility.WriteLog("HardMarginX:" + e.PageSettings.HardMarginX + "  HardMarginY:" + e.PageSettings.HardMarginY, "PrintReceipt.PrintDocument.pd_PrintPage");
