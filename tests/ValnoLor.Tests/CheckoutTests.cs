@@ -55,7 +55,7 @@ namespace ValnoLor.Tests
         {
             Table table = App.Tables.First(t => t.Name == "4");
             SalesOrder order = App.AppPos.GetNewSalesOrder(table, App.CurrentUser.Id, DispatchMode.TableService);
-            Product product = new Product().GetAll().First(p => p.ProductName == "Fish and Chips");    // a product without modifiers
+            Product product = new Product().GetAll().First(p => p.Name == "Fish and Chips");    // a product without modifiers
             Assert.True(App.AppPos.OrderProduct(ref order, product, ""));
             Assert.True(order.Save(App.LocalTerminal.TerminalNumber));
             order.Save(App.ConsoleTerminal.TerminalNumber);
