@@ -71,11 +71,12 @@ namespace ValnoLor.Tests
             {
                 var grid = Field<DataGridView>(f, "dgv");
                 Button button = Field<Button>(f, "btnSoldOut");
-                grid.CurrentCell = grid.Rows[0].Cells[0];
-                product = ((Product)grid.Rows[0].Tag).Id;
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((Product)r.Tag).Name == "Fish and Chips");    // no modifiers to ask about
+                grid.CurrentCell = row.Cells[0];
+                product = ((Product)row.Tag).Id;
                 button.PerformClick();
                 marked = new Product().GetSlodOut().Contains(product);
-                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((Product)r.Tag).Id == product).Cells[0];
                 button.PerformClick();
                 cleared = !new Product().GetSlodOut().Contains(product);
                 f.Close();
