@@ -128,12 +128,14 @@ namespace BELVANIA.PrintEnginee
             }
         }
 
+        static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
+
         // The engine pumps messages from its own thread. On Windows that thread has no windows, so the pump
         // does nothing; Mono's X11 driver is one for all threads, and pumping it here races the UI thread
         // (a native crash), so under Mono this thread does not pump.
         static void DoEvents()
         {
-            if (Type.GetType("Mono.Runtime") == null) Application.DoEvents();
+            if (!OnMono) Application.DoEvents();
         }
 
         void pd_PrintPage(object sender, PrintPageEventArgs e)
@@ -142,7 +144,7 @@ namespace BELVANIA.PrintEnginee
             // Mono's libgdiplus places a printed page's text in points whatever the page unit, but clips each
             // DrawString rectangle in the page unit (1/100 inch), which drops every line below the first;
             // in points the two agree. Previews draw on a bitmap and keep the page unit.
-            if (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview)
+            if (OnMono && !((PrintDocument)sender).PrintController.IsPreview)
                 e.Graphics.PageUnit = GraphicsUnit.Point;
             pd_PrintPage(e.Graphics);
         }
