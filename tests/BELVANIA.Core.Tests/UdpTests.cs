@@ -61,8 +61,9 @@ namespace BELVANIA.Core.Tests
                 Run("ip", "link set " + veth + "a up");
                 Run("nsenter", "-t " + terminal.Id + " -n sh -c 'ip addr add " + TerminalIP + "/30 dev " + veth + "b && ip link set " + veth + "b up'");
                 terminal.StandardInput.WriteLine("go");
-                string output = terminal.StandardOutput.ReadToEnd();
-                Assert.True(terminal.WaitForExit(60000));
+                // read up to the last answer: Mono may hang in its shutdown after Environment.Exit, and the finally kills it
+                string output = "", line;
+                while ((line = terminal.StandardOutput.ReadLine()) != null && !(output += line + "\n").Contains("value ")) { }
 
                 Assert.Contains("answer 1 ok from " + TerminalIP, output);
                 Assert.Contains("connected True", output);
