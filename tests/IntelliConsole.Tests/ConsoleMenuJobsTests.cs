@@ -108,11 +108,14 @@ namespace IntelliConsole.Tests
         public void ACategorysProductButtonsAreLaidOutAutomatically()
         {
             ProductCategory drinks = ProductCategory.GetCategory("Drinks");
+            // the layout clears the category's buttons on the POS too: they are kept and put back for the POS's tests
+            Scalar("SELECT * INTO ValnoLor.dbo.ProductButtonKept FROM ValnoLor.dbo.ProductButton WHERE ProductCategoryID = @c", new SqlParameter("@c", drinks.Id));
             using (var form = new frmProductLayout(drinks))
             {
                 form.Show();
                 Call(form, "btnAutoLayout_Click");
             }
+            Scalar("INSERT INTO ValnoLor.dbo.ProductButton SELECT * FROM ValnoLor.dbo.ProductButtonKept; DROP TABLE ValnoLor.dbo.ProductButtonKept");
             int products = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Product WHERE ProductCategoryID = @c AND FlagActiveProduct = 1 AND ISNULL(FlagModifier, 0) = 0 AND ISNULL(FlagBeDeleted, 0) = 0", new SqlParameter("@c", drinks.Id)));
             Assert.True(products > 0);
             Assert.Equal(products, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ProductButton WHERE ProductCategoryID = @c AND Description = 'IC'", new SqlParameter("@c", drinks.Id))));
@@ -139,6 +142,7 @@ namespace IntelliConsole.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
             // POS terminal 1 gets the list in its own database
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
+            Scalar("DELETE FROM SoldOut WHERE ProductID = @p; DELETE FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id));   // on sale again for the POS's tests
             Assert.DoesNotContain("failed", message, StringComparison.OrdinalIgnoreCase);
             Assert.Contains("successfully", message, StringComparison.OrdinalIgnoreCase);
         }
@@ -246,7 +250,8 @@ namespace IntelliConsole.Tests
         public void AProductEditIsSynchronisedToThePosDatabase()
         {
             string name = Unique("Test Lemonade ");
-            Scalar("UPDATE Product SET ProductName = @n WHERE ProductID = (SELECT MAX(ProductID) FROM Product)", new SqlParameter("@n", name));
+            // a product of its own (no category, off sale): the POS's tests keep the seed's products
+            Scalar("INSERT INTO Product (ProductNumber, ProductName, ProductCategoryID, FlagActiveProduct, FlagBeDeleted) VALUES (N'', @n, 0, 0, 0)", new SqlParameter("@n", name));
             using (var form = new frmSynchronization(false))
             {
                 OnMessageBox(DialogResult.Cancel); // not yet the synchronisation it offers on opening

@@ -80,6 +80,7 @@ namespace ValnoLor.Tests
                 Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
             object before = Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail");
             DispatchMode mode = App.OrderDispatchMode;
+            int sendMode = App.SendButtonMode;    // the bar screen sets its own (2: the screen stays after a send)
             Form form = null;
             try
             {
@@ -101,6 +102,7 @@ namespace ValnoLor.Tests
             {
                 App.OrderStyle = 2;
                 App.OrderDispatchMode = mode;
+                App.SendButtonMode = sendMode;
                 App.CurrentDeliveryCustomer = null;
                 if (form != null) form.Dispose();
                 OrderingTests.Free("3");
