@@ -81,7 +81,7 @@ namespace ValnoLor.Tests
             Timer t = new Timer { Interval = 300 };
             t.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.GetType().Name == dialog);
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x.GetType().Name == dialog);   // shown: its keys are visible
                 if (f == null) return;
                 t.Stop();
                 seen = true;
