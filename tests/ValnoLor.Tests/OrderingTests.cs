@@ -406,7 +406,7 @@ namespace ValnoLor.Tests
             {
                 Touch(screen, "Drinks");
                 Touch(screen, "Lemonade");
-                Answer("FrmItemOption2", f => { Touch(f, "No ice"); Press(f, "btnCancel"); }, () => Press(screen, "btnOption"));
+                Answer("FrmItemOption2", f => { Touch(f, "Notes"); Touch(f, "No ice"); Press(f, "btnCancel"); }, () => Press(screen, "btnOption"));
                 Assert.Equal("No ice", Order(screen).Items[0].Options.Single().OptionItemName);
             });
         }
