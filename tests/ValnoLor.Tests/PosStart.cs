@@ -60,7 +60,7 @@ namespace ValnoLor.Tests
             foreach (string key in keys)
             {
                 foreach (Control c in pad.Controls)
-                    if (key.Equals(c.Tag as string, StringComparison.CurrentCultureIgnoreCase)) ((Button)c).PerformClick();
+                    if (key.Equals(c.Tag as string, StringComparison.CurrentCultureIgnoreCase)) UserInput.Click(c);
                 Pump(400);    // the text box reports typed input 300 ms after the last change
             }
         }
