@@ -33,7 +33,7 @@ namespace SqlServerStandIn
 
     class Server
     {
-        public readonly string DataDir; public int Port;
+        public readonly string DataDir; public int Port; public string SaPassword;
         readonly object gate = new object();
         readonly Dictionary<string, DbMeta> metas = new Dictionary<string, DbMeta>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, long> identities = new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase);

@@ -1,7 +1,8 @@
 // Stand-in for Microsoft SQL Server (named instance Velrebex), for running the project here.
-// Usage: dotnet SqlServer.dll --data <dir> [--port 1433] [--no-browser] [script.sql ...]
+// Usage: dotnet SqlServer.dll --data <dir> [--port 1433] [--sa-password Velrebex2026] [--no-browser] [script.sql ...]
 // Runs the scripts (split on GO lines) against the databases in <dir>, then listens for TDS on 127.0.0.1:<port> and
-// answers SQL Browser requests on UDP 127.0.0.1:1434, and prints "ready".
+// answers SQL Browser requests on UDP 127.0.0.1:1434, and prints "ready". Its one login is sa, with the password
+// given (default Velrebex2026, the password of the seeded terminal rows).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,19 +18,20 @@ namespace SqlServerStandIn
     {
         static int Main(string[] args)
         {
-            string data = null; int port = 1433; bool browser = true; var scripts = new List<string>();
+            string data = null, saPassword = "Velrebex2026"; int port = 1433; bool browser = true; var scripts = new List<string>();
             for (int i = 0; i < args.Length; i++)
             {
                 switch (args[i])
                 {
                     case "--data": data = args[++i]; break;
                     case "--port": port = int.Parse(args[++i]); break;
+                    case "--sa-password": saPassword = args[++i]; break;
                     case "--no-browser": browser = false; break;
                     default: scripts.Add(args[i]); break;
                 }
             }
-            if (data == null) { Console.Error.WriteLine("usage: SqlServer --data <dir> [--port 1433] [--no-browser] [script.sql ...]"); return 2; }
-            var server = new Server(data) { Port = port };
+            if (data == null) { Console.Error.WriteLine("usage: SqlServer --data <dir> [--port 1433] [--sa-password <password>] [--no-browser] [script.sql ...]"); return 2; }
+            var server = new Server(data) { Port = port, SaPassword = saPassword };
             int failed = 0;
             foreach (var s in scripts) failed += RunScript(server, s);
             if (failed > 0) Console.Error.WriteLine(failed + " script batch(es) failed");
@@ -99,7 +101,7 @@ namespace SqlServerStandIn
                         if (req.Length == 0) continue;
                         string inst = req.Length > 1 ? Encoding.ASCII.GetString(req, 1, req.Length - 1).TrimEnd('\0') : "";
                         if ((req[0] == 4 || req[0] == 3) && inst.Length > 0 && !inst.Equals("Velrebex", StringComparison.OrdinalIgnoreCase) && !inst.Equals("MSSQLSERVER", StringComparison.OrdinalIgnoreCase)) continue;
-                        string msg = "ServerName;" + Environment.MachineName + ";InstanceName;VELREBEX;IsClustered;No;Version;16.0.1000.6;tcp;" + port + ";;";
+                        string msg = "ServerName;" + Environment.MachineName + ";InstanceName;Velrebex;IsClustered;No;Version;16.0.1000.6;tcp;" + port + ";;";
                         var body = Encoding.ASCII.GetBytes(msg);
                         var resp = new byte[3 + body.Length];
                         resp[0] = 5; resp[1] = (byte)body.Length; resp[2] = (byte)(body.Length >> 8);

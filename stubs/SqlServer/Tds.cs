@@ -146,6 +146,15 @@ namespace SqlServerStandIn
                 w.Done(0xFD, TokenWriter.DoneError, 0, 0);
                 return;
             }
+            // the password is sent with each byte's halves swapped and XORed with 0xA5
+            byte[] pwd = new byte[BitConverter.ToUInt16(m, 46) * 2];
+            for (int i = 0; i < pwd.Length; i++) { int b = m[BitConverter.ToUInt16(m, 44) + i] ^ 0xA5; pwd[i] = (byte)((b << 4 | b >> 4) & 0xFF); }
+            if (!user.Equals("sa", StringComparison.OrdinalIgnoreCase) || Encoding.Unicode.GetString(pwd) != server.SaPassword)
+            {
+                w.Error(new SqlError(18456, 14, "Login failed for user '" + user + "'."));
+                w.Done(0xFD, TokenWriter.DoneError, 0, 0);
+                return;
+            }
             session = new Session(server, user, app, host);
             session.Killed = () => { try { client.Close(); } catch { } };
             if (string.IsNullOrEmpty(db)) db = "master";

@@ -28,11 +28,11 @@ namespace BELVANIA.Core.Tests
             // the preset the dialog reads (the data folder's settings file; MONO_IOMAP=all matches its case)
             string preset = Cache.GetDataDir("velrebex.dll");
             string[] saved = File.Exists(preset) ? File.ReadAllLines(preset) : null;
-            File.WriteAllLines(preset, new[] { "Server=127.0.0.1,1", "UID=sa", "PWD=x" });
+            File.WriteAllLines(preset, new[] { "Server=127.0.0.1,1", "UID=sa", "PWD=Velrebex2026" });
             // an absolute application name keeps the written .config in a folder of the test's own
             string dir = Path.Combine(Path.GetTempPath(), "dbconfig" + DateTime.Now.Ticks);
             Directory.CreateDirectory(dir);
-            string valid = "Data Source=127.0.0.1," + Port + ";Database=IntelliConsole;Uid=sa;Pwd=x";
+            string valid = "Data Source=127.0.0.1," + Port + ";Database=IntelliConsole;Uid=sa;Pwd=Velrebex2026";
             string error = null;
             bool submitted = false;
             DateTime deadline = DateTime.Now.AddSeconds(60);

@@ -28,8 +28,8 @@ namespace BELVANIA.Core.Tests
         static PrintEngineTests()
         {
             // the print batch finds the database through velrebex.dll, the spool through the pool
-            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=127.0.0.1," + Port, "UID=sa", "PWD=print" });
-            Pool.Add("PRINT", "Data Source=127.0.0.1," + Port + ";Database=ValnoLor;Uid=sa;Pwd=print;Connect Timeout=5");
+            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=127.0.0.1," + Port, "UID=sa", "PWD=Velrebex2026" });
+            Pool.Add("PRINT", "Data Source=127.0.0.1," + Port + ";Database=ValnoLor;Uid=sa;Pwd=Velrebex2026;Connect Timeout=5");
         }
 
         // A logical printer row and its line in the printer map, as the POS's printer configuration writes it.

@@ -20,7 +20,7 @@ namespace BELVANIA.Core.Tests
         public void RefundTicketGoesThroughTheSpoolWithItsOrder()
         {
             string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";
-            Pool.Add("SPOOL", "Data Source=127.0.0.1," + port + ";Database=ValnoLor;Uid=sa;Pwd=spool;Connect Timeout=5");
+            Pool.Add("SPOOL", "Data Source=127.0.0.1," + port + ";Database=ValnoLor;Uid=sa;Pwd=Velrebex2026;Connect Timeout=5");
             Pool.DefaultTerminalNumber = "SPOOL";
             Cache.Set("Promotion.301", null);
             SalesOrder order = new SalesOrder { Id = "SPOOL" + DateTime.Now.Ticks, TableID = 5, TerminalNumber = "SPOOL" };

@@ -12,7 +12,7 @@ namespace BELVANIA.Data.Tests
     {
         public CoreTablesTests()
         {
-            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=127.0.0.1", "UID=sa", "PWD=Test1234" });
+            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=127.0.0.1", "UID=sa", "PWD=Velrebex2026" });
             DatabaseHelper.connString = string.Empty;
             DatabaseHelper.DataBaseName = "ValnoLor";
         }

@@ -17,10 +17,10 @@ namespace BELVANIA.Data.Tests
             string saved = File.Exists(file) ? File.ReadAllText(file) : null;
             try
             {
-                File.WriteAllLines(file, new[] { "Server=127.0.0.1", "UID=sa", "PWD=Test1234" });
+                File.WriteAllLines(file, new[] { "Server=127.0.0.1", "UID=sa", "PWD=Velrebex2026" });
                 DatabaseHelper.connString = string.Empty;
                 DatabaseHelper.DataBaseName = "ValnoLor";
-                Assert.Equal("Data Source=127.0.0.1;Database=ValnoLor;Uid=sa;Pwd=Test1234;Connect Timeout=3;Application Name=BELVANIA",
+                Assert.Equal("Data Source=127.0.0.1;Database=ValnoLor;Uid=sa;Pwd=Velrebex2026;Connect Timeout=3;Application Name=BELVANIA",
                     DatabaseHelper.GetDatabaseConnectionString());
 
                 // a string that connects is kept, even after the file goes

@@ -26,7 +26,7 @@ namespace BridaVo.Tests
             string home = Path.Combine(Dir, "home"), app = Path.Combine(Dir, "app");
             Directory.CreateDirectory(Path.Combine(home, "Velrebex"));
             Directory.CreateDirectory(app);
-            File.WriteAllText(Path.Combine(home, "Velrebex", "velrebex.dll"), "Server=127.0.0.1," + Port + "\nUID=sa\nPWD=x\n");
+            File.WriteAllText(Path.Combine(home, "Velrebex", "velrebex.dll"), "Server=127.0.0.1," + Port + "\nUID=sa\nPWD=Velrebex2026\n");
 
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -66,7 +66,7 @@ namespace BridaVo.Tests
 
         public string ConnectionString(string db)
         {
-            return "Data Source=127.0.0.1," + Port + ";Database=" + db + ";Uid=sa;Pwd=x;Connect Timeout=5";
+            return "Data Source=127.0.0.1," + Port + ";Database=" + db + ";Uid=sa;Pwd=Velrebex2026;Connect Timeout=5";
         }
 
         public object Exec(string db, string sql, params SqlParameter[] ps)

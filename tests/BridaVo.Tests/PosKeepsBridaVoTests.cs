@@ -21,7 +21,7 @@ namespace BridaVo.Tests
             string home = Path.Combine(Path.GetTempPath(), "pos-bridavo-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(home, "Velrebex"));
             File.WriteAllText(Path.Combine(home, "Velrebex", "velrebex.dll"),
-                "Server=127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433") + "\nUID=sa\nPWD=x\n");
+                "Server=127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433") + "\nUID=sa\nPWD=Velrebex2026\n");
             Process pos = Start("ValnoLor.exe", home), extra = null;
             try
             {

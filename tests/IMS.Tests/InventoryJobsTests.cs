@@ -17,14 +17,14 @@ namespace IMS.Tests
     [Collection("Database")]
     public class InventoryJobsTests
     {
-        const string Server = "Data Source=127.0.0.1;User ID=sa;Password=Test1234;Initial Catalog=IntelliInventory";
+        const string Server = "Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliInventory";
         readonly FrmMain main;
         readonly TableSystemConstants sc;
 
         public InventoryJobsTests()
         {
             // The session the IMS main window builds from its arguments.
-            main = new FrmMain(new[] { "127.0.0.1", "sa", "Test1234" });
+            main = new FrmMain(new[] { "127.0.0.1", "sa", "Velrebex2026" });
             sc = (TableSystemConstants)Field(main, "_systemConstants");
         }
 
@@ -63,7 +63,7 @@ namespace IMS.Tests
         public void AnInvoiceWithLinesRaisesStock()
         {
             // Invoices without a purchase order are entered only when the setting turns purchase orders off.
-            using (var cn = new SqlConnection("Data Source=127.0.0.1;User ID=sa;Password=Test1234;Initial Catalog=IntelliConsole"))
+            using (var cn = new SqlConnection("Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliConsole"))
             using (var cmd = new SqlCommand("UPDATE dbo.Configuration SET ConfigValue = N'true' WHERE ConfigItem = N'FlagInvPODisabled'", cn))
             { cn.Open(); cmd.ExecuteNonQuery(); }
             int material = NewMaterial("Test Beef " + DateTime.Now.Ticks, 1);

@@ -18,13 +18,13 @@ namespace IntelliConsole.Tests
     [Collection("Database")]
     public class ConsoleJobsTests
     {
-        const string Console = "Data Source=127.0.0.1;User ID=sa;Password=Test1234;Initial Catalog=IntelliConsole";
+        const string Console = "Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliConsole";
 
         static ConsoleJobsTests()
         {
             // What MCFrame.Main does before its main window: the settings file, the connection check that fills
             // the pool, the texts, the login of the seeded administrator and its permissions.
-            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=127.0.0.1", "UID=sa", "PWD=Test1234" });
+            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=127.0.0.1", "UID=sa", "PWD=Velrebex2026" });
             DatabaseHelper.connString = string.Empty;
             DatabaseHelper.DataBaseName = "IntelliConsole";
             Assert.True((bool)typeof(MCFrame).GetMethod("dbConnectionStringIsFine", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));

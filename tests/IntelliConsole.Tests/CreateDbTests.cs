@@ -35,7 +35,7 @@ namespace IntelliConsole.Tests
         [Fact]
         public void AnUnreachableDatabaseOpensTheDialogAndAValidEntryIsWritten()
         {
-            File.WriteAllLines(settings, new[] { "Server=127.0.0.1,1", "UID=sa", "PWD=Test1234" });
+            File.WriteAllLines(settings, new[] { "Server=127.0.0.1,1", "UID=sa", "PWD=Velrebex2026" });
             Start("\"1,1234\"");
             int ok = PressNewOk(0);                                 // 数据库连接不正确，或数据库服务未启动！
             Assert.True(WaitFor(() => Windows("^Unable to connect to database$").Any()), "the dialog did not open");
@@ -46,7 +46,7 @@ namespace IntelliConsole.Tests
             PressNewOk(ok);                                         // 数据库配置完成！
 
             Assert.True(WaitFor(() => Processes(Path.Combine(dir, "ValnoLor.exe")).Any()), "the POS was not started");
-            Assert.Equal(new[] { "Server=" + Server, "UID=sa", "PWD=Test1234" }, File.ReadAllLines(settings));
+            Assert.Equal(new[] { "Server=" + Server, "UID=sa", "PWD=Velrebex2026" }, File.ReadAllLines(settings));
             Assert.Contains("BELVANIA.Properties.Settings.connString", File.ReadAllText(Path.Combine(dir, "IntelliConsole.exe.config")));
         }
 
@@ -58,7 +58,7 @@ namespace IntelliConsole.Tests
             Directory.CreateDirectory(Path.Combine(dir, "Data"));
             Exec("IF DB_ID(N'CreateDbTest') IS NOT NULL DROP DATABASE CreateDbTest");
             Exec("BACKUP DATABASE IntelliConsole TO DISK = @p WITH INIT", Path.Combine(dir, "Data", "Template.bak"));
-            File.WriteAllLines(settings, new[] { "Server=" + Server, "UID=sa", "PWD=Test1234" });
+            File.WriteAllLines(settings, new[] { "Server=" + Server, "UID=sa", "PWD=Velrebex2026" });
             Start("-createdb");
             Assert.True(WaitFor(() => Windows("^Please select a database template$").Any()), "the dialog did not open");
             int dialog = Windows("^Database Configuration$").Single();
@@ -126,7 +126,7 @@ namespace IntelliConsole.Tests
 
         static object Exec(string sql, params object[] values)
         {
-            using (SqlConnection conn = new SqlConnection("Data Source=" + Server + ";Initial Catalog=master;UID=sa;PWD=Test1234"))
+            using (SqlConnection conn = new SqlConnection("Data Source=" + Server + ";Initial Catalog=master;UID=sa;PWD=Velrebex2026"))
             using (SqlCommand cmd = new SqlCommand(sql, conn))
             {
                 for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p", values[i]);

@@ -16,7 +16,7 @@ namespace Mobile.Tests
     public class SiteOrderTests
     {
         private static readonly string Conn = "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433")
-            + ";Database=ValnoLor;Uid=sa;Pwd=mobile;Connect Timeout=5";
+            + ";Database=ValnoLor;Uid=sa;Pwd=Velrebex2026;Connect Timeout=5";
 
         static SiteOrderTests()
         {

@@ -19,10 +19,10 @@ namespace Procedures.Tests
         {
             string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT");
             string server = "127.0.0.1" + (string.IsNullOrEmpty(port) ? "" : "," + port);
-            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=" + server, "UID=sa", "PWD=procedures" });
+            File.WriteAllLines(Cache.GetDataDir("velrebex.dll"), new[] { "Server=" + server, "UID=sa", "PWD=Velrebex2026" });
             DatabaseHelper.DataBaseName = "IntelliConsole";
             DatabaseHelper.connString = string.Empty;
-            Pool.Add(Console, "Data Source=" + server + ";Initial Catalog=IntelliConsole;uid=sa;pwd=procedures;Connect Timeout=5");
+            Pool.Add(Console, "Data Source=" + server + ";Initial Catalog=IntelliConsole;uid=sa;pwd=Velrebex2026;Connect Timeout=5");
             Pool.ConsoleTerminalNumner = Console;
         }
 

@@ -13,7 +13,7 @@ namespace Setup.Tests
     [Collection("Database")]
     public class FrmInstallSQLTests
     {
-        const string Pwd = "Test1234";
+        const string Pwd = "Velrebex2026";
 
         static FrmInstallSQL NewForm()
         {

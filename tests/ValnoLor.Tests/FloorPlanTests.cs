@@ -45,7 +45,7 @@ namespace ValnoLor.Tests
         public void TerminalStatusShowsWhichTerminalsAnswer()
         {
             BELVANIA.ValnoLor.frmValnoLor form = FloorPlan();
-            var down = new Terminal { TerminalNumber = "T9", ConnectionString = "Data Source=127.0.0.2;UID=sa;PWD=x;Connect Timeout=3" };
+            var down = new Terminal { TerminalNumber = "T9", ConnectionString = "Data Source=127.0.0.2;UID=sa;PWD=Velrebex2026;Connect Timeout=3" };
             List<Terminal> saved = App.RemoteTerminals;
             App.RemoteTerminals = new List<Terminal> { App.ConsoleTerminal, down };
             var shown = new List<string>();

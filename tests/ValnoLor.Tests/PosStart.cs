@@ -17,7 +17,7 @@ namespace ValnoLor.Tests
         {
             string file = Cache.GetDataDir("velrebex.dll");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllLines(file, new[] { "Server=127.0.0.1", "UID=sa", "PWD=Test1234" });
+            File.WriteAllLines(file, new[] { "Server=127.0.0.1", "UID=sa", "PWD=Velrebex2026" });
             DatabaseHelper.DataBaseName = "ValnoLor";
             App.loadTerminals();
             Assert.True((bool)Call(typeof(Program), null, "CheckServer"));
@@ -82,7 +82,7 @@ namespace ValnoLor.Tests
 
         public static object Scalar(string database, string sql, params object[] args)
         {
-            using (var c = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=" + database + ";UID=sa;PWD=Test1234"))
+            using (var c = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=" + database + ";UID=sa;PWD=Velrebex2026"))
             using (var cmd = new System.Data.SqlClient.SqlCommand(sql, c))
             {
                 for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);

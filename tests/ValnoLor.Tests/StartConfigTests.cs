@@ -19,7 +19,7 @@ namespace ValnoLor.Tests
         public void AnUnreachableDatabaseOpensTheDialogAndAValidEntryIsWritten()
         {
             string file = Cache.GetDataDir("velrebex.dll");
-            File.WriteAllLines(file, new[] { "Server=127.0.0.1,1", "UID=sa", "PWD=Test1234" });
+            File.WriteAllLines(file, new[] { "Server=127.0.0.1,1", "UID=sa", "PWD=Velrebex2026" });
             DatabaseHelper.connString = string.Empty;
             Assert.False(DatabaseHelper.IsConnect(new SqlConnection(DatabaseHelper.GetDatabaseConnectionString())));
 
@@ -46,7 +46,7 @@ namespace ValnoLor.Tests
             }
 
             Assert.Equal("127.0.0.1,1 Unable to connect to database", shown);
-            Assert.Equal(new[] { "Server=127.0.0.1", "UID=sa", "PWD=Test1234" }, File.ReadAllLines(file));
+            Assert.Equal(new[] { "Server=127.0.0.1", "UID=sa", "PWD=Velrebex2026" }, File.ReadAllLines(file));
             App.loadTerminals();
             Assert.NotNull(App.LocalTerminal);
         }
