@@ -60,7 +60,7 @@ namespace BELVANIA.Core.Tests
                     Find<TextBox>(dialog, "txtServerName").Text = "127.0.0.1," + Port;
                     Find<TextBox>(dialog, "txtDatabaseName").Text = "IntelliConsole";
                     Find<TextBox>(dialog, "txtLoginName").Text = "sa";
-                    Find<TextBox>(dialog, "txtLoginPwd").Text = "x";
+                    Find<TextBox>(dialog, "txtLoginPwd").Text = "Velrebex2026";
                     submitted = true;
                     // clicked after this tick returns, so the timer goes on ticking in the dialog's message box
                     dialog.BeginInvoke((MethodInvoker)Find<Button>(dialog, "btnOK").PerformClick);

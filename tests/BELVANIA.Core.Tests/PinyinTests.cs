@@ -19,7 +19,7 @@ namespace BELVANIA.Core.Tests
         public void AChineseProductNameGetsItsPinyinSearchKeys()
         {
             string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";
-            Pool.Add("PINYIN", "Data Source=127.0.0.1," + port + ";Database=ValnoLor;Uid=sa;Pwd=pinyin;Connect Timeout=5");
+            Pool.Add("PINYIN", "Data Source=127.0.0.1," + port + ";Database=ValnoLor;Uid=sa;Pwd=Velrebex2026;Connect Timeout=5");
             Pool.DefaultTerminalNumber = "PINYIN";
             Pool.LocalTerminalNumber = Pool.ConsoleTerminalNumner = "PINYIN";
             ProductInfo saved = new ProductDAL().Insert(new ProductInfo { ProductNumber = "PY1", ProductName = "牛肉炒乐面",
