@@ -1266,7 +1266,7 @@ namespace Setup
 					string[] lst = Directory.GetFiles(oldpath+path);
 					if (lst.Length > 0)
 					{
-						string newpath = @"D:\velrebex\food\mobile\Img\" + path;
+						string newpath = (@"D:\velrebex\food\mobile\Img\" + path).Replace('\\', Path.DirectorySeparatorChar);
 						if (Directory.Exists(newpath) == false)
 						{
 							Directory.CreateDirectory(newpath);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -24,11 +25,86 @@ namespace Setup.Tests
             return form;
         }
 
+        // The instance list at the start comes from the SQL Browser's answer (no WMI under Mono): the configured
+        // instance Velrebex is chosen and 安装 SQL SERVER is off since it is installed.
         [Fact]
-        public void ListsTheInstancesWithoutWmi()
+        public void SeesTheVelrebexInstance()
         {
-            List<string> instances = (List<string>)Call(NewForm(), "EnumerateSQLInstances");
-            Assert.Contains(instances, i => string.Equals(i, "Velrebex", StringComparison.OrdinalIgnoreCase));
+            using (FrmInstallSQL form = new FrmInstallSQL())
+            {
+                form.Show();
+                Assert.Equal("Velrebex", Field<ComboBox>(form, "cmbInstance").Text);
+                Assert.False(Field<Button>(form, "btnNew").Enabled);
+            }
+        }
+
+        // 安装数据 with the stand-in's password, 导入客户数据, the customer folder chosen in the folder dialog
+        // (Personal, the test's HOME, holding Img\Product), then 导入图片: the pictures are copied into
+        // D:\velrebex\food\mobile\Img\Product, which Mono makes under the current folder.
+        [Fact]
+        public void ImportsTheChosenPictures()
+        {
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string work = Path.Combine(Path.GetTempPath(), "setup-img-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(home, "Img", "Product"));
+            Directory.CreateDirectory(work);
+            File.WriteAllBytes(Path.Combine(home, "Img", "Product", "p1.png"), new byte[] { 1, 2, 3 });
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = work;
+            try
+            {
+                using (FrmInstallSQL form = new FrmInstallSQL())
+                {
+                    form.Show();
+                    UserInput.Click(Field<TextBox>(form, "tPassword"));
+                    UserInput.Key("ctrl+a", "BackSpace");
+                    UserInput.Type(Pwd);
+                    UserInput.Click(Field<Button>(form, "btnIntallData"));
+                    UserInput.Click(Field<CheckBox>(form, "chkCustomer"));
+                    Answer(() => UserInput.Click(Field<Button>(form, "btnSelectDir")), dialog =>
+                    {
+                        TreeView tree = dialog.Controls.OfType<TreeView>().Single();
+                        UserInput.Click(tree);
+                        for (int i = 0; i < 5 && (tree.SelectedNode == null || tree.SelectedNode.Text != "Personal"); i++) UserInput.Key("Down");
+                        UserInput.Click(Find(dialog, "OK"));
+                    });
+                    Assert.Equal(home, Field<TextBox>(form, "tDir").Text);
+                    Answer(() => UserInput.Click(Field<Button>(form, "btnImportImage")), box => UserInput.Click(Find(box, "OK")));    // 完成！
+                }
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(work, "D:", "velrebex", "food", "mobile", "Img", "Product", "p1.png")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(Path.Combine(home, "Img"), true);
+                try { Directory.Delete(work, true); } catch (IOException) { }     // a folder named with backslashes (the fault) is not removed under MONO_IOMAP
+            }
+        }
+
+        // Runs a click that opens a modal dialog and answers the dialog, once it shows, from a timer tick.
+        static void Answer(Action click, Action<Form> answer)
+        {
+            Timer t = new Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null) return;
+                t.Stop();
+                answer(dialog);
+            };
+            t.Start();
+            try { click(); }
+            finally { t.Stop(); t.Dispose(); }
+        }
+
+        static Control Find(Control parent, string text)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                Control found = c.Text == text ? c : Find(c, text);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         [Fact]
