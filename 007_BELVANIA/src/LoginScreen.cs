@@ -493,7 +493,7 @@ namespace BELVANIA
             App.GetICPermissionInfo(App.CurrentUser);
             if (App.HasPermission("Login MC", PermissionType.Read))
             {
-                string filePath=Application.StartupPath + "\\IntelliConsole.exe";
+                string filePath=Path.Combine(Application.StartupPath, "IntelliConsole.exe");
                 if (!File.Exists(filePath))
                 {
                     App.Info("IntelliConsole not found.");

@@ -757,7 +757,7 @@ namespace BELVANIA
             bool bolRet = false;
             try
             {
-                Process[] ps = Process.GetProcessesByName(processName);
+                Process[] ps = GetProcessesByExe(processName);
                 // The count includes this process, so more than one means another copy is already
                 // running. This name check runs before the mutex check.
                 if (ps.Length > 1)
@@ -828,6 +828,15 @@ namespace BELVANIA
             List<Process> list = new List<Process>(Process.GetProcessesByName("BridaVo"));
             foreach (Process p in Process.GetProcessesByName("mono-sgen"))
                 try { foreach (ProcessModule m in p.Modules) if (m.ModuleName == "BridaVo.exe") { list.Add(p); break; } } catch { }
+            return list.ToArray();
+        }
+        // Under Mono a copy runs as the runtime ("mono-sgen") with this .exe mapped from its folder (so does the
+        // console, which shares the single-instance mutex on Windows; the tests map their own copy).
+        private static Process[] GetProcessesByExe(string name)
+        {
+            List<Process> list = new List<Process>(Process.GetProcessesByName(name));
+            foreach (Process p in Process.GetProcessesByName("mono-sgen"))
+                try { if (File.ReadAllText("/proc/" + p.Id + "/maps").Contains(" " + Application.ExecutablePath + "\n")) list.Add(p); } catch { }
             return list.ToArray();
         }
         public static void StartBridaVo()
