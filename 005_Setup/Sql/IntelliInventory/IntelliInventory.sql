@@ -493,7 +493,7 @@ IF NOT EXISTS (SELECT * FROM [Inv].[CodeCity])
 INSERT INTO [Inv].[CodeCity] ([codeProvinceID],[cityEnglishName],[cityChineseName],[cityTaxRate]) VALUES (0,N'None',N'',0),(1,N'Toronto',N'',0)
 GO
 IF NOT EXISTS (SELECT * FROM [Inv].[FormMessageText])
-INSERT INTO [Inv].[FormMessageText] ([className],[fieldName],[isToolTip],[englishText],[englishFont]) VALUES (N'common',N'EnglishNameNotNull',0,N'Please input the English name.',N''),(N'common',N'SQLInputError',0,N'The data could not be saved.',N'')
+INSERT INTO [Inv].[FormMessageText] ([className],[fieldName],[isToolTip],[englishText],[englishFont]) VALUES (N'common',N'EnglishNameNotNull',0,N'Please input the English name.',N'Times New Roman,9,Regular'),(N'common',N'SQLInputError',0,N'The data could not be saved.',N'Times New Roman,9,Regular')
 GO
 IF NOT EXISTS (SELECT * FROM [Inv].[CountUnitType])
 INSERT INTO [Inv].[CountUnitType] ([CountUnitType],[CountUnitCode]) VALUES (N'Case',N'CS'),(N'Inventory',N'INV'),(N'Recipe',N'RCP')

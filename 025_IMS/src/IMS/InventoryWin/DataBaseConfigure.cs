@@ -747,7 +747,7 @@ namespace IMS.InventoryWin
                 string _hostName = Utility.Business.RetrieveSystemDataBySQL._RetrieveHostNameRunningServer(_systemConstants);
                 Utility.Business.PopupMessageBox._PopUpMeassageInformation(this.Text.ToString(), "Connect SQL Server Succcess !!!" + "\n\nRunning Server Host Name:" + _hostName);
                 // The form closes only after a successful connection and host-name lookup.
-                Dispose(true);
+                Close();
             }
         }
 
@@ -760,7 +760,7 @@ namespace IMS.InventoryWin
         /// </summary>
         private void buttonExit_Click(object sender, EventArgs e)
         {
-            Dispose(true);
+            Close();
         }
 
         #endregion

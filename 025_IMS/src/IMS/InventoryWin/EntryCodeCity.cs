@@ -388,7 +388,7 @@ namespace IMS.InventoryWin
 
 		private void buttonExit_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose(true);
+			this.Close();
 		}
 
 		private void comboBoxCodeContinent_Enter(object sender, System.EventArgs e)

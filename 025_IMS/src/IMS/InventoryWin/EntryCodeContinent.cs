@@ -366,7 +366,7 @@ namespace IMS.InventoryWin
 
 		private void buttonExit_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose(true);
+			this.Close();
 		}
 
 		private void buttonSave_Click(object sender, System.EventArgs e)

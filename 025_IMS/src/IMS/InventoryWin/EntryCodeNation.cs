@@ -537,7 +537,7 @@ namespace IMS.InventoryWin
         
         private void buttonExit_Click(object sender, System.EventArgs e)
         {
-            Dispose(true);
+            Close();
         }
 
         private void comboBoxCodeContinent_Enter(object sender, System.EventArgs e)
