@@ -56,17 +56,69 @@ namespace IMS.Tests
             return id;
         }
 
+        /// <summary>A material category of the test's own, so that its lists hold only the test's materials.</summary>
+        static int NewCategory(string name)
+        {
+            Scalar("INSERT INTO Inv.CodeMaterialCategory (englishName, englishDescription, unicodeName, unicodeDescription, isActive) VALUES (@n, N'', N'', N'', 1)", new SqlParameter("@n", name));
+            return Convert.ToInt32(Scalar("SELECT MAX(codeMaterialCategoryID) FROM Inv.CodeMaterialCategory"));
+        }
+
         static decimal Stock(int material) =>
             Convert.ToDecimal(Scalar("SELECT currentLevelsInventory FROM Inv.MaterialData WHERE materialDataID = @m", new SqlParameter("@m", material)));
 
+        static T Get<T>(object o, string name) => (T)Field(o, name);
+
+        Button MenuButton(string value) =>
+            Get<Control>(main, "menu").Controls.OfType<Button>().Single(b => (string)b.Tag == value);
+
+        /// <summary>
+        /// Runs an action while a timer answers the modal dialogs it opens, each new one with the next step, which
+        /// uses it as a user does (a dialog that a step opens is answered by the step after it). A step that
+        /// fails, or dialogs left unanswered after 60 s (an unreachable server takes 15 s to fail), close the dialogs and fail the test.
+        /// </summary>
+        static void WithDialogs(Action action, params Action<Form>[] steps)
+        {
+            var seen = new System.Collections.Generic.HashSet<Form>();
+            int next = 0;
+            Exception failure = null;
+            DateTime end = DateTime.Now.AddSeconds(60);
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList();
+                Form f2 = open.LastOrDefault(f => !seen.Contains(f));
+                if (failure != null || DateTime.Now > end)
+                {
+                    if (failure == null) failure = new TimeoutException("dialogs left open: " + string.Join(", ", open.Select(f => f.Text)));
+                    foreach (Form f in open) f.DialogResult = DialogResult.Cancel;
+                }
+                else if (f2 != null && next < steps.Length)
+                {
+                    seen.Add(f2);
+                    Action<Form> step = steps[next++];
+                    // posted, so that the timer is free to answer a dialog that the step opens
+                    f2.BeginInvoke((MethodInvoker)(() => { try { step(f2); } catch (Exception ex) { failure = ex; } }));
+                }
+            };
+            t.Start();
+            try { action(); }
+            finally { t.Stop(); t.Dispose(); }
+            if (failure != null) throw new Exception("answering a dialog failed", failure);
+            Assert.Equal(steps.Length, next);
+        }
+
+        /// <summary>A message box answered with its OK key.</summary>
+        static void Ok(Form box) => UserInput.Click(box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK"));
+
         [Fact]
-        public void AnInvoiceWithLinesRaisesStock()
+        public void AnInvoiceWithTwoLinesRaisesEachItemsStock()
         {
             // Invoices without a purchase order are entered only when the setting turns purchase orders off.
             using (var cn = new SqlConnection("Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliConsole"))
             using (var cmd = new SqlCommand("UPDATE dbo.Configuration SET ConfigValue = N'true' WHERE ConfigItem = N'FlagInvPODisabled'", cn))
             { cn.Open(); cmd.ExecuteNonQuery(); }
-            int material = NewMaterial("Test Beef " + DateTime.Now.Ticks, 1);
+            int meat = NewCategory("Test Meat " + DateTime.Now.Ticks);
+            int beef = NewMaterial("Test Beef " + DateTime.Now.Ticks, meat), pork = NewMaterial("Test Pork " + DateTime.Now.Ticks, meat);
             Scalar("INSERT INTO Inv.SupplierData (supplierEnglishName, supplierUnicodeName, codeSupplierCategoryID, codeCityID, tradePaymentTypeID, isActive) VALUES (N'Test Meats', N'', 1, 1, 1, 1)");
             int supplier = Convert.ToInt32(Scalar("SELECT MAX(supplierDataID) FROM Inv.SupplierData"));
             string number = "T" + DateTime.Now.Ticks;
@@ -74,24 +126,66 @@ namespace IMS.Tests
             using (var form = new IMS.InventoryWin.Invoice.InvoiceDataAdd(sc))
             {
                 form.Show();
-                ((TextBox)Field(form, "textBoxInvoiceNumber")).Text = number;
-                ((ComboBox)Field(form, "comboBoxInvoiceSupplier")).SelectedValue = supplier.ToString();
-                var categories = (ComboBox)Field(form, "comboBoxCategory");
-                categories.SelectedIndex = categories.Items.Cast<DataRowView>().ToList().FindIndex(c => c["EnglishName"].ToString() == "Meat");
-                var materials = (DataGridView)Field(form, "dgv_MaterialList");
-                DataGridViewRow row = materials.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == material);
-                materials.CurrentCell = row.Cells[0];
-                Call(form, "dgv_MaterialList_Click", materials, EventArgs.Empty);
-                var lines = (DataGridView)Field(form, "dataGridViewInvoiceDetail");
-                lines.CurrentCell = lines.Rows[0].Cells[4];
-                lines.Rows[0].Cells[4].Value = 12m;
-                lines.CurrentCell = lines.Rows[0].Cells[5];
-                lines.Rows[0].Cells[5].Value = 60m;
-                Call(form, "buttonInvoiceSave_Click", null, EventArgs.Empty);
+                UserInput.Click(Get<TextBox>(form, "textBoxInvoiceNumber"));
+                UserInput.Type(number);
+                Touch.Pick(Get<ComboBox>(form, "comboBoxInvoiceSupplier"), v => Convert.ToInt32(((DataRowView)v)["SupplierDataID"]) == supplier);
+                Touch.Pick(Get<ComboBox>(form, "comboBoxCategory"), c => Convert.ToInt32(((DataRowView)c)["codeMaterialCategoryID"]) == meat);
+                var materials = Get<DataGridView>(form, "dgv_MaterialList");
+                var lines = Get<DataGridView>(form, "dataGridViewInvoiceDetail");
+                // each line: the material, its quantity (3 boxes) and amount (60.00), each cell opened with a double
+                // click (after the first edit Mono's grid takes no typing on a single click), then the next material
+                foreach (var line in new[] { new { Id = beef, Qty = "3", Amount = "60" }, new { Id = pork, Qty = "2", Amount = "30" } })
+                {
+                    Touch.Cell(materials, materials.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == line.Id).Index, 0);
+                    int row = lines.Rows.Count - 1;
+                    Touch.Pause();
+                    Touch.Cell(lines, row, 4, true);
+                    UserInput.Type(line.Qty);
+                    Touch.Pause();
+                    Touch.Cell(lines, row, 5, true);
+                    UserInput.Type(line.Amount);
+                }
+                UserInput.Click(Get<Button>(form, "buttonInvoiceSave"));
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            Assert.Equal(12m, Stock(material));
-            Assert.Equal(60m, Convert.ToDecimal(Scalar("SELECT d.Amount FROM Inv.InvoiceDetail d INNER JOIN Inv.Invoice i ON i.InvoiceID = d.InvoiceID WHERE i.invoiceNumber = @n", new SqlParameter("@n", number))));
+            Assert.Equal(3m, Stock(beef));
+            Assert.Equal(2m, Stock(pork));
+            Assert.Equal(90m, Convert.ToDecimal(Scalar("SELECT SUM(d.Amount) FROM Inv.InvoiceDetail d INNER JOIN Inv.Invoice i ON i.InvoiceID = d.InvoiceID WHERE i.invoiceNumber = @n", new SqlParameter("@n", number))));
+        }
+
+        [Theory]
+        [InlineData("127.0.0.1,1", "Velrebex2026")]   // no server answers there
+        [InlineData("127.0.0.1", "wrong")]            // the server refuses the login
+        public void AFailedConnectionOpensTheDatabaseDialogAndAValidEntryGoesOn(string server, string password)
+        {
+            using (var start = new FrmMain(new[] { server, "sa", password }))
+            {
+                WithDialogs(() => start.Show(),
+                    // the connection's error, answered with Enter: with the SQL error's stack trace the box can be
+                    // taller than the screen, its OK key below it
+                    error => Touch.Key(error, "Return"),
+                    dialog =>
+                    {
+                        // the server's address in the four boxes, then the boxes below in turn (each box enables the
+                        // next when it is entered): server name (cleared), instance, database, login, password
+                        foreach (var box in new[] { new[] { "textBoxIP1", "127" }, new[] { "textBoxIP2", "0" }, new[] { "textBoxIP3", "0" }, new[] { "textBoxIP4", "1" },
+                            new[] { "textBoxServerName", "" }, new[] { "textBoxDatabaseInstance", null }, new[] { "textBoxDatabaseName", null },
+                            new[] { "textBoxDatabaseLogin", null }, new[] { "textBoxLoginPassword", "Velrebex2026" } })
+                        {
+                            Touch.Pause();
+                            UserInput.Click(Get<TextBox>(dialog, box[0]));
+                            if (box[1] == null) continue;
+                            UserInput.Key("ctrl+a", "BackSpace");
+                            if (box[1].Length > 0) UserInput.Type(box[1]);
+                        }
+                        UserInput.Click(Get<Button>(dialog, "buttonSave"));
+                    },
+                    Ok);    // connected
+                Assert.True(start.Visible && start.Enabled);
+                UserInput.Click(Get<Control>(start, "menu").Controls.OfType<Button>().Single(b => (string)b.Tag == "Recipe"));
+                using (Form recipes = Application.OpenForms.OfType<IMS.InventoryWin.Material.EntryProductMaterialConversion>().Single())
+                    Assert.NotEmpty(Get<TreeView>(recipes, "tvProduct").Nodes);
+            }
         }
 
         [Fact]

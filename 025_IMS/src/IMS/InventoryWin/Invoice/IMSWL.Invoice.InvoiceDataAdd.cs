@@ -1029,12 +1029,12 @@ namespace IMS.InventoryWin.Invoice
                     // Column 4 is quantity and column 5 is amount. Only an amount change refreshes
                     // the total. A value that fails to convert leaves the entity unchanged.
                     case 4:
-                        detail = (IMS.InventoryEntity.TableInvoiceDetail)this.dataGridViewInvoiceDetail.CurrentRow.Tag;
-                        detail.Quantity = Convert.ToDecimal(this.dataGridViewInvoiceDetail.CurrentCell.Value);
+                        detail = (IMS.InventoryEntity.TableInvoiceDetail)this.dataGridViewInvoiceDetail.Rows[e.RowIndex].Tag;
+                        detail.Quantity = Convert.ToDecimal(this.dataGridViewInvoiceDetail.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                         break;
                     case 5:
-                        detail = (IMS.InventoryEntity.TableInvoiceDetail)this.dataGridViewInvoiceDetail.CurrentRow.Tag;
-                        detail.Amount = Convert.ToDecimal(this.dataGridViewInvoiceDetail.CurrentCell.Value);
+                        detail = (IMS.InventoryEntity.TableInvoiceDetail)this.dataGridViewInvoiceDetail.Rows[e.RowIndex].Tag;
+                        detail.Amount = Convert.ToDecimal(this.dataGridViewInvoiceDetail.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                         this.ShowTotalAmount();
                         break;
                 }
