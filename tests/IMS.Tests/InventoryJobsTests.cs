@@ -233,6 +233,56 @@ namespace IMS.Tests
         }
 
         [Fact]
+        public void ARecipeIsSavedFromTheMenu()
+        {
+            string pantry = "Test Pantry " + DateTime.Now.Ticks;
+            int rice = NewMaterial("Test Rice " + DateTime.Now.Ticks, NewCategory(pantry));
+            main.Show();
+            UserInput.Click(MenuButton("Recipe"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Material.EntryProductMaterialConversion>().Single())
+            {
+                // a product (a price type where it has several), opened in the tree with the arrow key
+                var products = Get<TreeView>(form, "tvProduct");
+                TreeNode product = products.Nodes.Cast<TreeNode>().First(n => n.Nodes.Count > 0);
+                Touch.Node(product);
+                UserInput.Key("Right");
+                product = product.Nodes[0];
+                Touch.Pause();
+                Touch.Node(product);
+                if (product.Nodes.Count > 0)
+                {
+                    UserInput.Key("Right");
+                    product = product.Nodes[0];
+                    Touch.Pause();
+                    Touch.Node(product);
+                }
+                string[] ids = product.Tag.ToString().Split(',');
+                // the material from its category, which puts a line of 1 in the recipe
+                TreeNode category = Get<TreeView>(form, "tvInventory").Nodes.Cast<TreeNode>().Single(n => n.Text == pantry);
+                Touch.Pause();
+                Touch.Node(category);
+                UserInput.Key("Right");
+                Touch.Pause();
+                Touch.Node(category.Nodes[0]);
+                // its quantity: the line, Edit, 150 in the edit dialog
+                var lines = Get<DataGridView>(form, "dgv");
+                Touch.Cell(lines, lines.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Tag) == rice).Index, 1);
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnEdit")), edit =>
+                {
+                    UserInput.Click(Get<TextBox>(edit, "txtQty"));
+                    UserInput.Key("ctrl+a", "BackSpace");
+                    UserInput.Type("150");
+                    UserInput.Click(Get<Button>(edit, "btnOk"));
+                });
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnSave")), Ok);
+
+                string message;
+                DataTable recipe = EntryProductMaterialComversion._RetrieveProductMaterialComversionByProductID(sc, Convert.ToInt32(ids[0]), ids.Length > 1 ? Convert.ToInt32(ids[1]) : 0, out message);
+                Assert.Equal(150m, Convert.ToDecimal(recipe.Select().Single(r => Convert.ToInt32(r["MaterialDataID"]) == rice)["QuantityPerUnit"]));
+            }
+        }
+
+        [Fact]
         public void ARecipeIsSetAndSalesDeductItsMaterial()
         {
             int material = NewMaterial("Test Rice " + DateTime.Now.Ticks, 3);
@@ -253,24 +303,43 @@ namespace IMS.Tests
         }
 
         [Fact]
-        public void ACountSheetIsCountedAndPosted()
+        public void ACountSheetIsMadeCountedAndPostedFromTheMenu()
         {
-            int material = NewMaterial("Test Salt " + DateTime.Now.Ticks, 3);
-            string name = "Test Sheet " + DateTime.Now.Ticks;
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCountSheet(sc, new InventoryCountSheet { CountSheetName = name }));
-            int sheet = Convert.ToInt32(TableInventoryTransactionData._GetInventoryCountSheet(sc).Select().First(r => r["CountSheetName"].ToString() == name)["CountSheetID"]);
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCountSheetDetail(sc, sheet, material, 2, 1, 1, 1, 3));
-            DataRow line = TableInventoryTransactionData._GetInventoryCountSheetDetailByCountSheetID(sheet, sc).Select().Single();
+            string shelf = "Test Shelf " + DateTime.Now.Ticks, sheet = "Test Sheet " + DateTime.Now.Ticks;
+            int category = NewCategory(shelf);
+            int salt = NewMaterial("Test Salt " + DateTime.Now.Ticks, category);
+            main.Show();
+            UserInput.Click(MenuButton("Counting"));
+            using (var form = Application.OpenForms.OfType<InventoryCounting>().Single())
+            {
+                // the sheet, named on the CountSheet page
+                var tabs = Get<TabControl>(form, "tabControlCounting");
+                Touch.Tab(tabs, 1);
+                UserInput.Click(Get<Button>(form, "btnAddCountSheet"));
+                UserInput.Click(Get<TextBox>(form, "tCountSheet"));
+                UserInput.Type(sheet);
+                UserInput.Click(Get<Button>(form, "btnCountSheetOK"));
+                UserInput.Click(Get<Button>(form, "btnCloseCountSheet"));
+                // its line: the material by category in the line dialog
+                Touch.Pick(Get<ComboBox>(form, "cmbCountSheet"), v => ((DataRowView)v)["CountSheetName"].ToString() == sheet);
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnAddDetail")), line =>
+                {
+                    Touch.Pick(Get<ComboBox>(line, "cmbCategory"), v => Convert.ToInt32(((DataRowView)v)["codeMaterialCategoryID"]) == category);
+                    Touch.Pick(Get<ComboBox>(line, "cmbMaterial"), v => Convert.ToInt32(((DataRowView)v)["materialDataID"]) == salt);
+                    UserInput.Click(Get<Button>(line, "btnOK"));
+                });
+                Assert.Equal(1, Get<DataGridView>(form, "dgv_CountSheetDetail").Rows.Count);
 
-            var batch = new InventoryCountBatch { InventoryCountDateTime = DateTime.Now, UserID = 0 };
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCountBatch(sc, batch));
-            batch.InventoryCountBatchID = Convert.ToInt32(TableInventoryTransactionData._GetInventoryCountBatch(sc).Rows[0]["InventoryCountBatchID"]);
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCount(sc, new InventoryCount { CountSheetDetailID = Convert.ToInt32(line["CountSheetDetailID"]),
-                MaterialDataID = material, InventoryCountBatchID = batch.InventoryCountBatchID, LocationID = 1, AreaID = 1, CountUnitTypeID = 2, CodeMaterialUnitID = 3, Quantity = 7 }));
-
-            batch.PostDateTime = DateTime.Now;
-            Assert.Null(TableInventoryTransactionData._UpdateInventoryCountBatch(sc, batch));
-            Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT Quantity FROM Inv.InventoryTransaction WHERE MaterialID = @m AND InventoryTransactionTypeID = 7", new SqlParameter("@m", material))));
+                // the count: a new batch, the sheet, 7 in its line, saved (and its message), then posted
+                Touch.Tab(tabs, 0);
+                UserInput.Click(Get<Button>(form, "btnBatchNew"));
+                Touch.Pick(Get<ComboBox>(form, "cmbCountingSheet"), v => ((DataRowView)v)["CountSheetName"].ToString() == sheet);
+                Touch.Cell(Get<DataGridView>(form, "dgv_counting"), 0, 0, true);
+                UserInput.Type("7");
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnCountingSave")), Ok);
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnPost")), Ok);
+            }
+            Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT Quantity FROM Inv.InventoryTransaction WHERE MaterialID = @m AND InventoryTransactionTypeID = 7", new SqlParameter("@m", salt))));
         }
 
         [Fact]
