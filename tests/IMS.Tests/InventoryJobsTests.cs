@@ -15,7 +15,7 @@ namespace IMS.Tests
 {
     /// <summary>The menu jobs of the IMS, through its forms and classes, against the stand-in with the project's scripts.</summary>
     [Collection("Database")]
-    public class InventoryJobsTests
+    public class InventoryJobsTests : IDisposable
     {
         const string Server = "Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliInventory";
         readonly FrmMain main;
@@ -28,11 +28,19 @@ namespace IMS.Tests
             sc = (TableSystemConstants)Field(main, "_systemConstants");
         }
 
+        readonly System.Collections.Generic.List<int> categories = new System.Collections.Generic.List<int>();
+
+        // The main window closes with its forms; the test's own categories are retired, so that the lists of later runs
+        // on the same data stay short.
+        public void Dispose()
+        {
+            main.Dispose();
+            foreach (int category in categories)
+                Scalar("UPDATE Inv.CodeMaterialCategory SET isActive = 0 WHERE codeMaterialCategoryID = @c", new SqlParameter("@c", category));
+        }
+
         static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
-        static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 
         static object Scalar(string sql, params SqlParameter[] ps)
         {
@@ -57,10 +65,11 @@ namespace IMS.Tests
         }
 
         /// <summary>A material category of the test's own, so that its lists hold only the test's materials.</summary>
-        static int NewCategory(string name)
+        int NewCategory(string name)
         {
             Scalar("INSERT INTO Inv.CodeMaterialCategory (englishName, englishDescription, unicodeName, unicodeDescription, isActive) VALUES (@n, N'', N'', N'', 1)", new SqlParameter("@n", name));
-            return Convert.ToInt32(Scalar("SELECT MAX(codeMaterialCategoryID) FROM Inv.CodeMaterialCategory"));
+            categories.Add(Convert.ToInt32(Scalar("SELECT MAX(codeMaterialCategoryID) FROM Inv.CodeMaterialCategory")));
+            return categories[categories.Count - 1];
         }
 
         static decimal Stock(int material) =>
@@ -123,31 +132,34 @@ namespace IMS.Tests
             int supplier = Convert.ToInt32(Scalar("SELECT MAX(supplierDataID) FROM Inv.SupplierData"));
             string number = "T" + DateTime.Now.Ticks;
 
-            using (var form = new IMS.InventoryWin.Invoice.InvoiceDataAdd(sc))
-            {
-                form.Show();
-                UserInput.Click(Get<TextBox>(form, "textBoxInvoiceNumber"));
-                UserInput.Type(number);
-                Touch.Pick(Get<ComboBox>(form, "comboBoxInvoiceSupplier"), v => Convert.ToInt32(((DataRowView)v)["SupplierDataID"]) == supplier);
-                Touch.Pick(Get<ComboBox>(form, "comboBoxCategory"), c => Convert.ToInt32(((DataRowView)c)["codeMaterialCategoryID"]) == meat);
-                var materials = Get<DataGridView>(form, "dgv_MaterialList");
-                var lines = Get<DataGridView>(form, "dataGridViewInvoiceDetail");
-                // each line: the material, its quantity (3 boxes) and amount (60.00), each cell opened with a double
-                // click (after the first edit Mono's grid takes no typing on a single click), then the next material
-                foreach (var line in new[] { new { Id = beef, Qty = "3", Amount = "60" }, new { Id = pork, Qty = "2", Amount = "30" } })
+            main.Show();
+            UserInput.Click(MenuButton("InvoiceEntry"));
+            using (var list = Application.OpenForms.OfType<IMS.InventoryWin.Invoice.InvoiceDataList>().Single())
+                WithDialogs(() => UserInput.Click(Get<Button>(list, "buttonInvoiceNew")), form =>
                 {
-                    Touch.Cell(materials, materials.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == line.Id).Index, 0);
-                    int row = lines.Rows.Count - 1;
-                    Touch.Pause();
-                    Touch.Cell(lines, row, 4, true);
-                    UserInput.Type(line.Qty);
-                    Touch.Pause();
-                    Touch.Cell(lines, row, 5, true);
-                    UserInput.Type(line.Amount);
-                }
-                UserInput.Click(Get<Button>(form, "buttonInvoiceSave"));
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
+                    UserInput.Click(Get<TextBox>(form, "textBoxInvoiceNumber"));
+                    UserInput.Type(number);
+                    Touch.Pick(Get<ComboBox>(form, "comboBoxInvoiceSupplier"), v => Convert.ToInt32(((DataRowView)v)["SupplierDataID"]) == supplier);
+                    Touch.Pick(Get<ComboBox>(form, "comboBoxCategory"), c => Convert.ToInt32(((DataRowView)c)["codeMaterialCategoryID"]) == meat);
+                    var materials = Get<DataGridView>(form, "dgv_MaterialList");
+                    var lines = Get<DataGridView>(form, "dataGridViewInvoiceDetail");
+                    // each line: the material, its quantity (3 boxes) and amount (60.00), each cell opened with a
+                    // double click (after an edit, Mono's grid takes no typing on a single click once another grid
+                    // was clicked), then the next material
+                    foreach (var line in new[] { new { Id = beef, Qty = "3", Amount = "60" }, new { Id = pork, Qty = "2", Amount = "30" } })
+                    {
+                        Touch.Cell(materials, materials.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == line.Id).Index, 0);
+                        int row = lines.Rows.Count - 1;
+                        Touch.Pause();
+                        Touch.Cell(lines, row, 4, true);
+                        UserInput.Type(line.Qty);
+                        Touch.Pause();
+                        Touch.Cell(lines, row, 5, true);
+                        UserInput.Type(line.Amount);
+                    }
+                    UserInput.Click(Get<Button>(form, "buttonInvoiceSave"));
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                });
             Assert.Equal(3m, Stock(beef));
             Assert.Equal(2m, Stock(pork));
             Assert.Equal(90m, Convert.ToDecimal(Scalar("SELECT SUM(d.Amount) FROM Inv.InvoiceDetail d INNER JOIN Inv.Invoice i ON i.InvoiceID = d.InvoiceID WHERE i.invoiceNumber = @n", new SqlParameter("@n", number))));
@@ -189,20 +201,25 @@ namespace IMS.Tests
         }
 
         [Fact]
-        public void AnAdjustmentIsPosted()
+        public void AnAdjustmentIsPostedFromTheMenu()
         {
             int material = NewMaterial("Test Lettuce " + DateTime.Now.Ticks, 2);
-            using (var form = new IMS.InventoryWin.Inventory.FrmQuickInv(sc))
+            main.Show();
+            UserInput.Click(MenuButton("Adjustment"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Inventory.FrmQuickInv>().Single())
             {
-                form.Show();
-                var categories = (DataGridView)Field(form, "dgvCate");
-                int produce = categories.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Tag) == 2).Index;
-                Call(form, "dgvCate_CellClick", categories, new DataGridViewCellEventArgs(0, produce));
-                var products = (DataGridView)Field(form, "dgvProduct");
-                DataGridViewRow row = products.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == material);
-                row.Cells[1].Value = "2.5";
-                row.Cells[3].Value = "4";
-                Call(form, "btnOK_Click", null, EventArgs.Empty);
+                // the category Produce, then the material's price and quantity (a double click opens the stock history)
+                var categories = Get<DataGridView>(form, "dgvCate");
+                Touch.Cell(categories, categories.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Tag) == 2).Index, 0);
+                var products = Get<DataGridView>(form, "dgvProduct");
+                int row = products.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == material).Index;
+                Touch.Pause();
+                Touch.Cell(products, row, 1);
+                UserInput.Type("2.5");
+                Touch.Pause();
+                Touch.Cell(products, row, 3);
+                UserInput.Type("4");
+                UserInput.Click(Get<Button>(form, "btnOK"));
             }
             Assert.Equal(4m, Stock(material));
             Assert.Equal(2.5m, Convert.ToDecimal(Scalar("SELECT Price FROM Inv.InventoryTransaction WHERE MaterialID = @m AND InventoryTransactionTypeID = 9", new SqlParameter("@m", material))));
@@ -343,19 +360,23 @@ namespace IMS.Tests
         }
 
         [Fact]
-        public void AVendorIsAdded()
+        public void AVendorIsAddedFromTheMenu()
         {
             string name = "Test Produce Co " + DateTime.Now.Ticks;
-            using (var form = new IMS.InventoryWin.Supplier.FrmSupplier_Add(sc))
-            {
-                form.Show();
-                var boxes = (System.Collections.Generic.Dictionary<string, TextBox>)Field(form, "textBoxes");
-                boxes["SupplierEnglishName"].Text = name;
-                boxes["PhoneAreaCode"].Text = "416";
-                boxes["PhoneNumber"].Text = "5550100";
-                Call(form, "buttonSave_Click", null, EventArgs.Empty);
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
+            main.Show();
+            UserInput.Click(MenuButton("Vendor"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Supplier.FrmSupplier>().Single())
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnSupplier_Add")), add =>
+                {
+                    var boxes = Get<System.Collections.Generic.Dictionary<string, TextBox>>(add, "textBoxes");
+                    foreach (var field in new[] { new[] { "SupplierEnglishName", name }, new[] { "PhoneAreaCode", "416" }, new[] { "PhoneNumber", "5550100" } })
+                    {
+                        Touch.Pause();
+                        UserInput.Click(boxes[field[0]]);
+                        UserInput.Type(field[1]);
+                    }
+                    UserInput.Click(Get<Button>(add, "buttonSave"));
+                });
             DataRow vendor = EntrySupplierData._RetrieveAllSupplierDataForEdit(sc).Select().Single(r => r["SupplierEnglishName"].ToString() == name);
             Assert.Equal("(416)555-0100", vendor["Phone"].ToString().Replace(" ", ""));
         }
@@ -369,19 +390,20 @@ namespace IMS.Tests
             System.IO.Directory.CreateDirectory(folder);
             System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FrmMain).Assembly.Location), "Report", "InventoryLevels.rdlc"),
                 System.IO.Path.Combine(folder, "InventoryLevels.rdlc"), true);
-            // The Reports entry of the menu lists the reports of module Inventory.
-            Call(main, "menu_Button_Click", "Report", "Reports");
-            Form list = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FrmReportList");
-            var item = (BELVANIA.Forms.ucReportItem)list.Controls[0].Controls[0];
-            var report = (BELVANIA.Business.ReportItem)Field(item, "_report");
-            Assert.Equal("InventoryLevels.rdlc", report.ReportFileName);
-            list.Close();
-            using (var form = new BELVANIA.Forms.frmReport(report))
+            // The Reports entry of the menu lists the reports of module Inventory; the report's link opens it.
+            main.Show();
+            UserInput.Click(MenuButton("Report"));
+            using (Form list = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FrmReportList"))
             {
-                form.Show();
-                var viewer = (Microsoft.Reporting.WinForms.ReportViewer)Field(form, "reportViewer");
-                var table = (DataTable)viewer.LocalReport.DataSources.Single().Value;
-                Assert.Contains(table.Select(), r => r["Material"].ToString().StartsWith("Test Report Item"));
+                var item = (BELVANIA.Forms.ucReportItem)list.Controls[0].Controls[0];
+                Assert.Equal("InventoryLevels.rdlc", Get<BELVANIA.Business.ReportItem>(item, "_report").ReportFileName);
+                var link = Get<LinkLabel>(item, "llblReportItemName");
+                WithDialogs(() => Touch.Click(link, new System.Drawing.Rectangle(0, 0, 30, link.Height)), report =>
+                {
+                    var table = (DataTable)Get<Microsoft.Reporting.WinForms.ReportViewer>(report, "reportViewer").LocalReport.DataSources.Single().Value;
+                    Assert.Contains(table.Select(), r => r["Material"].ToString().StartsWith("Test Report Item"));
+                    report.Close();
+                });
             }
         }
     }

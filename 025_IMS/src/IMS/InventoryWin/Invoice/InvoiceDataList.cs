@@ -52,7 +52,7 @@ namespace IMS.InventoryWin.Invoice
         private void buttonInvoiceNew_Click(object sender, EventArgs e)
         {
             InvoiceDataAdd invoice = new InvoiceDataAdd(_systemConstants);
-            if (invoice.ShowDialog() == DialogResult.OK)
+            if (invoice.ShowDialog(this) == DialogResult.OK)
             {
                 buttonInvoiceEdit.Enabled = false;
                 ShowInvoiceList();
@@ -64,7 +64,7 @@ namespace IMS.InventoryWin.Invoice
             if (dgv_invoice.CurrentRow == null) return;
 
             InvoiceDataAdd invoice = new InvoiceDataAdd(_systemConstants,(TableInvoice) dgv_invoice.CurrentRow.Tag);
-            if (invoice.ShowDialog() == DialogResult.OK)
+            if (invoice.ShowDialog(this) == DialogResult.OK)
             {
                 buttonInvoiceEdit.Enabled = false;
                 ShowInvoiceList();

@@ -50,7 +50,8 @@ namespace IMS.InventoryWin.Supplier
         {
             Name = "FrmSupplier_Add";
             Text = "Supplier";
-            StartPosition = FormStartPosition.CenterParent;
+            // its callers open it without an owner, which Mono would leave at a place cascading down the screen
+            StartPosition = FormStartPosition.CenterScreen;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             AutoScroll = true;
             AddField("CodeSupplierCategoryID", "Category", comboBoxCategory);
@@ -89,7 +90,8 @@ namespace IMS.InventoryWin.Supplier
             buttonCancel.SetBounds(280, nextTop + 30, 90, 30);
             Controls.AddRange(new Control[] { checkBoxIsActive, buttonSave, buttonCancel });
             CancelButton = buttonCancel;
-            ClientSize = new Size(500, Math.Min(nextTop + 70, 700));
+            // as tall as its fields; it scrolls only on a screen too small for them
+            ClientSize = new Size(500, Math.Min(nextTop + 70, Screen.PrimaryScreen.WorkingArea.Height - 60));
             buttonSave.Click += new EventHandler(buttonSave_Click);
             Load += new EventHandler(FrmSupplier_Add_Load);
         }
