@@ -15,7 +15,7 @@ namespace IMS.Tests
 {
     /// <summary>The menu jobs of the IMS, through its forms and classes, against the stand-in with the project's scripts.</summary>
     [Collection("Database")]
-    public class InventoryJobsTests
+    public class InventoryJobsTests : IDisposable
     {
         const string Server = "Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliInventory";
         readonly FrmMain main;
@@ -28,11 +28,19 @@ namespace IMS.Tests
             sc = (TableSystemConstants)Field(main, "_systemConstants");
         }
 
+        readonly System.Collections.Generic.List<int> categories = new System.Collections.Generic.List<int>();
+
+        // The main window closes with its forms; the test's own categories are retired, so that the lists of later runs
+        // on the same data stay short.
+        public void Dispose()
+        {
+            main.Dispose();
+            foreach (int category in categories)
+                Scalar("UPDATE Inv.CodeMaterialCategory SET isActive = 0 WHERE codeMaterialCategoryID = @c", new SqlParameter("@c", category));
+        }
+
         static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
-        static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 
         static object Scalar(string sql, params SqlParameter[] ps)
         {
@@ -56,59 +64,162 @@ namespace IMS.Tests
             return id;
         }
 
+        /// <summary>A material category of the test's own, so that its lists hold only the test's materials.</summary>
+        int NewCategory(string name)
+        {
+            Scalar("INSERT INTO Inv.CodeMaterialCategory (englishName, englishDescription, unicodeName, unicodeDescription, isActive) VALUES (@n, N'', N'', N'', 1)", new SqlParameter("@n", name));
+            categories.Add(Convert.ToInt32(Scalar("SELECT MAX(codeMaterialCategoryID) FROM Inv.CodeMaterialCategory")));
+            return categories[categories.Count - 1];
+        }
+
         static decimal Stock(int material) =>
             Convert.ToDecimal(Scalar("SELECT currentLevelsInventory FROM Inv.MaterialData WHERE materialDataID = @m", new SqlParameter("@m", material)));
 
+        static T Get<T>(object o, string name) => (T)Field(o, name);
+
+        Button MenuButton(string value) =>
+            Get<Control>(main, "menu").Controls.OfType<Button>().Single(b => (string)b.Tag == value);
+
+        /// <summary>
+        /// Runs an action while a timer answers the modal dialogs it opens, each new one with the next step, which
+        /// uses it as a user does (a dialog that a step opens is answered by the step after it). A step that
+        /// fails, or dialogs left unanswered after 60 s (an unreachable server takes 15 s to fail), close the dialogs and fail the test.
+        /// </summary>
+        static void WithDialogs(Action action, params Action<Form>[] steps)
+        {
+            var seen = new System.Collections.Generic.HashSet<Form>();
+            int next = 0;
+            Exception failure = null;
+            DateTime end = DateTime.Now.AddSeconds(60);
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList();
+                Form f2 = open.LastOrDefault(f => !seen.Contains(f));
+                if (failure != null || DateTime.Now > end)
+                {
+                    if (failure == null) failure = new TimeoutException("dialogs left open: " + string.Join(", ", open.Select(f => f.Text)));
+                    foreach (Form f in open) f.DialogResult = DialogResult.Cancel;
+                }
+                else if (f2 != null && next < steps.Length)
+                {
+                    seen.Add(f2);
+                    Action<Form> step = steps[next++];
+                    // posted, so that the timer is free to answer a dialog that the step opens
+                    f2.BeginInvoke((MethodInvoker)(() => { try { step(f2); } catch (Exception ex) { failure = ex; } }));
+                }
+            };
+            t.Start();
+            try { action(); }
+            finally { t.Stop(); t.Dispose(); }
+            if (failure != null) throw new Exception("answering a dialog failed", failure);
+            Assert.Equal(steps.Length, next);
+        }
+
+        /// <summary>A message box answered with its OK key.</summary>
+        static void Ok(Form box) => UserInput.Click(box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK"));
+
         [Fact]
-        public void AnInvoiceWithLinesRaisesStock()
+        public void AnInvoiceWithTwoLinesRaisesEachItemsStock()
         {
             // Invoices without a purchase order are entered only when the setting turns purchase orders off.
             using (var cn = new SqlConnection("Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliConsole"))
             using (var cmd = new SqlCommand("UPDATE dbo.Configuration SET ConfigValue = N'true' WHERE ConfigItem = N'FlagInvPODisabled'", cn))
             { cn.Open(); cmd.ExecuteNonQuery(); }
-            int material = NewMaterial("Test Beef " + DateTime.Now.Ticks, 1);
+            int meat = NewCategory("Test Meat " + DateTime.Now.Ticks);
+            int beef = NewMaterial("Test Beef " + DateTime.Now.Ticks, meat), pork = NewMaterial("Test Pork " + DateTime.Now.Ticks, meat);
             Scalar("INSERT INTO Inv.SupplierData (supplierEnglishName, supplierUnicodeName, codeSupplierCategoryID, codeCityID, tradePaymentTypeID, isActive) VALUES (N'Test Meats', N'', 1, 1, 1, 1)");
             int supplier = Convert.ToInt32(Scalar("SELECT MAX(supplierDataID) FROM Inv.SupplierData"));
             string number = "T" + DateTime.Now.Ticks;
 
-            using (var form = new IMS.InventoryWin.Invoice.InvoiceDataAdd(sc))
+            main.Show();
+            UserInput.Click(MenuButton("InvoiceEntry"));
+            using (var list = Application.OpenForms.OfType<IMS.InventoryWin.Invoice.InvoiceDataList>().Single())
+                WithDialogs(() => UserInput.Click(Get<Button>(list, "buttonInvoiceNew")), form =>
+                {
+                    UserInput.Click(Get<TextBox>(form, "textBoxInvoiceNumber"));
+                    UserInput.Type(number);
+                    Touch.Pick(Get<ComboBox>(form, "comboBoxInvoiceSupplier"), v => Convert.ToInt32(((DataRowView)v)["SupplierDataID"]) == supplier);
+                    Touch.Pick(Get<ComboBox>(form, "comboBoxCategory"), c => Convert.ToInt32(((DataRowView)c)["codeMaterialCategoryID"]) == meat);
+                    var materials = Get<DataGridView>(form, "dgv_MaterialList");
+                    var lines = Get<DataGridView>(form, "dataGridViewInvoiceDetail");
+                    // each line: the material, its quantity (3 boxes) and amount (60.00), each cell opened with a
+                    // double click (after an edit, Mono's grid takes no typing on a single click once another grid
+                    // was clicked), then the next material
+                    foreach (var line in new[] { new { Id = beef, Qty = "3", Amount = "60" }, new { Id = pork, Qty = "2", Amount = "30" } })
+                    {
+                        Touch.Cell(materials, materials.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == line.Id).Index, 0);
+                        int row = lines.Rows.Count - 1;
+                        Touch.Pause();
+                        Touch.Cell(lines, row, 4, true);
+                        UserInput.Type(line.Qty);
+                        Touch.Pause();
+                        Touch.Cell(lines, row, 5, true);
+                        UserInput.Type(line.Amount);
+                    }
+                    UserInput.Click(Get<Button>(form, "buttonInvoiceSave"));
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                });
+            Assert.Equal(3m, Stock(beef));
+            Assert.Equal(2m, Stock(pork));
+            Assert.Equal(90m, Convert.ToDecimal(Scalar("SELECT SUM(d.Amount) FROM Inv.InvoiceDetail d INNER JOIN Inv.Invoice i ON i.InvoiceID = d.InvoiceID WHERE i.invoiceNumber = @n", new SqlParameter("@n", number))));
+        }
+
+        [Theory]
+        [InlineData("127.0.0.1,1", "Velrebex2026")]   // no server answers there
+        [InlineData("127.0.0.1", "wrong")]            // the server refuses the login
+        public void AFailedConnectionOpensTheDatabaseDialogAndAValidEntryGoesOn(string server, string password)
+        {
+            using (var start = new FrmMain(new[] { server, "sa", password }))
             {
-                form.Show();
-                ((TextBox)Field(form, "textBoxInvoiceNumber")).Text = number;
-                ((ComboBox)Field(form, "comboBoxInvoiceSupplier")).SelectedValue = supplier.ToString();
-                var categories = (ComboBox)Field(form, "comboBoxCategory");
-                categories.SelectedIndex = categories.Items.Cast<DataRowView>().ToList().FindIndex(c => c["EnglishName"].ToString() == "Meat");
-                var materials = (DataGridView)Field(form, "dgv_MaterialList");
-                DataGridViewRow row = materials.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == material);
-                materials.CurrentCell = row.Cells[0];
-                Call(form, "dgv_MaterialList_Click", materials, EventArgs.Empty);
-                var lines = (DataGridView)Field(form, "dataGridViewInvoiceDetail");
-                lines.CurrentCell = lines.Rows[0].Cells[4];
-                lines.Rows[0].Cells[4].Value = 12m;
-                lines.CurrentCell = lines.Rows[0].Cells[5];
-                lines.Rows[0].Cells[5].Value = 60m;
-                Call(form, "buttonInvoiceSave_Click", null, EventArgs.Empty);
-                Assert.Equal(DialogResult.OK, form.DialogResult);
+                WithDialogs(() => start.Show(),
+                    // the connection's error, answered with Enter: with the SQL error's stack trace the box can be
+                    // taller than the screen, its OK key below it
+                    error => Touch.Key(error, "Return"),
+                    dialog =>
+                    {
+                        // the server's address in the four boxes, then the boxes below in turn (each box enables the
+                        // next when it is entered): server name (cleared), instance, database, login, password
+                        foreach (var box in new[] { new[] { "textBoxIP1", "127" }, new[] { "textBoxIP2", "0" }, new[] { "textBoxIP3", "0" }, new[] { "textBoxIP4", "1" },
+                            new[] { "textBoxServerName", "" }, new[] { "textBoxDatabaseInstance", null }, new[] { "textBoxDatabaseName", null },
+                            new[] { "textBoxDatabaseLogin", null }, new[] { "textBoxLoginPassword", "Velrebex2026" } })
+                        {
+                            Touch.Pause();
+                            UserInput.Click(Get<TextBox>(dialog, box[0]));
+                            if (box[1] == null) continue;
+                            UserInput.Key("ctrl+a", "BackSpace");
+                            if (box[1].Length > 0) UserInput.Type(box[1]);
+                        }
+                        UserInput.Click(Get<Button>(dialog, "buttonSave"));
+                    },
+                    Ok);    // connected
+                Assert.True(start.Visible && start.Enabled);
+                UserInput.Click(Get<Control>(start, "menu").Controls.OfType<Button>().Single(b => (string)b.Tag == "Recipe"));
+                using (Form recipes = Application.OpenForms.OfType<IMS.InventoryWin.Material.EntryProductMaterialConversion>().Single())
+                    Assert.NotEmpty(Get<TreeView>(recipes, "tvProduct").Nodes);
             }
-            Assert.Equal(12m, Stock(material));
-            Assert.Equal(60m, Convert.ToDecimal(Scalar("SELECT d.Amount FROM Inv.InvoiceDetail d INNER JOIN Inv.Invoice i ON i.InvoiceID = d.InvoiceID WHERE i.invoiceNumber = @n", new SqlParameter("@n", number))));
         }
 
         [Fact]
-        public void AnAdjustmentIsPosted()
+        public void AnAdjustmentIsPostedFromTheMenu()
         {
             int material = NewMaterial("Test Lettuce " + DateTime.Now.Ticks, 2);
-            using (var form = new IMS.InventoryWin.Inventory.FrmQuickInv(sc))
+            main.Show();
+            UserInput.Click(MenuButton("Adjustment"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Inventory.FrmQuickInv>().Single())
             {
-                form.Show();
-                var categories = (DataGridView)Field(form, "dgvCate");
-                int produce = categories.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Tag) == 2).Index;
-                Call(form, "dgvCate_CellClick", categories, new DataGridViewCellEventArgs(0, produce));
-                var products = (DataGridView)Field(form, "dgvProduct");
-                DataGridViewRow row = products.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == material);
-                row.Cells[1].Value = "2.5";
-                row.Cells[3].Value = "4";
-                Call(form, "btnOK_Click", null, EventArgs.Empty);
+                // the category Produce, then the material's price and quantity (a double click opens the stock history)
+                var categories = Get<DataGridView>(form, "dgvCate");
+                Touch.Cell(categories, categories.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Tag) == 2).Index, 0);
+                var products = Get<DataGridView>(form, "dgvProduct");
+                int row = products.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == material).Index;
+                Touch.Pause();
+                Touch.Cell(products, row, 1);
+                UserInput.Type("2.5");
+                Touch.Pause();
+                Touch.Cell(products, row, 3);
+                UserInput.Type("4");
+                UserInput.Click(Get<Button>(form, "btnOK"));
             }
             Assert.Equal(4m, Stock(material));
             Assert.Equal(2.5m, Convert.ToDecimal(Scalar("SELECT Price FROM Inv.InventoryTransaction WHERE MaterialID = @m AND InventoryTransactionTypeID = 9", new SqlParameter("@m", material))));
@@ -139,6 +250,56 @@ namespace IMS.Tests
         }
 
         [Fact]
+        public void ARecipeIsSavedFromTheMenu()
+        {
+            string pantry = "Test Pantry " + DateTime.Now.Ticks;
+            int rice = NewMaterial("Test Rice " + DateTime.Now.Ticks, NewCategory(pantry));
+            main.Show();
+            UserInput.Click(MenuButton("Recipe"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Material.EntryProductMaterialConversion>().Single())
+            {
+                // a product (a price type where it has several), opened in the tree with the arrow key
+                var products = Get<TreeView>(form, "tvProduct");
+                TreeNode product = products.Nodes.Cast<TreeNode>().First(n => n.Nodes.Count > 0);
+                Touch.Node(product);
+                UserInput.Key("Right");
+                product = product.Nodes[0];
+                Touch.Pause();
+                Touch.Node(product);
+                if (product.Nodes.Count > 0)
+                {
+                    UserInput.Key("Right");
+                    product = product.Nodes[0];
+                    Touch.Pause();
+                    Touch.Node(product);
+                }
+                string[] ids = product.Tag.ToString().Split(',');
+                // the material from its category, which puts a line of 1 in the recipe
+                TreeNode category = Get<TreeView>(form, "tvInventory").Nodes.Cast<TreeNode>().Single(n => n.Text == pantry);
+                Touch.Pause();
+                Touch.Node(category);
+                UserInput.Key("Right");
+                Touch.Pause();
+                Touch.Node(category.Nodes[0]);
+                // its quantity: the line, Edit, 150 in the edit dialog
+                var lines = Get<DataGridView>(form, "dgv");
+                Touch.Cell(lines, lines.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Tag) == rice).Index, 1);
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnEdit")), edit =>
+                {
+                    UserInput.Click(Get<TextBox>(edit, "txtQty"));
+                    UserInput.Key("ctrl+a", "BackSpace");
+                    UserInput.Type("150");
+                    UserInput.Click(Get<Button>(edit, "btnOk"));
+                });
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnSave")), Ok);
+
+                string message;
+                DataTable recipe = EntryProductMaterialComversion._RetrieveProductMaterialComversionByProductID(sc, Convert.ToInt32(ids[0]), ids.Length > 1 ? Convert.ToInt32(ids[1]) : 0, out message);
+                Assert.Equal(150m, Convert.ToDecimal(recipe.Select().Single(r => Convert.ToInt32(r["MaterialDataID"]) == rice)["QuantityPerUnit"]));
+            }
+        }
+
+        [Fact]
         public void ARecipeIsSetAndSalesDeductItsMaterial()
         {
             int material = NewMaterial("Test Rice " + DateTime.Now.Ticks, 3);
@@ -159,40 +320,63 @@ namespace IMS.Tests
         }
 
         [Fact]
-        public void ACountSheetIsCountedAndPosted()
+        public void ACountSheetIsMadeCountedAndPostedFromTheMenu()
         {
-            int material = NewMaterial("Test Salt " + DateTime.Now.Ticks, 3);
-            string name = "Test Sheet " + DateTime.Now.Ticks;
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCountSheet(sc, new InventoryCountSheet { CountSheetName = name }));
-            int sheet = Convert.ToInt32(TableInventoryTransactionData._GetInventoryCountSheet(sc).Select().First(r => r["CountSheetName"].ToString() == name)["CountSheetID"]);
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCountSheetDetail(sc, sheet, material, 2, 1, 1, 1, 3));
-            DataRow line = TableInventoryTransactionData._GetInventoryCountSheetDetailByCountSheetID(sheet, sc).Select().Single();
+            string shelf = "Test Shelf " + DateTime.Now.Ticks, sheet = "Test Sheet " + DateTime.Now.Ticks;
+            int category = NewCategory(shelf);
+            int salt = NewMaterial("Test Salt " + DateTime.Now.Ticks, category);
+            main.Show();
+            UserInput.Click(MenuButton("Counting"));
+            using (var form = Application.OpenForms.OfType<InventoryCounting>().Single())
+            {
+                // the sheet, named on the CountSheet page
+                var tabs = Get<TabControl>(form, "tabControlCounting");
+                Touch.Tab(tabs, 1);
+                UserInput.Click(Get<Button>(form, "btnAddCountSheet"));
+                UserInput.Click(Get<TextBox>(form, "tCountSheet"));
+                UserInput.Type(sheet);
+                UserInput.Click(Get<Button>(form, "btnCountSheetOK"));
+                UserInput.Click(Get<Button>(form, "btnCloseCountSheet"));
+                // its line: the material by category in the line dialog
+                Touch.Pick(Get<ComboBox>(form, "cmbCountSheet"), v => ((DataRowView)v)["CountSheetName"].ToString() == sheet);
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnAddDetail")), line =>
+                {
+                    Touch.Pick(Get<ComboBox>(line, "cmbCategory"), v => Convert.ToInt32(((DataRowView)v)["codeMaterialCategoryID"]) == category);
+                    Touch.Pick(Get<ComboBox>(line, "cmbMaterial"), v => Convert.ToInt32(((DataRowView)v)["materialDataID"]) == salt);
+                    UserInput.Click(Get<Button>(line, "btnOK"));
+                });
+                Assert.Equal(1, Get<DataGridView>(form, "dgv_CountSheetDetail").Rows.Count);
 
-            var batch = new InventoryCountBatch { InventoryCountDateTime = DateTime.Now, UserID = 0 };
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCountBatch(sc, batch));
-            batch.InventoryCountBatchID = Convert.ToInt32(TableInventoryTransactionData._GetInventoryCountBatch(sc).Rows[0]["InventoryCountBatchID"]);
-            Assert.Null(TableInventoryTransactionData._InsertNewInventoryCount(sc, new InventoryCount { CountSheetDetailID = Convert.ToInt32(line["CountSheetDetailID"]),
-                MaterialDataID = material, InventoryCountBatchID = batch.InventoryCountBatchID, LocationID = 1, AreaID = 1, CountUnitTypeID = 2, CodeMaterialUnitID = 3, Quantity = 7 }));
-
-            batch.PostDateTime = DateTime.Now;
-            Assert.Null(TableInventoryTransactionData._UpdateInventoryCountBatch(sc, batch));
-            Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT Quantity FROM Inv.InventoryTransaction WHERE MaterialID = @m AND InventoryTransactionTypeID = 7", new SqlParameter("@m", material))));
+                // the count: a new batch, the sheet, 7 in its line, saved (and its message), then posted
+                Touch.Tab(tabs, 0);
+                UserInput.Click(Get<Button>(form, "btnBatchNew"));
+                Touch.Pick(Get<ComboBox>(form, "cmbCountingSheet"), v => ((DataRowView)v)["CountSheetName"].ToString() == sheet);
+                Touch.Cell(Get<DataGridView>(form, "dgv_counting"), 0, 0, true);
+                UserInput.Type("7");
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnCountingSave")), Ok);
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnPost")), Ok);
+            }
+            Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT Quantity FROM Inv.InventoryTransaction WHERE MaterialID = @m AND InventoryTransactionTypeID = 7", new SqlParameter("@m", salt))));
         }
 
         [Fact]
-        public void AVendorIsAdded()
+        public void AVendorIsAddedFromTheMenu()
         {
             string name = "Test Produce Co " + DateTime.Now.Ticks;
-            using (var form = new IMS.InventoryWin.Supplier.FrmSupplier_Add(sc))
-            {
-                form.Show();
-                var boxes = (System.Collections.Generic.Dictionary<string, TextBox>)Field(form, "textBoxes");
-                boxes["SupplierEnglishName"].Text = name;
-                boxes["PhoneAreaCode"].Text = "416";
-                boxes["PhoneNumber"].Text = "5550100";
-                Call(form, "buttonSave_Click", null, EventArgs.Empty);
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
+            main.Show();
+            UserInput.Click(MenuButton("Vendor"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Supplier.FrmSupplier>().Single())
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnSupplier_Add")), add =>
+                {
+                    var boxes = Get<System.Collections.Generic.Dictionary<string, TextBox>>(add, "textBoxes");
+                    foreach (var field in new[] { new[] { "SupplierEnglishName", name }, new[] { "PhoneAreaCode", "416" }, new[] { "PhoneNumber", "5550100" } })
+                    {
+                        Touch.Pause();
+                        UserInput.Click(boxes[field[0]]);
+                        UserInput.Type(field[1]);
+                    }
+                    UserInput.Click(Get<Button>(add, "buttonSave"));
+                });
             DataRow vendor = EntrySupplierData._RetrieveAllSupplierDataForEdit(sc).Select().Single(r => r["SupplierEnglishName"].ToString() == name);
             Assert.Equal("(416)555-0100", vendor["Phone"].ToString().Replace(" ", ""));
         }
@@ -206,19 +390,20 @@ namespace IMS.Tests
             System.IO.Directory.CreateDirectory(folder);
             System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FrmMain).Assembly.Location), "Report", "InventoryLevels.rdlc"),
                 System.IO.Path.Combine(folder, "InventoryLevels.rdlc"), true);
-            // The Reports entry of the menu lists the reports of module Inventory.
-            Call(main, "menu_Button_Click", "Report", "Reports");
-            Form list = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FrmReportList");
-            var item = (BELVANIA.Forms.ucReportItem)list.Controls[0].Controls[0];
-            var report = (BELVANIA.Business.ReportItem)Field(item, "_report");
-            Assert.Equal("InventoryLevels.rdlc", report.ReportFileName);
-            list.Close();
-            using (var form = new BELVANIA.Forms.frmReport(report))
+            // The Reports entry of the menu lists the reports of module Inventory; the report's link opens it.
+            main.Show();
+            UserInput.Click(MenuButton("Report"));
+            using (Form list = Application.OpenForms.Cast<Form>().Single(f => f.Name == "FrmReportList"))
             {
-                form.Show();
-                var viewer = (Microsoft.Reporting.WinForms.ReportViewer)Field(form, "reportViewer");
-                var table = (DataTable)viewer.LocalReport.DataSources.Single().Value;
-                Assert.Contains(table.Select(), r => r["Material"].ToString().StartsWith("Test Report Item"));
+                var item = (BELVANIA.Forms.ucReportItem)list.Controls[0].Controls[0];
+                Assert.Equal("InventoryLevels.rdlc", Get<BELVANIA.Business.ReportItem>(item, "_report").ReportFileName);
+                var link = Get<LinkLabel>(item, "llblReportItemName");
+                WithDialogs(() => Touch.Click(link, new System.Drawing.Rectangle(0, 0, 30, link.Height)), report =>
+                {
+                    var table = (DataTable)Get<Microsoft.Reporting.WinForms.ReportViewer>(report, "reportViewer").LocalReport.DataSources.Single().Value;
+                    Assert.Contains(table.Select(), r => r["Material"].ToString().StartsWith("Test Report Item"));
+                    report.Close();
+                });
             }
         }
     }
