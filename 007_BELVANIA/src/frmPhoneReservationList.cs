@@ -45,6 +45,8 @@ namespace BELVANIA
             dtpTo.Value = DateTime.Now.AddDays(3);
 
             contextMenuStripRes.ItemClicked += new ToolStripItemClickedEventHandler(contextMenuStripRes_ItemClicked);//右键菜单的处理
+            // Mono's grid opens no row's own menu on a right click, only the grid's: the grid carries the rows' menu too.
+            dgvOrders.ContextMenuStrip = contextMenuStripRes;
             this.Size = new System.Drawing.Size(1024, 768);
         }
 

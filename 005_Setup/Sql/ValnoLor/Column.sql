@@ -1162,3 +1162,15 @@ GO
 IF NOT EXISTS (SELECT * FROM [dbo].[OptionItem])
 INSERT INTO [dbo].[OptionItem] ([OptionItemName],[UnitPrice],[OptionCategoryID],[FlagBeDeleted],[SortOrder],[Price2],[Price3]) VALUES (N'No ice',0,1,0,1,0,0)
 GO
+-- complaint types with a reason each, and the statuses a complaint takes (the new one starts on the default)
+IF NOT EXISTS (SELECT * FROM [dbo].[QualityOfServiceType])
+BEGIN
+	INSERT INTO [dbo].[QualityOfServiceType] ([QualityOfServiceTypeName]) VALUES (N'Food')
+	INSERT INTO [dbo].[QualityOfServiceOptional] ([QualityOfServiceTypeID],[QualityOfServiceOptionalName]) VALUES (SCOPE_IDENTITY(),N'Cold dish')
+	INSERT INTO [dbo].[QualityOfServiceType] ([QualityOfServiceTypeName]) VALUES (N'Service')
+	INSERT INTO [dbo].[QualityOfServiceOptional] ([QualityOfServiceTypeID],[QualityOfServiceOptionalName]) VALUES (SCOPE_IDENTITY(),N'Slow service')
+END
+GO
+IF NOT EXISTS (SELECT * FROM [dbo].[QualityOfServiceStatus])
+INSERT INTO [dbo].[QualityOfServiceStatus] ([QualityOfServiceStatusName],[Color],[FlagDefault]) VALUES (N'Open',N'FF8080',1),(N'Closed',N'80FF80',0)
+GO

@@ -145,6 +145,9 @@ namespace BELVANIA.QualityOfService
         }
         private void QualityOfServiceAdd_Load(object sender, EventArgs e)
         {
+            // The form is maximized; where that takes no effect (Mono with no window manager) it takes the
+            // screen itself, its anchored controls following.
+            Bounds = Screen.FromControl(this).Bounds;
             // Paging stays off unless ShowComment finds comments.
             this.btnUp.Enabled = false;
             this.btnDown.Enabled = false;

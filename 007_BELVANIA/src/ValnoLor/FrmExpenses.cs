@@ -54,6 +54,9 @@ namespace BELVANIA.ValnoLor
 
         private void FrmExpenses_Load(object sender, EventArgs e)
         {
+            // The form is maximized; where that takes no effect (Mono with no window manager) it takes the
+            // screen itself, its anchored controls following.
+            Bounds = Screen.FromControl(this).Bounds;
             ShowType();
 
             // Setting the date raises dtDate_ValueChanged, which writes the date headers and loads

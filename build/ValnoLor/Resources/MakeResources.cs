@@ -253,6 +253,7 @@ static class MakeResources
             case "Visible": case "AutoSize": case "Enabled": case "Multiline": case "RightToLeftLayout": return bool.Parse(value);
             case "Dock": return Enum.Parse(typeof(DockStyle), value);
             case "Anchor": return Enum.Parse(typeof(AnchorStyles), value);
+            case "StartPosition": return Enum.Parse(typeof(FormStartPosition), value);
             case "TextAlign": case "ImageAlign": return Enum.Parse(typeof(ContentAlignment), value);
             case "AutoScaleDimensions": { string[] p = value.Split(','); return new SizeF(float.Parse(p[0]), float.Parse(p[1])); }
             case "Font": return new FontConverter().ConvertFromInvariantString(value);
