@@ -5,6 +5,7 @@ using BELVANIA;
 using BELVANIA.Business;
 using Xunit;
 using static ValnoLor.Tests.PosStart;
+using static ValnoLor.Tests.CustomerJobsTests;
 
 namespace ValnoLor.Tests
 {
@@ -32,8 +33,8 @@ namespace ValnoLor.Tests
                 using (LoginScreen form = new LoginScreen(LoginScreenMode.Login, "0.0.0"))
                 {
                     form.Show();
-                    Field<Control>(form, "tUserID").Focus();
                     Pump(300);
+                    Press(form, "tUserID");    // the employee box, touched, takes the reader's input
                     File.AppendAllText(swipes, ";88886666?\n");
                     for (int i = 0; i < 20 && form.DialogResult != DialogResult.OK; i++) Pump(200);
                     Assert.Equal(DialogResult.OK, form.DialogResult);

@@ -118,16 +118,22 @@ namespace ValnoLor.Tests
             }
         }
 
-        // A touch (button 1; clicks 2 for a double click) or right click (3) on a cell of a grid, or a touch on an item
-        // of an open menu: cells and menu items are no controls, so UserInput can't take them; the grid is checked as
-        // UserInput checks a control, then the pointer goes to the cell's or item's centre as UserInput sends it.
+        // A touch (button 1; clicks 2 for a double click) or right click (3) at a point of a control (a grid's cell,
+        // a calendar's day), or a touch on an item of an open menu: cells, days and menu items are no controls, so
+        // UserInput can't take them; the control is checked as UserInput checks one, then the pointer goes to the
+        // point as UserInput sends it.
+        public static void Click(Control c, Point at, int button = 1, int clicks = 1)
+        {
+            UserInput.Reachable(c);
+            Assert.True(c.ClientRectangle.Contains(at), at + " is not in " + c.Name);
+            Send(c.PointToScreen(at), button, clicks);
+        }
+
         public static void Click(DataGridViewCell cell, int button = 1, int clicks = 1)
         {
-            DataGridView grid = cell.DataGridView;
-            UserInput.Reachable(grid);
-            Rectangle r = grid.RectangleToScreen(grid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, true));
+            Rectangle r = cell.DataGridView.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, true);
             Assert.True(r.Width > 0 && r.Height > 0, "the cell is not shown");
-            Send(new Point(r.Left + r.Width / 2, r.Top + r.Height / 2), button, clicks);
+            Click(cell.DataGridView, new Point(r.Left + r.Width / 2, r.Top + r.Height / 2), button, clicks);
         }
 
         public static void Click(ToolStripItem item)

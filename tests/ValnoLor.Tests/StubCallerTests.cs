@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BELVANIA;
 using Xunit;
 using static ValnoLor.Tests.PosStart;
+using static ValnoLor.Tests.CustomerJobsTests;
 
 namespace ValnoLor.Tests
 {
@@ -16,7 +17,7 @@ namespace ValnoLor.Tests
     {
         // The pickup date of a take-out (ReservationDate, on the MonthCalendarAdv stand-in): a day tapped on the
         // calendar shows the month buttons, the next-month button moves the selection, the hour and minute tiles
-        // give the time.
+        // give the time (each touched as a user does).
         [Fact]
         public void PickupDateFollowsTheCalendarAndTheTimeTiles()
         {
@@ -27,17 +28,14 @@ namespace ValnoLor.Tests
                 MonthCalendar calendar = Field<MonthCalendar>(form, "CalenderDate");
                 Point day = Enumerable.Range(0, calendar.Width * calendar.Height).Select(i => new Point(i % calendar.Width, i / calendar.Width))
                     .First(p => { var hit = calendar.HitTest(p); return hit.HitArea == MonthCalendar.HitArea.Date && hit.Time.Date == DateTime.Today; });
-                MouseEventArgs tap = new MouseEventArgs(MouseButtons.Left, 1, day.X, day.Y, 0);
-                Call(typeof(Control), calendar, "OnMouseDown", tap);
-                Call(typeof(Control), calendar, "OnMouseUp", tap);
-                Pump(200);
+                Click(calendar, new Point(day.X + 4, day.Y + 4));    // inside today's cell
                 Label next = Field<Label>(form, "lblNext");
                 Assert.Equal(DateTime.Today.AddMonths(1).ToString("yyyy-MM"), next.Text);
 
-                Call(typeof(Control), next, "OnClick", EventArgs.Empty);
-                Call(typeof(Control), Field<Label>(form, "Hour14"), "OnClick", EventArgs.Empty);
-                Call(typeof(Control), Field<GroupBox>(form, "gbMinutes").Controls.Cast<Control>().First(c => c.Text == "30"), "OnClick", EventArgs.Empty);
-                Field<Button>(form, "btnOK").PerformClick();
+                Click(next);
+                Press(form, "Hour14");
+                Touch(Field<GroupBox>(form, "gbMinutes"), "30");
+                Press(form, "btnOK");
 
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal(DateTime.Today.AddMonths(1).AddHours(14).AddMinutes(30), form.PickupDate);
