@@ -21,18 +21,22 @@ namespace ValnoLor.Tests
             string phone = "0771" + (DateTime.Now.Ticks % 10000000).ToString("0000000");
             FloorPlan();
             App.TakeOutEnabled = true;    // the store takes take-out orders (setting TakeOutEnabled)
-            // The window draws its rows from <program folder>/Image, the build's placeholders beside the program;
-            // here the program folder is the test runner's: the pictures are linked there.
+            // The window draws its rows with pictures from <program folder>/Image, the build's placeholders beside
+            // the program; here the program folder is the test runner's: the pictures are copied there.
             string pictures = System.IO.Path.Combine(Application.StartupPath, "Image");
-            if (!System.IO.Directory.Exists(pictures))
-                System.Diagnostics.Process.Start("ln", "-s " + System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(App).Assembly.Location), "..", "..", "Image")) + " " + pictures).WaitForExit();
-            BELVANIA.frmCustomerPhone call = new BELVANIA.frmCustomerPhone(phone) { TopMost = true };
-            call.Show();
-            Pump(500);
+            System.IO.Directory.CreateDirectory(pictures);
+            foreach (string picture in new[] { "Back3.jpg", "new_en.png", "finger2.jpg" })
+                if (!System.IO.File.Exists(System.IO.Path.Combine(pictures, picture)))
+                    System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(App).Assembly.Location), "..", "..", "Image", picture), System.IO.Path.Combine(pictures, picture));
             object ticket = null;
-            Steps(() => Touch(call, Language.Get("frmPhoneIgnore.Unregistered", "Unregistered")),
-                ("frmPhoneOrder", f => Press(f, "btnTakeOut")),
-                ("POSForm2", f => { ticket = App.CurrentTakeOut.CustomerID; Assert.Equal(App.CurrentTakeOut.TicketNumber, App.CurrentTable.Id); OrderingTests.Press(f, "btnExit"); }));
+            using (BELVANIA.frmCustomerPhone call = new BELVANIA.frmCustomerPhone(phone) { TopMost = true })
+            {
+                call.Show();
+                Pump(500);
+                Steps(() => Touch(call, Language.Get("frmPhoneIgnore.Unregistered", "Unregistered")),
+                    ("frmPhoneOrder", f => Press(f, "btnTakeOut")),
+                    ("POSForm2", f => { ticket = App.CurrentTakeOut.CustomerID; Assert.Equal(App.CurrentTakeOut.TicketNumber, App.CurrentTable.Id); OrderingTests.Press(f, "btnExit"); }));
+            }
             Assert.Equal(Scalar("IntelliConsole", "SELECT ID FROM dbo.Customer WHERE Phone = @p0", phone), ticket);
         }
 
@@ -48,24 +52,28 @@ namespace ValnoLor.Tests
             Call(typeof(CheckoutTests), null, "DayOpen");
             Field<Control>(floor, "Delivery").Enabled = App.DeliveryEnabled = App.TakeOutEnabled = true;    // the store's settings DeliveryEnabled, TakeOutEnabled, as the floor plan's start reads them
             string order = null;
-            Steps(() => Press(floor, "Delivery"),
-                ("FrmTakeOutList", f => Press(f, "btnOrder")),
-                ("POSForm2", f => { OrderingTests.Touch(Field<Control>(f, "CategoryContainer"), "∧"); OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); order = App.CurrentTakeOut.TakeOutID.ToString(); OrderingTests.Press(f, "btnSendOrder"); }),
-                ("TakeOutConfirm", f => { Press(f, "TimeInterval_0"); Press(f, "btnOK"); }),
-                ("frmDeliveryUser", f => Press(f, "btnCancel")),
-                ("FrmTakeOutList", f =>
-                {
-                    // the POS's status thread prints the kitchen ticket, which marks the items sent
-                    for (int i = 0; i < 40 && Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.TakeOut t ON t.SalesOrderID = d.SalesOrderID WHERE t.TakeOutID = @p0 AND d.FlagSentToKitchen = 0", int.Parse(order))) > 0; i++)
+            try
+            {
+                Steps(() => Press(floor, "Delivery"),
+                    ("FrmTakeOutList", f => Press(f, "btnOrder")),
+                    ("POSForm2", f => { OrderingTests.Touch(Field<Control>(f, "CategoryContainer"), "∧"); OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); order = App.CurrentTakeOut.TakeOutID.ToString(); OrderingTests.Press(f, "btnSendOrder"); }),
+                    ("TakeOutConfirm", f => { Press(f, "TimeInterval_0"); Press(f, "btnOK"); }),
+                    ("frmDeliveryUser", f => Press(f, "btnCancel")),
+                    ("FrmTakeOutList", f =>
                     {
-                        Call(typeof(Program), null, "do_print");
-                        Pump(250);
-                    }
-                    Click(Field<TextBox[]>(f, "Bills").First(b => b.Tag != null && ((BELVANIA.Model.TakeOutModel)b.Tag).TakeOutID.ToString() == order));
-                    Press(f, "btnCheckout");
-                }),
-                ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", BELVANIA.Business.SettlementTypeEnum.Cash)),
-                ("FrmTakeOutList", f => Press(f, "btnClose")));
+                        // the POS's status thread prints the kitchen ticket, which marks the items sent
+                        for (int i = 0; i < 40 && Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.TakeOut t ON t.SalesOrderID = d.SalesOrderID WHERE t.TakeOutID = @p0 AND d.FlagSentToKitchen = 0", int.Parse(order))) > 0; i++)
+                        {
+                            Call(typeof(Program), null, "do_print");
+                            Pump(250);
+                        }
+                        Click(Field<TextBox[]>(f, "Bills").First(b => b.Tag != null && ((BELVANIA.Model.TakeOutModel)b.Tag).TakeOutID.ToString() == order));
+                        Press(f, "btnCheckout");
+                    }),
+                    ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", BELVANIA.Business.SettlementTypeEnum.Cash)),
+                    ("FrmTakeOutList", f => Press(f, "btnClose")));
+            }
+            finally { Field<Control>(floor, "Delivery").Enabled = App.DeliveryEnabled = App.TakeOutEnabled = false; }    // the seed's settings again
             Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut WHERE TakeOutID = @p0 AND OrderType = 1 AND FlagOrderSettled = 1 AND StatusType = 3", int.Parse(order)));
         }
 
@@ -85,25 +93,29 @@ namespace ValnoLor.Tests
             App.CurrentTable = null;    // no table selected
             App.OrderDispatchMode = BELVANIA.Business.DispatchMode.TableService;    // the floor plan's dine-in mode
             DateTime time = DateTime.Today.AddDays(1).AddHours(18).AddMinutes(30);
-            Steps(() => Press(floor, "button_Reserve"),
-                ("frmPhoneReservationList", f => Press(f, "btnNew")),
-                ("frmPhoneReservation", f =>
-                {
-                    Type(f, "tPhone", phone);
-                    Type(f, "tNote", phone);
-                    Click(Field<GroupBox>(f, "gbDate").Controls.Cast<Control>().First(c => time.Date.Equals(c.Tag)));
-                    Touch(Field<GroupBox>(f, "gbHour"), "18");
-                    Touch(Field<GroupBox>(f, "gbMinute"), "30");
-                    Press(f, "BtnClose");
-                }),
-                ("frmPhoneReservationList", f =>
-                {
-                    DataGridView grid = Field<DataGridView>(f, "dgvOrders");
-                    Click(grid.Rows.Cast<DataGridViewRow>().First(r => phone.Equals(r.Cells[4].Value)).Cells[4], 3);
-                    Click(Field<ToolStripItem>(f, "toolStripMenuItemOK"));
-                }),
-                ("TableNumber", f => { Touch(f, "3"); Press(f, "btnOK"); }),
-                ("POSForm2", f => { OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); OrderingTests.Press(f, "btnSendOrder"); }));
+            try
+            {
+                Steps(() => Press(floor, "button_Reserve"),
+                    ("frmPhoneReservationList", f => Press(f, "btnNew")),
+                    ("frmPhoneReservation", f =>
+                    {
+                        Type(f, "tPhone", phone);
+                        Type(f, "tNote", phone);
+                        Click(Field<GroupBox>(f, "gbDate").Controls.Cast<Control>().First(c => time.Date.Equals(c.Tag)));
+                        Touch(Field<GroupBox>(f, "gbHour"), "18");
+                        Touch(Field<GroupBox>(f, "gbMinute"), "30");
+                        Press(f, "BtnClose");
+                    }),
+                    ("frmPhoneReservationList", f =>
+                    {
+                        DataGridView grid = Field<DataGridView>(f, "dgvOrders");
+                        Click(grid.Rows.Cast<DataGridViewRow>().First(r => phone.Equals(r.Cells[4].Value)).Cells[4], 3);
+                        Click(Field<ToolStripItem>(f, "toolStripMenuItemOK"));
+                    }),
+                    ("TableNumber", f => { Touch(f, "3"); Press(f, "btnOK"); }),
+                    ("POSForm2", f => { OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); OrderingTests.Press(f, "btnSendOrder"); }));
+            }
+            finally { Field<Control>(floor, "button_Reserve").Enabled = App.ReserveEnabled = false; }    // the seed's setting again
             Assert.Equal(time, Scalar("IntelliConsole", "SELECT OrderDateTime FROM dbo.CustomerOrder WHERE Note = @p0", phone));
             Assert.Equal(Scalar("IntelliConsole", "SELECT b.SalesOrderID FROM dbo.CustomerOrderID b JOIN dbo.CustomerOrder o ON o.CustomerOrderID = b.CustomerOrderID WHERE o.Note = @p0", phone),
                 Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = 3"));
