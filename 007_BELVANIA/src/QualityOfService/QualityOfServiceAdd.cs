@@ -652,7 +652,7 @@ namespace BELVANIA.QualityOfService
             this.groupBoxStatus.SuspendLayout();
             this.SuspendLayout();
 
-            this.btnOk.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnOk.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnOk.Location = new System.Drawing.Point(743, 119);
             this.btnOk.Name = "btnOk";
@@ -768,7 +768,7 @@ namespace BELVANIA.QualityOfService
             this.ColumnComment.Name = "ColumnComment";
             this.ColumnComment.ReadOnly = true;
 
-            this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnCancel.Location = new System.Drawing.Point(846, 119);
             this.btnCancel.Name = "btnCancel";
@@ -778,7 +778,7 @@ namespace BELVANIA.QualityOfService
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnClose_Click);
 
-            this.btnClose.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnClose.Location = new System.Drawing.Point(845, 119);
             this.btnClose.Name = "btnClose";
@@ -796,7 +796,7 @@ namespace BELVANIA.QualityOfService
             this.txtOtherReason.Size = new System.Drawing.Size(441, 52);
             this.txtOtherReason.TabIndex = 48;
 
-            this.btnAdd.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.btnAdd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnAdd.Location = new System.Drawing.Point(744, 119);
             this.btnAdd.Name = "btnAdd";
