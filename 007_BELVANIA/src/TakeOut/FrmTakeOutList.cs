@@ -127,6 +127,9 @@ namespace BELVANIA.TakeOut
         #region 窗口缩放
         private void FrmTakeOut_Load(object sender, EventArgs e)
         {
+            // The form is maximized; where that takes no effect (Mono with no window manager) it takes the
+            // screen itself, before the tiles are laid out on its size.
+            Bounds = Screen.FromControl(this).Bounds;
             // 生成餐台区域
             ShowPanl();
 
