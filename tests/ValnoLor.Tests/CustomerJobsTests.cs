@@ -82,22 +82,25 @@ namespace ValnoLor.Tests
             Steps(() => Press(FloorPlan(), "btn_Managment"), steps.ToArray());
         }
 
-        // A click as UserInput gives it, once the double-click time has passed since the last one: Mono's X driver
-        // takes two quick clicks at the same point of two controls of one size for a double click (a label then
-        // raises DoubleClick, not Click).
+        // A click as UserInput gives it. Mono's X driver takes two quick clicks at the same point of two controls
+        // (their centres, for controls of one size) for a double click, and a label then raises DoubleClick, not
+        // Click (a button still clicks): such a click waits till the double-click time has passed.
         public static void Click(Control c)
         {
-            AfterLastClick();
+            Point at = new Point(c.ClientSize.Width / 2, c.ClientSize.Height / 2);
+            if (!(c is ButtonBase)) AfterLastClick(at);
             UserInput.Click(c);
+            lastAt = at;
             lastClick = DateTime.Now;
         }
 
         static DateTime lastClick;
+        static Point lastAt;
 
-        static void AfterLastClick()
+        static void AfterLastClick(Point at)
         {
             double wait = SystemInformation.DoubleClickTime + 50 - (DateTime.Now - lastClick).TotalMilliseconds;
-            if (wait > 0) Pump((int)wait);
+            if (at == lastAt && wait > 0) Pump((int)wait);
         }
 
         // Touches a control of the form, found by its field name, as a user does.
@@ -126,7 +129,9 @@ namespace ValnoLor.Tests
         {
             UserInput.Reachable(c);
             Assert.True(c.ClientRectangle.Contains(at), at + " is not in " + c.Name);
+            AfterLastClick(at);
             Send(c.PointToScreen(at), button, clicks);
+            lastAt = at;
         }
 
         public static void Click(DataGridViewCell cell, int button = 1, int clicks = 1)
@@ -141,12 +146,12 @@ namespace ValnoLor.Tests
             Assert.True(item.Visible && item.Enabled && item.Owner.Visible, item.Text + " is not shown");
             Rectangle r = item.Owner.RectangleToScreen(item.Bounds);
             Assert.True(Screen.PrimaryScreen.Bounds.Contains(r), item.Text + " at " + r + " is not on the screen");
+            AfterLastClick(lastAt);
             Send(new Point(r.Left + r.Width / 2, r.Top + r.Height / 2), 1, 1);
         }
 
         static void Send(Point p, int button, int clicks)
         {
-            AfterLastClick();
             using (var x = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
                 "mousemove --sync " + (p.X == 0 ? 1 : 0) + " 0 mousemove --sync " + p.X + " " + p.Y + " click --repeat " + clicks + " --delay 80 " + button) { UseShellExecute = false }))
                 while (!x.HasExited) { Application.DoEvents(); System.Threading.Thread.Sleep(5); }
