@@ -152,6 +152,7 @@ namespace BELVANIA.Business
             order.Priority = this.Priority;
             order.orderStatus = this.orderStatus;
             order.orderLineNumber = this.orderLineNumber;
+            order.TotalSalesAmounNoTaxNoDiscount = this.TotalSalesAmounNoTaxNoDiscount;
             order.TotalReceivedAmount = this.TotalReceivedAmount;
             order.TotalOrderDiscount = this.TotalOrderDiscount;
             order.TotalOrderItemsDiscount = this.TotalOrderItemsDiscount;

@@ -403,7 +403,7 @@ CREATE TABLE [dbo].[Settlement] (
 GO
 IF OBJECT_ID(N'dbo.SalesOrderDetailOptionItem') IS NULL
 CREATE TABLE [dbo].[SalesOrderDetailOptionItem] (
-	[SalesOrderDetailOptionItemID] uniqueidentifier NOT NULL PRIMARY KEY,
+	[SalesOrderDetailOptionItemID] uniqueidentifier NOT NULL DEFAULT (newid()) PRIMARY KEY,
 	[OptionItemID] int NULL,
 	[InstructionID] int NULL,
 	[OptionName] nvarchar(200) NULL,

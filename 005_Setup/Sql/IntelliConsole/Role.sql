@@ -557,6 +557,11 @@ GO
 IF NOT EXISTS (SELECT * FROM [dbo].[User])
 INSERT INTO [dbo].[User] ([EmployeeNumber],[FirstName],[LastName],[DepartmentID],[UserPassword],[EmailAddress],[CellarPhone],[HomePhone],[City],[Province],[Country],[AddressLine1],[AddressLine2],[PostalCode],[SocialSecurityNumber],[DriverLicenseNumber],[FlagAccessPOS],[FlagAccessManagementConsole],[FlagDeleted],[FlagBeDeleted],[CardNumber],[EarnCodeID],[JoinDate],[UserLanguage],[PayrollID],[FlagDelivery],[FlagEmployeeMeal],[BackImage]) VALUES (N'1',N'Admin',N'',1,N'1234',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',1,1,0,0,N'',N'',GETDATE(),N'',N'',0,0,0)
 GO
+-- The customer user that self-ordering (table QR, WeChat) logs in as on the ordering site: an empty employee number
+-- (Mobile_UserLogin), no access to the POS or the console. The console's user form asks for a number, so it is seeded.
+IF NOT EXISTS (SELECT * FROM [dbo].[User] WHERE ISNULL([EmployeeNumber],N'')=N'')
+INSERT INTO [dbo].[User] ([EmployeeNumber],[FirstName],[LastName],[DepartmentID],[UserPassword],[EmailAddress],[CellarPhone],[HomePhone],[City],[Province],[Country],[AddressLine1],[AddressLine2],[PostalCode],[SocialSecurityNumber],[DriverLicenseNumber],[FlagAccessPOS],[FlagAccessManagementConsole],[FlagDeleted],[FlagBeDeleted],[CardNumber],[EarnCodeID],[JoinDate],[UserLanguage],[PayrollID],[FlagDelivery],[FlagEmployeeMeal],[BackImage]) VALUES (N'',N'Customer',N'',1,N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',0,0,0,0,N'',N'',GETDATE(),N'',N'',0,0,0)
+GO
 IF NOT EXISTS (SELECT * FROM [dbo].[UserRoleDetail])
 INSERT INTO [dbo].[UserRoleDetail] ([UserID],[RoleID],[FlagBeDeleted]) SELECT u.[UserID],r.[RoleID],0 FROM [dbo].[User] u, [dbo].[Role] r WHERE u.[EmployeeNumber]=N'1' AND r.[RoleName]=N'Owner'
 GO

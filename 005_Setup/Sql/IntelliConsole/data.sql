@@ -238,12 +238,12 @@ BEGIN
 	SET IDENTITY_INSERT [dbo].[ProductTypeCode] OFF
 END
 GO
--- the printers: a kitchen printer (type 0) and the customer's receipt printer (type 2), both on this machine's
+-- the printers: a kitchen printer (type 0) and the receipt printer (type 1, Check Out, where the POS and BridaVo print the checkout slip), both on this machine's
 -- CUPS queue PDF (014_BELVANIA/cups-pdf.sh)
 IF NOT EXISTS (SELECT * FROM [dbo].[Printer])
 BEGIN
 	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Kitchen',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,1,0,0,1,1,0,80,0,1,0,0)
-	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Receipt',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,0,0,1,1,1,0,80,2,1,0,0)
+	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Receipt',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,0,0,1,1,1,0,80,1,1,0,0)
 END
 GO
 -- a discount type (the discount dialog offers types with an id above 0) and the promotion types the POS tells

@@ -1100,6 +1100,11 @@ GO
 IF NOT EXISTS (SELECT * FROM [dbo].[User])
 INSERT INTO [dbo].[User] ([EmployeeNumber],[FirstName],[LastName],[DepartmentID],[UserPassword],[EmailAddress],[CellarPhone],[HomePhone],[City],[Province],[Country],[AddressLine1],[AddressLine2],[PostalCode],[SocialSecurityNumber],[DriverLicenseNumber],[FlagAccessPOS],[FlagAccessManagementConsole],[FlagDeleted],[FlagBeDeleted],[CardNumber],[EarnCodeID],[JoinDate],[UserLanguage],[PayrollID],[FlagDelivery],[FlagEmployeeMeal],[BackImage]) VALUES (N'1',N'Admin',N'',1,N'1234',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',1,1,0,0,N'',N'',GETDATE(),N'',N'',0,0,0)
 GO
+-- The customer user that self-ordering (table QR, WeChat) logs in as on the ordering site: an empty employee number
+-- (Mobile_UserLogin), no access to the POS or the console. The console's user form asks for a number, so it is seeded.
+IF NOT EXISTS (SELECT * FROM [dbo].[User] WHERE ISNULL([EmployeeNumber],N'')=N'')
+INSERT INTO [dbo].[User] ([EmployeeNumber],[FirstName],[LastName],[DepartmentID],[UserPassword],[EmailAddress],[CellarPhone],[HomePhone],[City],[Province],[Country],[AddressLine1],[AddressLine2],[PostalCode],[SocialSecurityNumber],[DriverLicenseNumber],[FlagAccessPOS],[FlagAccessManagementConsole],[FlagDeleted],[FlagBeDeleted],[CardNumber],[EarnCodeID],[JoinDate],[UserLanguage],[PayrollID],[FlagDelivery],[FlagEmployeeMeal],[BackImage]) VALUES (N'',N'Customer',N'',1,N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',0,0,0,0,N'',N'',GETDATE(),N'',N'',0,0,0)
+GO
 IF NOT EXISTS (SELECT * FROM [dbo].[UserRoleDetail])
 INSERT INTO [dbo].[UserRoleDetail] ([UserID],[RoleID],[FlagBeDeleted]) SELECT u.[UserID],r.[RoleID],0 FROM [dbo].[User] u, [dbo].[Role] r WHERE u.[EmployeeNumber]=N'1' AND r.[RoleName]=N'Owner'
 GO
@@ -1133,17 +1138,21 @@ BEGIN
 	SET IDENTITY_INSERT [dbo].[ProductTypeCode] OFF
 END
 GO
--- the printers: a kitchen printer (type 0) and the customer's receipt printer (type 2), both on this machine's
+-- the printers: a kitchen printer (type 0) and the receipt printer (type 1, Check Out, where the POS and BridaVo print the checkout slip), both on this machine's
 -- CUPS queue PDF (014_BELVANIA/cups-pdf.sh)
 IF NOT EXISTS (SELECT * FROM [dbo].[Printer])
 BEGIN
 	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Kitchen',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,1,0,0,1,1,0,80,0,1,0,0)
-	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Receipt',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,0,0,1,1,1,0,80,2,1,0,0)
+	INSERT INTO [dbo].[Printer] ([PrinterName],[FlagDetail],[FlagKitchenMonitorEnable],[KitchenMonitorAddress],[KitchenMonitorPort],[FlagBeDeleted],[FlagSplitPrint],[RestartPrintServiceFilePath],[PhysicalPrinter],[ReservePrinter],[FlagIncrease],[PrintReceiptInterval],[FlagPrintComboLine],[FlagPrintItemListByProductPrinter],[FlagPrintItemListByKitchenPrinter],[FlagPrintItemListByCustomerPrinter],[PrintKitchenList],[PrintCustomerList],[PrintItemListByProductPrinterToSecondPrinter],[PagerSize],[PrinterType],[PrintMode],[FlagSyncToServer],[ServerID]) VALUES (N'Receipt',0,0,N'',0,0,0,N'',N'PDF',N'PDF',1,100,1,0,0,1,1,1,0,80,1,1,0,0)
 END
 GO
 -- a preset reason for recalling an item (audit log type 1), as the console's reason list keeps them
 IF NOT EXISTS (SELECT * FROM [dbo].[LogReason])
 INSERT INTO [dbo].[LogReason] ([LogTypeID],[LogReason],[FlagBeDeleted]) VALUES (1,N'Customer changed the order',0)
+GO
+-- a reason for cancelling a phone order (audit log type 2, the site's DeleteOrder.aspx); no screen of the programs adds reasons
+IF NOT EXISTS (SELECT * FROM [dbo].[LogReason] WHERE [LogTypeID]=2)
+INSERT INTO [dbo].[LogReason] ([LogTypeID],[LogReason],[FlagBeDeleted]) VALUES (2,N'Customer cancelled the order',0)
 GO
 -- a discount type with a 10% discount for the whole order and one for an item (value type 0 = percent)
 IF NOT EXISTS (SELECT * FROM [dbo].[DiscountType])

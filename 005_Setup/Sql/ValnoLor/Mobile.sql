@@ -58,13 +58,14 @@ CREATE PROCEDURE [dbo].[Mobile_GetPermission]
 	@AppName nvarchar(200) = N'POS'
 AS
 BEGIN
-	-- One row (true) when one of the user's roles is allowed the permission; no row otherwise.
+	-- One row (true) when one of the user's roles is allowed the permission; no row otherwise. The site names a
+	-- permission group ("Product", "Reprint"): a permission of that group allowed to the role grants it.
 	SELECT TOP 1 CAST(1 AS bit) AS [Allowed]
 	FROM [dbo].[UserRoleDetail] ur
 	INNER JOIN [dbo].[RolePermissionDetail] rp ON rp.[RoleID] = ur.[RoleID] AND rp.[FlagBeDeleted] = 0 AND rp.[Allowed] = 1
 	INNER JOIN [dbo].[SecPermission] p ON p.[PermissionID] = rp.[PermissionID] AND p.[FlagBeDeleted] = 0
 	WHERE ur.[UserID] = @UserID AND ur.[FlagBeDeleted] = 0
-		AND UPPER(p.[PermissionName]) = UPPER(@PermissionName)
+		AND (UPPER(p.[PermissionName]) = UPPER(@PermissionName) OR UPPER(ISNULL(p.[PermissionGroup], N'')) = UPPER(@PermissionName))
 		AND (ISNULL(@AppName, N'') = N'' OR UPPER(ISNULL(p.[AppName], N'')) = UPPER(@AppName))
 END
 GO
@@ -306,7 +307,7 @@ AS
 BEGIN
 	-- Adds a line to the table's basket (or more of the same line) and holds the table; returns the line's ItemID.
 	DECLARE @Term nvarchar(50), @Name nvarchar(200)
-	IF EXISTS (SELECT * FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID)
+	IF EXISTS (SELECT * FROM [IntelliConsole].[dbo].[SoldOut] WHERE [ProductID] = @ProductID)
 	BEGIN
 		SELECT NULL
 		RETURN
@@ -379,7 +380,7 @@ BEGIN
 	END
 	ELSE IF @Quantity > 0
 	BEGIN
-		IF EXISTS (SELECT * FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID)
+		IF EXISTS (SELECT * FROM [IntelliConsole].[dbo].[SoldOut] WHERE [ProductID] = @ProductID)
 		BEGIN
 			SELECT N'0~' + CAST(@ItemID AS nvarchar(36))
 			RETURN
@@ -450,7 +451,7 @@ BEGIN
 		SELECT CAST(@Qty AS decimal(18, 3))
 		RETURN
 	END
-	IF @Quantity <= 0 OR EXISTS (SELECT * FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID)
+	IF @Quantity <= 0 OR EXISTS (SELECT * FROM [IntelliConsole].[dbo].[SoldOut] WHERE [ProductID] = @ProductID)
 	BEGIN
 		SELECT CAST(0 AS decimal(18, 3))
 		RETURN
@@ -498,7 +499,7 @@ AS
 BEGIN
 	-- Orders a product by the amount to spend: quantity = amount / price, as a new basket line; returns the quantity.
 	DECLARE @Price money, @Qty float
-	IF EXISTS (SELECT * FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID)
+	IF EXISTS (SELECT * FROM [IntelliConsole].[dbo].[SoldOut] WHERE [ProductID] = @ProductID)
 	BEGIN
 		SELECT NULL
 		RETURN
@@ -1265,7 +1266,7 @@ BEGIN
 	SELECT p.[ProductID], p.[ProductCategoryID], p.[ProductName], ISNULL(p.[ProductNumber], N'') AS [ProductNumber], ISNULL(p.[PinYin], N'') AS [PinYin],
 		pp.[ProductPriceTypeID], ISNULL(pt.[ProductPriceTypeName], N'') AS [ProductPriceTypeName], pp.[Price],
 		ISNULL(p.[ImageFile], N'') AS [ImageFile], ISNULL(mu.[MeasureUnitName], N'') AS [UnitName], ISNULL(p.[Description], N'') AS [Description],
-		CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
+		CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
 		CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(ISNULL(p.[FlagAutoSetOption], 0) AS bit) AS [FlagAutoSetOption],
 		ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID], ISNULL(p.[ProductTypeCodeID], 0) AS [ProductTypeCodeID],
 		CAST(ISNULL(c.[FlagHiddenOptionInMobile], 0) AS bit) AS [FlagHiddenOptionInMobile],
@@ -1300,12 +1301,12 @@ BEGIN
 	WHERE t.[TableID] = @TableID
 	SELECT s.[ProductID], p.[ProductName], LTRIM(RTRIM(ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N''))) AS [UserName],
 		ISNULL(s.[CreatedTime], GETDATE()) AS [CreatedTime]
-	FROM [dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
+	FROM [IntelliConsole].[dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
 	IF @IsFirstGeting = 1
 		SELECT p.[ProductID], p.[ProductCategoryID], p.[ProductName], ISNULL(p.[ProductNumber], N'') AS [ProductNumber],
 			pp.[ProductPriceTypeID], ISNULL(pt.[ProductPriceTypeName], N'') AS [ProductPriceTypeName], pp.[Price],
 			ISNULL(p.[ImageFile], N'') AS [ImageFile], ISNULL(mu.[MeasureUnitName], N'') AS [UnitName], ISNULL(p.[Description], N'') AS [Description],
-			CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
+			CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
 			CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(ISNULL(p.[FlagAutoSetOption], 0) AS bit) AS [FlagAutoSetOption],
 			ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID], ISNULL(p.[ProductTypeCodeID], 0) AS [ProductTypeCodeID],
 			CAST(ISNULL(c.[FlagHiddenOptionInMobile], 0) AS bit) AS [FlagHiddenOptionInMobile],
@@ -1354,12 +1355,12 @@ BEGIN
 	WHERE c.[TableID] = @TableID AND c.[ParentItemID] IS NOT NULL AND ISNULL(c.[FlagSent], 0) = 0
 	SELECT s.[ProductID], p.[ProductName], LTRIM(RTRIM(ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N''))) AS [UserName],
 		ISNULL(s.[CreatedTime], GETDATE()) AS [CreatedTime]
-	FROM [dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
+	FROM [IntelliConsole].[dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
 	IF @IsFirstGeting = 1
 		SELECT p.[ProductID], p.[ProductCategoryID], p.[ProductName], ISNULL(p.[ProductNumber], N'') AS [ProductNumber],
 			pp.[ProductPriceTypeID], ISNULL(pt.[ProductPriceTypeName], N'') AS [ProductPriceTypeName], pp.[Price],
 			ISNULL(p.[ImageFile], N'') AS [ImageFile], ISNULL(mu.[MeasureUnitName], N'') AS [UnitName], ISNULL(p.[Description], N'') AS [Description],
-			CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
+			CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
 			CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(ISNULL(p.[FlagAutoSetOption], 0) AS bit) AS [FlagAutoSetOption],
 			ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID], ISNULL(p.[ProductTypeCodeID], 0) AS [ProductTypeCodeID],
 			CAST(ISNULL(c.[FlagHiddenOptionInMobile], 0) AS bit) AS [FlagHiddenOptionInMobile],
@@ -1399,7 +1400,7 @@ BEGIN
 	-- One product for the picture browser: the product (with the table's cost centre), its prices, the basket's
 	-- quantity of it, its notes and modifiers there; on the first call also the numbered list of products with pictures.
 	SELECT p.[ProductID], p.[ProductCategoryID], p.[ProductName], ISNULL(p.[ImageFile], N'') AS [ImageFile], ISNULL(p.[Description], N'') AS [Description],
-		CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
+		CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier], CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo],
 		CAST(ISNULL(c.[FlagHiddenOptionInMobile], 0) AS bit) AS [FlagHiddenOptionInMobile], ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID],
 		ISNULL((SELECT [CostCentreID] FROM [dbo].[Table] WHERE [TableID] = @TableID), 0) AS [CostCentreID]
 	FROM [dbo].[Product] p LEFT JOIN [dbo].[ProductCategory] c ON c.[ProductCategoryID] = p.[ProductCategoryID]
@@ -1450,13 +1451,13 @@ BEGIN
 		FROM [dbo].[Product] WHERE [FlagBeDeleted] = 0 AND ISNULL([ImageFile], N'') <> N'') x
 	WHERE (@Index > 0 AND x.[Pos] = @Index) OR (@Index <= 0 AND x.[ProductID] = @ProductID)
 	SELECT @Pos AS [iID], p.[ProductCategoryID] AS [pID], p.[ProductID] AS [ID], p.[ProductID],
-		CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo], CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier],
+		CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo], CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier],
 		CAST(ISNULL(p.[FlagAutoSetOption], 0) AS bit) AS [FlagAutoSetOption], ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID],
 		CAST(ISNULL(c.[FlagHiddenOptionInMobile], 0) AS bit) AS [FlagHiddenOptionInMobile],
 		p.[ProductName] AS [ImgName], ISNULL(p.[ImageFile], N'') AS [ImgSrc], ISNULL(p.[Description], N'') AS [Desc],
 		(SELECT COUNT(*) FROM [dbo].[OptionItem] o WHERE o.[OptionCategoryID] = p.[DefaultOptionCategoryID] AND o.[FlagBeDeleted] = 0) AS [Options],
-		(SELECT COUNT(*) FROM [dbo].[ProductModifierGroupDetail] m WHERE m.[ProductID] = p.[ProductID] AND m.[FlagBeDeleted] = 0) AS [Modifiers],
-		(SELECT TOP 1 s.[UserID] FROM [dbo].[SoldOut] s WHERE s.[ProductID] = p.[ProductID]) AS [SoldOutUserID]
+		(SELECT COUNT(*) FROM [dbo].[ModifierGroupProductDatail] m WHERE m.[ProductID] = p.[ProductID] AND m.[FlagBeDeleted] = 0) AS [Modifiers],
+		(SELECT TOP 1 s.[UserID] FROM [IntelliConsole].[dbo].[SoldOut] s WHERE s.[ProductID] = p.[ProductID]) AS [SoldOutUserID]
 	FROM [dbo].[Product] p LEFT JOIN [dbo].[ProductCategory] c ON c.[ProductCategoryID] = p.[ProductCategoryID]
 	WHERE p.[ProductID] = @ID
 	SELECT pp.[ProductID], pp.[ProductPriceTypeID] AS [PriceTypeID], ISNULL(pt.[ProductPriceTypeName], N'') AS [PriceTypeName], pp.[Price],
@@ -1479,15 +1480,15 @@ BEGIN
 	SELECT [iID], [pID], [ID], [ProductID], [FlagIsCombo], [FlagModifier], [FlagAutoSetOption], [DefaultOptionCategoryID], [FlagHiddenOptionInMobile],
 		[ProductCategoryName], [ProductTypeCodeID], [SalesAmount], [ImgName], [ImgSrc], [Desc], [Options], [Modifiers], [SoldOutUserID], [ProductCategoryID]
 	FROM (SELECT ROW_NUMBER() OVER (ORDER BY p.[ProductCategoryID], p.[ProductID]) AS [iID], p.[ProductCategoryID] AS [pID], p.[ProductID] AS [ID], p.[ProductID],
-			CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo], CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier],
+			CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo], CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier],
 			CAST(ISNULL(p.[FlagAutoSetOption], 0) AS bit) AS [FlagAutoSetOption], ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID],
 			CAST(ISNULL(c.[FlagHiddenOptionInMobile], 0) AS bit) AS [FlagHiddenOptionInMobile], c.[ProductCategoryName], c.[ProductCategoryID],
 			ISNULL(p.[ProductTypeCodeID], 0) AS [ProductTypeCodeID],
 			ISNULL((SELECT TOP 1 x.[Price] FROM [dbo].[ProductPrice] x WHERE x.[ProductID] = p.[ProductID] AND x.[FlagBeDeleted] = 0 ORDER BY x.[ProductPriceTypeID]), 0) AS [SalesAmount],
 			p.[ProductName] AS [ImgName], ISNULL(p.[ImageFile], N'') AS [ImgSrc], ISNULL(p.[Description], N'') AS [Desc],
 			(SELECT COUNT(*) FROM [dbo].[OptionItem] o WHERE o.[OptionCategoryID] = p.[DefaultOptionCategoryID] AND o.[FlagBeDeleted] = 0) AS [Options],
-			(SELECT COUNT(*) FROM [dbo].[ProductModifierGroupDetail] m WHERE m.[ProductID] = p.[ProductID] AND m.[FlagBeDeleted] = 0) AS [Modifiers],
-			(SELECT TOP 1 s.[UserID] FROM [dbo].[SoldOut] s WHERE s.[ProductID] = p.[ProductID]) AS [SoldOutUserID]
+			(SELECT COUNT(*) FROM [dbo].[ModifierGroupProductDatail] m WHERE m.[ProductID] = p.[ProductID] AND m.[FlagBeDeleted] = 0) AS [Modifiers],
+			(SELECT TOP 1 s.[UserID] FROM [IntelliConsole].[dbo].[SoldOut] s WHERE s.[ProductID] = p.[ProductID]) AS [SoldOutUserID]
 		FROM [dbo].[Product] p INNER JOIN [dbo].[ProductCategory] c ON c.[ProductCategoryID] = p.[ProductCategoryID]
 		WHERE p.[FlagBeDeleted] = 0 AND c.[FlagBeDeleted] = 0 AND c.[FlagBeAD] = 1) a
 	WHERE [iID] > @Index
@@ -1602,14 +1603,14 @@ BEGIN
 	FROM [dbo].[Product] p WHERE p.[ProductID] = @ProductID
 	SELECT g.[ModifierGroupID], g.[ModifierGroupName], ISNULL(g.[MinimumSelection], 0) AS [MinimumSelection], ISNULL(g.[MaximumSelection], 0) AS [MaximumSelection],
 		ISNULL(g.[DefaultModifierID], 0) AS [DefaultModifierID]
-	FROM [dbo].[ProductModifierGroupDetail] d INNER JOIN [dbo].[ModifierGroup] g ON g.[ModifierGroupID] = d.[ModifierGroupID] AND g.[FlagBeDeleted] = 0
+	FROM [dbo].[ModifierGroupProductDatail] d INNER JOIN [dbo].[ModifierGroup] g ON g.[ModifierGroupID] = d.[ModifierGroupID] AND g.[FlagBeDeleted] = 0
 	WHERE d.[ProductID] = @ProductID AND d.[FlagBeDeleted] = 0
 	ORDER BY g.[ModifierGroupID]
 	SELECT m.[ModifierGroupID], p.[ProductID], p.[ProductName],
 		ISNULL((SELECT TOP 1 x.[Price] FROM [dbo].[ProductPrice] x WHERE x.[ProductID] = p.[ProductID] AND x.[FlagBeDeleted] = 0 ORDER BY x.[ProductPriceTypeID]), 0) AS [UnitPrice]
-	FROM [dbo].[ModifierGroupProductDatail] m INNER JOIN [dbo].[Product] p ON p.[ProductID] = m.[ProductID] AND p.[FlagBeDeleted] = 0
-	WHERE m.[FlagBeDeleted] = 0 AND m.[ModifierGroupID] IN (SELECT [ModifierGroupID] FROM [dbo].[ProductModifierGroupDetail] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0)
-	ORDER BY m.[ModifierGroupID], m.[ModifierGroupProductDatailID]
+	FROM [dbo].[ProductModifierGroupDetail] m INNER JOIN [dbo].[Product] p ON p.[ProductID] = m.[ProductID] AND p.[FlagBeDeleted] = 0
+	WHERE m.[FlagBeDeleted] = 0 AND m.[ModifierGroupID] IN (SELECT [ModifierGroupID] FROM [dbo].[ModifierGroupProductDatail] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0)
+	ORDER BY m.[ModifierGroupID], m.[ProductModifierGroupDetailID]
 END
 GO
 
@@ -1626,13 +1627,13 @@ BEGIN
 	SELECT @ItemID AS [ItemID], @ProductID AS [ProductID], ISNULL(@ItemName, N'') AS [ItemName]
 	SELECT g.[ModifierGroupID], g.[ModifierGroupName], ISNULL(g.[MinimumSelection], 0) AS [MinimumSelection], ISNULL(g.[MaximumSelection], 0) AS [MaximumSelection],
 		ISNULL(g.[DefaultModifierID], 0) AS [DefaultModifierID]
-	FROM [dbo].[ProductModifierGroupDetail] d INNER JOIN [dbo].[ModifierGroup] g ON g.[ModifierGroupID] = d.[ModifierGroupID] AND g.[FlagBeDeleted] = 0
+	FROM [dbo].[ModifierGroupProductDatail] d INNER JOIN [dbo].[ModifierGroup] g ON g.[ModifierGroupID] = d.[ModifierGroupID] AND g.[FlagBeDeleted] = 0
 	WHERE d.[ProductID] = @ProductID AND d.[FlagBeDeleted] = 0
 	ORDER BY g.[ModifierGroupID]
 	SELECT m.[ModifierGroupID], p.[ProductID], p.[ProductName]
-	FROM [dbo].[ModifierGroupProductDatail] m INNER JOIN [dbo].[Product] p ON p.[ProductID] = m.[ProductID] AND p.[FlagBeDeleted] = 0
-	WHERE m.[FlagBeDeleted] = 0 AND m.[ModifierGroupID] IN (SELECT [ModifierGroupID] FROM [dbo].[ProductModifierGroupDetail] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0)
-	ORDER BY m.[ModifierGroupID], m.[ModifierGroupProductDatailID]
+	FROM [dbo].[ProductModifierGroupDetail] m INNER JOIN [dbo].[Product] p ON p.[ProductID] = m.[ProductID] AND p.[FlagBeDeleted] = 0
+	WHERE m.[FlagBeDeleted] = 0 AND m.[ModifierGroupID] IN (SELECT [ModifierGroupID] FROM [dbo].[ModifierGroupProductDatail] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0)
+	ORDER BY m.[ModifierGroupID], m.[ProductModifierGroupDetailID]
 END
 GO
 
@@ -1643,13 +1644,13 @@ BEGIN
 	-- A combo part's modifier groups: the product, its groups, the modifiers in them.
 	SELECT [ProductID], [ProductName] FROM [dbo].[Product] WHERE [ProductID] = @ProductID
 	SELECT g.[ModifierGroupID], g.[ModifierGroupName], ISNULL(g.[MinimumSelection], 0) AS [MinimumSelection], ISNULL(g.[MaximumSelection], 0) AS [MaximumSelection]
-	FROM [dbo].[ProductModifierGroupDetail] d INNER JOIN [dbo].[ModifierGroup] g ON g.[ModifierGroupID] = d.[ModifierGroupID] AND g.[FlagBeDeleted] = 0
+	FROM [dbo].[ModifierGroupProductDatail] d INNER JOIN [dbo].[ModifierGroup] g ON g.[ModifierGroupID] = d.[ModifierGroupID] AND g.[FlagBeDeleted] = 0
 	WHERE d.[ProductID] = @ProductID AND d.[FlagBeDeleted] = 0
 	ORDER BY g.[ModifierGroupID]
 	SELECT m.[ModifierGroupID], p.[ProductID], p.[ProductName]
-	FROM [dbo].[ModifierGroupProductDatail] m INNER JOIN [dbo].[Product] p ON p.[ProductID] = m.[ProductID] AND p.[FlagBeDeleted] = 0
-	WHERE m.[FlagBeDeleted] = 0 AND m.[ModifierGroupID] IN (SELECT [ModifierGroupID] FROM [dbo].[ProductModifierGroupDetail] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0)
-	ORDER BY m.[ModifierGroupID], m.[ModifierGroupProductDatailID]
+	FROM [dbo].[ProductModifierGroupDetail] m INNER JOIN [dbo].[Product] p ON p.[ProductID] = m.[ProductID] AND p.[FlagBeDeleted] = 0
+	WHERE m.[FlagBeDeleted] = 0 AND m.[ModifierGroupID] IN (SELECT [ModifierGroupID] FROM [dbo].[ModifierGroupProductDatail] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0)
+	ORDER BY m.[ModifierGroupID], m.[ProductModifierGroupDetailID]
 END
 GO
 
@@ -1666,7 +1667,7 @@ BEGIN
 	ORDER BY d.[SelectionNumber], s.[ComboSelectionID]
 	SELECT c.[ComboSelectionID], p.[ProductID], p.[ProductName],
 		ISNULL((SELECT TOP 1 l.[DefaultQty] FROM [dbo].[ComboSelectionProductDetailLeyout] l WHERE l.[ComboSelectionProductDetailID] = c.[ComboSelectionProductDetailID]), 0) AS [DefaultQty],
-		CASE WHEN EXISTS (SELECT * FROM [dbo].[ProductModifierGroupDetail] m WHERE m.[ProductID] = p.[ProductID] AND m.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS [IsModifier]
+		CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] m WHERE m.[ProductID] = p.[ProductID] AND m.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS [IsModifier]
 	FROM [dbo].[ComboSelectionProductDetail] c INNER JOIN [dbo].[Product] p ON p.[ProductID] = c.[ProductID] AND p.[FlagBeDeleted] = 0
 	WHERE c.[FlagBeDeleted] = 0 AND ISNULL(c.[FlagIsCategoryID], 0) = 0
 		AND c.[ComboSelectionID] IN (SELECT [ComboSelectionID] FROM [dbo].[ProductComboSelectionDetail] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0)
@@ -1710,7 +1711,7 @@ BEGIN
 	SELECT d.[SalesOrderDetailGuid], ISNULL(d.[ParentOrderItemGuid], CAST('00000000-0000-0000-0000-000000000000' AS uniqueidentifier)) AS [ParentOrderItemGuid],
 		d.[ProductID], p.[ProductCategoryID], ISNULL(NULLIF(d.[Comment], N''), p.[ProductName]) AS [Comment],
 		ISNULL(p.[ProductTypeCodeID], 0) AS [ProductTypeCodeID], ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID],
-		CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier],
+		CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier],
 		CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo], ISNULL(p.[ComboPriceType], 0) AS [ComboPriceType],
 		CAST(ISNULL(p.[FlagAllowGift], 0) AS bit) AS [FlagAllowGift], CAST(ISNULL(p.[FlagAddPriceToCombo], 0) AS bit) AS [FlagAddPriceToCombo],
 		CASE WHEN ISNULL(d.[FlagSentToKitchen], 0) = 1 THEN 1 ELSE 0 END AS [IsPrinting],
@@ -1733,7 +1734,7 @@ BEGIN
 	SELECT i.[ItemID] AS [SalesOrderDetailGuid], ISNULL(i.[ParentItemID], CAST('00000000-0000-0000-0000-000000000000' AS uniqueidentifier)) AS [ParentOrderItemGuid],
 		i.[ProductID], p.[ProductCategoryID], ISNULL(i.[ItemName], p.[ProductName]) AS [Comment],
 		ISNULL(p.[ProductTypeCodeID], 0) AS [ProductTypeCodeID], ISNULL(p.[DefaultOptionCategoryID], 0) AS [DefaultOptionCategoryID],
-		CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(ISNULL(p.[FlagModifier], 0) AS bit) AS [FlagModifier],
+		CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier],
 		CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo], ISNULL(p.[ComboPriceType], 0) AS [ComboPriceType],
 		CAST(ISNULL(p.[FlagAllowGift], 0) AS bit) AS [FlagAllowGift], CAST(ISNULL(p.[FlagAddPriceToCombo], 0) AS bit) AS [FlagAddPriceToCombo],
 		0 AS [IsPrinting], 0 AS [WeightRecognitionCount], NULL AS [ConfirmDateTime], i.[CreateTime] AS [OrderTime],
@@ -1874,7 +1875,7 @@ AS
 BEGIN
 	SELECT s.[ProductID], p.[ProductName], LTRIM(RTRIM(ISNULL(u.[FirstName], N'') + N' ' + ISNULL(u.[LastName], N''))) AS [UserName],
 		ISNULL(s.[CreatedTime], GETDATE()) AS [CreatedTime]
-	FROM [dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
+	FROM [IntelliConsole].[dbo].[SoldOut] s LEFT JOIN [dbo].[Product] p ON p.[ProductID] = s.[ProductID] LEFT JOIN [dbo].[User] u ON u.[UserID] = s.[UserID]
 	ORDER BY s.[CreatedTime] DESC
 END
 GO
@@ -1885,14 +1886,14 @@ CREATE PROCEDURE [dbo].[Mobile_SetSoldOut]
 AS
 BEGIN
 	-- Marks the product sold out, or available again when it was; returns 1 (now sold out) or 0.
-	IF EXISTS (SELECT * FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID)
+	IF EXISTS (SELECT * FROM [IntelliConsole].[dbo].[SoldOut] WHERE [ProductID] = @ProductID)
 	BEGIN
-		DELETE FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID
+		DELETE FROM [IntelliConsole].[dbo].[SoldOut] WHERE [ProductID] = @ProductID
 		SELECT 0
 	END
 	ELSE
 	BEGIN
-		INSERT INTO [dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedTime]) VALUES (@ProductID, @UserID, 0, GETDATE())
+		INSERT INTO [IntelliConsole].[dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedTime]) VALUES (@ProductID, @UserID, 0, GETDATE())
 		SELECT 1
 	END
 END
@@ -1904,8 +1905,8 @@ CREATE PROCEDURE [dbo].[Mobile_AddSoldOut]
 AS
 BEGIN
 	-- The POS marks a product sold out.
-	IF NOT EXISTS (SELECT * FROM [dbo].[SoldOut] WHERE [ProductID] = @ProductID)
-		INSERT INTO [dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedTime]) VALUES (@ProductID, @UserID, 0, GETDATE())
+	IF NOT EXISTS (SELECT * FROM [IntelliConsole].[dbo].[SoldOut] WHERE [ProductID] = @ProductID)
+		INSERT INTO [IntelliConsole].[dbo].[SoldOut] ([ProductID], [UserID], [Quantity], [CreatedTime]) VALUES (@ProductID, @UserID, 0, GETDATE())
 END
 GO
 
