@@ -1215,6 +1215,8 @@ BEGIN
 	DELETE FROM [dbo].[UsedTable] WHERE [TableID] = @New
 	UPDATE [dbo].[UsedTable] SET [TableID] = @New, [LastUpdateTime] = GETDATE() WHERE [TableID] = @Src
 	UPDATE [dbo].[SalesOrder] SET [TableID] = @New WHERE [TableID] = @Src AND [FlagBeDeleted] = 0 AND [FlagOrderSettled] = 0
+	-- the console's copy too: the POS gives every open order of the console's database a UsedTable row (App.CheckOrderNotInUsedTable)
+	UPDATE [IntelliConsole].[dbo].[SalesOrder] SET [TableID] = @New WHERE [TableID] = @Src AND [FlagBeDeleted] = 0 AND [FlagOrderSettled] = 0
 	UPDATE [dbo].[Mobile_Items] SET [TableID] = @New WHERE [TableID] = @Src
 	DELETE FROM [dbo].[Mobile_Orders] WHERE [TableID] = @New
 	UPDATE [dbo].[Mobile_Orders] SET [TableID] = @New WHERE [TableID] = @Src

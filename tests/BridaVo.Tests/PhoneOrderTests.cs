@@ -1,0 +1,182 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace BridaVo.Tests
+{
+    // Orders from the ordering site, through the Mobile_* procedures as its Exec.aspx actions call them, taken by BridaVo.exe.
+    [Collection("Database")]
+    public class PhoneOrderTests : IClassFixture<BridaVoFixture>
+    {
+        private readonly BridaVoFixture f;
+
+        public PhoneOrderTests(BridaVoFixture fixture)
+        {
+            f = fixture;
+        }
+
+        object Proc(string name, params object[] nv)
+        {
+            SqlParameter[] ps = new SqlParameter[nv.Length / 2];
+            for (int i = 0; i < nv.Length; i += 2) ps[i / 2] = new SqlParameter((string)nv[i], nv[i + 1]);
+            return f.Exec("ValnoLor", "[dbo].[" + name + "]", ps);
+        }
+
+        int Count(string db, string sql, object p)
+        {
+            return Convert.ToInt32(f.Exec(db, sql, new SqlParameter("@P", p)));
+        }
+
+        // a table with nothing on it, none of the ones given (the seed has four: each test pays and clears what it used)
+        int FreeTable(params int[] not)
+        {
+            return Convert.ToInt32(f.Exec("ValnoLor", "SELECT TOP 1 [TableID] FROM [dbo].[Table] WHERE [FlagBeDeleted] = 0 AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[UsedTable]) " +
+                "AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[Mobile_Items]) AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[SalesOrder] WHERE [FlagOrderSettled] = 0) " +
+                "AND [TableID] NOT IN (" + string.Join(",", not.Concat(new[] { 0 })) + ") ORDER BY [TableID]"));
+        }
+
+        // paid on the phone (payResult.aspx: Mobile_Pay, WeChat) and settled by BridaVo, then the paid table is cleared as the POS's
+        // 清台 does (Mobile_ClearTable and its UsedTable row)
+        void PayAndClear(int table, string order)
+        {
+            Proc("Mobile_Pay", "@UserID", 1, "@TableID", table, "@PayType", 2);
+            Assert.True(f.WaitFor(() => Convert.ToBoolean(f.Exec("ValnoLor", "SELECT [FlagOrderSettled] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order)))),
+                "BridaVo did not settle " + order);
+            Proc("Mobile_ClearTable", "@TableID", table);
+            f.Exec("ValnoLor", "DELETE FROM [dbo].[UsedTable] WHERE [TableID] = @P AND [SalesOrderID] = @O", new SqlParameter("@P", table), new SqlParameter("@O", order));
+        }
+
+        // a waiter's order (PRODUCTQUANTITY, SETOPTION, PRODUCTQUANTITY with ComboID, CONFIRMORDER): Fish and Chips with the note
+        // "No ice", a Lunch Set of Fried Rice and Coffee; returns the fish line's id
+        Guid Send(int table)
+        {
+            Guid fish = Guid.NewGuid(), set = Guid.NewGuid();
+            Proc("Mobile_ProductQuantity", "@TableID", table, "@UserID", 1, "@ItemID", fish, "@ProductID", 1, "@Quantity", 1.0, "@ProductPriceTypeID", 1);
+            Proc("Mobile_SetOption", "@UserID", 1, "@ItemID", fish, "@OptionID", 1, "@InstructionID", 1, "@OptionName", "No ice", "@Price", 0.0);
+            Proc("Mobile_ProductQuantity", "@TableID", table, "@UserID", 1, "@ItemID", set, "@ProductID", 7, "@Quantity", 1.0, "@ProductPriceTypeID", 1);
+            Proc("Mobile_SaveCombo", "@ItemID", set, "@ProductID", 2);
+            Proc("Mobile_SaveCombo", "@ItemID", set, "@ProductID", 3);
+            Proc("Mobile_OrderConfirm", "@UserID", 1, "@TableID", table, "@FlagIsSent", true);
+            return fish;
+        }
+
+        string Taken(int table)
+        {
+            Assert.True(f.WaitFor(() => Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[Mobile_Items] WHERE [TableID] = @P", table) == 0), "BridaVo did not take table " + table);
+            return (string)f.Exec("ValnoLor", "SELECT TOP 1 [SalesOrderID] FROM [dbo].[SalesOrder] WHERE [TableID] = @P AND [FlagOrderSettled] = 0 ORDER BY [SalesOrderID] DESC", new SqlParameter("@P", table));
+        }
+
+        static string PdfText(DateTime since, string text)
+        {
+            string dir = Path.Combine(File.ReadAllLines("/etc/passwd").First(l => l.StartsWith(Environment.UserName + ":")).Split(':')[5], "PDF");
+            for (int i = 0; i < 120; i++)
+            {
+                foreach (string pdf in Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0])
+                {
+                    if (File.GetLastWriteTime(pdf) < since.AddSeconds(-1)) continue;
+                    using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+                    {
+                        string body = p.StandardOutput.ReadToEnd();
+                        if (body.Contains(text)) return body;
+                    }
+                }
+                Thread.Sleep(500);
+            }
+            return null;
+        }
+
+        // A line with a note and a combo reach SalesOrderDetail and the kitchen ticket, the order's total reaches the console's
+        // day figures (GetFloorplanInfo, the floor plan's status line), and the order queued after it is taken too.
+        [Fact]
+        public void OrderWithANoteAndAComboIsTakenAndTheNextFollows()
+        {
+            int table = FreeTable(), next = FreeTable(table);
+            Guid fish = Send(table);
+            Proc("Mobile_ProductQuantity", "@TableID", next, "@UserID", 1, "@ItemID", Guid.NewGuid(), "@ProductID", 3, "@Quantity", 1.0, "@ProductPriceTypeID", 1);
+            Proc("Mobile_OrderConfirm", "@UserID", 1, "@TableID", next, "@FlagIsSent", true);
+
+            string order = Taken(table);
+            Assert.Equal(4, Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P", order));
+            Assert.Equal(2, Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] IN (2, 3) " +
+                "AND [ParentOrderItemGuid] IN (SELECT [SalesOrderDetailGuid] FROM [dbo].[SalesOrderDetail] WHERE [ProductID] = 7)", order));
+            Assert.Equal("No ice", f.Exec("ValnoLor", "SELECT [OptionName] FROM [dbo].[SalesOrderDetailOptionItem] WHERE [SalesOrderDetailGuid] = @P", new SqlParameter("@P", fish)));
+            Assert.True(f.WaitFor(() => Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @P AND [ReceiptType] = 1 AND [Status] = 3", order) == 1),
+                "the kitchen ticket was not printed");
+            Assert.Equal(26.95m, Convert.ToDecimal(f.Exec("IntelliConsole", "SELECT [TotalSalesAmounNoTaxNoDiscount] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order))));
+            using (SqlConnection c = new SqlConnection(f.ConnectionString("IntelliConsole")))
+            {
+                c.Open();
+                using (SqlDataReader r = new SqlCommand("EXEC [dbo].[GetFloorplanInfo]", c).ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.True(Convert.ToDecimal(r["CurrentAmounts"]) >= 26.95m);
+                }
+            }
+            string nextOrder = Taken(next);
+            Assert.NotNull(nextOrder);
+            PayAndClear(table, order);
+            PayAndClear(next, nextOrder);
+        }
+
+        // Paid on the phone (payResult.aspx: Mobile_Pay, WeChat), the order is settled and its checkout slip printed on the receipt printer.
+        [Fact]
+        public void PhonePaymentSettlesAndPrintsTheSlip()
+        {
+            int table = FreeTable();
+            Send(table);
+            string order = Taken(table);
+            DateTime start = DateTime.Now;
+            PayAndClear(table, order);
+            Assert.Equal(15, Convert.ToInt32(f.Exec("ValnoLor", "SELECT [SettlementTypeID] FROM [dbo].[Settlement] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order))));
+            Assert.NotNull(PdfText(start, "WeiXin:26.95"));
+        }
+
+        // A table moved on the phone (ChangeTable.aspx: Mobile_ChangeTable) moves the console's open order too, which the POS
+        // gives a UsedTable row when its table has none (App.CheckOrderNotInUsedTable): the old table stays free.
+        [Fact]
+        public void MovedTableStaysMoved()
+        {
+            int from = FreeTable();
+            Send(from);
+            string order = Taken(from);
+            int to = FreeTable(from);
+            string name = (string)f.Exec("ValnoLor", "SELECT [TableName] FROM [dbo].[Table] WHERE [TableID] = @P", new SqlParameter("@P", to));
+            string fromName = (string)f.Exec("ValnoLor", "SELECT [TableName] FROM [dbo].[Table] WHERE [TableID] = @P", new SqlParameter("@P", from));
+
+            Assert.Equal(1, Convert.ToInt32(Proc("Mobile_ChangeTable", "@TableSrc", fromName, "@TableNew", name)));
+            Assert.Equal(to, Count("IntelliConsole", "SELECT [TableID] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @P", order));
+            Assert.Equal(0, Count("IntelliConsole", "SELECT COUNT(*) FROM [dbo].[SalesOrder] WHERE [TableID] = @P AND [FlagOrderSettled] = 0 AND [FlagBeDeleted] = 0", from));
+            Assert.Equal(0, Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[UsedTable] WHERE [TableID] = @P", from));
+            PayAndClear(to, order);
+        }
+
+        // BridaVo marks sold out (SetSoldOutAuto) a product whose tracked material has run out; the phone can no longer order it.
+        [Fact]
+        public void ProductSoldOutByBridaVoIsRefused()
+        {
+            int lemonade = Convert.ToInt32(f.Exec("ValnoLor", "SELECT [ProductID] FROM [dbo].[Product] WHERE [ProductNumber] = N'202'"));
+            int material = Convert.ToInt32(f.Exec("IntelliInventory", "INSERT INTO [Inv].[MaterialData] ([englishName], [baseStockInventory], [currentLevelsInventory], [isActive]) " +
+                "VALUES (N'Lemons', 10, 0, 1); SELECT SCOPE_IDENTITY()"));
+            f.Exec("IntelliInventory", "INSERT INTO [Inv].[ProductMaterialConversion] ([productID], [materialDataID], [QuantityPerUnit]) VALUES (@P, @M, 1)",
+                new SqlParameter("@P", lemonade), new SqlParameter("@M", material));
+            try
+            {
+                Assert.True(f.WaitFor(() => Count("IntelliConsole", "SELECT COUNT(*) FROM [dbo].[SoldOut] WHERE [ProductID] = @P", lemonade) == 1), "BridaVo did not mark it sold out");
+                int table = FreeTable();
+                Assert.Equal(0m, Convert.ToDecimal(Proc("Mobile_AddProductByOne", "@TableID", table, "@UserID", 1, "@ProductID", lemonade, "@Quantity", 1.0,
+                    "@FlagToGo", false, "@ProductPriceTypeID", 1, "@OrderStyle", 2, "@SessionID", Guid.NewGuid())));
+                Assert.Equal(0, Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[Mobile_Items] WHERE [ProductID] = @P", lemonade));
+                Proc("Mobile_ClearTable", "@TableID", table);
+            }
+            finally
+            {
+                f.Exec("IntelliInventory", "DELETE FROM [Inv].[ProductMaterialConversion] WHERE [materialDataID] = @M", new SqlParameter("@M", material));
+                f.Exec("IntelliConsole", "DELETE FROM [dbo].[SoldOut] WHERE [ProductID] = @P", new SqlParameter("@P", lemonade));
+            }
+        }
+    }
+}
