@@ -10,13 +10,51 @@ namespace BridaVo.Tests
 {
     // Orders from the ordering site, through the Mobile_* procedures as its Exec.aspx actions call them, taken by BridaVo.exe.
     [Collection("Database")]
-    public class PhoneOrderTests : IClassFixture<BridaVoFixture>
+    public class PhoneOrderTests : IClassFixture<PhoneOrderTests.Tables>
     {
-        private readonly BridaVoFixture f;
-
-        public PhoneOrderTests(BridaVoFixture fixture)
+        // The seed's four tables are held by the other test classes' orders: three tables of their own (in both databases,
+        // as the console's table form keeps them) before BridaVo starts and reads the tables; taken off the floor plan at the end.
+        public sealed class Tables : IDisposable
         {
-            f = fixture;
+            public readonly BridaVoFixture F;
+            public readonly int[] Ids = new int[3];
+
+            public Tables()
+            {
+                string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";
+                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                    using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1," + port + ";Database=" + db + ";Uid=sa;Pwd=Velrebex2026;Connect Timeout=5"))
+                    {
+                        c.Open();
+                        int next = db == "ValnoLor" ? Convert.ToInt32(new SqlCommand("SELECT MAX([TableID]) FROM [dbo].[Table]", c).ExecuteScalar()) + 1 : Ids[0];
+                        for (int i = 0; i < Ids.Length; i++)
+                        {
+                            Ids[i] = next + i;
+                            SqlCommand cmd = new SqlCommand("SET IDENTITY_INSERT [dbo].[Table] ON; INSERT INTO [dbo].[Table] ([TableID],[TableName],[CostCentreID],[MinCharge],[FloorPlan]," +
+                                "[NumberOfPeopleMin],[NumberOfPeopleMax],[ProductListPrinterID],[FlagBeDeleted],[FlagEnabled]) VALUES (@T, N'P' + CAST(@T AS nvarchar(10)), 3, 0, N'Main', 1, 4, 0, 0, 1); " +
+                                "SET IDENTITY_INSERT [dbo].[Table] OFF", c);
+                            cmd.Parameters.AddWithValue("@T", Ids[i]);
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                F = new BridaVoFixture();
+            }
+
+            public void Dispose()
+            {
+                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                    F.Exec(db, "UPDATE [dbo].[Table] SET [FlagBeDeleted] = 1 WHERE [TableID] >= @T", new SqlParameter("@T", Ids[0]));
+                F.Dispose();
+            }
+        }
+
+        private readonly BridaVoFixture f;
+        private readonly int[] tables;
+
+        public PhoneOrderTests(Tables fixture)
+        {
+            f = fixture.F;
+            tables = fixture.Ids;
         }
 
         object Proc(string name, params object[] nv)
@@ -31,11 +69,12 @@ namespace BridaVo.Tests
             return Convert.ToInt32(f.Exec(db, sql, new SqlParameter("@P", p)));
         }
 
-        // a table with nothing on it, none of the ones given (the seed has four: each test pays and clears what it used)
+        // one of this class's tables with nothing on it, none of the ones given (each test pays and clears what it used)
         int FreeTable(params int[] not)
         {
-            return Convert.ToInt32(f.Exec("ValnoLor", "SELECT TOP 1 [TableID] FROM [dbo].[Table] WHERE [FlagBeDeleted] = 0 AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[UsedTable]) " +
-                "AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[Mobile_Items]) AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[SalesOrder] WHERE [FlagOrderSettled] = 0) " +
+            return Convert.ToInt32(f.Exec("ValnoLor", "SELECT TOP 1 [TableID] FROM [dbo].[Table] WHERE [TableID] IN (" + string.Join(",", tables) + ") " +
+                "AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[UsedTable]) AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[Mobile_Items]) " +
+                "AND [TableID] NOT IN (SELECT [TableID] FROM [dbo].[SalesOrder] WHERE [FlagOrderSettled] = 0) " +
                 "AND [TableID] NOT IN (" + string.Join(",", not.Concat(new[] { 0 })) + ") ORDER BY [TableID]"));
         }
 

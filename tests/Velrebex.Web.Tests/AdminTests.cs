@@ -22,7 +22,7 @@ namespace Velrebex.Web.Tests
             var a = new Browser(site);
             a.LogIn("1", "1234");
             // MainMenu shows the product entries only with the console's "Product" permission (Mobile_GetPermission)
-            Assert.Contains("SoldOutCategroy.aspx", a.Get("Admin/MainMenu.aspx"));
+            Assert.Contains("AddProductSelectCategroy.aspx?q=AddProduct.aspx", a.Get("Admin/MainMenu.aspx"));
 
             string cateName = "Soups" + DateTime.Now.Ticks % 100000;
             int cate = Convert.ToInt32(a.Exec("ADDCATE", "CateID", "0", "Name", cateName));

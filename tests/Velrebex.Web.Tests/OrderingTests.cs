@@ -97,11 +97,6 @@ namespace Velrebex.Web.Tests
         public void CustomerOrdersByTheTableCodeUpToPayment()
         {
             OpenTable(4);   // "请等待服务员开台" until a waiter opens the table
-            // the customer user (empty employee number) that self-ordering logs in as; the seed has none
-            if (Convert.ToInt32(site.Scalar("select count(*) from dbo.[User] where EmployeeNumber = @n and FlagBeDeleted = 0", new SqlParameter("@n", ""))) == 0)
-                site.Scalar("insert into dbo.[User] (EmployeeNumber, FirstName, LastName, DepartmentID, UserPassword, FlagAccessPOS, FlagAccessManagementConsole, FlagDeleted, FlagBeDeleted, JoinDate) " +
-                    "values (@n, @f, @n, 1, @n, 0, 0, 0, 0, GETDATE())", new SqlParameter("@n", ""), new SqlParameter("@f", "Guest"));
-
             var c = new Browser(site);
             string wx = "wxTest" + DateTime.Now.Ticks;
             c.Get("wx.aspx?000000001~11~4~" + wx);
@@ -127,6 +122,85 @@ namespace Velrebex.Web.Tests
             c.Get("pay.aspx?orderid=" + so + "&total_fee=300&body=test&paytype=2");
             Assert.StartsWith("http://wx.paygateway.example/pay/wx/pay.aspx?", c.Location);
             Assert.Equal(1, site.Scalar("select Status from dbo.Mobile_PayCheck where TableID = 4 and WxID = @w", new SqlParameter("@w", wx)));
+        }
+
+        static int Items(SiteFixture site, string where, string id)
+        {
+            return Convert.ToInt32(site.Scalar("select count(*) from dbo.Mobile_Items where " + where, new SqlParameter("@i", new Guid(id))));
+        }
+
+        // The product list's combo and modifier entries open their dialogs (the URL m.js's Qty_Click builds), and the dialogs'
+        // scripts add the combo with its parts and put a modifier on the burger's line.
+        [Fact]
+        public void WaiterOrdersAComboAndAModifierThroughTheirDialogs()
+        {
+            var w = OpenTable(1);
+            string order = OrderID(w, 1);
+            Assert.Contains("'&Qty=' + parseFloat(Qty) + '&FlagToGo=false&UnitPrice=' + Price + '&ProductPriceTypeID=' + PriceTypeID", w.Get("js/m.js"));
+            string line = "&Qty=1&FlagToGo=false&ProductPriceTypeID=1&OrderID=" + order + "&CateID=1&backfile=OrderOld.aspx";
+
+            string combo = w.Get("GetCombo.aspx?ProductID=7&UnitPrice=14" + line);
+            Assert.Null(w.Location);
+            Assert.Contains("function ok_Click", combo);
+            Assert.Matches(@"Combo_Click\(\d+,2,0,'Fried Rice'\)", combo);
+            string set = w.Exec("PRODUCTQUANTITY", "OrderID", order, "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
+                "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
+            Assert.Equal(2, Items(site, "ParentItemID = @i and ProductID in (2, 3)", set));
+
+            string burger = Add(w, order, 5, "9.5");
+            string mod = w.Get("getmodifier.aspx?ProductID=5&UnitPrice=9.5&new=1&ItemID=" + burger + line);
+            Assert.Null(w.Location);
+            Assert.Contains("function m_Click", mod);
+            Assert.Matches(new Regex(@"m_Click\(\d+,'6','" + burger + @"','Extra Cheese'\)", RegexOptions.IgnoreCase), mod);
+            Guid.Parse(w.Exec("ADDMODIFIER", "ItemID", "", "ProductID", "5", "PriceTypeID", "1", "FlagToGo", "false", "ModifierID", "6"));
+            Assert.Equal(1, Items(site, "ParentItemID = @i and ProductID = 6", burger));
+        }
+
+        // The quantity page names its product, the number keys set the guest count, the hand-written item page adds its item.
+        [Fact]
+        public void QuantityNumberKeysAndOpenItemPagesDoTheirJobs()
+        {
+            var w = OpenTable(1);
+            string order = OrderID(w, 1);
+            Assert.Contains(">Fish and Chips</span>", w.Get("Quantity.aspx?ProductID=1&ProductPriceTypeID=1&FlagToGo=false&OrderID=" + order + "&UnitPrice=12.95&ProductName=Fish%20and%20Chips"));
+
+            Assert.Contains("ShowKey('NumberOfPeople')", w.Get("OrderOld.aspx?CateID=1"));
+            string keys = w.Get("NumberKeyboard.aspx?ID=NumberOfPeople&Value=2");
+            Assert.Contains("value=\"7\" onclick=\"k(this)\"", keys);
+            Assert.Contains("SETNUMBEROFPEOPLE", keys);
+            Assert.Equal("ok", w.Exec("SETNUMBEROFPEOPLE", "NumberOfPeople", "5", "UserID", "0", "UserName", "", "OrderID", ""));
+            Assert.Equal(5, site.Scalar("select NumberOfPeople from dbo.Mobile_Orders where TableID = 1"));
+
+            string open = w.Get("OpenItem.aspx");
+            Assert.Contains("function SetPrinterID", open);
+            Assert.Contains("SetPrinterID(1,", open);
+            Assert.Contains("id=\"Price\"", open);
+            Assert.True(int.Parse(w.Exec("ORDEROPENITEM", "Name", "Grilled Squid", "Price", "18", "Qty", "1", "PrinterID", "1")) > 0);
+            Assert.Equal(18m, Convert.ToDecimal(site.Scalar("select UnitPrice from dbo.Mobile_Items where TableID = 1 and ItemName = @n", new SqlParameter("@n", "Grilled Squid"))));
+        }
+
+        // "再来一份" of a burger with a modifier and of a combo: their dialogs order the line again with the parts picked.
+        [Fact]
+        public void RepeatDialogsOrderALineAgainWithItsParts()
+        {
+            var w = OpenTable(1);
+            string order = OrderID(w, 1);
+            string burger = Add(w, order, 5, "9.5");
+            Func<int> cheese = () => Convert.ToInt32(site.Scalar("select count(*) from dbo.Mobile_Items c inner join dbo.Mobile_Items p on p.ItemID = c.ParentItemID " +
+                "where p.TableID = 1 and p.ProductID = 5 and c.ProductID = 6"));
+            int before = cheese();
+            string page = w.Get("RepeatModifier.aspx?ItemID=" + burger);
+            Assert.Contains("function OK_Click", page);
+            Assert.Matches(@"m_Click\(\d+,'6','[^']*','Extra Cheese'\)", page);
+            w.Exec("REPEATMODIFIER", "ID", burger, "ItemID", burger, "MIDS", "6");
+            Assert.Equal(before + 1, cheese());
+
+            page = w.Get("RepeatCombo.aspx?ItemID=" + Guid.NewGuid() + "&ProductID=7");
+            Assert.Contains("function ok()", page);
+            Assert.Matches(@"Combo_Click\('\d+','3','Coffee'\)", page);
+            string set = w.Exec("PRODUCTQUANTITY", "OrderID", "", "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "0", "Amount", "0",
+                "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
+            Assert.Equal(2, Items(site, "ParentItemID = @i", set));
         }
     }
 }
