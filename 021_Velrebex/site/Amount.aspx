@@ -14,10 +14,11 @@
 </form>
 <script>
 function OK_Click() {
-    say(exec('ADDONEPRODUCTBYAMOUNY', { ItemID: arg('ID') || arg('ItemID'), ID: arg('ID') || arg('ItemID'), ProductID: arg('ProductID'), ProductPriceTypeID: arg('ProductPriceTypeID'), OrderID: arg('OrderID'),
+    var r = exec('ADDONEPRODUCTBYAMOUNY', { ItemID: arg('ID') || arg('ItemID'), ID: arg('ID') || arg('ItemID'), ProductID: arg('ProductID'), ProductPriceTypeID: arg('ProductPriceTypeID'), OrderID: arg('OrderID'),
         UnitPrice: arg('UnitPrice'), Qty: document.getElementById('num').value, Weight: document.getElementById('num').value, Amount: document.getElementById('num').value,
-        Price: document.getElementById('num').value, FlagToGo: 'false', ItemName: '', OptionID: '', OptionName: '', ComboID: '', ModifierID: '' }));
-    history.back();
+        Price: document.getElementById('num').value, FlagToGo: 'false', ItemName: '', OptionID: '', OptionName: '', ComboID: '', ModifierID: '' });
+    if (!/'ErrCode':0/.test(r)) say(r);
+    goback();
 }
 </script>
 </body>

@@ -43,7 +43,7 @@ function Option_Click(TableID, ProductID, PriceTypeID, CateID, DefaultOptionCate
     location.href = 'Option.aspx?FlagToGo=false&ProductID=' + ProductID + '&ProductPriceTypeID=' + PriceTypeID + '&CateID=' + CateID + '&DefaultOptionCategoryID=' + DefaultOptionCategoryID + '&backfile=' + page();
 }
 function Quantity_Click(id, ProductID, UserID, TableID, Price, PriceTypeID, OrderID, FlagIsCombo, FlagIsModifier, Name) {
-    location.href = 'Quantity.aspx?ProductID=' + ProductID + '&ProductPriceTypeID=' + PriceTypeID + '&FlagToGo=false&OrderID=' + OrderID + '&UnitPrice=' + Price + '&ProductName=' + encodeURIComponent(Name || '');
+    location.href = 'Quantity.aspx?ProductID=' + ProductID + '&ProductPriceTypeID=' + PriceTypeID + '&FlagToGo=false&OrderID=' + OrderID + '&UnitPrice=' + Price + '&CateID=' + arg('CateID') + '&ProductName=' + encodeURIComponent(Name || '');
 }
 function Amount_Click(id, ProductID, UserID, TableID, Price, PriceTypeID, OrderID, FlagIsCombo, FlagIsModifier, CateID, Name) {
     location.href = 'Amount.aspx?ProductID=' + ProductID + '&ProductPriceTypeID=' + PriceTypeID + '&FlagToGo=false&OrderID=' + OrderID + '&CateID=' + CateID + '&ProductName=' + encodeURIComponent(Name || '');
