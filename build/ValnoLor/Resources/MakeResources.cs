@@ -44,11 +44,13 @@ static class MakeResources
             if (!pair.Key.Replace('\\', '/').EndsWith("Properties/Resources.Designer.cs")) continue;
             var res = new SortedDictionary<string, object>(StringComparer.Ordinal);
             var names = new HashSet<string>();
-            foreach (Match m in Regex.Matches(pair.Value, "ResourceManager\\.GetString\\(\"([^\"]+)\""))
-                names.Add(m.Groups[1].Value);
-            foreach (Match m in Regex.Matches(pair.Value, "ResourceManager\\.Get(String|Object)\\(\"([^\"]+)\""))
+            // a long name is written as joined literals ("...Informatio" + "nManually"): the whole of it is the key
+            const string Key = "ResourceManager\\.Get(String|Object)\\(((?:\"[^\"]*\"\\s*\\+\\s*)*\"[^\"]*\")";
+            foreach (Match m in Regex.Matches(pair.Value, Key))
+                if (m.Groups[1].Value == "String") names.Add(Regex.Replace(m.Groups[2].Value, "\"\\s*\\+\\s*\"|\"", ""));
+            foreach (Match m in Regex.Matches(pair.Value, Key))
             {
-                string name = m.Groups[2].Value;
+                string name = Regex.Replace(m.Groups[2].Value, "\"\\s*\\+\\s*\"|\"", "");
                 if (m.Groups[1].Value == "Object") res[name] = BlankImage();
                 else res[name] = texts.ContainsKey(name) ? texts[name] : Words(name, names);
             }
