@@ -22,7 +22,8 @@ namespace BELVANIA.Forms
                 {
                     object obj = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                     RolePermissionGroup rpg = dgv.Rows[e.RowIndex].Tag as RolePermissionGroup;
-                    if ((bool)obj != rpg.Executable)
+                    // Mono raises this while Rows.Add fills a new row, before ShowRoleList gives it its group
+                    if (rpg != null && (bool)obj != rpg.Executable)
                     {
                         rpg.MakeEditable(true);
                         rpg.Executable = (bool)obj;
