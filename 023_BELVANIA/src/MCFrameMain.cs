@@ -44,7 +44,9 @@ namespace BELVANIA
             this.SuspendLayout();
             this.Name = "MCFrameMain";
             this.Text = App.AppName;
-            this.ClientSize = new Size(1024, 700);
+            // maximized it takes the screen's working area; without a window manager (Xvfb) the state alone does nothing
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.WindowState = FormWindowState.Maximized;
             pnlMenu.Name = "pnlMenu";
             pnlMenu.Dock = DockStyle.Left;
