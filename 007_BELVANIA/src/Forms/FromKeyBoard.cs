@@ -47,11 +47,13 @@ namespace BELVANIA.Forms
             btnOK.Dock = DockStyle.Right;
             btnOK.Width = 90;
             btnOK.BackColor = Color.WhiteSmoke;
+            btnOK.ForeColor = Color.Black;
             btnOK.Click += new EventHandler(btnOK_Click);
             btnClose.Text = Language.Get("Close", "Close");
             btnClose.Dock = DockStyle.Right;
             btnClose.Width = 90;
             btnClose.BackColor = Color.WhiteSmoke;
+            btnClose.ForeColor = Color.Black;
             btnClose.Click += new EventHandler(btnClose_Click);
             pnlTop.Dock = DockStyle.Top;
             pnlTop.Height = 40;

@@ -45,6 +45,7 @@ namespace BELVANIA.Forms.Controls
                     b.Tag = key;
                     b.TabStop = false;
                     b.BackColor = Color.WhiteSmoke;
+                    b.ForeColor = Color.Black;   // not the parent's (a keyboard on a dark panel is given white)
                     b.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold);
                     b.Click += new EventHandler(key_Click);
                     keys.Add(b);
