@@ -6,8 +6,9 @@
 // * <Namespace>.<Form>.resources for each ComponentResourceManager(typeof(Form)) in the sources: the keys
 //   its code reads with GetObject/GetString (blank images and icons, image lists of blank images with as
 //   many images as the code names, empty strings), plus the lines of <layoutDir>/<Namespace>.<Form>.txt
-//   ("control.Property=value", read by ApplyResources); a form without such a file gets a plain
-//   flow layout worked out from its designer code (AutoLayout).
+//   ("control.Property=value", read by ApplyResources); a form without such a file, or whose file has a
+//   line "auto", gets a plain flow layout worked out from its designer code (AutoLayout) for what the file
+//   does not set.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -96,16 +97,16 @@ static class MakeResources
         foreach (var form in forms)
         {
             string layout = layoutDir == null ? null : Path.Combine(layoutDir, form.Key + ".txt");
-            if (layout == null || !File.Exists(layout))
+            string[] lines = layout == null || !File.Exists(layout) ? new[] { "auto" } : File.ReadAllLines(layout);
+            foreach (string line in lines)
+            {
+                int eq = line.IndexOf('=');
+                if (eq <= 0 || line.StartsWith("#")) continue;
+                string key = line.Substring(0, eq).Trim();
+                form.Value[key] = Value(key, line.Substring(eq + 1).Trim());
+            }
+            if (Array.IndexOf(lines, "auto") >= 0)
                 AutoLayout(form.Key, bodies[form.Key].ToString(), form.Value);
-            else
-                foreach (string line in File.ReadAllLines(layout))
-                {
-                    int eq = line.IndexOf('=');
-                    if (eq <= 0 || line.StartsWith("#")) continue;
-                    string key = line.Substring(0, eq).Trim();
-                    form.Value[key] = Value(key, line.Substring(eq + 1).Trim());
-                }
             Write(Path.Combine(outDir, form.Key + ".resources"), form.Value);
         }
         Console.WriteLine("MakeResources: {0} form resource files", forms.Count);
@@ -126,29 +127,44 @@ static class MakeResources
         foreach (Match m in Regex.Matches(body, "this\\.(\\w+)\\s*=\\s*new\\s+([\\w.]+)\\s*\\("))
             types[m.Groups[1].Value] = m.Groups[2].Value.Substring(m.Groups[2].Value.LastIndexOf('.') + 1);
         var children = new Dictionary<string, List<string>>();
-        foreach (Match m in Regex.Matches(body, "this(?:\\.(\\w+))?\\.Controls\\.Add\\(this\\.(\\w+)\\)"))
+        foreach (Match m in Regex.Matches(body, "(?:this|base)(?:\\.(\\w+))?\\.Controls\\.Add\\(this\\.(\\w+)\\)"))
         {
             string parent = m.Groups[1].Success ? m.Groups[1].Value : "$this";
             if (!children.ContainsKey(parent)) children[parent] = new List<string>();
             if (!children[parent].Contains(m.Groups[2].Value)) children[parent].Add(m.Groups[2].Value);
         }
+        // the designer adds a parent's controls last-placed first: the flow takes them in the order they were placed
+        foreach (var list in children.Values) list.Reverse();
         var own = new HashSet<string>();
         foreach (Match m in Regex.Matches(body, "this\\.(\\w+)\\.(?:Location|Size|Dock|ClientSize)\\s*="))
             own.Add(m.Groups[1].Value);
         foreach (var pair in types)
             if (pair.Value.StartsWith("DataGridView") && pair.Value.EndsWith("Column") && applied.Contains(pair.Key))
-                Put(res, pair.Key + ".HeaderText", Words(Strip(pair.Key), new string[0]));
-        Size size = Place("$this", 800, types, children, applied, own, res);
+                Put(res, pair.Key + ".HeaderText", Caption(pair.Key, pair.Value));
+        // the flow is widened until the form is no taller than a 1280x1024 screen holds under its title bar
+        int width = 0;
+        Size size = Size.Empty;
+        var placed = new Dictionary<string, object>();
+        foreach (int w in new[] { 800, 1000, 1240 })
+        {
+            placed.Clear();
+            size = Place("$this", width = w, types, children, applied, own, placed);
+            if (size.Height <= 940) break;
+        }
+        foreach (var pair in placed) Put(res, pair.Key, pair.Value);
         if (applied.Contains("$this"))
         {
-            Put(res, "$this.ClientSize", new Size(800, Math.Min(Math.Max(size.Height, 200), 700)));
+            Put(res, "$this.ClientSize", new Size(width, Math.Max(size.Height, 200)));
+            // Mono puts each window left at the default place 22 px lower right than the one before, off the screen after a few
+            Put(res, "$this.StartPosition", FormStartPosition.CenterScreen);
             Put(res, "$this.Text", Words(type.Substring(type.LastIndexOf('.') + 1), new string[0]));
         }
     }
 
     static readonly string[] Captioned = { "Label", "Button", "CheckBox", "RadioButton", "GroupBox", "TabPage", "MyCommandButtonNET", "LinkLabel" };
 
-    // lays out name's children in a flow of the given width; returns the size they take
+    // lays out name's children in a flow of the given width; returns the size they take (a container is as wide as
+    // the flow it holds, a tab control's pages as wide as the flow)
     static Size Place(string name, int width, Dictionary<string, string> types, Dictionary<string, List<string>> children,
         HashSet<string> applied, HashSet<string> own, IDictionary<string, object> res)
     {
@@ -156,29 +172,34 @@ static class MakeResources
         if (!children.TryGetValue(name, out list)) return new Size(width, 0);
         string parentType = name == "$this" ? "Form" : (types.ContainsKey(name) ? types[name] : "");
         bool tabs = parentType == "TabControl";
-        int top = parentType == "GroupBox" ? 22 : 6, x = 6, y = top, rowHeight = 0, tabHeight = 0;
-        foreach (string child in list)
+        int top = parentType == "GroupBox" ? 22 : 6, x = 6, y = top, rowHeight = 0, tabHeight = 0, right = 0;
+        for (int i = 0; i < list.Count; i++)
         {
-            string t = types.ContainsKey(child) ? types[child] : "";
+            string child = list[i], t = types.ContainsKey(child) ? types[child] : "";
             Size s;
             if (children.ContainsKey(child))
             {
                 int inner = tabs ? width - 8 : width - 12;
                 Size content = Place(child, inner, types, children, applied, own, res);
-                s = new Size(inner, content.Height + 8);
+                s = new Size(tabs ? inner : Math.Min(inner, content.Width), content.Height + 8);
             }
             else s = LeafSize(t, width - 12);
             if (applied.Contains(child))
             {
-                if (Array.IndexOf(Captioned, t) >= 0) Put(res, child + ".Text", Words(Strip(child), new string[0]));
+                if (Array.IndexOf(Captioned, t) >= 0) Put(res, child + ".Text", Caption(child, t));
                 if (!own.Contains(child) && !tabs)
                 {
-                    if (x + s.Width > width - 6 && x > 6) { x = 6; y += rowHeight + 6; rowHeight = 0; }
+                    // a label stays on the row of the field placed after it
+                    int keep = s.Width;
+                    if (t == "Label" && i + 1 < list.Count && !children.ContainsKey(list[i + 1]) && applied.Contains(list[i + 1]) && !own.Contains(list[i + 1]))
+                        keep += 6 + LeafSize(types.ContainsKey(list[i + 1]) ? types[list[i + 1]] : "", width - 12).Width;
+                    if (x + keep > width - 6 && x > 6) { x = 6; y += rowHeight + 6; rowHeight = 0; }
                     Put(res, child + ".Location", new Point(x, y));
                     Put(res, child + ".Size", s);
                 }
             }
             if (tabs) { tabHeight = Math.Max(tabHeight, s.Height); continue; }
+            right = Math.Max(right, x + s.Width);
             x += s.Width + 6;
             rowHeight = Math.Max(rowHeight, s.Height);
         }
@@ -187,7 +208,8 @@ static class MakeResources
             if (applied.Contains(name) && !own.Contains(name)) Put(res, name + ".Size", new Size(width, tabHeight + 30));
             return new Size(width, tabHeight + 30);
         }
-        return new Size(width, y + rowHeight + 6);
+        // controls that keep their own place may lie anywhere in the width
+        return new Size(list.Exists(own.Contains) ? width : Math.Min(width, right + 6), y + rowHeight + 6);
     }
 
     static Size LeafSize(string type, int max)
@@ -199,7 +221,7 @@ static class MakeResources
             case "TextBox_CardReader": return new Size(Math.Min(240, max), 34);
             case "Button": case "MyCommandButtonNET": case "MyCommandButton": return new Size(Math.Min(120, max), 40);
             case "PictureBox": return new Size(Math.Min(100, max), 100);
-            case "DataGridView": case "ListView": case "ListBox": case "TreeView": case "WebBrowser": case "RichTextBox": return new Size(max, 220);
+            case "DataGridView": case "ListView": case "ListBox": case "TreeView": case "WebBrowser": case "RichTextBox": return new Size(max > 1000 ? (max - 6) / 2 : max, 220);   // two to a row in a wide flow
             default: return new Size(Math.Min(360, max), 220);
         }
     }
@@ -210,6 +232,15 @@ static class MakeResources
         Match m = Regex.Match(name, "^(?:lbl|btn|chk|ck|cbb|cb|rb|gb|tp|txt|tb|pnl|grp|frm|label|button)(?=[A-Z0-9_])");
         string s = m.Success ? name.Substring(m.Length) : name;
         return s.Length == 0 ? name : s.TrimStart('_');
+    }
+
+    // a control's caption from its name's words; a designer's default name (label1, groupBox2, Column3) names
+    // nothing, and its caption stays empty (a form whose code reads such a caption sets it in its layout file)
+    static string Caption(string name, string type)
+    {
+        string words = Strip(name), stem = Regex.Replace(name, "[0-9]+$", "");
+        if (Regex.IsMatch(words, "^[0-9_]*$") || string.Equals(stem, type, StringComparison.OrdinalIgnoreCase) || stem == "Column" && type.EndsWith(stem)) return "";
+        return Words(words, new string[0]);
     }
 
     static void Put(IDictionary<string, object> res, string key, object value)
