@@ -39,8 +39,13 @@ namespace IntelliConsole.Tests
         internal static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
-        internal static void Call(object o, string name) =>
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
+        /// <summary>Clicks a box and types the text over what it holds.</summary>
+        internal static void Enter(Control box, string text)
+        {
+            UserInput.Click(box);
+            UserInput.Key("ctrl+a");
+            UserInput.Type(text);
+        }
 
         internal static object Scalar(string sql, params SqlParameter[] ps)
         {
@@ -53,6 +58,47 @@ namespace IntelliConsole.Tests
             }
         }
 
+        /// <summary>The first control of type T under parent (depth first) that matches.</summary>
+        internal static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && match((T)c)) return (T)c;
+                T found = Find(c, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Acts on the console's main window, open on the screen.</summary>
+        internal static void InMain(Action<MCFrameMain> act)
+        {
+            var main = new MCFrameMain();
+            try
+            {
+                main.Show();
+                act(main);
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+                App.EnterMC();   // the main window's close leaves the console
+            }
+        }
+
+        /// <summary>Clicks the main window's menu entry and acts on the form it opens there.</summary>
+        internal static void FromMenu<T>(string entry, Action<T> act) where T : Form
+        {
+            InMain(main =>
+            {
+                UserInput.Click(Find<LinkLabel>(main, l => l.Text == entry));
+                T form = Find<T>(main, f => f.Visible);
+                Assert.True(form != null, entry + " opened no " + typeof(T).Name);
+                act(form);
+            });
+        }
+
         /// <summary>Acts on the dialog of type T once its ShowDialog loop runs; a dialog left open is cancelled.</summary>
         internal static void OnDialog<T>(Action<T> act) where T : Form
         {
@@ -60,7 +106,8 @@ namespace IntelliConsole.Tests
             timer.Tick += delegate
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.DialogResult == DialogResult.None);
-                if (form == null) return;
+                // not while a Load that pumps messages runs: the dialog is not yet on the screen
+                if (form == null || new StackTrace().GetFrames().Any(f => f.GetMethod().Name == "OnLoad")) return;
                 timer.Stop();
                 timer.Dispose();
                 try { act(form); }
@@ -100,49 +147,53 @@ namespace IntelliConsole.Tests
         public void AProductIsAddedWithItsPriceThroughTheProductForms()
         {
             string number = (DateTime.Now.Ticks % 100000000).ToString(), title = null;
-            using (var form = new mcSubFormProduct())
+            FromMenu<mcSubFormProduct>("Product", form =>
             {
-                form.Show();
-                var tree = (TreeView)Field(form, "tvwCategory");
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                UserInput.Click((TreeView)Field(form, "tvwCategory"));
+                UserInput.Key("Home", "Down");   // the first category under the root
                 OnDialog<frmProductDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtProductNumber")).Text = number;
-                    ((TextBox)Field(d, "txtProductName")).Text = "Test Dumplings " + number;
-                    ((TextBox)Field(d, "tUnitPrice")).Text = "12.50";
-                    ((TextBox)Field(d, "txtMaxQtyCustomer")).Text = "99";
-                    ((TextBox)Field(d, "txtMaxQtyTable")).Text = "99";
-                    ((CheckBox)Field(d, "ckFreeTax")).Checked = false;
-                    ((ComboBox)Field(d, "cbTaxGroups")).SelectedIndex = 0;
-                    Call(d, "btnOK_Click");
-                    title = d.Text;
+                    Enter((TextBox)Field(d, "txtProductNumber"), number);
+                    Enter((TextBox)Field(d, "txtProductName"), "Test Dumplings " + number);
+                    Enter((TextBox)Field(d, "tUnitPrice"), "12.50");
+                    UserInput.Click((CheckBox)Field(d, "ckFreeTax"));   // taxed: its tax group is picked
+                    UserInput.Click((ComboBox)Field(d, "cbTaxGroups"));
+                    UserInput.Key("Down", "Return");
+                    // the most a customer and a table may order are on the Other page; a user clicks its caption, which
+                    // UserInput (a click at a control's centre) can't, and Mono's tabs take no keys from the page
+                    ((TabControl)Field(d, "tabProduct")).SelectedTab = (TabPage)Field(d, "tbOther");
+                    Enter((TextBox)Field(d, "txtMaxQtyCustomer"), "99");
+                    Enter((TextBox)Field(d, "txtMaxQtyTable"), "99");
                     // after a save the form offers the next new product: that one is cancelled
                     OnDialog<frmProductDetail>(next => { });
+                    UserInput.Click((Button)Field(d, "btnOKOther"));
+                    title = d.Text;
                 });
-                Call(form, "btnNewProduct_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnNewProduct"));
+            });
             object id = Scalar("SELECT ProductID FROM Product WHERE ProductNumber = @n", new SqlParameter("@n", number));
             Assert.True(id != null, title);
             Assert.Equal(12.50m, Convert.ToDecimal(Scalar("SELECT Price FROM ProductPrice WHERE ProductID = @p", new SqlParameter("@p", id))));
+            Assert.NotEqual(0, Convert.ToInt32(Scalar("SELECT TaxGroupID FROM Product WHERE ProductID = @p", new SqlParameter("@p", id))));
         }
 
         [Fact]
         public void ACategoryIsAddedThroughTheCategoryForm()
         {
             string name = "Test Soups " + DateTime.Now.Ticks % 100000;
-            using (var form = new mcSubFormCategory())
+            FromMenu<mcSubFormCategory>("Category", form =>
             {
-                form.Show();
-                var tree = (TreeView)Field(form, "tvwProductCategory");
-                tree.SelectedNode = tree.Nodes[0];
+                UserInput.Click((TreeView)Field(form, "tvwProductCategory"));
+                UserInput.Key("Home");   // the root: the new category goes under it
                 OnDialog<frmCategoryDetail>(d =>
                 {
-                    ((TextBox)Field(d, "tCateNumber")).Text = "T" + DateTime.Now.Second;
-                    ((TextBox)Field(d, "txtCategoryName")).Text = name;
-                    Call(d, "btnOK_Click");
+                    // the code it offers is kept
+                    UserInput.Click((TextBox)Field(d, "txtCategoryName"));
+                    UserInput.Type(name);
+                    UserInput.Click((Button)Field(Field(d, "fromKeyBoard1"), "btnOK"));
                 });
-                Call(form, "btnNewCategory_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnNewCategory"));
+            });
             Assert.NotNull(ProductCategory.GetCategory(name));
         }
 
@@ -150,19 +201,18 @@ namespace IntelliConsole.Tests
         public void AModifierGroupIsAddedThroughTheModifierGroupForm()
         {
             string name = "Test Sauces " + DateTime.Now.Ticks % 100000, message = "no dialog";
-            using (var form = new mcSubFormModifierGroup2())
+            FromMenu<mcSubFormModifierGroup2>("Modifier Group", form =>
             {
-                form.Show();
                 OnDialog<frmModifierGroupDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtModifierGroupName")).Text = name;
-                    ((TextBox)Field(d, "txtMinSelectionCount")).Text = "1";
-                    ((TextBox)Field(d, "txtMaxSelectionCount")).Text = "2";
-                    Call(d, "btnOK_Click");
+                    Enter((TextBox)Field(d, "txtModifierGroupName"), name);
+                    Enter((TextBox)Field(d, "txtMinSelectionCount"), "1");
+                    Enter((TextBox)Field(d, "txtMaxSelectionCount"), "2");
+                    UserInput.Click((Button)Field(d, "btnOK"));
                     message = ((Label)Field(d, "lblErrMsg")).Text;
                 });
-                Call(form, "btnAddModifierGroup_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnAddModifierGroup"));
+            });
             object max = Scalar("SELECT MaximumSelection FROM ModifierGroup WHERE ModifierGroupName = @n", new SqlParameter("@n", name));
             Assert.True(max != null, message);
             Assert.Equal(2, Convert.ToInt32(max));
@@ -172,17 +222,16 @@ namespace IntelliConsole.Tests
         public void ATableIsAddedThroughTheStoreForm()
         {
             string name = "T" + DateTime.Now.Ticks % 100000;
-            using (var form = new mcSubFormTable())
+            FromMenu<mcSubFormTable>("Store", form =>
             {
-                form.Show();
                 OnDialog<frmTableDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtTableName")).Text = name;
-                    ((TextBox)Field(d, "tNumberOfPeopleMax")).Text = "6";
-                    Call(d, "btnOK_Click");
+                    Enter((TextBox)Field(d, "txtTableName"), name);
+                    Enter((TextBox)Field(d, "tNumberOfPeopleMax"), "6");
+                    UserInput.Click((Button)Field(d, "btnOK"));
                 });
-                Call(form, "btnAddTable_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnAddTable"));
+            });
             Assert.Equal(6, Convert.ToInt32(Scalar("SELECT NumberOfPeopleMax FROM [Table] WHERE TableName = @n", new SqlParameter("@n", name))));
         }
 
@@ -190,17 +239,16 @@ namespace IntelliConsole.Tests
         public void ATaxItemIsAddedThroughTheTaxForm()
         {
             string name = "Test Tax " + DateTime.Now.Ticks % 100000;
-            using (var form = new mcSubFormTax())
+            FromMenu<mcSubFormTax>("Taxation", form =>
             {
-                form.Show();
                 OnDialog<frmTaxItemDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtName")).Text = name;
-                    ((TextBox)Field(d, "txtTaxRate")).Text = "7";
-                    ((Button)Field(d, "btnOK")).PerformClick();
+                    Enter((TextBox)Field(d, "txtName"), name);
+                    Enter((TextBox)Field(d, "txtTaxRate"), "7");
+                    UserInput.Click((Button)Field(d, "btnOK"));
                 });
-                Call(form, "btnNewTaxItem_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnNewTaxItem"));
+            });
             Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT TaxRate FROM Tax WHERE TaxName = @n", new SqlParameter("@n", name))));
         }
 
@@ -208,18 +256,16 @@ namespace IntelliConsole.Tests
         public void AUserIsAddedThroughTheUserForm()
         {
             string number = (DateTime.Now.Ticks % 10000 + 2000).ToString();
-            using (var form = new mcSubFormUser())
+            FromMenu<mcSubFormUser>("User", form =>
             {
-                form.Show();
                 OnDialog<frmUserDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtEmployeeNum")).Text = number;
-                    ((TextBox)Field(d, "txtFirstName")).Text = "Test Waiter";
-                    ((MaskedTextBox)Field(d, "mtxtSSN")).Text = "123-45-6789";
-                    Call(d, "btnOK_Click");
+                    Enter((TextBox)Field(d, "txtEmployeeNum"), number);
+                    Enter((TextBox)Field(d, "txtFirstName"), "Test Waiter");
+                    UserInput.Click((Button)Field(d, "btnok"));
                 });
-                Call(form, "btnNewUser_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnNewUser"));
+            });
             User user = User.GetUserByEmployeeNumber(number);
             Assert.NotNull(user);
             Assert.Equal("Test Waiter", user.FirstName);
@@ -229,20 +275,37 @@ namespace IntelliConsole.Tests
         public void ARoleIsAddedThroughTheRoleForm()
         {
             string name = "Test Cashier " + DateTime.Now.Ticks % 100000;
-            using (var form = new mcSubFormRole())
+            FromMenu<mcSubFormRole>("Role", form =>
             {
-                form.Show();
                 OnDialog<frmRoleDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtRoleName")).Text = name;
-                    ((TextBox)Field(d, "txtDiscountLimit")).Text = "10";
-                    ((Button)Field(d, "btnOK")).PerformClick();
+                    Enter((TextBox)Field(d, "txtRoleName"), name);
+                    Enter((TextBox)Field(d, "txtDiscountLimit"), "10");
+                    UserInput.Click((Button)Field(d, "btnOK"));
                 });
-                Call(form, "btnNewRole_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnNewRole"));
+            });
             Role role = Role.Get(name);
             Assert.NotNull(role);
             Assert.Equal(10m, role.DiscountLimit);
+        }
+
+        [Fact]
+        public void TheRoleScreenNamesThePermissions()
+        {
+            FromMenu<mcSubFormRole>("Role", form =>
+            {
+                // the Manager row chosen: a user clicks it; UserInput clicks a control's centre, and Mono's list takes
+                // its arrow keys only in a modal message loop's pre-processing, which the tests' pumping skips
+                var roles = (ListView)Field(form, "lvwRoles");
+                roles.Items.Cast<ListViewItem>().First(i => i.Text == "Manager").Selected = true;
+                var grid = (DataGridView)Field(form, "dgv");
+                Assert.True(grid.Rows.Count > 10);
+                // each row is its permission group, named
+                DataGridViewRow unnamed = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == null || string.IsNullOrEmpty(r.Cells[1].Value as string));
+                Assert.True(unnamed == null, "row " + unnamed?.Index + " names no permission group");
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => ((RolePermissionGroup)r.Tag).GroupName == "Allow Gift");
+            });
         }
 
         [Fact]
@@ -251,19 +314,21 @@ namespace IntelliConsole.Tests
             if (Convert.ToInt32(Scalar("SELECT COUNT(*) FROM AccountType")) == 0)
                 Scalar("INSERT INTO AccountType (AccountTypeName, Description, FlagDebit, StatementTypeID) VALUES (N'Assets', N'', 1, 2)");
             string id = "T" + DateTime.Now.Ticks % 100000, message = "no dialog";
-            using (var form = new mcSubFormAccount())
+            using (var form = new mcSubFormAccount())   // no menu entry names it
             {
                 form.Show();
                 OnDialog<frmNewAccount>(d =>
                 {
-                    ((TextBox)Field(d, "txtAccountID")).Text = id;
-                    ((TextBox)Field(d, "txtAccountName")).Text = "Test Cash " + id;
-                    ((ComboBox)Field(d, "cbbParentAccount")).SelectedIndex = 0;
-                    ((CheckBox)Field(d, "ckbIsLeafAccount")).Checked = false;
-                    Call(d, "btnOK_Click");
+                    Enter((TextBox)Field(d, "txtAccountID"), id);
+                    Enter((TextBox)Field(d, "txtAccountName"), "Test Cash " + id);
+                    UserInput.Click((ComboBox)Field(d, "cbbParentAccount"));
+                    UserInput.Key("Down", "Return");
+                    var leaf = (CheckBox)Field(d, "ckbIsLeafAccount");
+                    if (leaf.Checked) UserInput.Click(leaf);
+                    UserInput.Click((Button)Field(d, "btnOK"));
                     message = ((Label)Field(d, "lblErrMsg")).Text;
                 });
-                Call(form, "btnNew_Click");
+                UserInput.Click((Button)Field(form, "btnNew"));
             }
             Account account = Account.Get(id);
             Assert.True(account != null, message);

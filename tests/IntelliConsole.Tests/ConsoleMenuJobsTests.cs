@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
+using BELVANIA.ConnectionPool;
+using BELVANIA.Data;
 using BELVANIA.Forms;
 using BELVANIA.Reservation;
 using Xunit;
@@ -17,7 +19,7 @@ namespace IntelliConsole.Tests
     [Collection("Database")]
     public class ConsoleMenuJobsTests
     {
-        /// <summary>Answers the next message box with the given button; seen gets its text.</summary>
+        /// <summary>Answers the next message box by clicking its button for the given answer; seen gets its text.</summary>
         static void OnMessageBox(DialogResult answer, Action<string> seen = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
@@ -29,10 +31,24 @@ namespace IntelliConsole.Tests
                 timer.Dispose();
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (seen != null) seen(text == null ? box.Text : (string)text.GetValue(box));
-                box.DialogResult = answer;
+                UserInput.Click(Find<Button>(box, b => b.Text == answer.ToString()));
             };
             timer.Start();
         }
+
+        /// <summary>Picks a list's item by the keys: the list opens on a click, Home goes to its first item.</summary>
+        static void Choose(ComboBox box, int index)
+        {
+            UserInput.Click(box);
+            // the keys go to the list once it is open (the first list of a run opens slowly)
+            for (DateTime end = DateTime.Now.AddSeconds(3); !box.DroppedDown && DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+            UserInput.Key(new[] { "Home" }.Concat(Enumerable.Repeat("Down", index)).Concat(new[] { "Return" }).ToArray());
+            Assert.Equal(index, box.SelectedIndex);
+        }
+
+        /// <summary>Runs an event handler the tests can't reach by a click (a menu item, a drop, a grid cell).</summary>
+        static void Handler(object o, string name, object args) =>
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, args });
 
         static string Unique(string prefix) => prefix + DateTime.Now.Ticks % 100000;
 
@@ -44,10 +60,10 @@ namespace IntelliConsole.Tests
             bool shown = false;
             OnDialog<LoginForm>(d =>
             {
-                ((TextBox)Field(d, "txtEmployeeNumber")).Text = "1";
-                ((TextBox)Field(d, "txtPassword")).Text = "1234";
-                ((Button)Field(d, "btnOK")).PerformClick();
+                Enter((TextBox)Field(d, "txtEmployeeNumber"), "1");
+                Enter((TextBox)Field(d, "txtPassword"), "1234");
                 OnDialog<MCFrameMain>(main => { shown = true; main.Close(); });
+                UserInput.Click((Button)Field(d, "btnOK"));
             });
             try { MCFrame.Main(new string[0]); }
             finally { App.EnterMC(); }
@@ -57,22 +73,50 @@ namespace IntelliConsole.Tests
         }
 
         [Fact]
+        public void TheConsoleOnAWrongPasswordSaysSoAndOffersTheDatabaseSettings()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ConsoleJobsTests).TypeHandle);   // its settings first
+            // as at a start whose settings file holds a wrong password: no terminal in the pool, the file's connection
+            string file = Cache.GetDataDir("velrebex.dll"), kept = DatabaseHelper.connString, terminal = ConnectionPool.LocalTerminalNumber, message = null;
+            string[] settings = File.ReadAllLines(file);
+            bool offered = false;
+            File.WriteAllLines(file, settings.Select(l => l.StartsWith("PWD=") ? "PWD=wrong" : l));
+            DatabaseHelper.connString = string.Empty;
+            ConnectionPool.LocalTerminalNumber = null;
+            OnMessageBox(DialogResult.OK, text =>
+            {
+                message = text;
+                OnDialog<BELVANIA.DB.DBConfiguration>(d => { offered = true; UserInput.Click((Button)Field(d, "btnCancel")); });
+            });
+            try { MCFrame.Main(new string[0]); }
+            finally
+            {
+                File.WriteAllLines(file, settings);
+                DatabaseHelper.connString = kept;
+                ConnectionPool.LocalTerminalNumber = terminal;
+                App.EnterMC();
+            }
+            // the message's resource name is written as two joined strings
+            Assert.Equal("Database connection information is invalid please specify database connection information manually", message);
+            Assert.True(offered);
+        }
+
+        [Fact]
         public void ADiscountIsAddedThroughTheDiscountForm()
         {
             string name = Unique("Test Staff Discount "), message = "no dialog";
-            using (var form = new mcSubFormDiscount())
+            FromMenu<mcSubFormDiscount>("Discount", form =>
             {
-                form.Show();
                 OnDialog<frmDiscountDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtDiscountName")).Text = name;
-                    ((ComboBox)Field(d, "cbDiscountType")).SelectedIndex = 0;
-                    ((TextBox)Field(d, "txtDiscountValue")).Text = "15";
-                    Call(d, "btnOK_Click");
+                    Enter((TextBox)Field(d, "txtDiscountName"), name);
+                    Choose((ComboBox)Field(d, "cbDiscountType"), 0);
+                    Enter((TextBox)Field(d, "txtDiscountValue"), "15");
+                    UserInput.Click((Button)Field(d, "btnOK"));
                     message = ((Label)Field(d, "lblErrMsg")).Text;
                 });
-                Call(form, "btnNewDiscount_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnNewDiscount"));
+            });
             object value = Scalar("SELECT DiscountValue FROM Discount WHERE DiscountName = @n", new SqlParameter("@n", name));
             Assert.True(value != null, message);
             Assert.Equal(15m, Convert.ToDecimal(value));
@@ -84,21 +128,20 @@ namespace IntelliConsole.Tests
             string discount = Unique("Test Happy Hour "), name = Unique("Test Lunch Promotion "), message = "no dialog";
             Scalar("INSERT INTO Discount (DiscountName, DiscountTypeID, DiscountValueTypeID, DiscountValue, MinimumQuantity, MaximumQuantity, FlagOrderItemDiscount) " +
                 "VALUES (@n, (SELECT MIN(DiscountTypeID) FROM DiscountType WHERE DiscountTypeID > 0), 1, 10, 1, 999, 1)", new SqlParameter("@n", discount));
-            using (var form = new mcSubFormPromotion())
+            FromMenu<mcSubFormPromotion>("Promotion", form =>
             {
-                form.Show();
                 OnDialog<frmPromotionDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtPromotionName")).Text = name;
-                    ((ComboBox)Field(d, "cbPromotionType")).SelectedIndex = 0;
-                    ((ComboBox)Field(d, "cbDiscountType")).SelectedIndex = 0;
+                    Enter((TextBox)Field(d, "txtPromotionName"), name);
+                    Choose((ComboBox)Field(d, "cbPromotionType"), 0);
+                    Choose((ComboBox)Field(d, "cbDiscountType"), 0);
                     var discounts = (ComboBox)Field(d, "cbDiscount");
-                    discounts.SelectedItem = discounts.Items.Cast<Discount>().First(x => x.Name == discount);
-                    Call(d, "btnOK_Click");
+                    Choose(discounts, discounts.Items.Cast<Discount>().ToList().FindIndex(x => x.Name == discount));
+                    UserInput.Click((Button)Field(d, "btnOK"));
                     message = ((Label)Field(d, "lblErrMsg")).Text;
                 });
-                Call(form, "btnNewPromotion_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnNewPromotion"));
+            });
             object id = Scalar("SELECT p.DiscountID FROM Promotion p JOIN Discount d ON d.DiscountID = p.DiscountID WHERE p.PromotionName = @n AND d.DiscountName = @d",
                 new SqlParameter("@n", name), new SqlParameter("@d", discount));
             Assert.True(id != null, message);
@@ -113,7 +156,7 @@ namespace IntelliConsole.Tests
             using (var form = new frmProductLayout(drinks))
             {
                 form.Show();
-                Call(form, "btnAutoLayout_Click");
+                UserInput.Click((Button)Field(form, "btnAutoLayout"));
             }
             Scalar("INSERT INTO ValnoLor.dbo.ProductButton SELECT * FROM ValnoLor.dbo.ProductButtonKept; DROP TABLE ValnoLor.dbo.ProductButtonKept");
             int products = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Product WHERE ProductCategoryID = @c AND FlagActiveProduct = 1 AND ISNULL(FlagModifier, 0) = 0 AND ISNULL(FlagBeDeleted, 0) = 0", new SqlParameter("@c", drinks.Id)));
@@ -125,20 +168,21 @@ namespace IntelliConsole.Tests
         public void AProductIsSoldOutAndTheTerminalsAreUpdated()
         {
             string message = null;
-            Product product;
-            using (var form = new mcSubFormProduct())
+            Product product = null;
+            FromMenu<mcSubFormProduct>("Product", form =>
             {
-                form.Show();
-                var tree = (TreeView)Field(form, "tvwCategory");
-                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                UserInput.Click((TreeView)Field(form, "tvwCategory"));
+                UserInput.Key("Home", "Down");   // the first category under the root
                 var list = (ListView)Field(form, "lvwProducts");
-                list.Items[0].Selected = true;
-                product = (Product)list.Items[0].Tag;
-                if (new Product().GetSlodOut().Contains(product.Id)) Call(form, "btnClear_Click");
-                Call(form, "btnSlodOut_Click");
+                UserInput.Click(list);
+                UserInput.Key("Home");
+                if (list.SelectedItems.Count == 0) UserInput.Key("space");   // the keys move, space selects
+                product = (Product)list.SelectedItems[0].Tag;
+                if (new Product().GetSlodOut().Contains(product.Id)) UserInput.Click((Button)Field(form, "btnClear"));
+                UserInput.Click((Button)Field(form, "btnSlodOut"));
                 OnMessageBox(DialogResult.OK, text => message = text);
-                Call(form, "btnUpdate_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnUpdate"));
+            });
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
             // POS terminal 1 gets the list in its own database
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
@@ -154,20 +198,22 @@ namespace IntelliConsole.Tests
             const string Sum = "SELECT SUM(pp.Price) FROM ProductPrice pp JOIN Product p ON p.ProductID = pp.ProductID WHERE p.ProductCategoryID = @c AND pp.ProductPriceTypeID = 1";
             decimal before = Convert.ToDecimal(Scalar(Sum, new SqlParameter("@c", drinks.Id)));
             int count = 0;
-            using (var form = new mcSubFormProduct())
+            FromMenu<mcSubFormProduct>("Product", form =>
             {
-                form.Show();
                 var tree = (TreeView)Field(form, "tvwCategory");
-                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => ((ProductCategory)n.Tag).Id == drinks.Id);
+                UserInput.Click(tree);
+                int index = tree.Nodes[0].Nodes.Cast<TreeNode>().ToList().FindIndex(n => ((ProductCategory)n.Tag).Id == drinks.Id);
+                UserInput.Key(new[] { "Home" }.Concat(Enumerable.Repeat("Down", index + 1)).ToArray());
+                Assert.Equal(drinks.Id, ((ProductCategory)tree.SelectedNode.Tag).Id);
                 OnDialog<frmModifyPrice>(d =>
                 {
                     count = ((DataGridView)Field(d, "dgv")).Rows.Count;
-                    ((TextBox)Field(d, "tPrice")).Text = "1";
-                    ((Button)Field(d, "btnOK")).PerformClick();
-                    ((Button)Field(d, "btnSave")).PerformClick();
+                    Enter((TextBox)Field(d, "tPrice"), "1");
+                    UserInput.Click((Button)Field(d, "btnOK"));
+                    UserInput.Click((Button)Field(d, "btnSave"));
                 });
-                Call(form, "btnModifyPrice_Click");
-            }
+                UserInput.Click((Button)Field(form, "btnModifyPrice"));
+            });
             Assert.True(count > 0);
             Assert.Equal(before + count, Convert.ToDecimal(Scalar(Sum, new SqlParameter("@c", drinks.Id))));
         }
@@ -176,27 +222,25 @@ namespace IntelliConsole.Tests
         public void AnOptionIsAddedThroughTheOptionForm()
         {
             string category = Unique("Test Spice "), item = Unique("Test Extra Hot ");
-            using (var form = new mcSubFormOption())
+            using (var form = new mcSubFormOption())   // no menu entry names it
             {
                 form.Show();
                 OnDialog<frmOptionCategoryDetail>(d =>
                 {
-                    var box = (TextBox)Field(d, "txtOptionCategoryName");
-                    box.Text = category;
-                    d.ValidateChildren();
-                    Call(d, "btnOK_Click");
+                    Enter((TextBox)Field(d, "txtOptionCategoryName"), category);
+                    UserInput.Click((Button)Field(d, "btnOK"));
                 });
-                Call(form, "btnNew_Click");
+                UserInput.Click((Button)Field(form, "btnNewCategory"));
                 var grid = (DataGridView)Field(form, "dgvOptionCategory");
                 int row = grid.Rows.Cast<DataGridViewRow>().First(r => ((OptionCategory)r.DataBoundItem).OptionCategoryName == category).Index;
-                form.GetType().GetMethod("dgvOptionCategory_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(0, row) });
+                Handler(form, "dgvOptionCategory_CellClick", new DataGridViewCellEventArgs(0, row));   // a click on its row
                 OnDialog<frmOptionItemDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtName")).Text = item;
-                    ((TextBox)Field(d, "txtUnitPrice")).Text = "1.50";
-                    ((Button)Field(d, "btnOK")).PerformClick();
+                    Enter((TextBox)Field(d, "txtName"), item);
+                    Enter((TextBox)Field(d, "txtUnitPrice"), "1.50");
+                    UserInput.Click((Button)Field(d, "btnOK"));
                 });
-                Call(form, "btnNewItem_Click");
+                UserInput.Click((Button)Field(form, "btnNewItem"));
             }
             Assert.Equal(1.50m, Convert.ToDecimal(Scalar("SELECT i.UnitPrice FROM OptionItem i JOIN OptionCategory c ON c.OptionCategoryID = i.OptionCategoryID WHERE c.OptionCategoryName = @c AND i.OptionItemName = @i",
                 new SqlParameter("@c", category), new SqlParameter("@i", item))));
@@ -206,20 +250,21 @@ namespace IntelliConsole.Tests
         public void ATerminalIsAddedThroughTheTerminalForm()
         {
             string number = (DateTime.Now.Ticks % 1000 + 100).ToString();
-            using (var form = new frmTerminalDetail())
+            InMain(main =>
             {
                 OnDialog<frmTerminalDetail>(d =>
                 {
-                    ((TextBox)Field(d, "txtTerminalNumber")).Text = number;
-                    ((TextBox)Field(d, "txtTerminalName")).Text = "Kitchen Printer " + number;
-                    ((TextBox)Field(d, "txtHostName")).Text = "127.0.0.1";
-                    ((TextBox)Field(d, "tbDBName")).Text = "ValnoLor";
-                    ((TextBox)Field(d, "tbDBLoginName")).Text = "sa";
-                    ((ComboBox)Field(d, "cbTerminalType")).SelectedIndex = (int)TerminalType.Printer;
-                    Call(d, "btnOK_Click");
+                    Enter((TextBox)Field(d, "txtTerminalNumber"), number);
+                    Enter((TextBox)Field(d, "txtTerminalName"), "Kitchen Printer " + number);
+                    Enter((TextBox)Field(d, "txtHostName"), "127.0.0.1");
+                    Enter((TextBox)Field(d, "tbDBName"), "ValnoLor");
+                    Enter((TextBox)Field(d, "tbDBLoginName"), "sa");
+                    Enter((TextBox)Field(d, "tbDBLoginPwd"), "Velrebex2026");
+                    Choose((ComboBox)Field(d, "cbTerminalType"), (int)TerminalType.Printer);
+                    UserInput.Click((Button)Field(d, "btnOK"));
                 });
-                form.ShowDialog();
-            }
+                UserInput.Click(Find<LinkLabel>(main, l => l.Text == "Terminal"));
+            });
             Terminal terminal = Terminal.GetOne("[TerminalNumber] = '" + number + "'");
             Assert.NotNull(terminal);
             Assert.Equal(TerminalType.Printer, terminal.Type);
@@ -230,19 +275,17 @@ namespace IntelliConsole.Tests
         public void AFloorPlanIsDesignedAndSaved()
         {
             string name = Unique("Patio ");
-            using (var form = new frmFloorPlan())
+            FromMenu<frmFloorPlan>("Floor Plan", form =>
             {
-                form.Show();
                 var chair = (ToolStripButton)Field(form, "tsbChair");
-                form.GetType().GetMethod("PnlFloorPlan_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(form, new object[] { null, new DragEventArgs(new DataObject(chair), 0, 100, 100, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Handler(form, "PnlFloorPlan_DragDrop", new DragEventArgs(new DataObject(chair), 0, 100, 100, DragDropEffects.Copy, DragDropEffects.Copy));   // a chair dropped
                 OnDialog<BELVANIA.FloorPlan.frmPloorPlanName>(d =>
                 {
-                    d.FloorPlanName = name;
-                    ((Button)Field(d, "btnOK")).PerformClick();
+                    Enter((TextBox)Field(d, "txtName"), name);
+                    UserInput.Click((Button)Field(d, "btnOK"));
                 });
-                Call(form, "saveAsToolStripMenuItem_Click");
-            }
+                Handler(form, "saveAsToolStripMenuItem_Click", EventArgs.Empty);   // File, Save as
+            });
             Assert.Contains("Type = Chair", Convert.ToString(Scalar("SELECT [Value] FROM FloorPlan WHERE [Name] = @n", new SqlParameter("@n", name))));
         }
 
@@ -258,7 +301,7 @@ namespace IntelliConsole.Tests
                 form.Show();
                 var grid = (DataGridView)Field(form, "dataGridViewSyncTable");
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => string.Equals(r.Cells[0].Value as string, "Product", StringComparison.OrdinalIgnoreCase)).Cells[3];
-                Call(form, "dataGridViewSyncTable_Click"); // the click shows the cell's editor
+                Handler(form, "dataGridViewSyncTable_Click", EventArgs.Empty); // a click on the cell shows its editor
                 ((ComboBox)Field(form, "cmb_IsSync")).SelectedIndex = 0; // the table is marked to be synchronised
             }
             using (var form = new frmSynchronization(false))
@@ -273,13 +316,17 @@ namespace IntelliConsole.Tests
         [Fact]
         public void TheReservationSettingsAreSaved()
         {
-            using (var form = new FormReservationSettings())
+            FromMenu<FormReservationSettings>("Setting", form =>
             {
-                form.Show();
-                ((TextBox)Field(form, "textBox_DinningDuration")).Text = "75";
+                // the settings are open while reservations are turned on; they are left as they were found
+                var on = (CheckBox)Field(form, "checkBox_function");
+                bool was = on.Checked;
+                if (!was) UserInput.Click(on);
+                Enter((TextBox)Field(form, "textBox_DinningDuration"), "75");
                 OnMessageBox(DialogResult.OK);
-                Call(form, "button_ok_Click");
-            }
+                UserInput.Click((Button)Field(form, "button_ok"));
+                if (!was) UserInput.Click(on);
+            });
             Assert.Equal("75", Convert.ToString(Scalar("SELECT [Value] FROM Res.Settings WHERE [Name] = 'DinningDuration'")));
         }
 

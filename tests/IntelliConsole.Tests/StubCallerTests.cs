@@ -8,6 +8,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using BELVANIA;
 using BELVANIA.Forms;
 using Xunit;
+using static IntelliConsole.Tests.ConsoleJobsTests;
 
 namespace IntelliConsole.Tests
 {
@@ -41,16 +42,8 @@ namespace IntelliConsole.Tests
                 }
 
                 bool listed = false;
-                var timer = new Timer { Interval = 300 };
-                timer.Tick += delegate
-                {
-                    Form list = Application.OpenForms.OfType<mcSubFormProduct>().FirstOrDefault(f => f.Visible);
-                    if (list != null) { listed = true; timer.Stop(); list.DialogResult = DialogResult.Cancel; }
-                };
-                timer.Start();
-                PictureBox products = (PictureBox)typeof(frmProducts).GetField("pictureBox4", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(products, new object[] { EventArgs.Empty });
-                timer.Dispose();
+                OnDialog<mcSubFormProduct>(list => listed = true);
+                UserInput.Click((PictureBox)typeof(frmProducts).GetField("pictureBox4", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
                 Assert.True(listed);
             }
         }
