@@ -20,8 +20,10 @@ namespace BELVANIA.Core.Tests
     // printer of table Printer is named to the queue by the printer map Printers.dll; tickets are drawn by
     // PrintDocument and read back with pdftotext (poppler-utils).
     [Collection("Database")]
-    public class PrintEngineTests
+    public class PrintEngineTests : IDisposable
     {
+        private static readonly List<int> printers = new List<int>();
+
         private static readonly string Queue = Environment.GetEnvironmentVariable("CUPS_QUEUE") ?? "PDF";
         private static readonly string Port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";
 
@@ -49,8 +51,30 @@ namespace BELVANIA.Core.Tests
             {
                 Pool.Close(conn);
             }
+            printers.Add(id);
             File.WriteAllLines(Cache.GetDataDir("Printers.dll"), new[] { Cache.jiami(id + "<|>" + Queue + "<|>" + Queue) });
             return PrinterMapping.GetMappings().Find(m => m.LogicPrinter.Id == id);
+        }
+
+        // The test's printers are deleted and the printer map removed again: the programs tested later on the same
+        // database and home would otherwise take them (a customer printer with no physical printer opens the POS's
+        // printer configuration instead of printing).
+        public void Dispose()
+        {
+            if (printers.Count == 0)
+                return;
+            SqlConnection conn = Pool.Get();
+            try
+            {
+                foreach (int id in printers)
+                    SqlHelper.ExecuteNonQuery(conn, CommandType.Text, "UPDATE [dbo].[Printer] SET [FlagBeDeleted] = 1 WHERE [PrinterID] = @Id", new SqlParameter("@Id", id));
+            }
+            finally
+            {
+                Pool.Close(conn);
+            }
+            printers.Clear();
+            File.Delete(Cache.GetDataDir("Printers.dll"));
         }
 
         // An order of two of the seed's "Fish and Chips" (its product row is what the engine reads back for
