@@ -533,7 +533,6 @@ namespace BELVANIA
             panel2.Controls.Add(this.btnEditItemQty);
             panel2.Controls.Add(this.btnPrint);
             panel2.Controls.Add(this.btnExit);
-            panel2.Controls.Add(this.btnOther);
             panel2.Controls.Add(this.btnPay);
             panel2.Controls.Add(this.myCommandButtonNET1);
             panel2.Controls.Add(this.gbOrder);
@@ -1004,6 +1003,7 @@ namespace BELVANIA
             this.Controls.Add(this.pnlQO);
             this.Controls.Add(this.pnlTable);
             this.Controls.Add(this.btnQuickOrder);
+            this.Controls.Add(this.btnOther);
             this.Controls.Add(this.pnlTotal);
             this.Controls.Add(this.pnlCategory);
             this.Controls.Add(this.pnlProduct);
@@ -1196,7 +1196,7 @@ namespace BELVANIA
 
 		private void POS_Load(object sender, EventArgs e)
 		{
-			Size = new System.Drawing.Size(1024, 768);
+			Size = new System.Drawing.Size(1200, 768);
 			SetButtonStatus(_CurrentSalesOrder, null);
 
 			btnLanguage.Visible = !AppConfiguration.GetValue("FlagHideLanguageButtonInMenu", true);
@@ -1204,7 +1204,6 @@ namespace BELVANIA
 			ShowServer();
 			this.Focus();
 
-			pnlOther.Visible = false;
 			SetTotal(_CurrentSalesOrder);
 
 			lblGiftCardDiscount.Text = string.Empty;

@@ -1044,6 +1044,8 @@ namespace BELVANIA
         private void btnOther_Click(object sender, EventArgs e)
         {
             this.pnlOther.Visible = !this.pnlOther.Visible;
+            // in front of the menu panels, also of one whose window is made later (Mono stacks that one on top)
+            this.pnlOther.BringToFront();
         }
         #endregion
 

@@ -901,6 +901,8 @@ namespace BELVANIA
         private void btnOther_Click(object sender, EventArgs e)
         {
             pnlOther.Visible = !pnlOther.Visible;
+            // in front of the menu panels, also of one whose window is made later (Mono stacks that one on top)
+            pnlOther.BringToFront();
         }
 
 		private void btnItemReprint_Click(object sender, EventArgs e)

@@ -53,7 +53,7 @@ namespace ValnoLor.Tests
                             drawn = bmp.GetPixel(x, y) != first;
                     Assert.True(drawn);
                 }
-                key.PerformClick();
+                UserInput.Click(key);
                 Assert.Equal("7", Field<Control>(form, "tUserID").Text);
             }
         }

@@ -132,8 +132,8 @@ namespace ValnoLor.Tests
 
         static void Touch(Control key)
         {
-            OrderingTests.Invoke(key, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Pump(1000);
+            UserInput.Click(key);
+            Pump(500);
         }
 
         // The screen of the style as Program.Main (or the floor plan, style 0) creates it.

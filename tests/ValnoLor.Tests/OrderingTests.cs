@@ -11,7 +11,9 @@ using static ValnoLor.Tests.PosStart;
 namespace ValnoLor.Tests
 {
     // The ordering screen (J40, POSForm2 for the default order style 2) opened from the floor plan by a double
-    // click on a table, as a user does; each test takes its order there with the screen's own buttons.
+    // click on a table, as a user does; each test takes its order there by touching the screen's own keys.
+    // The jobs whose keys POSForm2 does not show (its designer parks them outside the screen) are done on
+    // POSForm3 (order style 3), which shows them, or under its Other key.
     [Collection("POS")]
     public class OrderingTests
     {
@@ -37,24 +39,40 @@ namespace ValnoLor.Tests
                 if (!screen.IsDisposed && screen.Visible) screen.DialogResult = DialogResult.Cancel;
             };
             t.Start();
-            try
-            {
-                Invoke(table, "OnClick", EventArgs.Empty);
-                Pump(300);
-                Invoke(table, "OnDoubleClick", EventArgs.Empty);
-                Pump(500);
-            }
+            try { UserInput.DoubleClick(table); }
             finally { t.Stop(); t.Dispose(); }
             Assert.True(ran, "the ordering screen did not open");
             if (failure != null) throw new Exception("on the ordering screen", failure);
         }
 
-        // Presses a button of the screen by its field name (the screen's side panel is out of view, so the
-        // click goes straight to the button, as a touch on it).
+        // The same on the screen of order style 3 (POSForm3).
+        static void OnTable3(string name, Action<Form> body)
+        {
+            App.OrderStyle = 3;
+            try { OnTable(name, body); }
+            finally { App.OrderStyle = 2; }
+        }
+
+        // Presses a button of the screen (or dialog) by its field name, as a touch on it.
         public static void Press(Form screen, string button)
         {
-            Invoke(Field<Control>(screen, button), "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Pump(300);
+            Control key = Field<Control>(screen, button);
+            Reveal(key);
+            UserInput.Click(key);
+            Pump(150);
+        }
+
+        // A screen's other-commands panel (pnlOther) is shown with its Other key when the key to touch lies
+        // in it, and put away when it covers the key, as a user does.
+        static void Reveal(Control key)
+        {
+            Form screen = key.FindForm();
+            if (screen == null || !HasField(screen, "pnlOther") || !HasField(screen, "btnOther")) return;
+            Control other = Field<Control>(screen, "pnlOther"), toggle = Field<Control>(screen, "btnOther");
+            if (other.Contains(toggle) || key == toggle) return;
+            System.Drawing.Rectangle r = key.RectangleToScreen(key.ClientRectangle);
+            bool covered = other.Visible && !other.Contains(key) && other.RectangleToScreen(other.ClientRectangle).Contains(r.Left + r.Width / 2, r.Top + r.Height / 2);
+            if ((other.Contains(key) && !other.Visible) || covered) UserInput.Click(toggle);
         }
 
         static bool HasField(object target, string name)
@@ -64,13 +82,18 @@ namespace ValnoLor.Tests
             return false;
         }
 
-        // Touches a menu button (category or product) of the screen by its caption. A dialog that disposes
-        // itself on the touch is not pumped after it (Mono's modal loop would miss its end).
+        // Touches a menu button (category or product) of the screen, or a key of a dialog, by its caption;
+        // pump false leaves out the wait after the touch.
         public static void Touch(Control root, string caption, bool pump = true)
         {
-            Button b = All(root).OfType<Button>().First(x => x.Text == caption && x.Visible);
-            Invoke(b, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            if (pump) Pump(300);
+            Func<Button> key = () => All(root).OfType<Button>().FirstOrDefault(x => x.Text == caption && Shown(x));
+            Button b = key();
+            Button back = All(root).OfType<Button>().FirstOrDefault(x => x.Name == "btnBack" && Shown(x));
+            if (b == null && back != null) { UserInput.Click(back); b = key(); }    // from the products back to the categories
+            Assert.True(b != null, "no key " + caption + " on the screen");
+            Reveal(b);
+            UserInput.Click(b);
+            if (pump) Pump(150);
         }
 
         // Presses, answering the modal dialog of the given type that the press opens with answer.
@@ -104,22 +127,25 @@ namespace ValnoLor.Tests
             }
         }
 
-        public static void Invoke(Control c, string method, EventArgs e)
+        static bool Shown(Control c)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+            for (; c != null; c = c.Parent) if (!c.Visible) return false;
+            return true;
         }
 
-        // Touches the first line of the order list.
-        static void SalesOrderPanelSelectFirst(Form screen)
+        // Moves a list's current row to the one wanted by its arrow keys, as a user does (the list takes the
+        // keys once touched).
+        static void GoToRow(DataGridView list, Func<DataGridViewRow, bool> wanted)
         {
-            ListView list = All(screen).OfType<ListView>().First(l => l.Items.Count > 0);
-            list.Items[0].Selected = true;
-            Pump(300);
+            UserInput.Click(list);
+            UserInput.Key("ctrl+Home");
+            for (int i = 0; i < list.Rows.Count && (list.CurrentRow == null || !wanted(list.CurrentRow)); i++) UserInput.Key("Down");
+            Assert.True(list.CurrentRow != null && wanted(list.CurrentRow), "the row is not in the list");
         }
 
         static SalesOrder Order(Form screen)
         {
-            return Field<SalesOrder>(screen, "_CurrentSalesOrder");
+            return Field<SalesOrder>(screen, HasField(screen, "_CurrentSalesOrder") ? "_CurrentSalesOrder" : "CurrentSalesOrder");
         }
 
         // A free table, also on a rerun.
@@ -157,7 +183,7 @@ namespace ValnoLor.Tests
         public void ChangesTheQuantityAndDeletesALine()
         {
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Mains");
                 Touch(screen, "Fish and Chips");
@@ -177,7 +203,7 @@ namespace ValnoLor.Tests
         public void RepeatsAnItemAndTheOrder()
         {
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Drinks");
                 Touch(screen, "Coffee");
@@ -194,7 +220,7 @@ namespace ValnoLor.Tests
         {
             Free("4");
             string id = null;
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Drinks");
                 Touch(screen, "Lemonade");
@@ -212,7 +238,7 @@ namespace ValnoLor.Tests
         public void SetsTheGuests()
         {
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Drinks");
                 Touch(screen, "Coffee");
@@ -226,7 +252,7 @@ namespace ValnoLor.Tests
         public void ChangesTheServer()
         {
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Drinks");
                 Touch(screen, "Coffee");
@@ -261,21 +287,20 @@ namespace ValnoLor.Tests
             finally { Free("4"); }    // the sent order leaves the table for the next test
         }
 
-        // J40h + J40k: a line marked sent is recalled (−) with a preset reason (AuditLog): the line leaves the
-        // order and the reason is logged.
+        // J40h + J40k: a line marked sent is recalled (Cancel Item) with a preset reason (AuditLog): the line
+        // leaves the order and the reason is logged.
         [Fact]
         public void RecallsASentItemWithItsReason()
         {
             Free("4");
             string id = null;
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Mains");
                 Touch(screen, "Fish and Chips");
                 id = Order(screen).Id;
                 Press(screen, "btnOrderMarkSent");
-                SalesOrderPanelSelectFirst(screen);
-                Answer("AuditLog", f => Touch(f, "Customer changed the order", false), () => Press(screen, "btnNuims"));
+                Answer("AuditLog", f => Touch(f, "Customer changed the order", false), () => Press(screen, "btnDeleteItem"));
                 Assert.Empty(Order(screen).Items);
                 Press(screen, "btnExit");
             });
@@ -287,7 +312,7 @@ namespace ValnoLor.Tests
         public void DiscountsAnItemAndTheOrder()
         {
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Mains");
                 Touch(screen, "Fish and Chips");
@@ -339,8 +364,10 @@ namespace ValnoLor.Tests
                 Touch(screen, "Mains");
                 Answer("FrmOpenProduct", f =>
                 {
-                    Field<TextBox>(f, "tbOpenItemName").Text = "Sea Bass";
-                    Field<TextBox>(f, "tbItemPrice").Text = "18.50";
+                    Press(f, "tbOpenItemName");
+                    UserInput.Type("Sea Bass");
+                    Press(f, "tbItemPrice");
+                    UserInput.Type("18.50");
                     Press(f, "buttonOK");
                 }, () => Touch(screen, "Market Fish"));
                 SalesOrderItem line = Order(screen).Items.Single();
@@ -355,7 +382,7 @@ namespace ValnoLor.Tests
         {
             Free("2");
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Mains");
                 Touch(screen, "Fish and Chips");
@@ -364,7 +391,7 @@ namespace ValnoLor.Tests
                 Answer("FrmMoveItem", f =>
                 {
                     DataGridView from = Field<DataGridView>(f, "dataGridViewFromTable");
-                    from.CurrentCell = from.Rows.Cast<DataGridViewRow>().First(r => ((SalesOrderItem)r.Tag).ProductName == "Lemonade").Cells[0];
+                    GoToRow(from, r => ((SalesOrderItem)r.Tag).ProductName == "Lemonade");
                     Press(f, "btnMoveItem");
                     Answer("FrmMoveItemSelectTable", g => { Touch(g, "2"); Press(g, "btnMove"); }, () => Press(f, "btnNext"));
                 }, () => Press(screen, "btnItemMoveItem"));
@@ -373,24 +400,27 @@ namespace ValnoLor.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.SalesOrder o ON o.SalesOrderID = d.SalesOrderID WHERE o.TableID = 2 AND o.FlagOrderSettled = 0 AND d.ProductID = 4")));
         }
 
-        // J40u: 顾客 (FrmGetCustomer) lists the members; the one picked goes on the order.
+        // J40u: 顾客 (FrmGetCustomer) lists the members; the one found by its phone number and picked goes on
+        // the order.
         [Fact]
         public void PutsACustomerOnTheOrder()
         {
             Guid member = Guid.NewGuid();
+            string phone = "555" + new Random().Next(1000000, 9999999);
             foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
-                Scalar(db, "INSERT INTO dbo.Customer (ID, FirstName, LastName, Phone, Sex, FlagIsActive, FlagBeDeleted, CreatedDate) VALUES (@p0, N'Ann', N'Lee', N'5550100', 2, 1, 0, GETDATE())", member);
+                Scalar(db, "INSERT INTO dbo.Customer (ID, FirstName, LastName, Phone, Sex, FlagIsActive, FlagBeDeleted, CreatedDate) VALUES (@p0, N'Ann', N'Lee', @p1, 2, 1, 0, GETDATE())", member, phone);
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Drinks");
                 Touch(screen, "Coffee");
                 Answer("FrmGetCustomer", f =>
                 {
+                    UserInput.Click(All(f).OfType<TextBox>().First(Shown));    // the search box over the keyboard
+                    UserInput.Type(phone);
                     DataGridView list = Field<DataGridView>(f, "dataGridViewGuest");
-                    for (int i = 0; i < 20 && list.Rows.Count == 0; i++) Pump(200);    // the list loads on its own thread
-                    list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => member.Equals(r.Tag)).Cells[0];
-                    Invoke(list, "OnClick", EventArgs.Empty);
+                    for (int i = 0; i < 30 && !(list.Rows.Count == 1 && member.Equals(list.Rows[0].Tag)); i++) Pump(200);    // the list reloads on its timer
+                    UserInput.Click(list);
                     Press(f, "btnSelect");
                 }, () => Press(screen, "BtnCustomers"));
                 Assert.Equal(member, Order(screen).CustomerID);
@@ -402,7 +432,7 @@ namespace ValnoLor.Tests
         public void PutsANoteOnAnItem()
         {
             Free("4");
-            OnTable("4", screen =>
+            OnTable3("4", screen =>
             {
                 Touch(screen, "Drinks");
                 Touch(screen, "Lemonade");

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BELVANIA;
@@ -66,18 +67,24 @@ namespace ValnoLor.Tests
         }
 
         // Runs an action that may open the POS's modal message/confirm dialogs and answers each with OK,
-        // as a user pressing the dialog's OK key.
+        // touching the dialog's OK key as a user does.
         public static void AnswerOK(Action action)
         {
+            Exception failure = null;
             Timer t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal && f is InfoForm) { f.DialogResult = DialogResult.OK; break; }
+                InfoForm f = Application.OpenForms.OfType<InfoForm>().LastOrDefault(x => x.Modal && x.Visible);
+                if (f == null) return;
+                t.Stop();
+                try { UserInput.Click(Field<Button>(f, "btnOK")); }
+                catch (Exception ex) { failure = failure ?? ex; f.DialogResult = DialogResult.Cancel; }
+                t.Start();
             };
             t.Start();
             try { action(); }
             finally { t.Stop(); t.Dispose(); }
+            if (failure != null) throw new Exception("answering a message", failure);
         }
 
         public static object Scalar(string database, string sql, params object[] args)

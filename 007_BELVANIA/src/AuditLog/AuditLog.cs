@@ -79,7 +79,6 @@ namespace BELVANIA.AuditLog
             {
                 SaveAuditLog(value);
                 this.DialogResult = DialogResult.OK;
-                this.Dispose();
                 this.Close();
             }
         }
@@ -88,8 +87,9 @@ namespace BELVANIA.AuditLog
             // A preset reason is saved as it stands, without the length check.
             string value = ((Control)sender).Text;
             SaveAuditLog(value);
+            // The callers dispose the dialog after ShowDialog; disposed here, inside its own click, Mono's
+            // ShowDialog waited for a quit message that any message pump running then took away.
             this.DialogResult = DialogResult.OK;
-            this.Dispose();
             this.Close();
         }
 
