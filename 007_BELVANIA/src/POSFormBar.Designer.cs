@@ -2215,7 +2215,6 @@ namespace BELVANIA {
       this.Font = new System.Drawing.Font("宋体", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
       this.Name = "POSFormBar";
-      this.ShowIcon = false;
       this.ShowInTaskbar = false;
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Load += new System.EventHandler(this.POS_Load);

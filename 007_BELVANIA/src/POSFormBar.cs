@@ -203,6 +203,7 @@ namespace BELVANIA
             Instruction.Item.IsAddNew = false;
             App.IsExitToLogin = false;
             pnlOther.Visible = false;
+            InitLanguage();
             SetTotal(decimal.Zero);
             lblOrderTime.Text = string.Empty;
             App.PrintNumber = 1;

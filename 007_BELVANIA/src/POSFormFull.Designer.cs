@@ -444,7 +444,6 @@ namespace BELVANIA
             this.Controls.Add(this.pnlDetail);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "POSFormFull";
-            this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;

@@ -62,7 +62,8 @@ namespace ValnoLor.Tests
         }
 
         // "An order is taken on each screen": a coffee (or a main) touched on the screen and sent with the screen's own send
-        // key reaches the database (style 0: the bar screen, POSFormBar, that the floor plan's function key opens).
+        // key reaches the database, and the screen's exit key leaves it (style 0: the bar screen, POSFormBar, that the
+        // floor plan's function key opens); a table's or a ticket's order opens again with its items.
         [Theory]
         [InlineData(1)]
         [InlineData(3)]
@@ -73,6 +74,7 @@ namespace ValnoLor.Tests
         [InlineData(9)]
         [InlineData(88)]
         [InlineData(89)]
+        [InlineData(98)]
         [InlineData(0)]
         public void TakesAnOrderOnItsScreen(int style)
         {
@@ -82,6 +84,7 @@ namespace ValnoLor.Tests
             DispatchMode mode = App.OrderDispatchMode;
             int sendMode = App.SendButtonMode;    // the bar screen sets its own (2: the screen stays after a send)
             Form form = null;
+            Action<Form> reopened = s => Assert.NotEmpty(OrderingTests.Order(s).Items);
             try
             {
                 if (style == 1 || style == 3 || style == 5 || style == 6)
@@ -89,13 +92,21 @@ namespace ValnoLor.Tests
                     App.OrderStyle = style;
                     OrderingTests.Free("3");
                     OrderingTests.OnTable("3", Send);
+                    OrderingTests.OnTable("3", reopened);
                 }
-                else
+                else if (style == 98)
                 {
                     form = Screen(style);
                     form.Show();
                     Pump(1500);
-                    Send(form);
+                    OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), Send);    // 收衣 takes a ticket's order
+                    Touch(Field<TextBox[]>(form, "Bills").First(b => b.Tag != null));    // the ticket, then 收衣 opens it again
+                    OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), reopened);
+                }
+                else
+                {
+                    form = Screen(style);
+                    OrderingTests.OnScreen(() => form.ShowDialog(), Send);    // as Program.Main shows it
                 }
             }
             finally
@@ -112,6 +123,9 @@ namespace ValnoLor.Tests
 
         static void Send(Form screen)
         {
+            Control tab = OrderingTests.All(screen).FirstOrDefault(c => c.Name == "btnStartTab");
+            if (tab != null)    // the bar screen takes an order on a tab, a new customer's, named on its keyboard
+                OrderingTests.Answer("BarUser", f => { foreach (string key in new[] { "B", "A", "R" }) OrderingTests.Touch(f, key); OrderingTests.Press(f, "btnNew"); }, () => Touch(tab));
             Touch(screen, "Drinks");    // the screens that show their categories
             if (!Touch(screen, "Coffee"))
             {

@@ -23,6 +23,18 @@ namespace ValnoLor.Tests
         {
             frmValnoLor floor = FloorPlan();
             IntelliButton table = floor.pnlFloorPlan.Controls.OfType<IntelliButton>().First(b => b.Tag is Table && ((Table)b.Tag).Name == name);
+            bool doubleClick = false;
+            EventHandler seen = (s, e) => doubleClick = true;
+            table.DoubleClick += seen;
+            try { OnScreen(() => UserInput.DoubleClick(table), body); }
+            catch (Exception ex) when (ex.Message.Contains("did not open")) { throw new Exception("table " + name + " (" + table.Status + ", double click " + (doubleClick ? "seen" : "not seen") + "): " + ex.Message); }
+            finally { table.DoubleClick -= seen; }
+        }
+
+        // Runs body on the modal ordering screen that open opens; a screen that body leaves open is left by its
+        // exit key, which must close it.
+        public static void OnScreen(Action open, Action<Form> body)
+        {
             Exception failure = null;
             bool ran = false;
             Timer t = new Timer { Interval = 300 };
@@ -34,12 +46,24 @@ namespace ValnoLor.Tests
                 ran = true;
                 try { Pump(500); body(screen); }
                 catch (Exception ex) { failure = ex; }
-                try { if (!screen.IsDisposed && screen.Visible && HasField(screen, "btnExit")) AnswerOK(() => Press(screen, "btnExit")); }
+                Control exit = All(screen).Where(c => c.Name == "btnExit" || c.Name == "btnBarExit" || c.Name == "exit").OrderBy(c => !Shown(c)).FirstOrDefault();
+                Func<bool> open = () => !screen.IsDisposed && screen.Visible && screen.DialogResult == DialogResult.None;    // a result ends its modal loop
+                bool told = false;    // a screen may refuse the exit with a message (the quick-meal screens, a sent unpaid ticket)
+                Timer watch = new Timer { Interval = 50 };
+                watch.Tick += (s2, e2) => told = told || Application.OpenForms.OfType<InfoForm>().Any(x => x.Modal && x.Visible);
+                watch.Start();
+                try { if (open() && exit != null) AnswerOK(() => { Reveal(exit); UserInput.Click(exit); Pump(300); }); }
                 catch (Exception ex) { failure = failure ?? ex; }
-                if (!screen.IsDisposed && screen.Visible) screen.DialogResult = DialogResult.Cancel;
+                finally { watch.Stop(); watch.Dispose(); }
+                if (open() && told) screen.DialogResult = DialogResult.Cancel;
+                if (open())
+                {
+                    failure = failure ?? new Exception("the exit key did not close the screen");
+                    screen.DialogResult = DialogResult.Cancel;
+                }
             };
             t.Start();
-            try { UserInput.DoubleClick(table); }
+            try { open(); }
             finally { t.Stop(); t.Dispose(); }
             Assert.True(ran, "the ordering screen did not open");
             if (failure != null) throw new Exception("on the ordering screen", failure);
@@ -143,7 +167,7 @@ namespace ValnoLor.Tests
             Assert.True(list.CurrentRow != null && wanted(list.CurrentRow), "the row is not in the list");
         }
 
-        static SalesOrder Order(Form screen)
+        public static SalesOrder Order(Form screen)
         {
             return Field<SalesOrder>(screen, HasField(screen, "_CurrentSalesOrder") ? "_CurrentSalesOrder" : "CurrentSalesOrder");
         }
@@ -151,10 +175,21 @@ namespace ValnoLor.Tests
         // A free table, also on a rerun.
         public static void Free(string name)
         {
-            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = (SELECT TableID FROM dbo.[Table] WHERE TableName = @p0)", name);
             Scalar("ValnoLor", "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID = (SELECT TableID FROM dbo.[Table] WHERE TableName = @p0)", name);
+            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = (SELECT TableID FROM dbo.[Table] WHERE TableName = @p0)", name);    // after: the POS gives an unsettled order without one a record again
             App.MultipleEngine.UDP.IsRefresh = true;
-            Pump(1500);
+            // until the floor plan and the terminals' table record show the table free (a table they still show
+            // busy does not open)
+            IntelliButton table = Program.FrmMain == null ? null : Program.FrmMain.pnlFloorPlan.Controls.OfType<IntelliButton>().FirstOrDefault(b => b.Tag is Table && ((Table)b.Tag).Name == name);
+            Func<TableStaus, bool> free = s => s == TableStaus.UnManaged || s == TableStaus.NotSeated;
+            for (int i = 0; i < 100; i++)
+            {
+                Pump(100);
+                UsedTable used = null;    // looked up as the floor plan's double click does
+                if (table != null && App.MultipleEngine.UDP.GetObject<UsedTable>("Get", "UsedTable#TableID", ((Table)table.Tag).Id.ToString(), ref used) == 0)
+                    used = App.MonkeyUsedTable.GetByTableID(((Table)table.Tag).Id);
+                if (i >= 2 && (table == null || free(table.Status)) && (used == null || free(used.TableStatus))) break;
+            }
         }
 
         // J40a + J40j: category and product buttons put items on the order; 下单 saves it and the kitchen
@@ -397,7 +432,9 @@ namespace ValnoLor.Tests
                 }, () => Press(screen, "btnItemMoveItem"));
                 Assert.Equal(new[] { "Fish and Chips" }, Order(screen).Items.Select(i => i.ProductName).ToArray());
             });
-            Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.SalesOrder o ON o.SalesOrderID = d.SalesOrderID WHERE o.TableID = 2 AND o.FlagOrderSettled = 0 AND d.ProductID = 4")));
+            Func<int> moved = () => Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.SalesOrder o ON o.SalesOrderID = d.SalesOrderID WHERE o.TableID = 2 AND o.FlagOrderSettled = 0 AND d.ProductID = 4"));
+            for (int i = 0; i < 50 && moved() == 0; i++) Pump(100);    // table 2's order is saved through its terminal
+            Assert.Equal(1, moved());
         }
 
         // J40u: 顾客 (FrmGetCustomer) lists the members; the one found by its phone number and picked goes on

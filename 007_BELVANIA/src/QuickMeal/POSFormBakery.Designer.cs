@@ -2566,7 +2566,6 @@ namespace BELVANIA.QuickMeal
             Font = new Font("宋体", 15.75F, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
             FormBorderStyle = FormBorderStyle.None;
             Name = "POSFormBakery";
-            ShowIcon = false;
             StartPosition = FormStartPosition.CenterScreen;
             Load += POS_Load;
             pnlOrder.ResumeLayout(false);
