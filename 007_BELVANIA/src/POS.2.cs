@@ -701,7 +701,8 @@ namespace BELVANIA
             {
                 if (model == null) model = App.CurrentTakeOut;
                 string strHead = string.Empty;
-                if (App.OrderDispatchMode == DispatchMode.TakeOut)
+                // a take-out picked up here or taken away (the dry-cleaning screen's 收衣) is headed by its ticket, as ExitPos takes both
+                if (App.OrderDispatchMode == DispatchMode.TakeOut || App.OrderDispatchMode == DispatchMode.TakeAway)
                 {
                     // With OrderStyle at its default of 98, the raw ticket number is shown. When
                     // FlagShowTicketNumber is off and an order exists, ShortID is used instead.

@@ -244,6 +244,7 @@ namespace BELVANIA
             BELVANIA.Instruction.Item.IsAddNew = false;
             App.IsExitToLogin = false;
             pnlOther.Visible = false;
+            InitLanguage();
             SetTotal(0);
             lblGiftCardDiscount.Text = string.Empty;
             lblOrderTime.Text = string.Empty;

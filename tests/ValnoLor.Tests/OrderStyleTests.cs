@@ -99,7 +99,8 @@ namespace ValnoLor.Tests
                     form = Screen(style);
                     form.Show();
                     Pump(1500);
-                    OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), Send);    // 收衣 takes a ticket's order
+                    // 收衣 takes a ticket's order; the new ticket then asks for its courier (none here: 取消)
+                    OrderingTests.Answer("frmDeliveryUser", f => OrderingTests.Press(f, "btnCancel"), () => OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), Send));
                     Touch(Field<TextBox[]>(form, "Bills").First(b => b.Tag != null));    // the ticket, then 收衣 opens it again
                     OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), reopened);
                 }

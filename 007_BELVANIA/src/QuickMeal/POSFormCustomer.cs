@@ -175,6 +175,7 @@ namespace BELVANIA.QuickMeal
 				App.MultOrderNumber = CurrentSalesOrder.MultipleOrderNumber;
 			}
 			ShowCustomer();
+			CategoryContainer.BindCategoryToButton();
 			SalesOrderContainer.SetSalesOrder(CurrentSalesOrder);
 
 			if (CurrentSalesOrder.Items.Count == 0)
