@@ -80,7 +80,8 @@ namespace ValnoLor.Tests
         {
             foreach (string db in new[] { "ValnoLor", "IntelliConsole" })    // no open order left on the screens' tables 0 and 1
                 Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
-            object before = Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail");
+            Func<int> details = () => new[] { "ValnoLor", "IntelliConsole" }.Sum(db => Convert.ToInt32(Scalar(db, "SELECT COUNT(*) FROM dbo.SalesOrderDetail")));    // the food court saves through the console's terminal
+            int before = details();
             DispatchMode mode = App.OrderDispatchMode;
             int sendMode = App.SendButtonMode;    // the bar screen sets its own (2: the screen stays after a send)
             Form form = null;
@@ -119,7 +120,7 @@ namespace ValnoLor.Tests
                 if (form != null) form.Dispose();
                 OrderingTests.Free("3");
             }
-            Assert.True(Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail")) > Convert.ToInt32(before));
+            Assert.True(details() > before);
         }
 
         static void Send(Form screen)
