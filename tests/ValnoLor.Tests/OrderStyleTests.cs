@@ -62,7 +62,8 @@ namespace ValnoLor.Tests
         }
 
         // "An order is taken on each screen": a coffee (or a main) touched on the screen and sent with the screen's own send
-        // key reaches the database (style 0: the bar screen, POSFormBar, that the floor plan's function key opens).
+        // key reaches the database, and the screen's exit key leaves it (style 0: the bar screen, POSFormBar, that the
+        // floor plan's function key opens); a table's or a ticket's order opens again with its items.
         [Theory]
         [InlineData(1)]
         [InlineData(3)]
@@ -73,15 +74,18 @@ namespace ValnoLor.Tests
         [InlineData(9)]
         [InlineData(88)]
         [InlineData(89)]
+        [InlineData(98)]
         [InlineData(0)]
         public void TakesAnOrderOnItsScreen(int style)
         {
             foreach (string db in new[] { "ValnoLor", "IntelliConsole" })    // no open order left on the screens' tables 0 and 1
                 Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
-            object before = Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail");
+            Func<int> details = () => new[] { "ValnoLor", "IntelliConsole" }.Sum(db => Convert.ToInt32(Scalar(db, "SELECT COUNT(*) FROM dbo.SalesOrderDetail")));    // the food court saves through the console's terminal
+            int before = details();
             DispatchMode mode = App.OrderDispatchMode;
             int sendMode = App.SendButtonMode;    // the bar screen sets its own (2: the screen stays after a send)
             Form form = null;
+            Action<Form> reopened = s => Assert.NotEmpty(OrderingTests.Order(s).Items);
             try
             {
                 if (style == 1 || style == 3 || style == 5 || style == 6)
@@ -89,13 +93,22 @@ namespace ValnoLor.Tests
                     App.OrderStyle = style;
                     OrderingTests.Free("3");
                     OrderingTests.OnTable("3", Send);
+                    OrderingTests.OnTable("3", reopened);
                 }
-                else
+                else if (style == 98)
                 {
                     form = Screen(style);
                     form.Show();
                     Pump(1500);
-                    Send(form);
+                    // 收衣 takes a ticket's order; the new ticket then asks for its courier (none here: 取消)
+                    OrderingTests.Answer("frmDeliveryUser", f => OrderingTests.Press(f, "btnCancel"), () => OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), Send));
+                    Touch(Field<TextBox[]>(form, "Bills").First(b => b.Tag != null));    // the ticket, then 收衣 opens it again
+                    OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), reopened);
+                }
+                else
+                {
+                    form = Screen(style);
+                    OrderingTests.OnScreen(() => form.ShowDialog(), Send);    // as Program.Main shows it
                 }
             }
             finally
@@ -107,11 +120,14 @@ namespace ValnoLor.Tests
                 if (form != null) form.Dispose();
                 OrderingTests.Free("3");
             }
-            Assert.True(Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail")) > Convert.ToInt32(before));
+            Assert.True(details() > before);
         }
 
         static void Send(Form screen)
         {
+            Control tab = OrderingTests.All(screen).FirstOrDefault(c => c.Name == "btnStartTab");
+            if (tab != null)    // the bar screen takes an order on a tab, a new customer's, named on its keyboard
+                OrderingTests.Answer("BarUser", f => { foreach (string key in new[] { "B", "A", "R" }) OrderingTests.Touch(f, key); OrderingTests.Press(f, "btnNew"); }, () => Touch(tab));
             Touch(screen, "Drinks");    // the screens that show their categories
             if (!Touch(screen, "Coffee"))
             {
@@ -132,8 +148,8 @@ namespace ValnoLor.Tests
 
         static void Touch(Control key)
         {
-            OrderingTests.Invoke(key, "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Pump(1000);
+            UserInput.Click(key);
+            Pump(500);
         }
 
         // The screen of the style as Program.Main (or the floor plan, style 0) creates it.
