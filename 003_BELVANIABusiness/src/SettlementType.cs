@@ -120,7 +120,7 @@ namespace BELVANIA.Business
                             // Image.FromFile keeps the bitmap file locked while the returned image
                             // is alive. Each get builds a new Image, which the caller should
                             // dispose.
-                            return System.Drawing.Image.FromFile(path);
+                            return System.Drawing.Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         }
                         else
                         {

@@ -160,7 +160,7 @@ namespace BELVANIA
             while (PageNumber < PageSize && PageIndex < rowsPhone.Length)
             {
                 Panel PhonePc = new Panel();
-                PhonePc.BackgroundImage = System.Drawing.Image.FromFile(string.Format("{0}\\Image\\Back3.jpg", Application.StartupPath));
+                PhonePc.BackgroundImage = System.Drawing.Image.FromFile(string.Format("{0}\\Image\\Back3.jpg", Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 PhonePc.Size = new System.Drawing.Size(lblTitle.Width, lblTitle.Height);
                 PhonePc.Location = new System.Drawing.Point(0, TopIndex);
                 TopIndex += 52;
@@ -243,7 +243,7 @@ namespace BELVANIA
 
                         //指纹
                         Label lblDetail = new Label();
-                        lblDetail.Image = System.Drawing.Image.FromFile(string.Format("{0}\\Image\\finger2.jpg", Application.StartupPath));
+                        lblDetail.Image = System.Drawing.Image.FromFile(string.Format("{0}\\Image\\finger2.jpg", Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         lblDetail.Size = new System.Drawing.Size(50, 35);
                         lblDetail.Location = new System.Drawing.Point(193, 7);
                         lblDetail.AutoSize = false;
@@ -301,7 +301,7 @@ namespace BELVANIA
                     CustomerPc.Controls.Add(lblNoCoustom);
 
                     Label lblDetail = new Label();
-                    lblDetail.Image = System.Drawing.Image.FromFile(string.Format("{0}\\Image\\new_en.png", Application.StartupPath));
+                    lblDetail.Image = System.Drawing.Image.FromFile(string.Format("{0}\\Image\\new_en.png", Application.StartupPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     lblDetail.Size = new System.Drawing.Size(40, 35);
                     lblDetail.Location = new System.Drawing.Point(15 + lblNoCoustom.Width, 7);
                     lblDetail.AutoSize = false;

@@ -195,7 +195,7 @@ namespace BELVANIA.Forms
             string path = String.Format(@"{0}\Image\CheckOutButton\Cash.bmp", Application.StartupPath);
             if (File.Exists(path))
             {
-                btnCash.BackgroundImage = Image.FromFile(path);
+                btnCash.BackgroundImage = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 btnCash.BackgroundImageLayout = ImageLayout.Stretch;
                 btnCash.Text = string.Empty;                
             }
@@ -203,7 +203,7 @@ namespace BELVANIA.Forms
             path = String.Format(@"{0}\Image\CheckOutButton\Visa.bmp", Application.StartupPath);
             if (File.Exists(path))
             {
-                btnVisa.BackgroundImage = Image.FromFile(path);
+                btnVisa.BackgroundImage = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 btnVisa.BackgroundImageLayout = ImageLayout.Stretch;
                 btnVisa.Text = string.Empty;
             }
@@ -211,7 +211,7 @@ namespace BELVANIA.Forms
             path = String.Format(@"{0}\Image\CheckOutButton\Master.bmp", Application.StartupPath);
             if (File.Exists(path))
             {
-                btnMaster.BackgroundImage = Image.FromFile(path);
+                btnMaster.BackgroundImage = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 btnMaster.BackgroundImageLayout = ImageLayout.Stretch;
                 btnMaster.Text = string.Empty;
             }
@@ -219,7 +219,7 @@ namespace BELVANIA.Forms
             path = String.Format(@"{0}\Image\CheckOutButton\Debit.bmp", Application.StartupPath);
             if (File.Exists(path))
             {
-                btnDebit.BackgroundImage = Image.FromFile(path);
+                btnDebit.BackgroundImage = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 btnDebit.BackgroundImageLayout = ImageLayout.Stretch;
                 btnDebit.Text = string.Empty;
             }
@@ -227,7 +227,7 @@ namespace BELVANIA.Forms
             path = String.Format(@"{0}\Image\CheckOutButton\Amex.bmp", Application.StartupPath);
             if (File.Exists(path))
             {
-                btnAmex.BackgroundImage = Image.FromFile(path);
+                btnAmex.BackgroundImage = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 btnAmex.BackgroundImageLayout = ImageLayout.Stretch;
                 btnAmex.Text = string.Empty;
             }
@@ -235,7 +235,7 @@ namespace BELVANIA.Forms
             path = String.Format(@"{0}\Image\CheckOutButton\Gift.bmp", Application.StartupPath);
             if (File.Exists(path))
             {
-                btnGift.BackgroundImage = Image.FromFile(path);
+                btnGift.BackgroundImage = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 btnGift.BackgroundImageLayout = ImageLayout.Stretch;
                 btnGift.Text = string.Empty;
             }

@@ -48,7 +48,7 @@ namespace BELVANIA.Forms
             // If the file is missing, the designer image stays and the logo gets no click handler.
             if (File.Exists(path))
             {
-                this.LblPic.Image = Image.FromFile(path);
+                this.LblPic.Image = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 // Each call adds another handler, so calling this twice opens the report twice per
                 // click.
                 this.LblPic.Click += new System.EventHandler(this.llblReport_Click);

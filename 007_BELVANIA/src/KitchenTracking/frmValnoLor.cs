@@ -1923,7 +1923,7 @@ namespace BELVANIA.KitchenTracking
             string image = String.Format("{0}\\Image\\DinningTime\\DinningTime.gif", Application.StartupPath);
             if (System.IO.File.Exists(image))
             {
-                LblDinning.Image = Image.FromFile(image);
+                LblDinning.Image = Image.FromFile(image.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 LblDinning.BackColor = Color.White;
             }
             else
@@ -1936,7 +1936,7 @@ namespace BELVANIA.KitchenTracking
             string image = String.Format("{0}\\Image\\DinningTime\\Printed.gif", Application.StartupPath);
             if (System.IO.File.Exists(image))
             {
-                LblDinning.Image = Image.FromFile(image);
+                LblDinning.Image = Image.FromFile(image.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 LblDinning.BackColor = Color.White;
             }
             else
@@ -2247,11 +2247,11 @@ namespace BELVANIA.KitchenTracking
                 string image1 = String.Format("{0}\\Image\\BackImage\\{1}.jpg", Application.StartupPath, 0);
                 if (System.IO.File.Exists(image))
                 {
-                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(image);
+                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(image.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
                 else if (System.IO.File.Exists(image1))
                 {
-                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(image1);
+                    this.pnlFloorPlan.BackgroundImage = Image.FromFile(image1.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
                 else
                 {
@@ -2263,7 +2263,7 @@ namespace BELVANIA.KitchenTracking
                         image1 = string.Format("{0}\\Image\\BackImage\\{1}.jpg", Application.StartupPath, i);
                         if (System.IO.File.Exists(image1))
                         {
-                            this.pnlFloorPlan.BackgroundImage = Image.FromFile(image1);
+                            this.pnlFloorPlan.BackgroundImage = Image.FromFile(image1.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             break;
                         }
                     }

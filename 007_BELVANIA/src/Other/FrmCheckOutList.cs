@@ -114,7 +114,7 @@ namespace BELVANIA.Other
                 string path = string.Format("{0}\\Image\\CheckOutButton\\{1}", Application.StartupPath, img);
                 if (File.Exists(path))
                 {
-                    dgv_ordercate.Rows[i].Cells[0].Value = Image.FromFile(path);
+                    dgv_ordercate.Rows[i].Cells[0].Value = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
                 dgv_ordercate.Rows[i].Height = 50;
                 // The initial selection follows DefaultType, so it has to be set before Load.
@@ -438,7 +438,7 @@ namespace BELVANIA.Other
                             {
                                 // rows equals the index of the row just added because the grid was
                                 // cleared above.
-                                dgv_orderlist.Rows[rows].Cells[0].Value = Image.FromFile(path);
+                                dgv_orderlist.Rows[rows].Cells[0].Value = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             }
                             dgv_orderlist.Rows[rows].Height = 50;
                             // The Tag carries the SalesOrder that a cell click checks out or
@@ -487,7 +487,7 @@ namespace BELVANIA.Other
                                 string path = string.Format("{0}\\Image\\CheckOutButton\\{1}", Application.StartupPath, img);
                                 if (File.Exists(path))
                                 {
-                                    dgv_orderlist.Rows[rows].Cells[0].Value = Image.FromFile(path);
+                                    dgv_orderlist.Rows[rows].Cells[0].Value = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 }
                                 dgv_orderlist.Rows[rows].Height = 50;
                                 dgv_orderlist.Rows[rows++].Tag = orders[i];
@@ -532,7 +532,7 @@ namespace BELVANIA.Other
                                 string path = string.Format("{0}\\Image\\CheckOutButton\\{1}", Application.StartupPath, img);
                                 if (File.Exists(path))
                                 {
-                                    dgv_orderlist.Rows[rows].Cells[0].Value = Image.FromFile(path);
+                                    dgv_orderlist.Rows[rows].Cells[0].Value = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 }
                                 dgv_orderlist.Rows[rows].Height = 50;
                                 dgv_orderlist.Rows[rows++].Tag = orders[i];

@@ -116,7 +116,7 @@ namespace BELVANIA.POS{
         /// <param name="NumberOfPeople"></param>
         /// <param name="SalesUserID"></param>
         /// <param name="OrderID"></param>
-        private static void KT(int TableID, int NumberOfPeople, int SalesUserID, string OrderID) {
+        internal static void KT(int TableID, int NumberOfPeople, int SalesUserID, string OrderID) {
             // Any failure here is ignored and the caller goes on as if the count had been stored.
             try {
                 int UserId = App.CurrentUser.Id;

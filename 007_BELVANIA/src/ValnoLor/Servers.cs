@@ -120,7 +120,7 @@ namespace BELVANIA.ValnoLor
                 string file = string.Format("{0}\\Image\\BackImage\\{1}.jpg", Application.StartupPath, i);
                 if (File.Exists(file))
                 {
-                    lbl[i - 1].Image = Image.FromFile(file);
+                    lbl[i - 1].Image = Image.FromFile(file.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
             }
             loginUser = App.CurrentUser;

@@ -150,7 +150,7 @@ namespace BELVANIA.ValnoLor
             // The exit timer is paused while the modal dialog is open, then restored.
             this.ExitFloorPlanStayDateTime = -1;
             BELVANIA.Other.FrmCheckOutList list = new BELVANIA.Other.FrmCheckOutList(CurrentSalesOrder);
-            list.ShowDialog();
+            list.ShowDialog(this);
             this.ExitFloorPlanStayDateTime = App.ExitFloorPlanTime;
             list.Dispose();
             CheckTakeOut();

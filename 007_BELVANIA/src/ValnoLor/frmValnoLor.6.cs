@@ -465,7 +465,12 @@ namespace BELVANIA.ValnoLor
             {
                 this.Obj.ExitFloorPlanStayDateTime = -1;
                 // The party-size dialog is modal. The background process is not stopped here.
-                new FrmPartySize(App.CurrentTable).ShowDialog();
+                // The count goes where ordering reads it: the table's guests in Mobile_Orders, which
+                // ShowPOS takes into the new order of a table opened (OpenAndCall) this way.
+                FrmPartySize partySize = new FrmPartySize(App.CurrentTable);
+                if (partySize.ShowDialog() == DialogResult.OK)
+                    BELVANIA.POS.Commom.KT(App.CurrentTable.Id, partySize.Number, 0, null);
+                partySize.Dispose();
                 this.Obj.ExitFloorPlanStayDateTime = App.ExitFloorPlanTime;
                 App.MultipleEngine.UDP.IsRefresh = true;
             }

@@ -38,15 +38,13 @@ namespace BELVANIA.ValnoLor
                 Obj.btnCheckOut.Click += new EventHandler(buttonCheckOut_Click);
 
 
-                // Split bill gets a handler but is not in btns, so its colors are not recorded and
-                // its visibility and position are not set here.
                 Obj.btnSpiltBill.Click += new EventHandler(button_SplitBill_Click);
 
                 Obj.btnKT.Click += new EventHandler(btnKT_Click);
 
 
                 // Array order is the left-to-right order of the laid-out buttons.
-                MyCommandButtonNET[] btns = { Obj.btnAssociate, Obj.btnMoveTable, Obj.btnClearTable, Obj.btnKT, Obj.btnOrder, Obj.btnPrint, Obj.btnCheckOut };
+                MyCommandButtonNET[] btns = { Obj.btnAssociate, Obj.btnMoveTable, Obj.btnClearTable, Obj.btnKT, Obj.btnOrder, Obj.btnPrint, Obj.btnSpiltBill, Obj.btnCheckOut };
                 foreach (MyCommandButtonNET item in btns)
                 {
                     Dictionary<string, string> btnparam = new Dictionary<string, string>();

@@ -252,6 +252,7 @@ static class MakeResources
             case "TabIndex": case "MaxLength": case "Width": case "ItemHeight": case "SplitterDistance": return int.Parse(value);
             case "Visible": case "AutoSize": case "Enabled": case "Multiline": case "RightToLeftLayout": return bool.Parse(value);
             case "Dock": return Enum.Parse(typeof(DockStyle), value);
+            case "StartPosition": return Enum.Parse(typeof(FormStartPosition), value);
             case "Anchor": return Enum.Parse(typeof(AnchorStyles), value);
             case "TextAlign": case "ImageAlign": return Enum.Parse(typeof(ContentAlignment), value);
             case "AutoScaleDimensions": { string[] p = value.Split(','); return new SizeF(float.Parse(p[0]), float.Parse(p[1])); }

@@ -46,7 +46,7 @@ namespace BELVANIA.Forms
             // open the report; only a loaded logo makes it clickable.
             if (System.IO.File.Exists(path))
             {
-                LblPic.Image = System.Drawing.Image.FromFile(path);
+                LblPic.Image = System.Drawing.Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 LblPic.Click += new EventHandler(llblReport_Click);
             }
         }

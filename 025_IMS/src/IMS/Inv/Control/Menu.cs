@@ -137,7 +137,7 @@ namespace IMS.Inv.Control
                 // A missing image file leaves a plain button instead of failing.
                 if (File.Exists(ImgUrl))
                 {
-                    btnImg.BackgroundImage = Image.FromFile(ImgUrl);
+                    btnImg.BackgroundImage = Image.FromFile(ImgUrl.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     btnImg.BackgroundImageLayout = ImageLayout.Stretch;
                     
                 }
