@@ -1005,6 +1005,7 @@ namespace BELVANIA
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "FrmKitchenTracking";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.FrmKitchenTracking_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgv_list)).EndInit();

@@ -4,114 +4,137 @@ using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
 using BELVANIA.Forms;
+using BELVANIA.ValnoLor;
 using Xunit;
 using static ValnoLor.Tests.PosStart;
+using static ValnoLor.Tests.Touch;
 
 namespace ValnoLor.Tests
 {
-    // Checkout, shift and day end, pay-out, gift cards and refunds (jobs J51-J55, J57), through the real forms.
+    // Checkout, shift and day end, pay-out, gift cards and refunds (jobs J51-J55, J57), through the real forms,
+    // clicked as a cashier does.
     [Collection("POS")]
     public class CheckoutTests
     {
-        // Runs an action while a timer answers the modal dialogs it opens: the topmost modal form goes to
-        // answer, which presses its buttons as a user does (posted, so that a dialog it opens is answered too).
-        static void Answering(Action action, Action<Form> answer)
+        // (also called by the reservation tests)
+        static void DayOpen() { Touch.DayOpen(); }
+
+        static void OpenDay()
         {
-            Timer t = new Timer { Interval = 250 };
-            t.Tick += (s, e) =>
+            Panel("Cash", "OpenCloseCashDrawer", f => { Type(f, "tAmount", "100"); Press(f, "btnOpen"); });
+        }
+
+        static void CloseDay()
+        {
+            Panel("Cash", "OpenCloseCashDrawer", f =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
-                    if (f.Modal && f.Visible) { f.BeginInvoke(answer, f); break; }
-            };
-            t.Start();
-            try { action(); Pump(300); }
-            finally { t.Stop(); t.Dispose(); }
+                Type(f, "tAmount", "1");
+                Press(f, "btnCloseRegister");
+                Type(f, "tExplanation", "short");
+                Press(f, "btnCloseRegister");
+            });
         }
 
-        static void Press(Form f, string button) { Field<Button>(f, button).PerformClick(); }
-
-        // The OK of the confirm and message dialogs.
-        static void OK(Form f)
+        static Button TenderKey(Form f, SettlementTypeEnum type)
         {
-            if (f is InfoForm) f.DialogResult = DialogResult.OK;
-            else Press(f, "btnOK");
+            return Field<GroupBox>(f, "gbPayType").Controls.OfType<Button>().First(x => (int)x.Tag == (int)type);
         }
 
-        // The terminal opened for the day, through the day-process form, when it is not open yet.
-        static void DayOpen()
+        // On the checkout (or payment) screen: the amount typed, then the tender's key.
+        static void Tender(Form f, string amount, SettlementTypeEnum type)
         {
-            FloorPlan();
-            if (App.LocalTerminal.FlagOpening) return;
-            var dp = new BELVANIA.ValnoLor.Control_Button.frmDailyProcess(App.LocalTerminal);
-            dp.Show();
-            Pump(300);
-            Field<TextBox>(dp, "tAmount").Text = "100";
-            Press(dp, "btnOpen");
-            dp.Dispose();
+            if (amount != null) Type(f, "txtPaidAmount", amount);
+            UserInput.Click(TenderKey(f, type));
         }
 
-        // An order on a table with one item, made and stored as the ordering screen does.
-        static SalesOrder NewOrder()
+        // Answers the checkout of the whole balance in cash (the Exact key) and its confirmation.
+        static void PayExactInCash(Form f)
         {
-            Table table = App.Tables.First(t => t.Name == "4");
-            SalesOrder order = App.AppPos.GetNewSalesOrder(table, App.CurrentUser.Id, DispatchMode.TableService);
-            Product product = new Product().GetAll().First(p => p.Name == "Fish and Chips");    // a product without modifiers
-            Assert.True(App.AppPos.OrderProduct(ref order, product, ""));
-            Assert.True(order.Save(App.LocalTerminal.TerminalNumber));
-            order.Save(App.ConsoleTerminal.TerminalNumber);
-            return order;
+            if (f is frmCheckOut) { Press(f, "btnExact"); UserInput.Click(TenderKey(f, SettlementTypeEnum.Cash)); }
+            else OK(f);
         }
 
-        static frmCheckOut CheckOut(SalesOrder order)
+        static decimal Paid(string order, SettlementTypeEnum type, string column = "ReceivedAmount")
         {
-            var form = new frmCheckOut(order);
-            form.Show();
-            Pump(300);
-            return form;
-        }
-
-        // Enters an amount (empty: none) and presses the tender button of the type.
-        static void Tender(frmCheckOut form, string amount, SettlementTypeEnum type)
-        {
-            Field<TextBox>(form, "txtPaidAmount").Text = amount;
-            Button b = Field<GroupBox>(form, "gbPayType").Controls.OfType<Button>().First(x => (int)x.Tag == (int)type);
-            Answering(() => b.PerformClick(), OK);
-        }
-
-        static decimal Paid(SalesOrder order, SettlementTypeEnum type, string column = "ReceivedAmount")
-        {
-            object v = Scalar("ValnoLor", "SELECT SUM(" + column + ") FROM dbo.Settlement WHERE SalesOrderID = @p0 AND SettlementTypeID = @p1", order.Id, (int)type);
+            object v = Scalar("ValnoLor", "SELECT SUM(" + column + ") FROM dbo.Settlement WHERE SalesOrderID = @p0 AND SettlementTypeID = @p1", order, (int)type);
             return v == DBNull.Value ? 0 : Convert.ToDecimal(v);
         }
 
-        // J55 §9: 开班 — the day-process form opens the register with the opening cash; checkout needs it.
+        static SalesOrder Order(string id)
+        {
+            return new SalesOrder().GetSalesOrderAndDetailsByID(App.ConsoleTerminal.TerminalNumber, id);
+        }
+
+        // J55 §9: 开班 — the panel's Open CashDrawer opens the register with the opening cash; checkout needs it.
         [Fact]
         public void OpensTheDay()
         {
-            FloorPlan();
+            Floor();
             if (App.LocalTerminal.FlagOpening) CloseDay();
-            DayOpen();
+            OpenDay();
             Assert.True(App.LocalTerminal.FlagOpening);
             Assert.Equal(true, Scalar("ValnoLor", "SELECT FlagOpening FROM dbo.Terminal WHERE TerminalNumber = @p0", App.LocalTerminal.TerminalNumber));
             Assert.Equal(100m, Scalar("ValnoLor", "SELECT TOP 1 OpenCashBalance FROM dbo.OpenCloseOperation WHERE FlagOpening = 1 ORDER BY OpenCloseOperationID DESC"));
         }
 
-        // J51: checkout from the floor plan (the licence check, unregistered, lets it pass): cash above the
-        // total; the change is the difference and the order is checked out.
+        // J51: a table whose order the POS sent is selected on the floor plan and checked out there in cash
+        // above the total: the confirmation shows the change, the receipt prints, the order is settled.
         [Fact]
-        public void PaysByCashWithChange()
+        public void PaysASentTableInCashWithChange()
         {
             DayOpen();
-            SalesOrder order = NewOrder();
-            decimal total = order.ShowTotalReceived;
-            Answering(() => FloorPlan().CheckOrder(order, false, false), f =>
+            string id = Send("4");
+            frmValnoLor floor = Select("4");
+            decimal total = Order(id).ShowTotalReceived;
+            string shown = null;
+            DateTime since = DateTime.Now;
+            Answering(() => Press(floor, "btnCheckOut"), f =>
             {
-                if (f is frmCheckOut) Tender((frmCheckOut)f, "100", SettlementTypeEnum.Cash);
+                if (f is frmCheckOut) { Press(f, "btnDollar100"); UserInput.Click(TenderKey(f, SettlementTypeEnum.Cash)); }
+                else if (f is frmCheckConfirm) { shown = Field<Label>(f, "lblChange").Text; OK(f); }
                 else OK(f);
             });
-            Assert.Equal(total, Paid(order, SettlementTypeEnum.Cash));
-            Assert.Equal(100 - total, Paid(order, SettlementTypeEnum.Cash, "ChangeAmount"));
-            Assert.Equal(true, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order.Id));
+            Assert.Contains((100 - total).ToString("0.00"), shown);
+            Assert.Equal(total, Paid(id, SettlementTypeEnum.Cash));
+            Assert.Equal(100 - total, Paid(id, SettlementTypeEnum.Cash, "ChangeAmount"));
+            Assert.Equal(true, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id));
+            Assert.NotNull(Pdf(since, "Cash:100.00"));
+        }
+
+        // J24 + J25: the sent table's bill printed from the floor plan (the pre-bill), then split evenly in two
+        // there and each part paid in cash; the parts together pay the order.
+        [Fact]
+        public void PreBillsASentTableAndPaysItSplitInTwo()
+        {
+            DayOpen();
+            string id = Send("4");
+            SalesOrder order = Order(id);
+            frmValnoLor floor = Select("4");
+            DateTime since = DateTime.Now;
+            Answering(() => Press(floor, "btnPrint"), OK);
+            Assert.NotNull(Pdf(since, "#" + order.ShortID));
+
+            floor = Select("4");
+            Answering(() => Press(floor, "btnSpiltBill"), f =>
+            {
+                if (f is FrmSplitBills)
+                {
+                    Press(f, "btnSplitEvenly");
+                    var bills = Field<System.Collections.Generic.List<GroupBox>>(f, "gbBills").Where(g => g.Tag is SalesOrder && ((SalesOrder)g.Tag).Items.Count > 0).ToList();
+                    Assert.Equal(2, bills.Count);
+                    foreach (GroupBox bill in bills)
+                    {
+                        UserInput.Click(bill);
+                        Press(f, "btnCheckout");
+                    }
+                    if (!f.IsDisposed && f.Visible) Press(f, "btnClose");
+                }
+                else if (f is FrmPartySize) { Caption(f, "2"); Press(f, "btnOK"); }
+                else PayExactInCash(f);
+            });
+            // The parts are stored under the order's number, one cash settlement each.
+            Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.Settlement WHERE SalesOrderID = @p0", id));
+            Assert.Equal(order.ShowTotalReceived, Paid(id, SettlementTypeEnum.Cash));
         }
 
         // J51: part by card, the rest in cash; the order closes when the balance is covered.
@@ -119,16 +142,22 @@ namespace ValnoLor.Tests
         public void PaysByTwoTenders()
         {
             DayOpen();
-            SalesOrder order = NewOrder();
-            frmCheckOut form = CheckOut(order);
-            decimal total = order.ShowTotalReceived;
-            Tender(form, "1", SettlementTypeEnum.Visa);
-            Assert.NotEqual(DialogResult.OK, form.DialogResult);
-            Tender(form, (total - 1).ToString(), SettlementTypeEnum.Cash);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            Assert.Equal(1m, Paid(order, SettlementTypeEnum.Visa));
-            Assert.Equal(total - 1, Paid(order, SettlementTypeEnum.Cash));
-            form.Dispose();
+            string id = Send("4");
+            decimal total = Order(id).ShowTotalReceived;
+            frmValnoLor floor = Select("4");
+            Answering(() => Press(floor, "btnCheckOut"), f =>
+            {
+                if (f is frmCheckOut)
+                {
+                    Tender(f, "1", SettlementTypeEnum.Visa);
+                    Assert.Equal((total - 1).ToString("0.00"), Field<Label>(f, "lblBalance").Text);
+                    Tender(f, (total - 1).ToString("0.00"), SettlementTypeEnum.Cash);
+                }
+                else OK(f);
+            });
+            Assert.Equal(1m, Paid(id, SettlementTypeEnum.Visa));
+            Assert.Equal(total - 1, Paid(id, SettlementTypeEnum.Cash));
+            Assert.Equal(true, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id));
         }
 
         // Answers the gift-card dialogs: a value typed in the value list, the card number, cash for the price.
@@ -136,29 +165,23 @@ namespace ValnoLor.Tests
         {
             switch (f.GetType().Name)
             {
-                case "GiftCardList": Field<TextBox>(f, "tCardValue").Text = value; Press(f, "btnOK"); break;
-                case "NewGiftCard":
-                    Control reader = Field<Control>(f, "CardNumberReader");
-                    if (reader.Text != number) reader.Text = number;
-                    else if (Field<Button>(f, "btnAdd").Enabled) Press(f, "btnAdd");
-                    break;
+                case "GiftCardList": Type(f, "tCardValue", value); Press(f, "btnOK"); break;
+                case "NewGiftCard": Type(f, "CardNumberReader", number); Press(f, "btnAdd"); break;
                 case "FrmRecharge": Press(f, "btnRecharge"); break;
-                case "frmPayment":
-                    Field<TextBox>(f, "txtPaidAmount").Text = value;
-                    Field<GroupBox>(f, "gbPayType").Controls.OfType<Button>().First(b => (SettlementTypeEnum)b.Tag == SettlementTypeEnum.Cash).PerformClick();
-                    break;
+                case "frmPayment": Tender(f, value, SettlementTypeEnum.Cash); break;
                 default: OK(f); break;
             }
         }
 
+        // The panel's gift-card management: a new card of the value paid in cash; returns its number.
         static string IssueGiftCard(string value)
         {
             string number = DateTime.Now.ToString("MMddHHmmss");
-            var mgt = new BELVANIA.ValnoLor.GiftCardMgt(App.CurrentUser);
-            mgt.Show();
-            Pump(300);
-            Answering(() => Press(mgt, "btnAddNew"), f => GiftCardDialogs(f, number, value));
-            mgt.Dispose();
+            Panel("Manage", "GiftCardMgt", f =>
+            {
+                if (f is GiftCardMgt) { Press(f, "btnAddNew"); Press(f, "btnClose"); }
+                else GiftCardDialogs(f, number, value);
+            });
             return number;
         }
 
@@ -174,11 +197,11 @@ namespace ValnoLor.Tests
             DayOpen();
             string number = IssueGiftCard("100");
             Assert.Equal(100m, Balance(number));
-            var detail = new BELVANIA.ValnoLor.FrmGiftCardDetail(App.CurrentUser, number);
-            detail.Show();
-            Pump(300);
-            Answering(() => Press(detail, "btnRecharge"), f => GiftCardDialogs(f, number, "50"));
-            detail.Dispose();
+            Answering(() => { using (var detail = new FrmGiftCardDetail(App.CurrentUser, number)) detail.ShowDialog(); }, f =>
+            {
+                if (f is FrmGiftCardDetail) { Press(f, "btnRecharge"); Press(f, "btnClose"); }
+                else GiftCardDialogs(f, number, "50");
+            });
             Assert.Equal(150m, Balance(number));
         }
 
@@ -188,89 +211,52 @@ namespace ValnoLor.Tests
         {
             DayOpen();
             string number = IssueGiftCard("100");
-            SalesOrder order = NewOrder();
-            frmCheckOut form = CheckOut(order);
-            decimal total = order.ShowTotalReceived;
-            Field<TextBox>(form, "txtPaidAmount").Text = "";
-            Button gift = Field<GroupBox>(form, "gbPayType").Controls.OfType<Button>().First(x => (int)x.Tag == (int)SettlementTypeEnum.Gift);
-            Answering(() => gift.PerformClick(), f =>
+            string id = Send("4");
+            decimal total = Order(id).ShowTotalReceived;
+            frmValnoLor floor = Select("4");
+            Answering(() => Press(floor, "btnCheckOut"), f =>
             {
-                if (f.GetType().Name == "FormGiftCard")
-                {
-                    Control reader = Field<Control>(f, "CardNumberReader");
-                    if (reader.Text != number) reader.Text = number;
-                    else Press(f, "btnOK");
-                }
+                if (f is frmCheckOut) UserInput.Click(TenderKey(f, SettlementTypeEnum.Gift));
+                else if (f.GetType().Name == "FormGiftCard") { Type(f, "CardNumberReader", number); Press(f, "btnOK"); }
                 else OK(f);
             });
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            Assert.Equal(total, Paid(order, SettlementTypeEnum.Gift));
+            Assert.Equal(total, Paid(id, SettlementTypeEnum.Gift));
             Assert.Equal(100 - total, Balance(number));
-            form.Dispose();
         }
 
-        // Pays the form's balance in cash, as the cashier pressing the cash key on the exact amount.
-        static void PayRestInCash(Form f)
-        {
-            if (f is frmCheckOut)
-            {
-                Field<TextBox>(f, "txtPaidAmount").Text = Field<Label>(f, "lblBalance").Text;
-                Field<GroupBox>(f, "gbPayType").Controls.OfType<Button>().First(x => (int)x.Tag == (int)SettlementTypeEnum.Cash).PerformClick();
-            }
-            else OK(f);
-        }
-
+        // A table's order sent from the ordering screen and paid in full in cash from the floor plan.
         static SalesOrder PaidOrder()
         {
-            SalesOrder order = NewOrder();
-            frmCheckOut form = CheckOut(order);
-            Answering(() => PayRestInCash(form), OK);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            form.Dispose();
-            return new SalesOrder().GetSalesOrderAndDetailsByID(App.ConsoleTerminal.TerminalNumber, order.Id);
+            string id = Send("4");
+            PayAtTable("4");
+            return Order(id);
         }
 
-        // J25: the bill split evenly in two, each part checked out on its own; the parts together pay the order.
+        // J52: the floor plan's order list (i), its completed orders, the paid order refunded in full in cash: a
+        // refund settlement of minus the total on the console.
         [Fact]
-        public void SplitsABillAndPaysEachPart()
-        {
-            DayOpen();
-            SalesOrder order = NewOrder();
-            var split = new FrmSplitBills(order);
-            split.Show();
-            Pump(500);
-            Answering(() => Press(split, "btnSplitEvenly"), f =>
-            {
-                if (f is FrmPartySize) { Field<TextBox>(f, "txtNumber").Text = "2"; Press(f, "btnOK"); }
-            });
-            var bills = Field<System.Collections.Generic.List<GroupBox>>(split, "gbBills").Where(g => ((SalesOrder)g.Tag).Items.Count > 0).ToList();
-            Assert.Equal(2, bills.Count);
-            foreach (GroupBox bill in bills)
-            {
-                Call(typeof(FrmSplitBills), split, "FrmSplitBills_Click", bill, EventArgs.Empty);
-                Answering(() => Press(split, "btnCheckout"), PayRestInCash);
-            }
-            // The parts are stored under the order's number, one cash settlement each.
-            Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.Settlement WHERE SalesOrderID = @p0", order.Id));
-            Assert.Equal(order.ShowTotalReceived, Paid(order, SettlementTypeEnum.Cash));
-            split.Dispose();
-        }
-
-        // J52: the whole of a paid order refunded in cash from the refund screen: a refund settlement of minus
-        // the total on the console.
-        [Fact]
-        public void RefundsAPaidOrder()
+        public void RefundsAPaidOrderFromTheOrderList()
         {
             DayOpen();
             SalesOrder order = PaidOrder();
-            var refund = new FrmRefund(order);
-            refund.Show();
-            Pump(300);
-            Field<TextBox>(refund, "txtRefundAmount").Text = order.ShowTotalReceived.ToString();
-            Press(refund, "btnCash");
-            Answering(() => Press(refund, "btnSaveAndExit"), f => { if (f is BELVANIA.AuditLog.AuditLog) Press(f, "btnClose"); else OK(f); });
+            frmValnoLor floor = Floor();
+            Pictures();
+            Answering(() => Press(floor, "btnInfo"), f =>
+            {
+                if (f is BELVANIA.Other.FrmCheckOutList)
+                {
+                    Press(f, "btnCompletedOrders");
+                    DataGridView list = Field<DataGridView>(f, "dgv_orderlist");
+                    int row = list.Rows.Cast<DataGridViewRow>().First(r => r.Tag is SalesOrder && ((SalesOrder)r.Tag).Id == order.Id).Index;
+                    Cell(list, row, 2);
+                    Press(f, "btnClose");
+                }
+                else if (f is ManageOrder) { Press(f, "btnRefund"); if (!f.IsDisposed && f.Visible) Press(f, "btnClose"); }
+                else if (f is FrmRefund) { Press(f, "btnCash"); Press(f, "btnSaveAndExit"); }
+                else if (f is BELVANIA.AuditLog.AuditLog) { Caption(f, "W"); Caption(f, "R"); PressAndLeave(f, "btnOk"); }    // a reason of two letters at least
+                else OK(f);
+            });
             Assert.Equal(-order.ShowTotalReceived, Scalar("IntelliConsole", "SELECT SUM(ReceivedAmount) FROM dbo.Settlement WHERE SalesOrderID = @p0 AND FlagRefund = 1", order.Id));
-            refund.Dispose();
         }
 
         // J52: 重开已结账单 — a paid check brought back by its number and table is open again.
@@ -279,14 +265,19 @@ namespace ValnoLor.Tests
         {
             DayOpen();
             SalesOrder order = PaidOrder();
-            var recent = new BELVANIA.Recently.FrmRecently(FloorPlan());
-            recent.Show();
-            Pump(300);
-            Field<TextBox>(recent, "txtOrderID").Text = order.ShortID;
-            Field<TextBox>(recent, "txtTableID").Text = "4";
-            Answering(() => Press(recent, "btnBringBack"), f => { if (f is BELVANIA.AuditLog.AuditLog) Press(f, "btnClose"); else OK(f); });
+            Panel("Order", "ReopenCheck", f =>
+            {
+                if (f is BELVANIA.Recently.FrmRecently)
+                {
+                    Type(f, "txtOrderID", order.ShortID);
+                    Type(f, "txtTableID", "4");
+                    Press(f, "btnBringBack");
+                    if (!f.IsDisposed && f.Visible) Press(f, "btnClose");
+                }
+                else if (f is BELVANIA.AuditLog.AuditLog) Press(f, "btnClose");
+                else OK(f);
+            });
             Assert.Equal(false, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order.Id));
-            recent.Dispose();
         }
 
         // J55: pay-out from the management panel: the drawer access is recorded, then the cash taken out.
@@ -294,31 +285,21 @@ namespace ValnoLor.Tests
         public void PaysMoneyOut()
         {
             DayOpen();
-            var panel = new BELVANIA.ValnoLor.ManagePanel(FloorPlan());
             object before = Scalar("IntelliConsole", "SELECT COUNT(*) FROM dbo.CashDrawerAccess");
-            Answering(() => Call(panel.GetType(), panel, "btnPayOut_Click"), f =>
+            Panel("Cash", "PayOut", f =>
             {
-                if (f is BELVANIA.ValnoLor.CashInCashOut)
+                if (f is CashInCashOut)
                 {
-                    if (Field<TextBox>(f, "tComment").Text == "")
-                    {
-                        Field<TextBox>(f, "tAmount").Text = "12.5";
-                        Field<TextBox>(f, "tComment").Text = "milk";
-                        Press(f, "btnCashOut");
-                    }
+                    Type(f, "tAmount", "12.5");
+                    Type(f, "tComment", "milk");
+                    Press(f, "btnCashOut");
                     Press(f, "btnClose");
                 }
-                else if (f.GetType().Name == "FrmOperationAuth")
-                {
-                    Control card = Field<Control>(f, "CardReaderNumber");
-                    if (Field<Button>(f, "btnOK").Enabled) Press(f, "btnOK");
-                    else if (card.Text == "") card.Text = "1234";
-                }
+                else if (f is FrmOperationAuth) Authorise(f);
                 else OK(f);
             });
             Assert.Equal((int)before + 1, Scalar("IntelliConsole", "SELECT COUNT(*) FROM dbo.CashDrawerAccess"));
             Assert.Equal(-12.5m, Scalar("IntelliConsole", "SELECT TOP 1 ChangeInCash FROM dbo.CashInCashOut WHERE Comment = N'milk' ORDER BY CashInCashOutID DESC"));
-            panel.Dispose();
         }
 
         // J55 §9: 结班 — closing counts the cash; a difference asks for its reason; the register is closed.
@@ -330,18 +311,6 @@ namespace ValnoLor.Tests
             Assert.False(App.LocalTerminal.FlagOpening);
             Assert.Equal(false, Scalar("ValnoLor", "SELECT FlagOpening FROM dbo.Terminal WHERE TerminalNumber = @p0", App.LocalTerminal.TerminalNumber));
             Assert.Equal("short", Scalar("ValnoLor", "SELECT TOP 1 CashOverExplanation FROM dbo.OpenCloseOperation ORDER BY OpenCloseOperationID DESC"));
-        }
-
-        static void CloseDay()
-        {
-            var dp = new BELVANIA.ValnoLor.Control_Button.frmDailyProcess(App.LocalTerminal);
-            dp.Show();
-            Pump(300);
-            Field<TextBox>(dp, "tAmount").Text = "1";
-            Press(dp, "btnCloseRegister");
-            Field<TextBox>(dp, "tExplanation").Text = "short";
-            Press(dp, "btnCloseRegister");
-            dp.Dispose();
         }
     }
 }

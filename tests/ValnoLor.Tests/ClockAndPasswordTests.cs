@@ -30,7 +30,7 @@ namespace ValnoLor.Tests
                     bool before = ClockedIn();
                     PressKeys(form, "1", "enter", "1", "2", "3", "4");
                     Assert.True(Field<Button>(form, "btnLogin").Enabled);
-                    AnswerOK(() => Field<Button>(form, "btnClock").PerformClick());
+                    Touch.Answering(() => Touch.Press(form, "btnClock"), Touch.OK);
                     Assert.NotEqual(before, ClockedIn());
                 }
             }
@@ -42,17 +42,18 @@ namespace ValnoLor.Tests
         {
             foreach (string[] pw in new[] { new[] { "1234", "5678" }, new[] { "5678", "1234" } })
             {
-                using (var form = new BELVANIA.ValnoLor.ResetPassWord(null))
+                DialogResult result = DialogResult.None;
+                Touch.Answering(() => { using (var form = new BELVANIA.ValnoLor.ResetPassWord(null)) result = form.ShowDialog(); }, f =>
                 {
-                    form.Show();
-                    Field<TextBox>(form, "tEmployeeNumber").Text = "1";
-                    Field<TextBox>(form, "tOld").Text = pw[0];
-                    Field<TextBox>(form, "tNew").Text = pw[1];
-                    Field<TextBox>(form, "tNewRe").Text = pw[1];
-                    AnswerOK(() => Field<Button>(form, "btnOK").PerformClick());
-                    Assert.Equal(DialogResult.OK, form.DialogResult);
-                    Assert.Equal(pw[1], User.GetUserByEmployeeNumber("1").UserPassword);
-                }
+                    if (!(f is BELVANIA.ValnoLor.ResetPassWord)) { Touch.OK(f); return; }
+                    Touch.Type(f, "tEmployeeNumber", "1");
+                    Touch.Type(f, "tOld", pw[0]);
+                    Touch.Type(f, "tNew", pw[1]);
+                    Touch.Type(f, "tNewRe", pw[1]);
+                    Touch.Press(f, "btnOK");
+                });
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(pw[1], User.GetUserByEmployeeNumber("1").UserPassword);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -5,6 +6,7 @@ using BELVANIA;
 using BELVANIA.Business;
 using Xunit;
 using static ValnoLor.Tests.PosStart;
+using static ValnoLor.Tests.Touch;
 
 namespace ValnoLor.Tests
 {
@@ -23,22 +25,41 @@ namespace ValnoLor.Tests
             Assert.Equal(new[] { "1", "2", "3", "4" }, tables);
         }
 
-        // §9: an entry of the management panel runs through the panel's dispatch (DoFunc, as its button does)
-        // (kaitaiauto toggles the setting KaiTaiAutoEnabled for this terminal and the console; twice, back).
+        // §9: an entry of the management panel runs from its key (kaitaiauto toggles the setting KaiTaiAutoEnabled
+        // for this terminal and the console; twice, back).
         [Fact]
         public void TheManagementPanelRunsAnEntry()
         {
-            using (var panel = new BELVANIA.ValnoLor.ManagePanel(FloorPlan()))
-            {
-                panel.Show();
-                Pump(500);
-                bool before = AppConfiguration.GetValue("KaiTaiAutoEnabled", false);
-                Call(typeof(BELVANIA.ValnoLor.ManagePanel), panel, "DoFunc", "kaitaiauto");
-                Assert.NotEqual(before, AppConfiguration.GetValue("KaiTaiAutoEnabled", false));
-                Call(typeof(BELVANIA.ValnoLor.ManagePanel), panel, "DoFunc", "kaitaiauto");
-                Assert.Equal(before, AppConfiguration.GetValue("KaiTaiAutoEnabled", false));
-            }
+            bool before = AppConfiguration.GetValue("KaiTaiAutoEnabled", false);
+            Panel("System", "KaiTaiAuto", OK);
+            Assert.NotEqual(before, AppConfiguration.GetValue("KaiTaiAutoEnabled", false));
+            Panel("System", "KaiTaiAuto", OK);
+            Assert.Equal(before, AppConfiguration.GetValue("KaiTaiAutoEnabled", false));
         }
+
+        // J21: a free table selected and opened with its guest count (Open Table, the party-size pad); the order
+        // then taken there keeps the count.
+        [Fact]
+        public void OpensATableWithItsGuests()
+        {
+            Clear("3");
+            BELVANIA.ValnoLor.frmValnoLor floor = Select("3");
+            Answering(() => Press(floor, "btnKT"), f => { Caption(f, "3"); Press(f, "btnOK"); });
+            try
+            {
+                string id = null;
+                OrderingTests.OnTable("3", screen =>
+                {
+                    OrderingTests.Touch(screen, "Mains");
+                    OrderingTests.Touch(screen, "Fish and Chips");
+                    id = Field<SalesOrder>(screen, "_CurrentSalesOrder").Id;
+                    OrderingTests.Press(screen, "btnSendOrder");
+                });
+                Assert.Equal(3, Convert.ToInt32(Scalar("ValnoLor", "SELECT NumberOfPeople FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id)));
+            }
+            finally { Scalar("ValnoLor", "DELETE FROM dbo.Mobile_Orders WHERE TableID = @p0", ((Table)Table(floor, "3").Tag).Id); }    // the next order of the table asks again
+        }
+
         // J37: the terminal status screen tries each other terminal's database: one that answers shows
         // as connected, one that does not (nothing listens on 127.0.0.2) as disconnected.
         [Fact]

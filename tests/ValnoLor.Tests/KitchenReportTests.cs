@@ -6,20 +6,18 @@ using BELVANIA;
 using Microsoft.Reporting.WinForms;
 using Xunit;
 using static ValnoLor.Tests.PosStart;
-using static ValnoLor.Tests.CustomerJobsTests;
+using static ValnoLor.Tests.Touch;
 
 namespace ValnoLor.Tests
 {
     [Collection("POS")]
     public class KitchenReportTests
     {
-        // J60: panel 报表 → "Sales by Day" → its dates set on the parameter panel and 显示 pressed: the
-        // report definition's SQL runs with them and the viewer holds the day's settled sales.
+        // J60: panel 报表 → "Sales by Day": its default dates (the business day) run at once, and the viewer, a
+        // usable part of the window, holds the day's settled sales, the check paid here among them.
         [Fact]
-        public void RunsAReportWithParameters()
+        public void ReportsTheDaysSales()
         {
-            Scalar("IntelliConsole", "IF NOT EXISTS (SELECT * FROM dbo.SalesOrder WHERE SalesOrderID = 'RPT-2001') INSERT INTO dbo.SalesOrder (SalesOrderID, OrderStartDateTime, FlagOrderSettled, FlagBeDeleted, GuestCount, TotalTaxes, TotalReceivedAmount) VALUES ('RPT-2001', '2001-01-01 12:00', 1, 0, 2, 0, 88)");
-            DataTable shown = null;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             if (!dir.EndsWith("/"))    // frmReport reads BaseDirectory + "Report\\": under Mono xunit's test domain has no '/' at its end
             {
@@ -27,45 +25,56 @@ namespace ValnoLor.Tests
                 foreach (string rdlc in System.IO.Directory.GetFiles(System.IO.Path.Combine(dir, "Report")))
                     System.IO.File.Copy(rdlc, dir + "Report/" + System.IO.Path.GetFileName(rdlc), true);
             }
-            Steps(() => Manage("reports"),
-                ("ReportPanel", f =>
+            DayOpen();
+            string id = Send("4");
+            PayAtTable("4");
+            decimal paid = Convert.ToDecimal(Scalar("IntelliConsole", "SELECT TotalReceivedAmount FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id));
+            if (DateTime.Now.Hour < 6)    // before 6 am the report's default is the business day that began yesterday
+                Scalar("IntelliConsole", "UPDATE dbo.SalesOrder SET OrderStartDateTime = DATEADD(day, -1, OrderStartDateTime) WHERE SalesOrderID = @p0", id);
+            DataTable shown = null;
+            int viewer = 0;
+            Panel("Cash", "Reports", f =>
+            {
+                if (f is BELVANIA.Forms.ReportPanel)
                 {
-                    var item = Field<Panel>(f, "pnlReportItems1").Controls.OfType<BELVANIA.Forms.ucReportItem>().First(c => Field<BELVANIA.Business.ReportItem>(c, "_report").ReportFileName == "SalesByDay.rdlc");
-                    Call(item.GetType(), item, "llblReport_Click", item, EventArgs.Empty);
-                }),
-                ("frmReport", f =>
+                    var item = OrderingTests.All(f).OfType<BELVANIA.Forms.ucReportItem>().First(c => Field<BELVANIA.Business.ReportItem>(c, "_report").ReportFileName == "SalesByDay.rdlc");
+                    Press(item, "llblReportItemName");
+                    Press(f, "btnClose");
+                }
+                else if (f is BELVANIA.Forms.frmReport)
                 {
-                    var panel = Field<BELVANIA.Forms.ucReportParameterPanel>(f, "parameterPanel");
-                    var dates = panel.Controls.OfType<BELVANIA.Forms.ucParameterItem>().Select(p => Field<DateTimePicker>(p, "inputControl")).ToArray();
-                    dates[0].Value = new DateTime(2001, 1, 1);
-                    dates[1].Value = new DateTime(2001, 1, 2);
-                    Press(panel, "btnViewReport");
-                    shown = (DataTable)Field<ReportViewer>(f, "reportViewer").LocalReport.DataSources.Single(d => d.Name == "SalesByDay").Value;
-                    f.DialogResult = DialogResult.Cancel;
-                }),
-                ("ReportPanel", f => Press(f, "btnClose")));
-            Assert.Equal(1, shown.Rows.Count);
-            Assert.Equal("2001-01-01", shown.Rows[0]["Day"]);
-            Assert.Equal(88m, shown.Rows[0]["Amount"]);
+                    ReportViewer report = Field<ReportViewer>(f, "reportViewer");
+                    for (int i = 0; i < 60 && !report.LocalReport.DataSources.Any(d => d.Name == "SalesByDay"); i++) Pump(250);
+                    Assert.True(report.LocalReport.DataSources.Any(d => d.Name == "SalesByDay"), "the report holds " + string.Join(",", report.LocalReport.DataSources.Select(d => d.Name)));
+                    shown = (DataTable)report.LocalReport.DataSources.Single(d => d.Name == "SalesByDay").Value;
+                    viewer = report.Height;
+                    f.Close();    // the window manager's close box
+                }
+                else OK(f);
+            });
+            Assert.True(viewer >= 300, "the report viewer is " + viewer + " px high");
+            object day = Scalar("IntelliConsole", "SELECT CONVERT(nvarchar(10), OrderStartDateTime, 120) FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id);
+            DataRow row = shown.Rows.Cast<DataRow>().Single(r => r["Day"].Equals(day));
+            Assert.True(Convert.ToDecimal(row["Amount"]) >= paid);
         }
 
-        // J59: the kitchen tracking board (mode 101) lists an item sent to the kitchen; a click in the
-        // cell of its next stage moves it there.
+        // J59: the kitchen tracking board (mode 101) lists an item sent to the kitchen; a touch in the cell of
+        // its next stage moves it there.
         [Fact]
         public void KitchenBoardShowsAndMovesAnItem()
         {
             int table = 700 + DateTime.Now.Millisecond;
             int id = (int)Scalar("IntelliConsole", "INSERT INTO dbo.ProductTracking (SalesOrderID, TableID, ProductID, Status, SortOrder, SendTime, SendUserID, FlagBeDeleted) VALUES (@p1, @p0, 1, 1, 0, GETDATE(), 1, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", table, DateTime.Now.ToString("yyyyMMdd") + "0000001");
             FloorPlan();
-            FrmKitchenTracking board = new FrmKitchenTracking { TableID = table };
-            board.Show();
-            Pump(1000);
-            DataGridView list = Field<DataGridView>(board, "dgv_list");
-            DataGridViewRow row = Assert.Single(list.Rows.Cast<DataGridViewRow>());
-            Assert.Equal(id.ToString(), row.Cells[0].Value.ToString());
-            list.CurrentCell = row.Cells[6];
-            Call(typeof(FrmKitchenTracking), board, "dgv_list_CellClick", list, new DataGridViewCellEventArgs(6, 0));
-            Press(board, "btnClose");
+            Answering(() => { using (var board = new FrmKitchenTracking { TableID = table }) board.ShowDialog(); }, f =>
+            {
+                DataGridView list = Field<DataGridView>(f, "dgv_list");
+                for (int i = 0; i < 20 && list.Rows.Count == 0; i++) Pump(250);
+                DataGridViewRow row = Assert.Single(list.Rows.Cast<DataGridViewRow>());
+                Assert.Equal(id.ToString(), row.Cells[0].Value.ToString());
+                try { Cell(list, 0, 6); }
+                finally { Press(f, "btnClose"); }    // the board's timer stops with its close key
+            });
             Assert.Equal(2, Scalar("IntelliConsole", "SELECT Status FROM dbo.ProductTracking WHERE ProductTrackingID = @p0", id));
         }
     }

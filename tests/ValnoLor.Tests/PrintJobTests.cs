@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -29,30 +27,6 @@ namespace ValnoLor.Tests
             return order;
         }
 
-        static string PdfText(DateTime since, string text)
-        {
-            string line = File.ReadAllLines("/etc/passwd").First(l => l.StartsWith(Environment.UserName + ":"));
-            string dir = Path.Combine(line.Split(':')[5], "PDF");
-            for (int i = 0; i < 120; i++)
-            {
-                foreach (string pdf in Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0])
-                {
-                    if (File.GetLastWriteTime(pdf) < since.AddSeconds(-1))
-                        continue;
-                    ProcessStartInfo psi = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
-                    using (Process p = Process.Start(psi))
-                    {
-                        string body = p.StandardOutput.ReadToEnd();
-                        p.WaitForExit(10000);
-                        if (body.Contains(text))
-                            return body;
-                    }
-                }
-                Thread.Sleep(500);
-            }
-            return null;
-        }
-
         // J19/J8: an order sent to the kitchen is spooled for the product's printer, and the POS's status
         // thread (Program.CheckStatus → do_print → PrintByBatch) prints it.
         [Fact]
@@ -66,7 +40,7 @@ namespace ValnoLor.Tests
             Call(typeof(Program), null, "do_print");    // the first round builds the program's print engine
             Call(typeof(Program), null, "do_print");
 
-            string ticket = PdfText(start, order.ShortID);
+            string ticket = Touch.Pdf(start, order.ShortID);
             Assert.True(ticket != null, "no kitchen ticket for " + order.ShortID);
             Assert.Contains("2[Each]Fish and Chips", ticket);
         }
@@ -81,33 +55,23 @@ namespace ValnoLor.Tests
             int id = Convert.ToInt32(Scalar("ValnoLor", "SELECT PrintReceiptID FROM dbo.PrintReceipts WHERE SalesOrderID = @p0", order.Id));
 
             string listed = null;
-            int ticks = 0;
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 300 };
-            t.Tick += (s, e) =>
+            Touch.Answering(() => UserInput.Click(Field<Label>(form, "lblPrinterStatus")), f =>
             {
-                FrmPrintJob screen = Application.OpenForms.OfType<FrmPrintJob>().FirstOrDefault();
-                if (screen == null)
-                    return;
-                DataGridView grid = (DataGridView)screen.Controls.Find("dataGridViewPrintJob", true)[0];
-                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == id);
-                if (row == null && ticks++ < 60)
-                    return;
-                t.Stop();
-                if (row == null)
+                if (!(f is FrmPrintJob)) { Touch.OK(f); return; }
+                DataGridView grid = (DataGridView)f.Controls.Find("dataGridViewPrintJob", true)[0];
+                DataGridViewRow row = null;
+                for (int i = 0; i < 60 && row == null; i++)
                 {
-                    ((Button)screen.Controls.Find("btnClose", true)[0]).PerformClick();
-                    return;
+                    row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells[0].Value) == id);
+                    if (row == null) Pump(300);
                 }
+                Assert.NotNull(row);
                 listed = string.Join(" ", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
-                // select the job, as a click on the grid does, and delete it; then close the screen
-                grid.CurrentCell = row.Cells[0];
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
-                ((Button)screen.Controls.Find("Delete", true)[0]).PerformClick();
-                ((Button)screen.Controls.Find("btnClose", true)[0]).PerformClick();
-            };
-            t.Start();
-            try { form.lblPrinterStatus_Click(form, EventArgs.Empty); }
-            finally { t.Stop(); t.Dispose(); }
+                // the job selected by a touch on its row and deleted; then the screen closed
+                Touch.Cell(grid, row.Index, 0);
+                UserInput.Click(f.Controls.Find("Delete", true)[0]);
+                UserInput.Click(f.Controls.Find("btnClose", true)[0]);
+            });
 
             Assert.Contains("Fish and Chips", listed);
             Assert.Equal(4, Convert.ToInt32(Scalar("ValnoLor", "SELECT Status FROM dbo.PrintReceipts WHERE PrintReceiptID = @p0", id)));

@@ -296,6 +296,7 @@ namespace BELVANIA.ValnoLor
             this.Controls.Add(this.lblCardNumber);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "GiftCardMgt";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.GiftCardMgt_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgv)).EndInit();
