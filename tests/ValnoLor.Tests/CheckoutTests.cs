@@ -99,6 +99,7 @@ namespace ValnoLor.Tests
             Assert.Equal(100 - total, Paid(id, SettlementTypeEnum.Cash, "ChangeAmount"));
             Assert.Equal(true, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id));
             Assert.NotNull(Pdf(since, "Cash:100.00"));
+            ClearTable("4");
         }
 
         // J24 + J25: the sent table's bill printed from the floor plan (the pre-bill), then split evenly in two
@@ -135,6 +136,7 @@ namespace ValnoLor.Tests
             // The parts are stored under the order's number, one cash settlement each.
             Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.Settlement WHERE SalesOrderID = @p0", id));
             Assert.Equal(order.ShowTotalReceived, Paid(id, SettlementTypeEnum.Cash));
+            ClearTable("4");
         }
 
         // J51: part by card, the rest in cash; the order closes when the balance is covered.
@@ -158,6 +160,7 @@ namespace ValnoLor.Tests
             Assert.Equal(1m, Paid(id, SettlementTypeEnum.Visa));
             Assert.Equal(total - 1, Paid(id, SettlementTypeEnum.Cash));
             Assert.Equal(true, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id));
+            ClearTable("4");
         }
 
         // Answers the gift-card dialogs: a value typed in the value list, the card number, cash for the price.
@@ -222,6 +225,7 @@ namespace ValnoLor.Tests
             });
             Assert.Equal(total, Paid(id, SettlementTypeEnum.Gift));
             Assert.Equal(100 - total, Balance(number));
+            ClearTable("4");
         }
 
         // A table's order sent from the ordering screen and paid in full in cash from the floor plan.

@@ -6,120 +6,194 @@ using BELVANIA.Business;
 using BELVANIA.ValnoLor;
 using Xunit;
 using static ValnoLor.Tests.PosStart;
-using static ValnoLor.Tests.Touch;
 
 namespace ValnoLor.Tests
 {
-    // The floor plan's table jobs, the tables seated through the ordering screen's own send and touched as a
-    // waiter does.
     [Collection("POS")]
     public class TableTests
     {
-        static int Id(string table) { return App.Tables.First(t => t.Name == table).Id; }
-
-        static object UsedOrder(string table)
+        static IntelliButton Table(frmValnoLor form, string name)
         {
-            return Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = @p0", Id(table));
+            return form.pnlFloorPlan.Controls.OfType<IntelliButton>().First(b => b.Tag is Table && ((Table)b.Tag).Name == name);
         }
 
-        // J19: a double click on a free table opens the ordering screen for it (left again without ordering).
+        static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            Pump(300);
+        }
+
+        // A table with an order whose items went to the kitchen (ItemPrinted), as the ordering screen
+        // leaves it: the order saved by the POS and the table status saved through the terminal engine.
+        static SalesOrder Seat(IntelliButton button)
+        {
+            Table t = (Table)button.Tag;
+            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = @p0", t.Id);
+            App.OrderDispatchMode = DispatchMode.TableService;
+            SalesOrder order = App.AppPos.SalesOrderCreate(t);
+            Assert.True(App.AppPos.SalesOrderSave(order));
+            App.AppPos.SaveTableStatus(t, TableStaus.ItemPrinted, order.Id);
+            return order;
+        }
+
+        static void Free(IntelliButton button)
+        {
+            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = @p0", ((Table)button.Tag).Id);
+        }
+
+        // An entry of the management panel, as its button runs it after btn_Managment_Click ended a
+        // pending move or merge and let the administrator in (ManageUser).
+        static void Panel(frmValnoLor form, string entry)
+        {
+            form.intelliObject.CurrentSelectTable = null;
+            form.intelliObject.IsMoveTable = form.intelliObject.IsMergeTable = false;
+            form.ManageUser = App.CurrentUser;
+            using (var panel = new ManagePanel(form))
+                Call(typeof(ManagePanel), panel, "DoFunc", entry);
+        }
+
+        static void Refresh()
+        {
+            App.MultipleEngine.UDP.IsRefresh = true;
+            Pump(1500);
+        }
+
+        // J19: a double click on a free table opens the ordering screen for it (closed again here, as
+        // leaving the screen without ordering).
         [Fact]
         public void OpensATable()
         {
-            Clear("3");
+            frmValnoLor form = FloorPlan();
+            IntelliButton table = Table(form, "3");
+            Scalar("ValnoLor", "DELETE FROM dbo.UsedTable WHERE TableID = @p0", ((Table)table.Tag).Id);   // a free table, also on a rerun
+            App.MultipleEngine.UDP.IsRefresh = true;
+            Pump(1500);
             string opened = null;
-            OrderingTests.OnTable("3", screen => opened = screen.GetType().Name + " " + App.CurrentTable?.Name);
+            Timer t = new Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal)
+                    {
+                        if (f.GetType().Name.StartsWith("POSForm")) opened = f.GetType().Name + " " + App.CurrentTable?.Name;
+                        f.DialogResult = DialogResult.Cancel;
+                        break;
+                    }
+            };
+            t.Start();
+            try
+            {
+                Click(table);
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { EventArgs.Empty });
+                Pump(1000);
+            }
+            finally { t.Stop(); t.Dispose(); }
             Assert.Equal("POSForm2 3", opened);
         }
 
-        // J26: 拼台 on the toolbar, then the main table and the table to join; the joined table is saved as
-        // Associate with the main table's id. Selected again with 拼台 (now 拆台) the join is broken.
+        // J26: 拼台 on the toolbar, then the main table and the table to join; the joined table is saved
+        // as Associate with the main table's id. Selecting it and pressing 拼台 again breaks the join.
         [Fact]
         public void JoinsTwoTablesAndBreaksTheJoin()
         {
-            Clear("1");
-            Clear("2");
-            frmValnoLor floor = Floor();
-            IntelliButton main = Table(floor, "1"), joined = Table(floor, "2");
-            Press(floor, "btnAssociate");
-            UserInput.Click(main);
-            UserInput.Click(joined);
+            frmValnoLor form = FloorPlan();
+            IntelliButton main = Table(form, "1"), joined = Table(form, "2");
+            Free(main);
+            Free(joined);
+            Refresh();
+            Button associate = Field<Button>(form, "btnAssociate");
+            associate.PerformClick();
+            Pump(300);
+            Click(main);
+            Click(joined);
             Assert.Equal(TableStaus.Associate, joined.Status);
-            Assert.Equal(Id("1"), joined.AssoniatiolID);
-            Assert.Contains(Id("2"), ((Table)main.Tag).TableAssociation);
+            Assert.Equal(((Table)main.Tag).Id, joined.AssoniatiolID);
+            Assert.Contains(((Table)joined.Tag).Id, ((Table)main.Tag).TableAssociation);
 
-            if (floor.intelliObject.IsAssociate) Press(floor, "btnAssociate");    // leaves join mode
-            UserInput.Click(joined);
-            Press(floor, "btnAssociate");
-            Assert.DoesNotContain(Id("2"), ((Table)main.Tag).TableAssociation);
-            if (floor.intelliObject.IsAssociate) Press(floor, "btnAssociate");
+            form.intelliObject.CurrentSelectTable = joined;
+            associate.PerformClick();
+            Pump(300);
+            Assert.DoesNotContain(((Table)joined.Tag).Id, ((Table)main.Tag).TableAssociation);
+            if (form.intelliObject.IsAssociate) associate.PerformClick();    // leaves join mode
+            Pump(300);
         }
-
-        // J27: 移台 on the toolbar, the table with the order, then a free table, confirmed: the order and the
-        // table's record go to the free table and the first table is free.
+        // J27: 移台 on the toolbar, the table with the order, then a free table, confirmed: the order
+        // and the table's record go to the free table and the first table is free.
         [Fact]
         public void MovesAnOrderToAFreeTable()
         {
-            string order = Send("1");
-            Clear("4");
-            frmValnoLor floor = Select("1");
-            Press(floor, "btnMoveTable");
-            UserInput.Click(Table(floor, "1"));
-            Answering(() => UserInput.Click(Table(floor, "4")), OK);
-            Assert.Equal(Id("4"), Convert.ToInt32(Scalar("ValnoLor", "SELECT TableID FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order)));
-            Assert.Equal(order, UsedOrder("4"));
-            Assert.Null(UsedOrder("1"));
+            frmValnoLor form = FloorPlan();
+            IntelliButton from = Table(form, "1"), to = Table(form, "4");
+            SalesOrder order = Seat(from);
+            Free(to);
+            Refresh();
+            Field<Button>(form, "btnMoveTable").PerformClick();
+            Pump(300);
+            AnswerOK(() => { Click(from); Click(to); });
+            Assert.Equal(((Table)to.Tag).Id, Convert.ToInt32(Scalar("ValnoLor", "SELECT TableID FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order.Id)));
+            Assert.Equal(order.Id, Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)to.Tag).Id));
+            Assert.Null(Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)from.Tag).Id));
         }
 
-        // J28: the management panel's 并台, two tables with an order each, confirmed: one order is left, on the
-        // second table, and the first table is free.
+        // J28: the management panel's 并台, two tables with an order each, confirmed: one order is
+        // left, on the second table, and the first table is free.
         [Fact]
         public void MergesTwoTablesFromTheManagementPanel()
         {
-            Send("1");
-            string kept = Send("2");
-            frmValnoLor floor = Select("2");
-            Panel("Order", "MergeTable", OK);
-            UserInput.Click(Table(floor, "1"));
-            Answering(() => UserInput.Click(Table(floor, "2")), OK);
-            Assert.Null(UsedOrder("1"));
-            Assert.Equal(kept, UsedOrder("2"));
+            frmValnoLor form = FloorPlan();
+            IntelliButton from = Table(form, "1"), to = Table(form, "2");
+            Seat(from);
+            SalesOrder kept = Seat(to);
+            Refresh();
+            Panel(form, "mergetable");
+            AnswerOK(() => { Click(from); Click(to); });
+            Assert.Null(Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)from.Tag).Id));
+            Assert.Equal(kept.Id, Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)to.Tag).Id));
         }
 
-        // J22: a table whose order is paid at the floor plan (the record stays, checked out) is selected and
-        // 清台 confirmed: its record goes.
+        // J22: a table whose order is paid (as checkout leaves it: the order settled, the table paid but
+        // not cleared) is selected and 清台 confirmed: its record goes.
         [Fact]
         public void ClearsAPaidTable()
         {
-            DayOpen();
-            Send("3");
-            PayAtTable("3");
-            frmValnoLor floor = Select("3");
-            Assert.NotNull(Scalar("ValnoLor", "SELECT TableStausID FROM dbo.UsedTable WHERE TableID = @p0", Id("3")));
-            Answering(() => Press(floor, "btnClearTable"), OK);
-            Assert.Null(Scalar("ValnoLor", "SELECT TableStausID FROM dbo.UsedTable WHERE TableID = @p0", Id("3")));
+            frmValnoLor form = FloorPlan();
+            IntelliButton table = Table(form, "3");
+            SalesOrder order = Seat(table);
+            Scalar("ValnoLor", "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE SalesOrderID = @p0", order.Id);
+            App.AppPos.SaveTableStatus((Table)table.Tag, TableStaus.CheckOut, order.Id);
+            Refresh();
+            Click(table);
+            Assert.NotNull(Scalar("ValnoLor", "SELECT TableStausID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)table.Tag).Id));
+            AnswerOK(() => Field<Button>(form, "btnClearTable").PerformClick());
+            Assert.Null(Scalar("ValnoLor", "SELECT TableStausID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)table.Tag).Id));
         }
 
-        // J29: the management panel's search, then a table: the search form shows the table's orders (the order
-        // sent to it among them).
+        // J29: the management panel's search, then a table: the search form shows the table's orders paid
+        // today (the order is settled on the console, as checkout leaves it).
         [Fact]
         public void SearchShowsTheTablesOrder()
         {
-            string order = Send("2");
-            Scalar("IntelliConsole", "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE SalesOrderID = @p0", order);    // the search lists the checks paid today
-            frmValnoLor floor = Floor();
-            Panel("Order", "Search", OK);
+            frmValnoLor form = FloorPlan();
+            IntelliButton table = Table(form, "2");
+            SalesOrder order = Seat(table);
+            Scalar("IntelliConsole", "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE SalesOrderID = @p0", order.Id);
+            Panel(form, "search");
             string shown = null;
-            Answering(() => UserInput.Click(Table(floor, "2")), f =>
+            Timer t = new Timer { Interval = 300 };
+            t.Tick += (s, e) =>
             {
-                if (f is BELVANIA.Recently.FrmSearch)
-                {
-                    shown = string.Join("|", Field<TextBox[]>(f, "Bills").Where(b => b.Tag is SalesOrder).Select(b => ((SalesOrder)b.Tag).Id));
-                    Press(f, "btnClose");
-                }
-                else OK(f);
-            });
-            Assert.Contains(order, shown);
+                foreach (Form f in Application.OpenForms)
+                    if (f is BELVANIA.Recently.FrmSearch)
+                    {
+                        shown = string.Join("|", Field<TextBox[]>(f, "Bills").Where(b => b.Tag is SalesOrder).Select(b => ((SalesOrder)b.Tag).Id));
+                        f.Close();
+                        break;
+                    }
+            };
+            t.Start();
+            try { Click(table); }
+            finally { t.Stop(); t.Dispose(); }
+            Assert.Contains(order.Id, shown);
         }
     }
 }

@@ -215,6 +215,15 @@ namespace ValnoLor.Tests
                 if (f is BELVANIA.Forms.frmCheckOut) { Press(f, "btnExact"); Caption(Field<GroupBox>(f, "gbPayType"), "Cash"); }
                 else OK(f);
             });
+            ClearTable(table);
+        }
+
+        // A paid table cleared with the floor plan's Clear Table key, as the cashier leaves it (a paid table whose
+        // record is only deleted keeps showing as paid, and a later move to it would merge).
+        public static void ClearTable(string table)
+        {
+            frmValnoLor floor = Select(table);
+            Answering(() => Press(floor, "btnClearTable"), OK);
         }
 
         // The check-out pictures (the order list's cost centres, the tender keys) beside the program the tests
