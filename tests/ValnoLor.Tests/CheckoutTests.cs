@@ -41,11 +41,14 @@ namespace ValnoLor.Tests
         }
 
         // On the checkout (or payment) screen: the amount typed, then the tender's key.
-        static void Tender(Form f, string amount, SettlementTypeEnum type)
+        static void Pay(Form f, string amount, SettlementTypeEnum type)
         {
             if (amount != null) Type(f, "txtPaidAmount", amount);
             UserInput.Click(TenderKey(f, type));
         }
+
+        // The same with the change confirmation it opens answered (called by the delivery test).
+        static void Tender(Form f, string amount, SettlementTypeEnum type) { Answering(() => Pay(f, amount, type), OK); }
 
         // Answers the checkout of the whole balance in cash (the Exact key) and its confirmation.
         static void PayExactInCash(Form f)
@@ -151,9 +154,9 @@ namespace ValnoLor.Tests
             {
                 if (f is frmCheckOut)
                 {
-                    Tender(f, "1", SettlementTypeEnum.Visa);
+                    Pay(f, "1", SettlementTypeEnum.Visa);
                     Assert.Equal((total - 1).ToString("0.00"), Field<Label>(f, "lblBalance").Text);
-                    Tender(f, (total - 1).ToString("0.00"), SettlementTypeEnum.Cash);
+                    Pay(f, (total - 1).ToString("0.00"), SettlementTypeEnum.Cash);
                 }
                 else OK(f);
             });
@@ -171,7 +174,7 @@ namespace ValnoLor.Tests
                 case "GiftCardList": Type(f, "tCardValue", value); Press(f, "btnOK"); break;
                 case "NewGiftCard": Type(f, "CardNumberReader", number); Press(f, "btnAdd"); break;
                 case "FrmRecharge": Press(f, "btnRecharge"); break;
-                case "frmPayment": Tender(f, value, SettlementTypeEnum.Cash); break;
+                case "frmPayment": Pay(f, value, SettlementTypeEnum.Cash); break;
                 default: OK(f); break;
             }
         }

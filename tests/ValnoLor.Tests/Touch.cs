@@ -75,7 +75,7 @@ namespace ValnoLor.Tests
         // cancels the forms still open and fails the call.
         public static void Answering(Action press, Action<Form> answer)
         {
-            var seen = new HashSet<Form>();
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Modal));    // open before the press
             Exception failed = null;
             Timer t = new Timer { Interval = 250 };
             t.Tick += (s, e) =>
