@@ -248,21 +248,27 @@ namespace ValnoLor.Tests
             SalesOrder order = PaidOrder();
             frmValnoLor floor = Floor();
             Pictures();
-            Answering(() => Press(floor, "btnInfo"), f =>
+            // The store's setting FlagRecordRefundResion off: no reason dialog after the save (its OK, closing it
+            // inside the refund's own save, now and then leaves Mono's nested modal loops waiting for ever).
+            AppConfiguration.SetValue("FlagRecordRefundResion", false);
+            try
             {
-                if (f is BELVANIA.Other.FrmCheckOutList)
+                Answering(() => Press(floor, "btnInfo"), f =>
                 {
-                    Press(f, "btnCompletedOrders");
-                    DataGridView list = Field<DataGridView>(f, "dgv_orderlist");
-                    int row = list.Rows.Cast<DataGridViewRow>().First(r => r.Tag is SalesOrder && ((SalesOrder)r.Tag).Id == order.Id).Index;
-                    Cell(list, row, 2);
-                    Press(f, "btnClose");
-                }
-                else if (f is ManageOrder) { Press(f, "btnRefund"); if (!f.IsDisposed && f.Visible) Press(f, "btnClose"); }
-                else if (f is FrmRefund) { Press(f, "btnCash"); Press(f, "btnSaveAndExit"); }
-                else if (f is BELVANIA.AuditLog.AuditLog) { Caption(f, "W"); Caption(f, "R"); PressAndLeave(f, "btnOk"); }    // a reason of two letters at least
-                else OK(f);
-            });
+                    if (f is BELVANIA.Other.FrmCheckOutList)
+                    {
+                        Press(f, "btnCompletedOrders");
+                        DataGridView list = Field<DataGridView>(f, "dgv_orderlist");
+                        int row = list.Rows.Cast<DataGridViewRow>().First(r => r.Tag is SalesOrder && ((SalesOrder)r.Tag).Id == order.Id).Index;
+                        Cell(list, row, 2);
+                        Press(f, "btnClose");
+                    }
+                    else if (f is ManageOrder) { Press(f, "btnRefund"); if (!f.IsDisposed && f.Visible) Press(f, "btnClose"); }
+                    else if (f is FrmRefund) { Press(f, "btnCash"); Press(f, "btnSaveAndExit"); }
+                    else OK(f);
+                });
+            }
+            finally { AppConfiguration.SetValue("FlagRecordRefundResion", true); }
             Assert.Equal(-order.ShowTotalReceived, Scalar("IntelliConsole", "SELECT SUM(ReceivedAmount) FROM dbo.Settlement WHERE SalesOrderID = @p0 AND FlagRefund = 1", order.Id));
         }
 

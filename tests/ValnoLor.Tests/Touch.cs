@@ -21,15 +21,6 @@ namespace ValnoLor.Tests
         // Clicks the control held in the form's field.
         public static void Press(Control form, string field) { UserInput.Click(Field<Control>(form, field)); }
 
-        // Clicks a key of a dialog that disposes itself on the click (AuditLog's OK): the click is sent and left to
-        // the dialog's own message loop, after the checks UserInput makes; pumping here, inside that loop, would
-        // leave Mono's modal loop waiting for ever.
-        public static void PressAndLeave(Control form, string field)
-        {
-            Point p = UserInput.Reachable(Field<Control>(form, field));
-            Process.Start(new ProcessStartInfo("xdotool", "mousemove --sync " + (p.X == 0 ? 1 : 0) + " 0 mousemove --sync " + p.X + " " + p.Y + " click 1") { UseShellExecute = false }).Dispose();
-        }
-
         // Clicks the visible button (or label) under root that shows the caption.
         public static void Caption(Control root, string text)
         {
