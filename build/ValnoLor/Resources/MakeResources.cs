@@ -285,6 +285,7 @@ static class MakeResources
             case "TabIndex": case "MaxLength": case "Width": case "ItemHeight": case "SplitterDistance": return int.Parse(value);
             case "Visible": case "AutoSize": case "Enabled": case "Multiline": case "RightToLeftLayout": return bool.Parse(value);
             case "Dock": return Enum.Parse(typeof(DockStyle), value);
+            case "StartPosition": return Enum.Parse(typeof(FormStartPosition), value);
             case "Anchor": return Enum.Parse(typeof(AnchorStyles), value);
             case "StartPosition": return Enum.Parse(typeof(FormStartPosition), value);
             case "TextAlign": case "ImageAlign": return Enum.Parse(typeof(ContentAlignment), value);
