@@ -287,7 +287,6 @@ static class MakeResources
             case "Dock": return Enum.Parse(typeof(DockStyle), value);
             case "StartPosition": return Enum.Parse(typeof(FormStartPosition), value);
             case "Anchor": return Enum.Parse(typeof(AnchorStyles), value);
-            case "StartPosition": return Enum.Parse(typeof(FormStartPosition), value);
             case "TextAlign": case "ImageAlign": return Enum.Parse(typeof(ContentAlignment), value);
             case "AutoScaleDimensions": { string[] p = value.Split(','); return new SizeF(float.Parse(p[0]), float.Parse(p[1])); }
             case "Font": return new FontConverter().ConvertFromInvariantString(value);
