@@ -19,7 +19,7 @@ namespace ValnoLor.Tests
 
         static void Click(Control c)
         {
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            UserInput.Click(c);
             Pump(300);
         }
 
@@ -83,8 +83,7 @@ namespace ValnoLor.Tests
             t.Start();
             try
             {
-                Click(table);
-                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(table, new object[] { EventArgs.Empty });
+                UserInput.DoubleClick(table);
                 Pump(1000);
             }
             finally { t.Stop(); t.Dispose(); }
@@ -102,7 +101,7 @@ namespace ValnoLor.Tests
             Free(joined);
             Refresh();
             Button associate = Field<Button>(form, "btnAssociate");
-            associate.PerformClick();
+            Click(associate);
             Pump(300);
             Click(main);
             Click(joined);
@@ -111,10 +110,10 @@ namespace ValnoLor.Tests
             Assert.Contains(((Table)joined.Tag).Id, ((Table)main.Tag).TableAssociation);
 
             form.intelliObject.CurrentSelectTable = joined;
-            associate.PerformClick();
+            Click(associate);
             Pump(300);
             Assert.DoesNotContain(((Table)joined.Tag).Id, ((Table)main.Tag).TableAssociation);
-            if (form.intelliObject.IsAssociate) associate.PerformClick();    // leaves join mode
+            if (form.intelliObject.IsAssociate) Click(associate);    // leaves join mode
             Pump(300);
         }
         // J27: 移台 on the toolbar, the table with the order, then a free table, confirmed: the order
@@ -127,7 +126,7 @@ namespace ValnoLor.Tests
             SalesOrder order = Seat(from);
             Free(to);
             Refresh();
-            Field<Button>(form, "btnMoveTable").PerformClick();
+            Click(Field<Button>(form, "btnMoveTable"));
             Pump(300);
             AnswerOK(() => { Click(from); Click(to); });
             Assert.Equal(((Table)to.Tag).Id, Convert.ToInt32(Scalar("ValnoLor", "SELECT TableID FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order.Id)));
@@ -164,7 +163,7 @@ namespace ValnoLor.Tests
             Refresh();
             Click(table);
             Assert.NotNull(Scalar("ValnoLor", "SELECT TableStausID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)table.Tag).Id));
-            AnswerOK(() => Field<Button>(form, "btnClearTable").PerformClick());
+            AnswerOK(() => Click(Field<Button>(form, "btnClearTable")));
             Assert.Null(Scalar("ValnoLor", "SELECT TableStausID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)table.Tag).Id));
         }
 
