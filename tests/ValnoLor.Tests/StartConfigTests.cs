@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -17,8 +18,14 @@ namespace ValnoLor.Tests
         static readonly string Port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "1433";
         string Settings { get { return Path.Combine(home, "Velrebex", "velrebex.dll"); } }
 
+        // The X clients that had windows before the test (this test process's own forms among them, e.g. a floor plan
+        // with a table "1"): an X window id's bits above the 21 of Xvfb's resource mask name its client, and only the
+        // windows of the programs the test starts are searched.
+        readonly HashSet<int> clients;
+
         public StartConfigTests()
         {
+            clients = new HashSet<int>(Xdo("search --name .").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(id => int.Parse(id) >> 21));
             Directory.CreateDirectory(Path.Combine(home, "Velrebex"));
             File.WriteAllText(Settings, "Server=127.0.0.1," + Port + "\nUID=sa\nPWD=Velrebex2026\n");
         }
@@ -87,13 +94,13 @@ namespace ValnoLor.Tests
         }
 
         // The visible windows of the display named text (xdotool's own name search misses non-ASCII names).
-        static int[] Windows(string text)
+        int[] Windows(string text)
         {
             return Xdo("search --onlyvisible --name .").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
-                .Where(id => Xdo("getwindowname " + id).TrimEnd('\n') == text).Select(int.Parse).ToArray();
+                .Where(id => !clients.Contains(int.Parse(id) >> 21) && Xdo("getwindowname " + id).TrimEnd('\n') == text).Select(int.Parse).ToArray();
         }
 
-        static int Window(string text) { return Windows(text).FirstOrDefault(); }
+        int Window(string text) { return Windows(text).FirstOrDefault(); }
 
         // A press at a point inside the window, the pointer coming from elsewhere (Mono drops a press with no motion before it).
         static void Click(int window)
