@@ -28,8 +28,10 @@ namespace BELVANIA
 
         public static string Get(string Key, string DefaultValue)
         {
+            // A key registered with a blank text (below) keeps no caption of its own: the caller's text stands,
+            // as for the blank rows that Init leaves out.
             if (value.ContainsKey(Key))
-                return value[Key];
+                return value[Key].Length > 0 ? value[Key] : DefaultValue;
             else
             {
                 // IndexOf "<= 0" also treats a match at position 0 as absent. So a key reaches the

@@ -381,6 +381,44 @@ namespace IMS.Tests
             Assert.Equal("(416)555-0100", vendor["Phone"].ToString().Replace(" ", ""));
         }
 
+        // issue 32: the place-name dialogs that the vendor screen opens show a caption by each box of their editor.
+        [Fact]
+        public void ThePlaceNameDialogsShowTheirCaptions()
+        {
+            main.Show();
+            UserInput.Click(MenuButton("Vendor"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Supplier.FrmSupplier>().Single())
+                foreach (var dialog in new[] {
+                    new[] { "btnContinent", "labelEnglishContinent", "labelChineseContinent" },
+                    new[] { "btnNation", "labelContinent", "labelEnglishNation", "labelChineseNation", "labelPostCodeLength", "labelPostCodePartILength", "labelPostCodePartIILength" },
+                    new[] { "btnCity", "labelProvince", "labelEnglishCity", "labelChineseCity" } })
+                {
+                    Touch.Pause();
+                    WithDialogs(() => UserInput.Click(Get<Button>(form, dialog[0])), editor =>
+                    {
+                        UserInput.Click(Get<Button>(editor, "buttonEdit"));
+                        foreach (string name in dialog.Skip(1))
+                            Assert.True(Drawn(Get<Label>(editor, name)), dialog[0] + ": " + name + " shows no caption");
+                        UserInput.Click(Get<Button>(editor, "buttonQuit"));
+                        UserInput.Click(Get<Button>(editor, "buttonExit"));
+                    });
+                }
+        }
+
+        /// <summary>A label that a user sees (shown, uncovered) with its caption drawn: not of one colour.</summary>
+        static bool Drawn(Label label)
+        {
+            UserInput.Reachable(label);
+            using (var shot = new System.Drawing.Bitmap(label.Width, label.Height))
+            {
+                label.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
+                for (int x = 0; x < shot.Width; x++)
+                    for (int y = 0; y < shot.Height; y++)
+                        if (shot.GetPixel(x, y) != shot.GetPixel(0, 0)) return true;
+            }
+            return false;
+        }
+
         [Fact]
         public void TheInventoryReportIsShown()
         {

@@ -495,6 +495,16 @@ GO
 IF NOT EXISTS (SELECT * FROM [Inv].[FormMessageText])
 INSERT INTO [Inv].[FormMessageText] ([className],[fieldName],[isToolTip],[englishText],[englishFont]) VALUES (N'common',N'EnglishNameNotNull',0,N'Please input the English name.',N'Times New Roman,9,Regular'),(N'common',N'SQLInputError',0,N'The data could not be saved.',N'Times New Roman,9,Regular')
 GO
+-- The captions of the place-name dialogs (025 EntryCodeContinent, EntryCodeNation, EntryCodeCity), by their labels' names.
+IF NOT EXISTS (SELECT * FROM [Inv].[FormMessageText] WHERE [className]=N'EntryCodeContinent')
+INSERT INTO [Inv].[FormMessageText] ([className],[fieldName],[isToolTip],[englishText],[englishFont]) VALUES (N'EntryCodeContinent',N'labelEnglishContinent',0,N'Continent English *',N'Times New Roman,9,Bold'),(N'EntryCodeContinent',N'labelChineseContinent',0,N'Continent Chinese',N'Times New Roman,9,Bold')
+GO
+IF NOT EXISTS (SELECT * FROM [Inv].[FormMessageText] WHERE [className]=N'EntryCodeNation')
+INSERT INTO [Inv].[FormMessageText] ([className],[fieldName],[isToolTip],[englishText],[englishFont]) VALUES (N'EntryCodeNation',N'labelContinent',0,N'Continent',N'Times New Roman,9,Bold'),(N'EntryCodeNation',N'labelEnglishNation',0,N'Nation English *',N'Times New Roman,9,Bold'),(N'EntryCodeNation',N'labelChineseNation',0,N'Nation Chinese',N'Times New Roman,9,Bold'),(N'EntryCodeNation',N'labelPostCodeLength',0,N'Postal Code Length',N'Times New Roman,9,Bold'),(N'EntryCodeNation',N'labelPostCodePartILength',0,N'Part I Length',N'Times New Roman,9,Bold'),(N'EntryCodeNation',N'labelPostCodePartIILength',0,N'Part II Length',N'Times New Roman,9,Bold')
+GO
+IF NOT EXISTS (SELECT * FROM [Inv].[FormMessageText] WHERE [className]=N'EntryCodeCity')
+INSERT INTO [Inv].[FormMessageText] ([className],[fieldName],[isToolTip],[englishText],[englishFont]) VALUES (N'EntryCodeCity',N'labelProvince',0,N'Province',N'Times New Roman,9,Bold'),(N'EntryCodeCity',N'labelEnglishCity',0,N'City English *',N'Times New Roman,9,Bold'),(N'EntryCodeCity',N'labelChineseCity',0,N'City Chinese',N'Times New Roman,9,Bold')
+GO
 IF NOT EXISTS (SELECT * FROM [Inv].[CountUnitType])
 INSERT INTO [Inv].[CountUnitType] ([CountUnitType],[CountUnitCode]) VALUES (N'Case',N'CS'),(N'Inventory',N'INV'),(N'Recipe',N'RCP')
 GO
