@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -80,6 +82,77 @@ namespace Setup.Tests
                 try { Directory.Delete(work, true); } catch (IOException) { }     // a folder named with backslashes (the fault) is not removed under MONO_IOMAP
             }
         }
+
+        // 安装前台程序 runs the scripts with the sa password that Setup gives the SQL Server it installs, so it runs them
+        // against the stand-in started as the README says, with that password (read here from the form). That stand-in
+        // runs beside the test run's own, in a network namespace of its own (root, `unshare`), which this thread joins
+        // while the form runs on it: 127.0.0.1 and .\Velrebex are that stand-in there. Its three databases are empty, as
+        // a restore could leave them; the click fills them from the scripts.
+        [Fact]
+        public void TheSiteInstallRunsTheScriptsOnSetupsServer()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "setup-sql-" + Guid.NewGuid().ToString("N"));
+            string standIn = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "SqlServer", "SqlServer.dll"));
+            // the scripts beside the program the test runs in, xunit's runner (Application.StartupPath), as the build
+            // puts them beside Setup.exe
+            string scripts = Path.Combine(Application.StartupPath, "Sql");
+            bool copied = !Directory.Exists(scripts);
+            string cwd = Environment.CurrentDirectory;
+            Directory.CreateDirectory(data);
+            Environment.CurrentDirectory = data;    // where the D:\velrebex\food checks look under Mono
+            int home = open("/proc/thread-self/ns/net", 0);
+            Process server = null;
+            try
+            {
+                if (copied)
+                    foreach (string dir in Directory.GetDirectories(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql")))
+                    {
+                        Directory.CreateDirectory(Path.Combine(scripts, Path.GetFileName(dir)));
+                        foreach (string file in Directory.GetFiles(dir))
+                            File.Copy(file, Path.Combine(scripts, Path.GetFileName(dir), Path.GetFileName(file)));
+                    }
+                using (FrmInstallSQL form = new FrmInstallSQL())
+                {
+                    string password = Field<string>(form, "_PWD");
+                    server = Process.Start(new ProcessStartInfo("unshare", "-n sh -c 'ip link set lo up && exec dotnet \"$0\" --data \"$1\" --sa-password \"$2\"' '"
+                        + standIn + "' '" + data + "' '" + password + "'") { UseShellExecute = false, RedirectStandardOutput = true });
+                    string line;
+                    while ((line = server.StandardOutput.ReadLine()) != null && !line.StartsWith("ready")) { }
+                    Assert.NotNull(line);
+                    int ns = open("/proc/" + server.Id + "/ns/net", 0);
+                    Assert.Equal(0, setns(ns, CloneNewNet));
+                    close(ns);
+                    Func<string, object> sql = text =>
+                    {
+                        using (SqlConnection conn = new SqlConnection("Data Source=127.0.0.1;UID=sa;PWD=" + password))
+                        {
+                            conn.Open();
+                            return new SqlCommand(text, conn).ExecuteScalar();
+                        }
+                    };
+                    foreach (string db in new[] { "ValnoLor", "IntelliConsole", "IntelliInventory" })
+                        sql("CREATE DATABASE " + db);
+                    form.Show();
+                    UserInput.Click(Field<Button>(form, "btnInstalIMF"));
+                    Assert.Equal("false", sql("SELECT ConfigValue FROM IntelliConsole.dbo.Configuration WHERE ConfigItem = N'AutoFontSize'"));
+                }
+            }
+            finally
+            {
+                setns(home, CloneNewNet);
+                close(home);
+                SqlConnection.ClearAllPools();
+                if (server != null && !server.HasExited) { server.Kill(); server.WaitForExit(5000); }
+                Environment.CurrentDirectory = cwd;
+                try { Directory.Delete(data, true); } catch (IOException) { }
+                if (copied && Directory.Exists(scripts)) Directory.Delete(scripts, true);
+            }
+        }
+
+        const int CloneNewNet = 0x40000000;
+        [DllImport("libc")] static extern int open(string path, int flags);
+        [DllImport("libc")] static extern int close(int fd);
+        [DllImport("libc")] static extern int setns(int fd, int nstype);     // this thread only
 
         // Runs a click that opens a modal dialog and answers the dialog, once it shows, from a timer tick.
         static void Answer(Action click, Action<Form> answer)
