@@ -12,7 +12,7 @@
 </form>
 <script>
 var Info = '';
-function Info_Click(e) { Info = e.innerText; document.getElementById('ok').disabled = false; }
+function Info_Click(e) { Info = e.textContent; document.getElementById('ok').disabled = false; }
 function ConfirmOrder_Click(b) { say(exec('REPRINTORDER', { OrderID: OrderID, OtherInfo: Info })); location.replace('ShowOrderInfo.aspx'); }
 </script>
 </body>

@@ -12,7 +12,7 @@
 <p>人数 <input type="text" id="PeopleValue" name="PeopleValue" runat="server" /></p>
 <div id="productlist" runat="server"></div>
 <script>
-// the picture screen: o adds one of a product, s shows its big picture
+// the picture screen: o adds one of a product, s shows its big picture, combo puts a combo together on GetCombo.aspx (as Qty_Click does)
 function o(id, t, togo) {
     var r = exec('ADDONEPRODUCT', { ProductID: id, Qty: 1, ProductPriceTypeID: t });
     var m = /'Qty':([\d.]+)/.exec(r);
@@ -20,6 +20,9 @@ function o(id, t, togo) {
     if (m && e) e.title = m[1]; else say(r);
 }
 function s(id) { location.href = 'ProductImg.aspx?ProductID=' + id + '&CateID=' + arg('CateID'); }
+function combo(CateID, ProductID, PriceType, Price) {
+    location.href = 'GetCombo.aspx?ProductID=' + ProductID + '&Qty=1&FlagToGo=false&UnitPrice=' + Price + '&ProductPriceTypeID=' + PriceType + '&OrderID=&CateID=' + CateID + '&backfile=' + page();
+}
 </script>
 </body>
 </html>

@@ -3,14 +3,16 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
+using Velrebex.Web.Tests;
 using Xunit;
 
 namespace BridaVo.Tests
 {
     // Orders from the ordering site, through the Mobile_* procedures as its Exec.aspx actions call them, taken by BridaVo.exe.
     [Collection("Database")]
-    public class PhoneOrderTests : IClassFixture<PhoneOrderTests.Tables>
+    public class PhoneOrderTests : IClassFixture<PhoneOrderTests.Tables>, IClassFixture<SiteFixture>
     {
         // The seed's four tables are held by the other test classes' orders: three tables of their own (in both databases,
         // as the console's table form keeps them) before BridaVo starts and reads the tables; taken off the floor plan at the end.
@@ -50,11 +52,13 @@ namespace BridaVo.Tests
 
         private readonly BridaVoFixture f;
         private readonly int[] tables;
+        private readonly SiteFixture site;
 
-        public PhoneOrderTests(Tables fixture)
+        public PhoneOrderTests(Tables fixture, SiteFixture site)
         {
             f = fixture.F;
             tables = fixture.Ids;
+            this.site = site;
         }
 
         object Proc(string name, params object[] nv)
@@ -216,6 +220,95 @@ namespace BridaVo.Tests
                 f.Exec("IntelliInventory", "DELETE FROM [Inv].[ProductMaterialConversion] WHERE [materialDataID] = @M", new SqlParameter("@M", material));
                 f.Exec("IntelliConsole", "DELETE FROM [dbo].[SoldOut] WHERE [ProductID] = @P", new SqlParameter("@P", lemonade));
             }
+        }
+
+        // a waiter on the site opens the table (t.aspx, then the guest count)
+        Browser Waiter(int table)
+        {
+            Browser w = new Browser(site);
+            w.LogIn("1", "1234");
+            string name = (string)f.Exec("ValnoLor", "SELECT [TableName] FROM [dbo].[Table] WHERE [TableID] = @P", new SqlParameter("@P", table));
+            Assert.Matches("台号：" + name + "|id=\"TableValue\">" + name + "<", w.Follow("t.aspx?t=" + table + "&TableName=" + name + "&q=Categroy.aspx"));
+            Assert.Equal("ok", w.Exec("SETNUMBEROFPEOPLE", "NumberOfPeople", "2", "UserID", "0", "UserName", "", "OrderID", ""));
+            return w;
+        }
+
+        bool KitchenPrinted(string order)
+        {
+            return f.WaitFor(() => Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @P AND [ReceiptType] = 1 AND [Status] < 2", order) == 0
+                && Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @P AND [ReceiptType] = 1 AND [Status] = 3", order) > 0);
+        }
+
+        // A sent line whose kitchen ticket has printed shows 划单 and 再来一份 on ShowOrderInfo, and 划单 marks it served; RePrint.aspx's
+        // choice (the text of its entry, as its Info_Click reads it) reprints the order's lines.
+        [Fact]
+        public void PrintedLineShowsItsLinksAndTheOrderIsReprinted()
+        {
+            int table = FreeTable();
+            Browser w = Waiter(table);
+            Guid.Parse(w.Exec("ADDPRODUCT", "OrderID", "", "ProductID", "1", "Qty", "+1", "UnitPrice", "12.95", "Amount", "0", "ProductPriceTypeID", "1",
+                "FlagToGo", "false", "ItemName", ""));
+            Assert.Equal("操作成功！", w.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+            string order = Taken(table);
+            Assert.True(KitchenPrinted(order), "the kitchen ticket was not printed");
+            Guid line = (Guid)f.Exec("ValnoLor", "SELECT [SalesOrderDetailGuid] FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] = 1", new SqlParameter("@P", order));
+
+            string shown = w.Get("ShowOrderInfo.aspx");
+            Assert.Contains("Confirm_Click('Confirm','" + line + "')", shown, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("再来一份", shown);
+            Assert.Equal("已上", w.Exec("CONFIRMITEM", "ID", line.ToString()));
+            Assert.Contains("已上", w.Get("ShowOrderInfo.aspx"));
+
+            string page = w.Get("RePrint.aspx?OrderID=" + order);
+            Assert.Contains("Info = e.textContent;", page);
+            string entry = Regex.Match(page, "onClick=\"Info_Click\\(this\\)\">(重印确认单[^<]*(<br>)*整张订单产品)</div>").Groups[1].Value;
+            Assert.NotEqual("", entry);
+            DateTime start = DateTime.Now;
+            Assert.Equal("操作成功！", w.Exec("REPRINTORDER", "OrderID", order, "OtherInfo", Regex.Replace(entry, "<[^>]*>", "")));
+            Assert.NotNull(PdfText(start, "Fish and Chips"));
+            PayAndClear(table, order);
+        }
+
+        // The picture screen (order.aspx, a customer's) opens a combo as the waiter pages do (GetCombo.aspx, whose ok adds it with its
+        // parts); sent by the waiter, it reaches the POS order and the kitchen.
+        [Fact]
+        public void CustomerOrdersAComboFromThePictureScreen()
+        {
+            int table = FreeTable();
+            Browser w = Waiter(table);
+            Browser c = new Browser(site);
+            string wx = "wxCombo" + DateTime.Now.Ticks;
+            c.Get("wx.aspx?000000001~11~" + table + "~" + wx);
+            if (c.Location != null && c.Location.Contains("CustomerRegByWx.aspx"))
+            {
+                string reg = c.Location.TrimStart('/');
+                c.Get(reg);
+                c.Post(reg, "tName=Li&tMobile=13800000000&m=5&d=6");
+                c.Get(c.Location.Substring(1));
+            }
+            Assert.Equal("/ShowOrderInfo.aspx", c.Location);
+
+            string list = c.Follow("order.aspx?CateID=1");
+            Assert.Contains("combo(1,7,1,14)", list);
+            Match combo = Regex.Match(list, @"function combo\(CateID, ProductID, PriceType, Price\) \{\s*location\.href = 'GetCombo\.aspx\?ProductID=' \+ ProductID \+ '&Qty=1&FlagToGo=false&UnitPrice=' \+ Price \+ '&ProductPriceTypeID=' \+ PriceType \+ '&OrderID=&CateID=' \+ CateID \+ '&backfile=' \+ page\(\);");
+            Assert.True(combo.Success, "order.aspx opens no combo");
+            string dialog = c.Get("GetCombo.aspx?ProductID=7&Qty=1&FlagToGo=false&UnitPrice=14&ProductPriceTypeID=1&OrderID=&CateID=1&backfile=order.aspx");
+            Assert.Null(c.Location);
+            Assert.Contains("function ok_Click", dialog);
+            Assert.Matches(@"Combo_Click\(\d+,2,0,'Fried Rice'\)", dialog);
+            string set = c.Exec("PRODUCTQUANTITY", "OrderID", "", "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
+                "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
+            Guid.Parse(set);
+            Assert.Equal("操作成功！", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+            DateTime start = DateTime.Now;
+            Assert.Equal("操作成功！", w.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+
+            string order = Taken(table);
+            Assert.Equal(2, Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] IN (2, 3) " +
+                "AND [ParentOrderItemGuid] IN (SELECT [SalesOrderDetailGuid] FROM [dbo].[SalesOrderDetail] WHERE [ProductID] = 7)", order));
+            Assert.True(KitchenPrinted(order), "the kitchen ticket was not printed");
+            Assert.NotNull(PdfText(start, "Lunch Set"));
+            PayAndClear(table, order);
         }
     }
 }
