@@ -959,12 +959,16 @@ CREATE PROCEDURE [dbo].[Mobile_SentToKitchen]
 AS
 BEGIN
 	-- BridaVo's queue. @ID > 0: the batch of that Mobile_Orders row has been written to the POS order and printed, so its
-	-- lines leave the basket. Then the next queued batch: the order, its lines (children under ParentItemID) and their notes.
+	-- lines leave the basket; a batch paid by phone ("已支付:<type>") has been settled, so its table is left at CheckOut (7)
+	-- as the POS's checkout leaves it. Then the next queued batch: the order, its lines (children under ParentItemID) and their notes.
 	SET NOCOUNT ON
 	IF @ID > 0
 	BEGIN
 		DECLARE @Done int
 		SELECT @Done = [TableID] FROM [dbo].[Mobile_Orders] WHERE [ID] = @ID
+		UPDATE [dbo].[UsedTable] SET [TableStausID] = 7
+		WHERE [TableID] = @Done AND EXISTS (SELECT * FROM [dbo].[Mobile_Orders] WHERE [ID] = @ID AND [OtherInfo] LIKE N'已支付:%')
+			AND [SalesOrderID] IN (SELECT [SalesOrderID] FROM [dbo].[SalesOrder] WHERE [FlagOrderSettled] = 1)
 		DELETE FROM [dbo].[Mobile_ItemsOptions] WHERE [ItemID] IN (SELECT [ItemID] FROM [dbo].[Mobile_Items] WHERE [TableID] = @Done AND [FlagSent] = 1)
 		DELETE FROM [dbo].[Mobile_Items] WHERE [TableID] = @Done AND [FlagSent] = 1
 		UPDATE [dbo].[Mobile_Orders] SET [FlagIsSent] = 0, [FlagSentToKitchen] = 0, [OtherInfo] = NULL WHERE [ID] = @ID
@@ -1716,7 +1720,8 @@ BEGIN
 		CAST(ISNULL(p.[FlagOpenItem], 0) AS bit) AS [FlagOpenItem], CAST(CASE WHEN EXISTS (SELECT * FROM [dbo].[ModifierGroupProductDatail] mg WHERE mg.[ProductID] = p.[ProductID] AND mg.[FlagBeDeleted] = 0) THEN 1 ELSE 0 END AS bit) AS [FlagModifier],
 		CAST(ISNULL(p.[FlagIsCombo], 0) AS bit) AS [FlagIsCombo], ISNULL(p.[ComboPriceType], 0) AS [ComboPriceType],
 		CAST(ISNULL(p.[FlagAllowGift], 0) AS bit) AS [FlagAllowGift], CAST(ISNULL(p.[FlagAddPriceToCombo], 0) AS bit) AS [FlagAddPriceToCombo],
-		CASE WHEN ISNULL(d.[FlagSentToKitchen], 0) = 1 THEN 1 ELSE 0 END AS [IsPrinting],
+		CASE WHEN ISNULL(d.[FlagSentToKitchen], 0) = 1 AND EXISTS (SELECT * FROM [dbo].[PrintReceipts] pr WHERE pr.[SalesOrderID] = d.[SalesOrderID]
+			AND pr.[ReceiptType] = 1 AND pr.[Status] < 2 AND pr.[CreatedTime] >= d.[OrderTime]) THEN 1 ELSE 0 END AS [IsPrinting],
 		ISNULL(d.[WeightRecognitionCount], 0) AS [WeightRecognitionCount], ic.[ConfirmDateTime], d.[OrderTime],
 		d.[UnitPrice], d.[Quantity], d.[SalesAmount], CAST(ISNULL(d.[FlagToGo], 0) AS bit) AS [FlagToGo],
 		ISNULL(d.[PriceTypeID], 1) AS [ProductPriceTypeID], ISNULL(pt.[ProductPriceTypeName], N'') AS [ProductPriceTypeName],
