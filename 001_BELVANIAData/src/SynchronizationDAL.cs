@@ -279,6 +279,8 @@ namespace BELVANIA.Data
 
       StringBuilder sb = new StringBuilder();
       sb.AppendLine("Select t.[name] [TableName],c.[name] [ColumnName],p.[name] [TypeName] ,c.[length] [Length] ");
+      sb.AppendLine(",Case When Exists(Select * From [INFORMATION_SCHEMA].[TABLE_CONSTRAINTS] tc inner join [INFORMATION_SCHEMA].[KEY_COLUMN_USAGE] k on k.[CONSTRAINT_NAME]=tc.[CONSTRAINT_NAME] and k.[TABLE_NAME]=tc.[TABLE_NAME] ");
+      sb.AppendLine("where tc.[CONSTRAINT_TYPE]='PRIMARY KEY' and tc.[TABLE_NAME]=t.[name] and k.[COLUMN_NAME]=c.[name]) Then 1 Else 0 End [IsKey] ");
       sb.AppendLine("From [dbo].[syscolumns] c ");
       sb.AppendLine("inner join [sys].[objects] t on c.[id]=t.[object_id] ");
       sb.AppendLine("inner join [dbo].[systypes] p on c.[xtype]=p.[xtype] ");

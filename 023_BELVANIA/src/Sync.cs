@@ -15,13 +15,19 @@ namespace BELVANIA.Business
     public class Sync
     {
         /// <summary>
-        /// The key column of a table taken from its column list: the column named table + "ID" if there is
-        /// one, else the first column ending in "ID", else the first column.
+        /// The key of a table taken from its column list: all the columns of its primary key, comma separated,
+        /// else the column named table + "ID" if there is one, else the first column ending in "ID", else the
+        /// first column.
         /// </summary>
         public string PK(string TableName, DataTable Columns)
         {
             DataRow[] cols = Columns.Select(string.Format("TableName='{0}'", TableName.Replace("'", "''")));
             if (cols.Length == 0) return string.Empty;
+            List<string> key = new List<string>();
+            foreach (DataRow c in cols)
+                if (Convert.ToInt32(c["IsKey"]) == 1)
+                    key.Add(Convert.ToString(c["ColumnName"]));
+            if (key.Count > 0) return string.Join(",", key);
             foreach (DataRow c in cols)
                 if (Convert.ToString(c["ColumnName"]).Equals(TableName + "ID", StringComparison.OrdinalIgnoreCase))
                     return Convert.ToString(c["ColumnName"]);

@@ -174,7 +174,7 @@ GO
 IF OBJECT_ID(N'dbo.ProductButton') IS NULL
 CREATE TABLE [dbo].[ProductButton] (
 	[ProductButtonID] int NOT NULL,
-	[ProductCategoryID] int NULL,
+	[ProductCategoryID] int NOT NULL,
 	[ProductID] int NULL,
 	[ColorID] int NULL,
 	[Description] nvarchar(500) NULL,
@@ -184,7 +184,8 @@ CREATE TABLE [dbo].[ProductButton] (
 	[CategoryButtonID] int NULL,
 	[CategoryID] int NULL,
 	[FlagSyncToServer] bit NULL DEFAULT (0),
-	[ServerID] int NULL
+	[ServerID] int NULL,
+	PRIMARY KEY ([ProductButtonID], [ProductCategoryID])
 )
 GO
 IF OBJECT_ID(N'dbo.ProductCategory') IS NULL

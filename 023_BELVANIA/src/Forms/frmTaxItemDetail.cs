@@ -60,6 +60,7 @@ namespace BELVANIA.Forms
             NewTaxItem.Name = txtName.Text.Trim();
             NewTaxItem.TaxRate = rate.Value;
             NewTaxItem.FlagFlatAmount = chkFlatAmount.Checked;
+            NewTaxItem.TaxRuleID = chkFlatAmount.Checked ? 2 : 1;
             NewTaxItem.ReceiptPrintCode = txtReceiptPrintCode.Text.Trim();
             if (cbTaxAuthority.SelectedItem is TaxAuthority) NewTaxItem.TaxAuthorityID = ((TaxAuthority)cbTaxAuthority.SelectedItem).Id;
             return true;
