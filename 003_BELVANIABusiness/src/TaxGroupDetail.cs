@@ -135,6 +135,7 @@ namespace BELVANIA.Business
             try
             {
                 dal.InsertUpdate(this.getInfoObject());
+                Cache.Clear(string.Format("TaxGroupDetail.{0}", this.TaxGroupID));
 
             }
             catch (Exception ex)
@@ -150,6 +151,7 @@ namespace BELVANIA.Business
             try
             {
                 dal.Delete(this.getInfoObject());
+                Cache.Clear(string.Format("TaxGroupDetail.{0}", this.TaxGroupID));
 
             }
             catch (Exception ex)
