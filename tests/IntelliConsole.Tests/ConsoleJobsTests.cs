@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using BELVANIA;
@@ -18,7 +19,7 @@ namespace IntelliConsole.Tests
     [Collection("Database")]
     public class ConsoleJobsTests
     {
-        const string Console = "Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliConsole";
+        internal const string Console = "Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliConsole";
 
         static ConsoleJobsTests()
         {
@@ -68,6 +69,24 @@ namespace IntelliConsole.Tests
                 if (found != null) return found;
             }
             return null;
+        }
+
+        /// <summary>Each box shown under parent has its caption in words on its row, left of it (a group's only box: the group's).</summary>
+        internal static void AssertCaptioned(Control parent)
+        {
+            Func<string, bool> words = text => Regex.IsMatch(text ?? "", @"\p{L}");
+            foreach (Control box in parent.Controls)
+            {
+                if (!(box is TextBoxBase || box is ComboBox || box is DateTimePicker))
+                {
+                    if (!(box is UserControl)) AssertCaptioned(box);   // not the on-screen keyboard's own box
+                    continue;
+                }
+                if (!box.Visible) continue;
+                bool captioned = parent.Controls.OfType<Label>().Any(l => l.Visible && words(l.Text) && Math.Abs(l.Top - box.Top) <= 10 && l.Right <= box.Left + 2)
+                    || parent is GroupBox && words(parent.Text) && parent.Controls.Cast<Control>().Count(c => c is TextBoxBase || c is ComboBox || c is DateTimePicker) == 1;
+                Assert.True(captioned, box.Name + " of " + box.FindForm().Name + " has no caption");
+            }
         }
 
         /// <summary>Acts on the console's main window, open on the screen.</summary>
@@ -187,6 +206,7 @@ namespace IntelliConsole.Tests
                 UserInput.Key("Home");   // the root: the new category goes under it
                 OnDialog<frmCategoryDetail>(d =>
                 {
+                    AssertCaptioned(d);
                     // the code it offers is kept
                     UserInput.Click((TextBox)Field(d, "txtCategoryName"));
                     UserInput.Type(name);
@@ -249,7 +269,15 @@ namespace IntelliConsole.Tests
                 });
                 UserInput.Click((Button)Field(form, "btnNewTaxItem"));
             });
-            Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT TaxRate FROM Tax WHERE TaxName = @n", new SqlParameter("@n", name))));
+            try
+            {
+                Assert.Equal(7m, Convert.ToDecimal(Scalar("SELECT TaxRate FROM Tax WHERE TaxName = @n", new SqlParameter("@n", name))));
+                Assert.Equal(7m, TaxItem.GetTaxItem(name).Calculate(100m));   // a percentage: 7 on 100
+            }
+            finally
+            {
+                Scalar("DELETE FROM Tax WHERE TaxName = @n", new SqlParameter("@n", name));
+            }
         }
 
         [Fact]
@@ -260,6 +288,14 @@ namespace IntelliConsole.Tests
             {
                 OnDialog<frmUserDetail>(d =>
                 {
+                    // its pages as a user turns them (Mono's tabs take no click at a caption here, as on the product dialog)
+                    var pages = (TabControl)Field(d, "tbcUser");
+                    foreach (TabPage page in pages.TabPages.Cast<TabPage>().Reverse())
+                    {
+                        pages.SelectedTab = page;
+                        Application.DoEvents();
+                        AssertCaptioned(page);
+                    }
                     Enter((TextBox)Field(d, "txtEmployeeNum"), number);
                     Enter((TextBox)Field(d, "txtFirstName"), "Test Waiter");
                     UserInput.Click((Button)Field(d, "btnok"));

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -254,6 +255,7 @@ namespace IntelliConsole.Tests
             {
                 OnDialog<frmTerminalDetail>(d =>
                 {
+                    AssertCaptioned(d);
                     Enter((TextBox)Field(d, "txtTerminalNumber"), number);
                     Enter((TextBox)Field(d, "txtTerminalName"), "Kitchen Printer " + number);
                     Enter((TextBox)Field(d, "txtHostName"), "127.0.0.1");
@@ -311,6 +313,84 @@ namespace IntelliConsole.Tests
                 form.ShowDialog();
             }
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.Product WHERE ProductName = @n", new SqlParameter("@n", name))));
+        }
+
+        [Fact]
+        public void TheTaxCalculatorCountsATaxJustAddedToTheGroup()
+        {
+            string name = Unique("Test PST ");
+            Scalar("INSERT INTO Tax (TaxName, TaxRuleID, TaxRate, EffectiveDate, ExpiryDate, TaxAuthorityID, FlagFlatAmount, FlagBeDeleted) VALUES (@n, 1, 7, '2000-01-01', '2099-12-31', 1, 0, 0)", new SqlParameter("@n", name));
+            string total = null;
+            try
+            {
+                FromMenu<mcSubFormTax>("Taxation", form =>
+                {
+                    // the GST group chosen (as the Role screen's row: Mono's list takes no arrow keys here)
+                    ((ListView)Field(form, "lvwTaxGroups")).Items.Cast<ListViewItem>().First(i => i.Text == "GST").Selected = true;
+                    OnDialog<frmTaxGroupItemDetail>(d =>
+                    {
+                        var items = (ComboBox)Field(d, "cbTaxItems");
+                        Choose(items, items.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(name));
+                        Choose((ComboBox)Field(d, "cbCompoundSeqNumber"), 1);   // level 2: on the price with GST
+                        UserInput.Click((Button)Field(d, "btnOK"));
+                    });
+                    UserInput.Click((Button)Field(form, "btnNewTaxGroupDetail"));
+                    Enter((TextBox)Field(form, "txtExamplePrice"), "100");
+                    UserInput.Click((Button)Field(form, "btnCalcTotalTax"));
+                    frmTaxCalc calc = Application.OpenForms.OfType<frmTaxCalc>().Single();
+                    total = ((TextBox)Field(calc, "txtTotalTax")).Text;
+                    calc.Close();
+                });
+            }
+            finally
+            {
+                Scalar("DELETE FROM TaxTaxGroupDetail WHERE TaxID IN (SELECT TaxID FROM Tax WHERE TaxName = @n)", new SqlParameter("@n", name));
+                Scalar("DELETE FROM Tax WHERE TaxName = @n", new SqlParameter("@n", name));
+                Cache.Clear("TaxGroupDetail.1");
+            }
+            Assert.Equal("12.35", total);   // GST 5 on 100, PST 7 on 105
+        }
+
+        [Fact]
+        public void SynchronisingButtonsLeavesEveryCategorysButtonsOnThePos()
+        {
+            var pos = new DataTable();
+            using (var adapter = new SqlDataAdapter("SELECT * FROM ValnoLor.dbo.ProductButton", ConsoleJobsTests.Console)) adapter.Fill(pos);
+            bool keyed = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SynchronizationPK WHERE TableName = N'ProductButton'")) > 0;
+            // the console numbers each category's buttons from 1 (mcSubFormProduct): Drinks' first is 1, as Mains' Fish and Chips
+            Scalar("INSERT INTO ProductButton (ProductButtonID, ProductCategoryID, ProductID, ColorID, Description, FlagBeDeleted) VALUES (1, 2, 3, 4, N'Test Coffee', 0)");
+            try
+            {
+                using (var form = new frmSynchronization(false))
+                {
+                    OnMessageBox(DialogResult.Cancel);
+                    form.Show();
+                    var grid = (DataGridView)Field(form, "dataGridViewSyncTable");
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => string.Equals(r.Cells[0].Value as string, "ProductButton", StringComparison.OrdinalIgnoreCase)).Cells[3];
+                    Handler(form, "dataGridViewSyncTable_Click", EventArgs.Empty);
+                    ((ComboBox)Field(form, "cmb_IsSync")).SelectedIndex = 0;
+                }
+                using (var form = new frmSynchronization(false))
+                {
+                    OnMessageBox(DialogResult.OK);
+                    OnDialog<frmSynchronization>(f => { });
+                    form.ShowDialog();
+                }
+                Assert.Equal("Fish and Chips", Scalar("SELECT Description FROM ValnoLor.dbo.ProductButton WHERE ProductButtonID = 1 AND ProductCategoryID = 1"));
+                Assert.Equal("Test Coffee", Scalar("SELECT Description FROM ValnoLor.dbo.ProductButton WHERE ProductButtonID = 1 AND ProductCategoryID = 2"));
+            }
+            finally
+            {
+                Scalar("DELETE FROM ProductButton WHERE Description = N'Test Coffee'");
+                if (!keyed) Scalar("DELETE FROM SynchronizationPK WHERE TableName = N'ProductButton'");
+                // the POS's buttons as they were
+                Scalar("DELETE FROM ValnoLor.dbo.ProductButton");
+                string columns = string.Join(", ", pos.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]"));
+                string values = string.Join(", ", pos.Columns.Cast<DataColumn>().Select(c => "@" + c.Ordinal));
+                foreach (DataRow row in pos.Rows)
+                    Scalar("INSERT INTO ValnoLor.dbo.ProductButton (" + columns + ") VALUES (" + values + ")",
+                        pos.Columns.Cast<DataColumn>().Select(c => new SqlParameter("@" + c.Ordinal, row[c])).ToArray());
+            }
         }
 
         [Fact]
