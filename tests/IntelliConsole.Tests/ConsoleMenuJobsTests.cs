@@ -357,8 +357,9 @@ namespace IntelliConsole.Tests
             var pos = new DataTable();
             using (var adapter = new SqlDataAdapter("SELECT * FROM ValnoLor.dbo.ProductButton", ConsoleJobsTests.Console)) adapter.Fill(pos);
             bool keyed = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SynchronizationPK WHERE TableName = N'ProductButton'")) > 0;
-            // the console numbers each category's buttons from 1 (mcSubFormProduct): Drinks' first is 1, as Mains' Fish and Chips
-            Scalar("INSERT INTO ProductButton (ProductButtonID, ProductCategoryID, ProductID, ColorID, Description, FlagBeDeleted) VALUES (1, 2, 3, 4, N'Test Coffee', 0)");
+            // the console numbers each category's buttons from 1 (mcSubFormProduct): a new category's first is 1, as Mains' Fish and Chips
+            int category = Convert.ToInt32(Scalar("SELECT MAX(ProductCategoryID) FROM ProductCategory")) + 1;
+            Scalar("INSERT INTO ProductButton (ProductButtonID, ProductCategoryID, ProductID, ColorID, Description, FlagBeDeleted) VALUES (1, @c, 3, 4, N'Test Coffee', 0)", new SqlParameter("@c", category));
             try
             {
                 using (var form = new frmSynchronization(false))
@@ -377,7 +378,7 @@ namespace IntelliConsole.Tests
                     form.ShowDialog();
                 }
                 Assert.Equal("Fish and Chips", Scalar("SELECT Description FROM ValnoLor.dbo.ProductButton WHERE ProductButtonID = 1 AND ProductCategoryID = 1"));
-                Assert.Equal("Test Coffee", Scalar("SELECT Description FROM ValnoLor.dbo.ProductButton WHERE ProductButtonID = 1 AND ProductCategoryID = 2"));
+                Assert.Equal("Test Coffee", Scalar("SELECT Description FROM ValnoLor.dbo.ProductButton WHERE ProductButtonID = 1 AND ProductCategoryID = @c", new SqlParameter("@c", category)));
             }
             finally
             {
