@@ -2743,6 +2743,8 @@ namespace BELVANIA.Business
                 // banker's rounding. So 2.345 becomes 2.34 and 2.355 becomes 2.36.
                 TotalOrderDiscount = Math.Round(TotalOrderDiscount, 2, MidpointRounding.ToEven);
             }
+            // The taxes of the lines' tax groups, before the tip that may be worked out on them.
+            TaxCalculate();
             // Tips are recalculated whenever tip calculation is on or a tip is already present.
             // Any tip amount is therefore replaced by the configured percentage on the next pass.
             if (_IsCalcTips || TipsAmount > 0)

@@ -1,0 +1,45 @@
+using System;
+using BELVANIA;
+using Xunit;
+using static ValnoLor.Tests.OrderingTests;
+using static ValnoLor.Tests.PosStart;
+
+namespace ValnoLor.Tests
+{
+    // The taxes of an order's items: the tax group of each product, a tax added to the group (by the console and
+    // its synchronisation) counted on the price with the taxes of the levels before it.
+    [Collection("POS")]
+    public class TaxTests
+    {
+        [Fact]
+        public void AnOrderIsChargedTheTaxesOfItsItemsGroup()
+        {
+            // PST 7 % at level 2 of the seed's GST group (GST 5 % at level 1), as the console writes it
+            Scalar("ValnoLor", "INSERT INTO dbo.Tax (TaxName, TaxRuleID, TaxRate, EffectiveDate, ExpiryDate, TaxAuthorityID, FlagFlatAmount, FlagBeDeleted) VALUES (N'Test PST', 1, 7, '2000-01-01', '2099-12-31', 1, 0, 0)");
+            Scalar("ValnoLor", "INSERT INTO dbo.TaxTaxGroupDetail (TaxGroupID, TaxID, CompoundSequenceNumber, FlagBeDeleted) SELECT 1, TaxID, 2, 0 FROM dbo.Tax WHERE TaxName = N'Test PST'");
+            Cache.Clear("TaxGroup.1");
+            Cache.Clear("TaxGroupDetail.1");
+            decimal taxes = 0;
+            try
+            {
+                Free("4");
+                OnTable("4", screen =>
+                {
+                    Touch(screen, "Mains");
+                    Touch(screen, "Fish and Chips");
+                    taxes = Order(screen).TotalTaxes;
+                    Press(screen, "btnSendOrder");
+                });
+            }
+            finally
+            {
+                Scalar("ValnoLor", "DELETE FROM dbo.TaxTaxGroupDetail WHERE TaxID IN (SELECT TaxID FROM dbo.Tax WHERE TaxName = N'Test PST')");
+                Scalar("ValnoLor", "DELETE FROM dbo.Tax WHERE TaxName = N'Test PST'");
+                Cache.Clear("TaxGroup.1");
+                Cache.Clear("TaxGroupDetail.1");
+                Free("4");
+            }
+            Assert.Equal(1.60m, Math.Round(taxes, 2));   // on 12.95: GST 0.65, PST 7 % of 13.60 = 0.95
+        }
+    }
+}
