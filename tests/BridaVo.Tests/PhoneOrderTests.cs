@@ -171,7 +171,7 @@ namespace BridaVo.Tests
             DateTime start = DateTime.Now;
             PayAndClear(table, order);
             Assert.Equal(15, Convert.ToInt32(f.Exec("ValnoLor", "SELECT [SettlementTypeID] FROM [dbo].[Settlement] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order))));
-            Assert.NotNull(PdfText(start, "WeiXin:26.95"));
+            Assert.NotNull(PdfText(start, "WeiXin:28.30"));   // 26.95 and GST 5 %
         }
 
         // A table moved on the phone (ChangeTable.aspx: Mobile_ChangeTable) moves the console's open order too, which the POS
