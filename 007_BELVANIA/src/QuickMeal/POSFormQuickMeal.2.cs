@@ -616,6 +616,8 @@ namespace BELVANIA.QuickMeal
             BELVANIA.Business.Utility.WriteLog("", "btnOther_Click");
             pnlQO.Visible = false;
             pnlOther.Visible = !pnlOther.Visible;
+            // in front of the menu panels, also of one whose window is made later (Mono stacks that one on top)
+            pnlOther.BringToFront();
         }
 
         // 重新打印菜品
