@@ -562,6 +562,11 @@ GO
 IF NOT EXISTS (SELECT * FROM [dbo].[User] WHERE ISNULL([EmployeeNumber],N'')=N'')
 INSERT INTO [dbo].[User] ([EmployeeNumber],[FirstName],[LastName],[DepartmentID],[UserPassword],[EmailAddress],[CellarPhone],[HomePhone],[City],[Province],[Country],[AddressLine1],[AddressLine2],[PostalCode],[SocialSecurityNumber],[DriverLicenseNumber],[FlagAccessPOS],[FlagAccessManagementConsole],[FlagDeleted],[FlagBeDeleted],[CardNumber],[EarnCodeID],[JoinDate],[UserLanguage],[PayrollID],[FlagDelivery],[FlagEmployeeMeal],[BackImage]) VALUES (N'',N'Customer',N'',1,N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',0,0,0,0,N'',N'',GETDATE(),N'',N'',0,0,0)
 GO
+-- The customer screen (order style 89, the kiosk) runs as employee 999 (Program.Main): no password, no access to
+-- the POS's login or the console.
+IF NOT EXISTS (SELECT * FROM [dbo].[User] WHERE [EmployeeNumber]=N'999')
+INSERT INTO [dbo].[User] ([EmployeeNumber],[FirstName],[LastName],[DepartmentID],[UserPassword],[EmailAddress],[CellarPhone],[HomePhone],[City],[Province],[Country],[AddressLine1],[AddressLine2],[PostalCode],[SocialSecurityNumber],[DriverLicenseNumber],[FlagAccessPOS],[FlagAccessManagementConsole],[FlagDeleted],[FlagBeDeleted],[CardNumber],[EarnCodeID],[JoinDate],[UserLanguage],[PayrollID],[FlagDelivery],[FlagEmployeeMeal],[BackImage]) VALUES (N'999',N'Kiosk',N'',1,N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',N'',0,0,0,0,N'',N'',GETDATE(),N'',N'',0,0,0)
+GO
 IF NOT EXISTS (SELECT * FROM [dbo].[UserRoleDetail])
 INSERT INTO [dbo].[UserRoleDetail] ([UserID],[RoleID],[FlagBeDeleted]) SELECT u.[UserID],r.[RoleID],0 FROM [dbo].[User] u, [dbo].[Role] r WHERE u.[EmployeeNumber]=N'1' AND r.[RoleName]=N'Owner'
 GO
