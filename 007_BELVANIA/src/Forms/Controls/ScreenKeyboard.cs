@@ -72,9 +72,11 @@ namespace BELVANIA.Forms.Controls
             _targetControl = null;
         }
 
-        protected override void OnResize(EventArgs e)
+        // Laid out on every layout of the keyboard, not only on its resize: a form that scales itself (AutoScaleMode
+        // Font) scales the keyboard and then its keys again, which would leave them past its size.
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnResize(e);
+            base.OnLayout(e);
             LayoutKeys();
         }
 
