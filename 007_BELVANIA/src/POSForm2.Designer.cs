@@ -488,6 +488,8 @@ namespace BELVANIA
             // 
             // pnlCategory
             // 
+            this.pnlCategory.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)));
             this.pnlCategory.BackColor = System.Drawing.Color.Thistle;
             this.pnlCategory.Location = new System.Drawing.Point(-5, 31);
             this.pnlCategory.Name = "pnlCategory";
@@ -1323,6 +1325,9 @@ namespace BELVANIA
 			#region CategoryContainer
             CategoryContainer = new Forms.Controls.CategoryPanel2(_CurrentSalesOrder);
 			pnlCategory.Controls.Add(CategoryContainer);
+			// the strip below its Quick order and Other keys, so that the panel's buttons and page keys lie in it uncovered
+			CategoryContainer.Bounds = Rectangle.FromLTRB(0, btnOther.Bottom - pnlCategory.Top, pnlCategory.Width, pnlCategory.Height);
+			CategoryContainer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			#endregion CategoryContainer
 		}
 

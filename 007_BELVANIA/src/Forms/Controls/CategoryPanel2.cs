@@ -113,6 +113,17 @@ namespace BELVANIA.Forms.Controls
             int cols = AppConfiguration.GetValue("OrderingScreenCategoryMenuCols", 8);
             float fontSize = AppConfiguration.GetValue("OrderingScreenCategoryFontSize", 15);
             int interval = 2;
+            // A strip taller than wide (the default ordering screen's) takes the page's buttons in as many columns
+            // as fit it at the wide panel's width (526 / 8), and its page keys side by side across it.
+            if (pnlBtns.Height > pnlBtns.Width)
+            {
+                int perPage = rows * cols;
+                cols = Math.Max(1, pnlBtns.Width / (526 / 8));
+                rows = (perPage + cols - 1) / cols;
+                btnPageUp.Width = btnPageDown.Width = pnlBtns.Width / 2 - interval;
+                btnPageUp.Left = pnlBtns.Left;
+                btnPageDown.Left = pnlBtns.Right - btnPageDown.Width;
+            }
             // Integer division minus the gap gives a 526x250 panel 8 columns of 63 px and 3 rows
             // of 81 px.
             int width = (pnlBtns.Width) / cols - interval;
