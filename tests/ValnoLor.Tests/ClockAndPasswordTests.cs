@@ -36,6 +36,39 @@ namespace ValnoLor.Tests
             }
         }
 
+        // Servers (floor plan → Servers): employee 10, password 2468, typed on the form's own number pad (its 0 and
+        // Enter among them) clocks in. The employee and the punch are removed afterwards.
+        [Fact]
+        public void AServerNumberedTenClocksInOnServers()
+        {
+            Scalar("ValnoLor", "INSERT INTO dbo.[User] (EmployeeNumber, FirstName, LastName, DepartmentID, UserPassword, EmailAddress, CellarPhone, HomePhone, City, Province, Country, AddressLine1, AddressLine2, PostalCode, SocialSecurityNumber, DriverLicenseNumber, FlagAccessPOS, FlagAccessManagementConsole, FlagDeleted, FlagBeDeleted, CardNumber, EarnCodeID, JoinDate, UserLanguage, PayrollID, FlagDelivery, FlagEmployeeMeal, BackImage) " +
+                "VALUES (N'10', N'Ten', N'', 1, N'2468', N'', N'', N'', N'', N'', N'', N'', N'', N'', N'', N'', 1, 0, 0, 0, N'', N'', GETDATE(), N'', N'', 0, 0, 0)");
+            User ten = User.GetUserByEmployeeNumber("10");
+            App.Users.Add(ten.Id, ten);    // as the start reads the employees
+            try
+            {
+                BELVANIA.ValnoLor.frmValnoLor floor = Touch.Floor();
+                Touch.Answering(() => Touch.Press(floor, "btn_Servers"), f =>
+                {
+                    if (!(f is BELVANIA.ValnoLor.Servers)) { Touch.OK(f); return; }
+                    Control pad = Field<Control>(f, "loginScreenNumKeyboard1");
+                    Touch.Press(f, "tUserId");
+                    foreach (string key in new[] { "1", "0" }) Touch.Caption(pad, key);
+                    Touch.Press(f, "tPwd");
+                    foreach (string key in new[] { "2", "4", "6", "8", "Enter" }) Touch.Caption(pad, key);
+                    Touch.Press(f, "buttonCancel");
+                });
+                WorkerTimePunchEntry last = WorkerTimePunchEntry.GetLastestWorkerTimePunchEntry(ten.Id, App.ConsoleTerminal.TerminalNumber);
+                Assert.True(last != null && !last.Closed, "employee 10 is not clocked in");
+            }
+            finally
+            {
+                App.Users.Remove(ten.Id);
+                Scalar("IntelliConsole", "DELETE FROM dbo.WorkerTimePunchEntry WHERE UserID = @p0", ten.Id);
+                Scalar("ValnoLor", "DELETE FROM dbo.[User] WHERE UserID = @p0", ten.Id);
+            }
+        }
+
         // J14: the change-password screen (LoginScreen "修改密码") writes the new password, and back.
         [Fact]
         public void ChangesThePassword()

@@ -123,6 +123,85 @@ namespace ValnoLor.Tests
             Assert.True(details() > before);
         }
 
+        // Style 8, quick meal: its Other key brings the order keys up over the menu, and Reprint (its priority note
+        // left empty, OK) prints the order again: the ticket marked REPRINT reaches the printer.
+        [Fact]
+        public void QuickMealReprintsTheOrder()
+        {
+            DispatchMode mode = App.OrderDispatchMode;
+            Form form = null;
+            DateTime start = DateTime.Now;
+            try
+            {
+                form = Screen(8);
+                OrderingTests.OnScreen(() => form.ShowDialog(), s =>
+                {
+                    Touch(s, "Drinks");
+                    Touch(s, "Coffee");
+                    OrderingTests.Answer("FrmPriority", f => Touch(f, "OK"), () => OrderingTests.Press(s, "btnOrderReprint"));
+                });
+            }
+            finally
+            {
+                App.OrderStyle = 2;
+                App.OrderDispatchMode = mode;
+                if (form != null) form.Dispose();
+            }
+            Call(typeof(Program), null, "do_print");    // the first round builds the program's print engine
+            Call(typeof(Program), null, "do_print");
+            Assert.NotNull(ValnoLor.Tests.Touch.Pdf(start, "REPRINT"));
+        }
+
+        // Style 89, the customer screen, as Program.Main runs it: the customer signs in on the login screen's keys
+        // with the mobile number and password (LoginScreenCustomer), the screen runs as the seed's employee 999,
+        // and the customer's coffee is ordered and sent. The customer is removed afterwards.
+        [Fact]
+        public void AKioskCustomerSignsInOrdersAndSends()
+        {
+            Guid member = Guid.NewGuid();
+            string mobile = "13857924613";    // no key twice in a row (a second touch of a key at once is a double click)
+            Scalar("IntelliConsole", "INSERT INTO dbo.Customer (ID, FirstName, LastName, Mobile, Password, Sex, FlagIsActive, FlagBeDeleted, CreatedDate) VALUES (@p0, N'Kim', N'Ho', @p1, N'2468', 2, 1, 0, GETDATE())", member, mobile);
+            Scalar("IntelliConsole", "INSERT INTO dbo.GiftCard (CustomerID, GiftCardBalance, BonusBalance, FlagBeDeleted) VALUES (@p0, 100, 0, 0)", member);    // with a card to pay by
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })    // no open order left on the screen's table 1
+                Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID = 1");
+            Func<int> details = () => new[] { "ValnoLor", "IntelliConsole" }.Sum(db => Convert.ToInt32(Scalar(db, "SELECT COUNT(*) FROM dbo.SalesOrderDetail")));
+            int before = details();
+            var main = FloorPlan();
+            User staff = App.CurrentUser;
+            App.OrderStyle = 89;
+            try
+            {
+                using (var login = new LoginScreenCustomer())
+                {
+                    DialogResult signedIn = DialogResult.None;
+                    ValnoLor.Tests.Touch.Answering(() => signedIn = login.ShowDialog(), f =>
+                    {
+                        if (!(f is LoginScreenCustomer)) { ValnoLor.Tests.Touch.OK(f); return; }
+                        foreach (string key in mobile.Select(c => c.ToString()).Concat(new[] { "Enter", "2", "4", "6", "8" }))
+                            Touch(Field<Panel>(f, "pnlKeyPad").Controls.Cast<Control>().First(c => key.Equals(c.Tag)));
+                        ValnoLor.Tests.Touch.Press(f, "btnLogin");
+                        if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel;    // not signed in: the test fails below
+                    });
+                    Assert.Equal(DialogResult.OK, signedIn);
+                }
+                Assert.Equal(member, App.CurrentDeliveryCustomer.ID);
+                App.CurrentUser = User.GetUserByEmployeeNumber("999");    // Program.Main's next lines for style 89
+                App.CurrentTable = new Table { Id = 1, CostCentreID = 3 };
+                using (var screen = new BELVANIA.QuickMeal.POSFormCustomer(main))
+                    OrderingTests.OnScreen(() => screen.ShowDialog(), Send);
+            }
+            finally
+            {
+                App.OrderStyle = 2;
+                App.CurrentUser = staff;
+                App.CurrentDeliveryCustomer = null;
+                Scalar("IntelliConsole", "DELETE FROM dbo.GiftCard WHERE CustomerID = @p0; DELETE FROM dbo.Customer WHERE ID = @p0", member);
+                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                    Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID = 1");
+            }
+            Assert.True(details() > before);
+        }
+
         static void Send(Form screen)
         {
             Control tab = OrderingTests.All(screen).FirstOrDefault(c => c.Name == "btnStartTab");

@@ -362,6 +362,54 @@ namespace ValnoLor.Tests
             });
         }
 
+        // J40a on the default screen (POSForm2) with categories on two pages: a third category (slot 3) and one on
+        // the category panel's second page (slot 25, past its 24 keys, reached with its page key ∨), each with a
+        // product of its own, are ordered from and sent. The categories and products are removed afterwards.
+        [Fact]
+        public void OrdersFromTheThirdCategoryAndTheSecondPage()
+        {
+            string[] categories = { "Desserts", "Specials" }, products = { "Ice Cream", "Soup" };
+            int[] slots = { 3, 25 };
+            Action menuChanged = () => { foreach (string key in new[] { "CategoryButton.All", "ProductCategory.All", "Products.All" }) Cache.Clear(key); };
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    int category = Convert.ToInt32(Scalar("ValnoLor", "INSERT INTO dbo.ProductCategory (ParentCategoryID, ProductCategoryName, ProductCategoryName2, Description, CateNumber, ImageFile, FlagShowPrice, FlagIsDeleted, FlagBeDeleted) VALUES (0, @p0, @p0, N'', N'', N'', 1, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", categories[i]));
+                    int product = Convert.ToInt32(Scalar("ValnoLor", "INSERT INTO dbo.Product (ProductNumber, ProductName, ProductName2, Description, TaxGroupID, ProductCategoryID, ProductSizeID, ProductUnitID, ImageID, ProductTypeCodeID, BarCodeNumber, TaxExemptCode, FlagActiveProduct, FlagDiscountAllowed, FlagAuthorizedForSale, FlagIsDeleted, CreateDate, UpdateDate, PrinterID, PrinterID2, PrinterID3, FlagBeDeleted, MaxQtyCustomer, MaxQtyTable, PrintColor, DefaultOptionCategoryID, KitchenPrintName, KitchenPrintName2, RelatedProductGroupID, ProductGroupID, ComboPriceType, ImageFile, PinYin) " +
+                        "SELECT N'', @p0, @p0, Description, TaxGroupID, @p1, ProductSizeID, ProductUnitID, ImageID, ProductTypeCodeID, BarCodeNumber, TaxExemptCode, FlagActiveProduct, FlagDiscountAllowed, FlagAuthorizedForSale, FlagIsDeleted, GETDATE(), GETDATE(), PrinterID, PrinterID2, PrinterID3, FlagBeDeleted, MaxQtyCustomer, MaxQtyTable, PrintColor, DefaultOptionCategoryID, @p0, KitchenPrintName2, RelatedProductGroupID, ProductGroupID, ComboPriceType, ImageFile, N'' FROM dbo.Product WHERE ProductName = N'Coffee'; SELECT CAST(SCOPE_IDENTITY() AS int)", products[i], category));
+                    Scalar("ValnoLor", "INSERT INTO dbo.ProductPrice (ProductID, DayID, FromTime, ToTime, Price, ProductPriceTypeID, FlagBeDeleted) VALUES (@p0, 0, N'', N'', 4.50, 1, 0)", product);
+                    Scalar("ValnoLor", "INSERT INTO dbo.CategoryButton (CategoryButtonID, CategoryID, ColorID, Description, FlagBeDeleted) VALUES (@p0, @p1, 1, @p2, 0)", slots[i], category, categories[i]);
+                    Scalar("ValnoLor", "INSERT INTO dbo.ProductButton (ProductButtonID, CategoryButtonID, CategoryID, ProductCategoryID, ProductID, ColorID, Description, FlagBeDeleted) VALUES (1, @p0, @p1, @p1, @p2, 3, @p3, 0)", slots[i], category, product, products[i]);
+                }
+                menuChanged();
+                Free("4");
+                string id = null;
+                OnTable("4", screen =>
+                {
+                    Touch(screen, "Desserts");
+                    Touch(screen, "Ice Cream");
+                    UserInput.Click(Field<Control>(Field<Control>(screen, "CategoryContainer"), "btnPageDown"));
+                    Touch(screen, "Specials");
+                    Touch(screen, "Soup");
+                    id = Order(screen).Id;
+                    Press(screen, "btnSendOrder");
+                });
+                Assert.Equal(2, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail d JOIN dbo.Product p ON p.ProductID = d.ProductID WHERE d.SalesOrderID = @p0 AND p.ProductName IN (N'Ice Cream', N'Soup')", id)));
+            }
+            finally
+            {
+                foreach (string category in categories)
+                    Scalar("ValnoLor", "DELETE FROM dbo.ProductButton WHERE ProductCategoryID IN (SELECT ProductCategoryID FROM dbo.ProductCategory WHERE ProductCategoryName = @p0); " +
+                        "DELETE FROM dbo.CategoryButton WHERE CategoryID IN (SELECT ProductCategoryID FROM dbo.ProductCategory WHERE ProductCategoryName = @p0); " +
+                        "DELETE FROM dbo.ProductPrice WHERE ProductID IN (SELECT p.ProductID FROM dbo.Product p JOIN dbo.ProductCategory c ON c.ProductCategoryID = p.ProductCategoryID WHERE c.ProductCategoryName = @p0); " +
+                        "DELETE FROM dbo.Product WHERE ProductCategoryID IN (SELECT ProductCategoryID FROM dbo.ProductCategory WHERE ProductCategoryName = @p0); " +
+                        "DELETE FROM dbo.ProductCategory WHERE ProductCategoryName = @p0", category);
+                menuChanged();
+                Free("4");
+            }
+        }
+
         // J40b: a product with a modifier group asks for its modifiers (frmPickModifier); the one touched goes
         // on the line.
         [Fact]
@@ -389,7 +437,8 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40e: an open item asks its name and price (FrmOpenProduct) and the line takes them.
+        // J40e: an open item asks its name and price (FrmOpenProduct), each typed into the box that stands beside
+        // its caption, and the line takes them.
         [Fact]
         public void OrdersAnOpenPriceItem()
         {
@@ -399,9 +448,9 @@ namespace ValnoLor.Tests
                 Touch(screen, "Mains");
                 Answer("FrmOpenProduct", f =>
                 {
-                    Press(f, "tbOpenItemName");
+                    UserInput.Click(Beside(Field<Label>(f, "lblItemName")));
                     UserInput.Type("Sea Bass");
-                    Press(f, "tbItemPrice");
+                    UserInput.Click(Beside(Field<Label>(f, "lblPrice")));
                     UserInput.Type("18.50");
                     Press(f, "buttonOK");
                 }, () => Touch(screen, "Market Fish"));
@@ -409,6 +458,14 @@ namespace ValnoLor.Tests
                 Assert.Equal("Sea Bass", line.ProductName);
                 Assert.Equal(18.50m, line.UnitPrice);
             });
+        }
+
+        // The first text box right of a caption, on its line, as a user reads a dialog.
+        static TextBox Beside(Label caption)
+        {
+            System.Drawing.Rectangle c = caption.RectangleToScreen(caption.ClientRectangle);
+            return All(caption.FindForm()).OfType<TextBox>().Where(Shown).Select(b => new { b, r = b.RectangleToScreen(b.ClientRectangle) })
+                .Where(x => x.r.Left >= c.Left + c.Width / 2 && x.r.Top < c.Bottom && x.r.Bottom > c.Top).OrderBy(x => x.r.Left).Select(x => x.b).First();
         }
 
         // J40t: 移菜 (FrmMoveItem, then the table in FrmMoveItemSelectTable) moves a line to table 2's order.

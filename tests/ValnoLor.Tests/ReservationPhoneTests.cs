@@ -41,8 +41,8 @@ namespace ValnoLor.Tests
         }
 
         // J30/J46/J51: floor plan Delivery → the delivery list → 点单: an item ordered on the take-out menu page
-        // (the category panel opens on page TakeOutCategoryPageNumber; the store's setting is 1 here, since the
-        // panel's own page keys lie beyond the ordering screen's category strip, README) and
+        // (the category panel opens on page TakeOutCategoryPageNumber, the seed's 2; its page key ∧ goes back to the
+        // seeded categories of page 1) and
         // sent for pickup now (0 minutes: the kitchen gets it at once), no driver picked; once the kitchen ticket
         // is printed the order's tile is touched and paid in cash: the delivery is marked delivered
         // (spSetDeliveryed, on the console) and its ticket checked out.
@@ -52,13 +52,12 @@ namespace ValnoLor.Tests
             BELVANIA.ValnoLor.frmValnoLor floor = FloorPlan();
             Call(typeof(CheckoutTests), null, "DayOpen");
             Field<Control>(floor, "Delivery").Enabled = App.DeliveryEnabled = App.TakeOutEnabled = true;    // the store's settings DeliveryEnabled, TakeOutEnabled, as the floor plan's start reads them
-            BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 1);
             string order = null;
             try
             {
                 Steps(() => Press(floor, "Delivery"),
                     ("FrmTakeOutList", f => Press(f, "btnOrder")),
-                    ("POSForm2", f => { OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); order = App.CurrentTakeOut.TakeOutID.ToString(); OrderingTests.Press(f, "btnSendOrder"); }),
+                    ("POSForm2", f => { UserInput.Click(Field<Control>(Field<Control>(f, "CategoryContainer"), "btnPageUp")); OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); order = App.CurrentTakeOut.TakeOutID.ToString(); OrderingTests.Press(f, "btnSendOrder"); }),
                     ("TakeOutConfirm", f => { Press(f, "TimeInterval_0"); Press(f, "btnOK"); }),
                     ("frmDeliveryUser", f => Press(f, "btnCancel")),
                     ("FrmTakeOutList", f =>
@@ -75,7 +74,7 @@ namespace ValnoLor.Tests
                     ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", BELVANIA.Business.SettlementTypeEnum.Cash)),
                     ("FrmTakeOutList", f => Press(f, "btnClose")));
             }
-            finally { Field<Control>(floor, "Delivery").Enabled = App.DeliveryEnabled = App.TakeOutEnabled = false; BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 2); }    // the seed's settings again
+            finally { Field<Control>(floor, "Delivery").Enabled = App.DeliveryEnabled = App.TakeOutEnabled = false; }    // the seed's settings again
             Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut WHERE TakeOutID = @p0 AND OrderType = 1 AND FlagOrderSettled = 1 AND StatusType = 3", int.Parse(order)));
         }
 
