@@ -1324,10 +1324,11 @@ namespace BELVANIA
 
 			#region CategoryContainer
             CategoryContainer = new Forms.Controls.CategoryPanel2(_CurrentSalesOrder);
-			pnlCategory.Controls.Add(CategoryContainer);
 			// the strip below its Quick order and Other keys, so that the panel's buttons and page keys lie in it uncovered
+			// (sized before it is added: a take-out order's panel lays out its keys as soon as it is added)
 			CategoryContainer.Bounds = Rectangle.FromLTRB(0, btnOther.Bottom - pnlCategory.Top, pnlCategory.Width, pnlCategory.Height);
 			CategoryContainer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			pnlCategory.Controls.Add(CategoryContainer);
 			#endregion CategoryContainer
 		}
 

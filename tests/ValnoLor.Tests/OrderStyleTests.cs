@@ -154,16 +154,16 @@ namespace ValnoLor.Tests
 
         // Style 89, the customer screen, as Program.Main runs it: the customer signs in on the login screen's keys
         // with the mobile number and password (LoginScreenCustomer), the screen runs as the seed's employee 999,
-        // and the customer's coffee is ordered and sent. The customer is removed afterwards.
+        // and the customer's coffee is ordered, sent and paid from the card. The customer is removed afterwards.
         [Fact]
         public void AKioskCustomerSignsInOrdersAndSends()
         {
             Guid member = Guid.NewGuid();
             string mobile = "13857924613";    // no key twice in a row (a second touch of a key at once is a double click)
             Scalar("IntelliConsole", "INSERT INTO dbo.Customer (ID, FirstName, LastName, Mobile, Password, Sex, FlagIsActive, FlagBeDeleted, CreatedDate) VALUES (@p0, N'Kim', N'Ho', @p1, N'2468', 2, 1, 0, GETDATE())", member, mobile);
-            Scalar("IntelliConsole", "INSERT INTO dbo.GiftCard (CustomerID, GiftCardBalance, BonusBalance, FlagBeDeleted) VALUES (@p0, 100, 0, 0)", member);    // with a card to pay by
-            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })    // no open order left on the screen's table 1
-                Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID = 1");
+            Scalar("IntelliConsole", "INSERT INTO dbo.GiftCard (CustomerID, GiftCardBalance, BonusBalance, FlagActive, FlagBeDeleted) VALUES (@p0, 100, 0, 1, 0)", member);    // with a card to pay by
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })    // no open order left on the screen's tables 0 and 1
+                Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
             Func<int> details = () => new[] { "ValnoLor", "IntelliConsole" }.Sum(db => Convert.ToInt32(Scalar(db, "SELECT COUNT(*) FROM dbo.SalesOrderDetail")));
             int before = details();
             var main = FloorPlan();
@@ -189,15 +189,16 @@ namespace ValnoLor.Tests
                 App.CurrentTable = new Table { Id = 1, CostCentreID = 3 };
                 using (var screen = new BELVANIA.QuickMeal.POSFormCustomer(main))
                     OrderingTests.OnScreen(() => screen.ShowDialog(), Send);
+                Assert.Equal(97.75m, Convert.ToDecimal(Scalar("IntelliConsole", "SELECT GiftCardBalance FROM dbo.GiftCard WHERE CustomerID = @p0", member)));    // the coffee paid
             }
             finally
             {
                 App.OrderStyle = 2;
                 App.CurrentUser = staff;
                 App.CurrentDeliveryCustomer = null;
-                Scalar("IntelliConsole", "DELETE FROM dbo.GiftCard WHERE CustomerID = @p0; DELETE FROM dbo.Customer WHERE ID = @p0", member);
+                Scalar("IntelliConsole", "DELETE FROM dbo.GiftCardTransaction WHERE CustomerID = @p0; DELETE FROM dbo.GiftCard WHERE CustomerID = @p0; DELETE FROM dbo.Customer WHERE ID = @p0", member);
                 foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
-                    Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID = 1");
+                    Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
             }
             Assert.True(details() > before);
         }

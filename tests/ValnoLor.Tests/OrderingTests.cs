@@ -438,26 +438,35 @@ namespace ValnoLor.Tests
         }
 
         // J40e: an open item asks its name and price (FrmOpenProduct), each typed into the box that stands beside
-        // its caption, and the line takes them.
+        // its caption, and the line takes them. The product that the dialog's OK adds to the menu is removed afterwards.
         [Fact]
         public void OrdersAnOpenPriceItem()
         {
             Free("4");
-            OnTable("4", screen =>
+            try
             {
-                Touch(screen, "Mains");
-                Answer("FrmOpenProduct", f =>
+                OnTable("4", screen =>
                 {
-                    UserInput.Click(Beside(Field<Label>(f, "lblItemName")));
-                    UserInput.Type("Sea Bass");
-                    UserInput.Click(Beside(Field<Label>(f, "lblPrice")));
-                    UserInput.Type("18.50");
-                    Press(f, "buttonOK");
-                }, () => Touch(screen, "Market Fish"));
-                SalesOrderItem line = Order(screen).Items.Single();
-                Assert.Equal("Sea Bass", line.ProductName);
-                Assert.Equal(18.50m, line.UnitPrice);
-            });
+                    Touch(screen, "Mains");
+                    Answer("FrmOpenProduct", f =>
+                    {
+                        UserInput.Click(Beside(Field<Label>(f, "lblItemName")));
+                        UserInput.Type("Sea Bass");
+                        UserInput.Click(Beside(Field<Label>(f, "lblPrice")));
+                        UserInput.Type("18.50");
+                        Press(f, "buttonOK");
+                    }, () => Touch(screen, "Market Fish"));
+                    SalesOrderItem line = Order(screen).Items.Single();
+                    Assert.Equal("Sea Bass", line.ProductName);
+                    Assert.Equal(18.50m, line.UnitPrice);
+                });
+            }
+            finally
+            {
+                Scalar("ValnoLor", "DELETE FROM dbo.ProductButton WHERE ProductID IN (SELECT ProductID FROM dbo.Product WHERE ProductName = N'Sea Bass'); " +
+                    "DELETE FROM dbo.ProductPrice WHERE ProductID IN (SELECT ProductID FROM dbo.Product WHERE ProductName = N'Sea Bass'); DELETE FROM dbo.Product WHERE ProductName = N'Sea Bass'");
+                foreach (string key in new[] { "Products.All", "GetProductButtonsByCategory.ID.1" }) Cache.Clear(key);    // the menu of Mains as it was
+            }
         }
 
         // The first text box right of a caption, on its line, as a user reads a dialog.
