@@ -123,17 +123,77 @@ namespace ValnoLor.Tests
             Assert.True(details() > before);
         }
 
-        static void Send(Form screen)
+        // A ticket's order is its own (issue 31): with dining table 1 open, today's first ticket (number 1) takes two
+        // items on style 4, style 98 or the bar screen (0) and sends them; its order is saved under the ticket's number
+        // with its two items, table 1 keeps its order and its one item, and the ticket (98, the bar's tab) opens again.
+        [Theory]
+        [InlineData(4)]
+        [InlineData(98)]
+        [InlineData(0)]
+        public void KeepsTheTicketsOwnOrder(int style)
+        {
+            string table = ValnoLor.Tests.Touch.Send("1");
+            object[] today = null;    // today's tickets moved to yesterday, so that the ticket is number 1
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                today = (today ?? new object[0]).Concat(new[] { Scalar(db, "SELECT ISNULL(MAX(TakeOutID), 0) FROM dbo.TakeOut; UPDATE dbo.TakeOut SET OrderTime = DATEADD(day, -1, OrderTime) WHERE DATEDIFF(day, OrderTime, GETDATE()) = 0") }).ToArray();
+            DispatchMode mode = App.OrderDispatchMode;
+            int sendMode = App.SendButtonMode;
+            Form form = null;
+            string ticket = null;
+            Action<Form> send = s => Send(s, () => ticket = OrderingTests.Order(s).Id, "Coffee", "Lemonade");
+            Action<Form> reopened = s => Assert.Equal(2, OrderingTests.Order(s).Items.Count);
+            try
+            {
+                form = Screen(style);
+                if (style == 98)
+                {
+                    form.Show();
+                    Pump(1500);
+                    OrderingTests.Answer("frmDeliveryUser", f => OrderingTests.Press(f, "btnCancel"), () => OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), send));
+                    Touch(Field<TextBox[]>(form, "Bills").First(b => b.Tag != null));
+                    OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), reopened);
+                }
+                else OrderingTests.OnScreen(() => form.ShowDialog(), send);
+                Assert.NotNull(ticket);
+                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                {
+                    Assert.Equal(1, Scalar(db, "SELECT TableID FROM dbo.SalesOrder WHERE SalesOrderID = @p0", ticket));
+                    Assert.Equal(2, Scalar(db, "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", ticket));
+                    Assert.Equal(Scalar(db, "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", ticket), Scalar(db, "SELECT TotalSalesAmounNoTaxNoDiscount FROM dbo.SalesOrder WHERE SalesOrderID = @p0", ticket));
+                    Assert.Equal(1, Scalar(db, "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", table));
+                    Assert.Equal(12.95m, Scalar(db, "SELECT TotalSalesAmounNoTaxNoDiscount FROM dbo.SalesOrder WHERE SalesOrderID = @p0", table));
+                }
+                Assert.Equal(table, Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = 1"));
+            }
+            finally
+            {
+                App.OrderStyle = 2;
+                App.OrderDispatchMode = mode;
+                App.SendButtonMode = sendMode;
+                App.CurrentDeliveryCustomer = null;
+                if (form != null) form.Dispose();
+                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                    Scalar(db, "UPDATE dbo.TakeOut SET OrderTime = DATEADD(day, 1, OrderTime) WHERE TakeOutID <= @p0 AND DATEDIFF(day, OrderTime, GETDATE()) = 1", today[db == "ValnoLor" ? 0 : 1]);
+                ValnoLor.Tests.Touch.Clear("1");
+                if (ticket != null) Scalar("ValnoLor", "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE SalesOrderID = @p0", ticket);
+            }
+        }
+
+        static void Send(Form screen) { Send(screen, () => { }, "Coffee"); }
+
+        // Touches the drinks (or a main where the screen shows no drinks), runs ordered, and sends them with the screen's send key.
+        static void Send(Form screen, Action ordered, params string[] drinks)
         {
             Control tab = OrderingTests.All(screen).FirstOrDefault(c => c.Name == "btnStartTab");
             if (tab != null)    // the bar screen takes an order on a tab, a new customer's, named on its keyboard
                 OrderingTests.Answer("BarUser", f => { foreach (string key in new[] { "B", "A", "R" }) OrderingTests.Touch(f, key); OrderingTests.Press(f, "btnNew"); }, () => Touch(tab));
             Touch(screen, "Drinks");    // the screens that show their categories
-            if (!Touch(screen, "Coffee"))
+            if (!drinks.Aggregate(true, (all, drink) => Touch(screen, drink) && all))
             {
                 Touch(screen, "Mains");
-                Assert.True(Touch(screen, "Fish and Chips"));
+                foreach (string main in new[] { "Fish and Chips", "Fried Rice" }.Take(drinks.Length)) Assert.True(Touch(screen, main));
             }
+            ordered();
             Control send = OrderingTests.All(screen).First(c => c.Name == "btnSendOrder" || c.Name.ToLower() == "send");
             AnswerOK(() => Touch(send));
         }

@@ -350,7 +350,10 @@ namespace BELVANIA.POS{
                         == 0) {
                             CurrentUsedTable = App.MonkeyUsedTable.GetByTableID(App.CurrentTable.Id);
                         }
-                        if(!CurrentSalesOrder.FlagSentToKitchen) {
+                        // A take-out ticket's number (style 4, the bar's tabs, a take-away) names no
+                        // dining table: only a table's order looks up the order the table holds.
+                        if(!CurrentSalesOrder.FlagSentToKitchen && App.OrderStyle != 4 &&
+                           CurrentSalesOrder.OrderDispatchType == SalesOrderDispatchType.DineIn) {
                             // Before the first send, when the table already belongs to another
                             // order (an id longer than 10 characters), the new items are moved
                             // onto that order.
