@@ -756,12 +756,12 @@ namespace BELVANIA
                 {
                     // The takeout record is updated only for an order that has items, and only
                     // when the ordering screen reports success.
-                    if (CurrentSalesOrder != null && CurrentSalesOrder.Items.Count > 0)
+                    if (newSalesOrder != null && newSalesOrder.Items.Count > 0)
                     {
                         TakeOutModel tm = CurrentTakeOut;
                         // The ticket number is taken back from the order's table ID.
-                        tm.TicketNumber = CurrentSalesOrder.TableID;
-                        tm.SalesOrderID = CurrentSalesOrder.Id;
+                        tm.TicketNumber = newSalesOrder.TableID;
+                        tm.SalesOrderID = newSalesOrder.Id;
                         tm.PickupTime = PickupTime;
                         tm.OrderType = _OrderType;
                         tm.TerminalNumber = posT.TerminalNumber;
