@@ -135,12 +135,14 @@ namespace BELVANIA
             System.Windows.Forms.Label lblphone = new System.Windows.Forms.Label();
             lblphone.Text = string.Format("{0}", _PhoneNumber);
             lblphone.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            lblphone.Font = new System.Drawing.Font(Font.FontFamily, 16, FontStyle.Bold);
+            lblphone.Font = new System.Drawing.Font(Font.FontFamily, 14, FontStyle.Bold);
             lblphone.BackColor = System.Drawing.Color.Transparent;
             lblphone.ForeColor = Color.White;
             lblphone.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            lblphone.Size = new System.Drawing.Size(150, 23);
-            lblphone.Location = new System.Drawing.Point(10, 13);
+            // Mono draws no line of a label that its size cannot hold whole: an 11-digit number in 14 pt bold
+            // takes 152 x 23 px (in 16 pt 174 x 26, past the Ignore key at 170).
+            lblphone.Size = new System.Drawing.Size(158, 30);
+            lblphone.Location = new System.Drawing.Point(10, 11);
             lblphone.AutoSize = false;
             phonel.Controls.Add(lblphone);
 
@@ -200,8 +202,8 @@ namespace BELVANIA
                     lblName.ForeColor = Color.Black;
                     lblName.BackColor = System.Drawing.Color.Transparent;
                     lblName.BorderStyle = System.Windows.Forms.BorderStyle.None;
-                    lblName.Size = new System.Drawing.Size(199, 23);
-                    lblName.Location = new System.Drawing.Point(10, 13);
+                    lblName.Size = new System.Drawing.Size(199, 30);    // a 16 pt bold line takes 26 px (above)
+                    lblName.Location = new System.Drawing.Point(10, 11);
                     lblName.AutoSize = false;
                     lblName.Click += new System.EventHandler(this.lblName_Click);
                     custl.Controls.Add(lblName);

@@ -56,5 +56,30 @@ namespace ValnoLor.Tests
                 Assert.Equal(pw[1], User.GetUserByEmployeeNumber("1").UserPassword);
             }
         }
+
+        // Issue 31: two new passwords that differ are told in the screen's message, whose label holds the text whole
+        // (Mono draws no line that its label cannot hold whole); the password stays.
+        [Fact]
+        public void TellsThatTheNewPasswordsDiffer()
+        {
+            string message = null;
+            bool fits = false;
+            Touch.Answering(() => { using (var form = new BELVANIA.ValnoLor.ResetPassWord(null)) form.ShowDialog(); }, f =>
+            {
+                Touch.Type(f, "tEmployeeNumber", "1");
+                Touch.Type(f, "tOld", "1234");
+                Touch.Type(f, "tNew", "5678");
+                Touch.Type(f, "tNewRe", "5679");
+                Touch.Press(f, "btnOK");
+                Label label = Field<Label>(f, "lblMsg");
+                System.Drawing.Size size = TextRenderer.MeasureText(label.Text, label.Font);
+                message = label.Text;
+                fits = label.Visible && size.Width <= label.ClientSize.Width && size.Height <= label.ClientSize.Height;
+                Touch.Press(f, "btnCancel");
+            });
+            Assert.Equal("两次输入的新密码不相同", message);
+            Assert.True(fits, "the message does not fit its label");
+            Assert.Equal("1234", User.GetUserByEmployeeNumber("1").UserPassword);
+        }
     }
 }

@@ -21,13 +21,7 @@ namespace ValnoLor.Tests
             string phone = "0771" + (DateTime.Now.Ticks % 10000000).ToString("0000000");
             FloorPlan();
             App.TakeOutEnabled = true;    // the store takes take-out orders (setting TakeOutEnabled)
-            // The window draws its rows with pictures from <program folder>/Image, the build's placeholders beside
-            // the program; here the program folder is the test runner's: the pictures are copied there.
-            string pictures = System.IO.Path.Combine(Application.StartupPath, "Image");
-            System.IO.Directory.CreateDirectory(pictures);
-            foreach (string picture in new[] { "Back3.jpg", "new_en.png", "finger2.jpg" })
-                if (!System.IO.File.Exists(System.IO.Path.Combine(pictures, picture)))
-                    System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(App).Assembly.Location), "..", "..", "Image", picture), System.IO.Path.Combine(pictures, picture));
+            Pictures();
             object ticket = null;
             using (BELVANIA.frmCustomerPhone call = new BELVANIA.frmCustomerPhone(phone) { TopMost = true })
             {
@@ -38,6 +32,80 @@ namespace ValnoLor.Tests
                     ("POSForm2", f => { ticket = App.CurrentTakeOut.CustomerID; Assert.Equal(App.CurrentTakeOut.TicketNumber, App.CurrentTable.Id); OrderingTests.Press(f, "btnExit"); }));
             }
             Assert.Equal(Scalar("IntelliConsole", "SELECT ID FROM dbo.Customer WHERE Phone = @p0", phone), ticket);
+        }
+
+        // The caller's window draws its rows with pictures from <program folder>/Image, the build's placeholders beside
+        // the program; here the program folder is the test runner's: the pictures are copied there.
+        static void Pictures()
+        {
+            string pictures = System.IO.Path.Combine(Application.StartupPath, "Image");
+            System.IO.Directory.CreateDirectory(pictures);
+            foreach (string picture in new[] { "Back3.jpg", "new_en.png", "finger2.jpg" })
+                if (!System.IO.File.Exists(System.IO.Path.Combine(pictures, picture)))
+                    System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(App).Assembly.Location), "..", "..", "Image", picture), System.IO.Path.Combine(pictures, picture));
+        }
+
+        // Issue 31: a call from a known customer opens the caller's window, which shows the number and the customer's
+        // name whole (Mono draws no line that its label cannot hold whole); a touch on the name, then Take out: two
+        // items sent for pickup now. The ticket is on the take-out board (the list that the floor plan's take-out key,
+        // ShowScreen(0), opens) with the customer and its pickup time, and is checked out there in cash.
+        [Fact]
+        public void TakesAPhoneTakeOutOrderAndChecksItOut()
+        {
+            string phone = "0772" + (DateTime.Now.Ticks % 10000000).ToString("0000000");
+            Guid customer = Guid.NewGuid();
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                Scalar(db, "INSERT INTO dbo.Customer (ID, FirstName, LastName, Phone, Mobile, OrderCount, FlagBeDeleted) VALUES (@p0, N'Lin', N'Mei', @p1, N'', 0, 0)", customer, phone);
+            BELVANIA.ValnoLor.frmValnoLor floor = FloorPlan();
+            Call(typeof(CheckoutTests), null, "DayOpen");
+            Pictures();
+            App.DeliveryEnabled = App.TakeOutEnabled = true;    // the store's settings, as in the delivery test below
+            BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 1);
+            string order = null;
+            try
+            {
+                using (BELVANIA.frmCustomerPhone call = new BELVANIA.frmCustomerPhone(phone) { TopMost = true })
+                {
+                    call.Show();
+                    Pump(500);
+                    foreach (string text in new[] { phone, "Lin Mei" })
+                    {
+                        Label label = All(call).OfType<Label>().Single(l => l.Text == text);
+                        System.Drawing.Size size = TextRenderer.MeasureText(label.Text, label.Font);
+                        Assert.True(label.Visible && size.Width <= label.ClientSize.Width && size.Height <= label.ClientSize.Height, text + " does not fit its label");
+                    }
+                    Steps(() => Touch(call, "Lin Mei"),
+                        ("frmPhoneOrder", f => Press(f, "btnTakeOut")),
+                        ("POSForm2", f =>
+                        {
+                            OrderingTests.Touch(f, "Drinks"); OrderingTests.Touch(f, "Coffee"); OrderingTests.Touch(f, "Lemonade");
+                            order = OrderingTests.Order(f).Id;
+                            OrderingTests.Press(f, "btnSendOrder");
+                        }),
+                        ("TakeOutConfirm", f => { Press(f, "TimeInterval_0"); Press(f, "btnOK"); }));
+                }
+                Assert.NotNull(order);
+                Steps(() => floor.ShowScreen(0),
+                    ("FrmTakeOutList", f =>
+                    {
+                        TextBox bill = Field<TextBox[]>(f, "Bills").FirstOrDefault(b => b.Tag != null && ((BELVANIA.Model.TakeOutModel)b.Tag).SalesOrderID == order);
+                        Assert.True(bill != null, "the phone order is not on the board");
+                        Assert.Equal(customer, ((BELVANIA.Model.TakeOutModel)bill.Tag).CustomerID);
+                        Assert.True(((BELVANIA.Model.TakeOutModel)bill.Tag).PickupTime > DateTime.Now.AddHours(-1), "no pickup time");
+                        for (int i = 0; i < 40 && Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND FlagSentToKitchen = 0", order)) > 0; i++)
+                        {
+                            Call(typeof(Program), null, "do_print");
+                            Pump(250);
+                        }
+                        Click(bill);
+                        Press(f, "btnCheckout");
+                    }),
+                    ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", BELVANIA.Business.SettlementTypeEnum.Cash)),
+                    ("FrmTakeOutList", f => Press(f, "btnClose")));
+            }
+            finally { App.DeliveryEnabled = App.TakeOutEnabled = false; BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 2); }    // the seed's settings again
+            Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut WHERE SalesOrderID = @p0 AND FlagOrderSettled = 1", order));
+            Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", order));
         }
 
         // J30/J46/J51: floor plan Delivery → the delivery list → 点单: an item ordered on the take-out menu page

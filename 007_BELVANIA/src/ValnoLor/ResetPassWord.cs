@@ -377,7 +377,7 @@ namespace BELVANIA.ValnoLor
             this.lblMsg.Font = new System.Drawing.Font("Arial", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMsg.Location = new System.Drawing.Point(105, 429);
             this.lblMsg.Name = "lblMsg";
-            this.lblMsg.Size = new System.Drawing.Size(588, 23);
+            this.lblMsg.Size = new System.Drawing.Size(588, 30);
             this.lblMsg.TabIndex = 4;
             this.lblMsg.Text = "lblMsg";
             this.lblMsg.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
