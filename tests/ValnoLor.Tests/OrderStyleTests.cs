@@ -173,9 +173,11 @@ namespace ValnoLor.Tests
                 App.CurrentDeliveryCustomer = null;
                 if (form != null) form.Dispose();
                 foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                {
                     Scalar(db, "UPDATE dbo.TakeOut SET OrderTime = DATEADD(day, 1, OrderTime) WHERE TakeOutID <= @p0 AND DATEDIFF(day, OrderTime, GETDATE()) = 1", today[db == "ValnoLor" ? 0 : 1]);
+                    if (ticket != null) Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE SalesOrderID = @p0", ticket);    // no open order left on ticket 1
+                }
                 ValnoLor.Tests.Touch.Clear("1");
-                if (ticket != null) Scalar("ValnoLor", "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE SalesOrderID = @p0", ticket);
             }
         }
 
