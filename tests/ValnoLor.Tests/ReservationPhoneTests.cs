@@ -47,8 +47,8 @@ namespace ValnoLor.Tests
 
         // Issue 31: a call from a known customer opens the caller's window, which shows the number and the customer's
         // name whole (Mono draws no line that its label cannot hold whole); a touch on the name, then Take out: two
-        // items sent for pickup now. The ticket is on the take-out board (the list that the floor plan's take-out key,
-        // ShowScreen(0), opens) with the customer and its pickup time, and is checked out there in cash.
+        // items sent for pickup now. The ticket is on the take-out board (the list that the floor plan's Take Out key
+        // opens) with the customer and its pickup time, and is checked out there in cash.
         [Fact]
         public void TakesAPhoneTakeOutOrderAndChecksItOut()
         {
@@ -59,7 +59,7 @@ namespace ValnoLor.Tests
             BELVANIA.ValnoLor.frmValnoLor floor = FloorPlan();
             Call(typeof(CheckoutTests), null, "DayOpen");
             Pictures();
-            App.DeliveryEnabled = App.TakeOutEnabled = true;    // the store's settings, as in the delivery test below
+            Field<Control>(floor, "TakeOut").Enabled = App.DeliveryEnabled = App.TakeOutEnabled = true;    // the store's settings, as in the delivery test below
             BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 1);
             string order = null;
             try
@@ -85,7 +85,7 @@ namespace ValnoLor.Tests
                         ("TakeOutConfirm", f => { Press(f, "TimeInterval_0"); Press(f, "btnOK"); }));
                 }
                 Assert.NotNull(order);
-                Steps(() => floor.ShowScreen(0),
+                Steps(() => Press(floor, "TakeOut"),
                     ("FrmTakeOutList", f =>
                     {
                         TextBox bill = Field<TextBox[]>(f, "Bills").FirstOrDefault(b => b.Tag != null && ((BELVANIA.Model.TakeOutModel)b.Tag).SalesOrderID == order);
@@ -103,7 +103,7 @@ namespace ValnoLor.Tests
                     ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", BELVANIA.Business.SettlementTypeEnum.Cash)),
                     ("FrmTakeOutList", f => Press(f, "btnClose")));
             }
-            finally { App.DeliveryEnabled = App.TakeOutEnabled = false; BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 2); }    // the seed's settings again
+            finally { App.DeliveryEnabled = App.TakeOutEnabled = false; BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 2); }    // the seed's settings again (the key stays as the floor plan's start, with delivery off, leaves it: enabled)
             Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut WHERE SalesOrderID = @p0 AND FlagOrderSettled = 1", order));
             Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", order));
         }

@@ -910,18 +910,18 @@ namespace BELVANIA.ValnoLor
 
         private void btnTakeOut_Click(object sender, EventArgs e)
         {
-            ShowScreen(1);
+            ShowScreen(0);
         }
 
         private void TakeOut_Click(object sender, EventArgs e)
         {
-            ShowScreen(1);
+            ShowScreen(0);
         }
 
         /// <summary>
-        /// OrderType 0 means take-out and any other value means delivery. All three buttons on this
-        /// screen pass 1. OrderStyle 99 and disabled delivery route to other lists before either is
-        /// used.
+        /// OrderType 0 means take-out and any other value means delivery. The Take Out keys on this
+        /// screen pass 0 and Delivery passes 1. OrderStyle 99 and disabled delivery route to other
+        /// lists before either is used.
         /// </summary>
         public void ShowScreen(int OrderType)
         {
