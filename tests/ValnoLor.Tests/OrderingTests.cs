@@ -362,14 +362,15 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40a on the default screen (POSForm2) with categories on two pages: a third category (slot 3) and one on
-        // the category panel's second page (slot 25, past its 24 keys, reached with its page key ∨), each with a
-        // product of its own, are ordered from and sent. The categories and products are removed afterwards.
+        // J40a on the default screen (POSForm2) with categories on two pages: a third or later category (the first free
+        // slot from 3; the site's admin test leaves a category of its own) and one on the category panel's second page
+        // (slot 25, past its 24 keys, reached with its page key ∨), each with a product of its own, are ordered from and
+        // sent. The categories and products are removed afterwards.
         [Fact]
         public void OrdersFromTheThirdCategoryAndTheSecondPage()
         {
             string[] categories = { "Desserts", "Specials" }, products = { "Ice Cream", "Soup" };
-            int[] slots = { 3, 25 };
+            int[] slots = { Convert.ToInt32(Scalar("ValnoLor", "SELECT ISNULL(MAX(CategoryButtonID), 2) + 1 FROM dbo.CategoryButton WHERE CategoryButtonID BETWEEN 3 AND 23")), 25 };
             Action menuChanged = () => { foreach (string key in new[] { "CategoryButton.All", "ProductCategory.All", "Products.All" }) Cache.Clear(key); };
             try
             {
