@@ -105,9 +105,8 @@ namespace ValnoLor.Tests
                 Touch.Type(f, "tNewRe", "5679");
                 Touch.Press(f, "btnOK");
                 Label label = Field<Label>(f, "lblMsg");
-                System.Drawing.Size size = TextRenderer.MeasureText(label.Text, label.Font);
                 message = label.Text;
-                fits = label.Visible && size.Width <= label.ClientSize.Width && size.Height <= label.ClientSize.Height;
+                fits = Touch.Fits(label);
                 Touch.Press(f, "btnCancel");
             });
             Assert.Equal("两次输入的新密码不相同", message);

@@ -70,9 +70,7 @@ namespace ValnoLor.Tests
                     Pump(500);
                     foreach (string text in new[] { phone, "Lin Mei" })
                     {
-                        Label label = All(call).OfType<Label>().Single(l => l.Text == text);
-                        System.Drawing.Size size = TextRenderer.MeasureText(label.Text, label.Font);
-                        Assert.True(label.Visible && size.Width <= label.ClientSize.Width && size.Height <= label.ClientSize.Height, text + " does not fit its label");
+                        Assert.True(ValnoLor.Tests.Touch.Fits(All(call).OfType<Label>().Single(l => l.Text == text)), text + " does not fit its label");
                     }
                     Steps(() => Touch(call, "Lin Mei"),
                         ("frmPhoneOrder", f => Press(f, "btnTakeOut")),

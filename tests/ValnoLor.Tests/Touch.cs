@@ -228,6 +228,13 @@ namespace ValnoLor.Tests
             foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
         }
 
+        // A label shown with its whole text inside it (Mono draws no line of a label that its size cannot hold whole).
+        public static bool Fits(Label label)
+        {
+            Size size = TextRenderer.MeasureText(label.Text, label.Font);
+            return label.Visible && size.Width <= label.ClientSize.Width && size.Height <= label.ClientSize.Height;
+        }
+
         // The text of a PDF the CUPS printer wrote since the time that holds the text (pdftotext), or null.
         public static string Pdf(DateTime since, string text)
         {
