@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -43,15 +43,24 @@ namespace ValnoLor.Tests
                 }
                 else if (f is BELVANIA.Forms.frmReport)
                 {
+                    // the answer may come while the form's Load still pumps before it runs the report: wait on a timer, not here
                     ReportViewer report = Field<ReportViewer>(f, "reportViewer");
-                    for (int i = 0; i < 60 && !report.LocalReport.DataSources.Any(d => d.Name == "SalesByDay"); i++) Pump(250);
-                    Assert.True(report.LocalReport.DataSources.Any(d => d.Name == "SalesByDay"), "the report holds " + string.Join(",", report.LocalReport.DataSources.Select(d => d.Name)));
-                    shown = (DataTable)report.LocalReport.DataSources.Single(d => d.Name == "SalesByDay").Value;
-                    viewer = report.Height;
-                    f.Close();    // the window manager's close box
+                    var wait = new Timer { Interval = 250 };
+                    int ticks = 0;
+                    wait.Tick += (s, e) =>
+                    {
+                        ReportDataSource data = report.LocalReport.DataSources.FirstOrDefault(d => d.Name == "SalesByDay");
+                        if (data == null && ++ticks < 120) return;
+                        wait.Dispose();
+                        shown = (DataTable)data?.Value;
+                        viewer = report.Height;
+                        f.Close();    // the window manager's close box
+                    };
+                    wait.Start();
                 }
                 else OK(f);
             });
+            Assert.True(shown != null, "the report holds no SalesByDay data");
             Assert.True(viewer >= 300, "the report viewer is " + viewer + " px high");
             object day = Scalar("IntelliConsole", "SELECT CONVERT(nvarchar(10), OrderStartDateTime, 120) FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id);
             DataRow row = shown.Rows.Cast<DataRow>().Single(r => r["Day"].Equals(day));
