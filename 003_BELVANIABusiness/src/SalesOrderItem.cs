@@ -1920,7 +1920,8 @@ namespace BELVANIA.Business
         #endregion
         #region 精确计算
         /// <summary>
-        /// To get item's count of this product from order's all items before this item  
+        /// To get item's count of this product from order's all items up to this item, itself included (an item not yet
+        /// on the order comes after them all)
         /// </summary>
         /// <returns></returns>
         private decimal GetCount()
@@ -1948,7 +1949,7 @@ namespace BELVANIA.Business
 
                 }
             }
-            return a;
+            return a + this.Quantity;
         }
         /// <summary>
         /// Calculate the amounts of the item and its modifier items within the remaining flat discount.

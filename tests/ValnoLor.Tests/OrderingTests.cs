@@ -213,6 +213,31 @@ namespace ValnoLor.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.PrintReceipts WHERE SalesOrderID = @p0 AND ReceiptType = 1", id)));
         }
 
+        // J40a for a product new from the console: its product dialog asks the most a guest may order (最大客人数), which the
+        // seed's products leave at 0. At a table without guests none of the product is within that allowance, so its first
+        // line rings its price (Coffee as the dialog leaves it, 2.25), not 0.
+        [Fact]
+        public void AProductWithAPerGuestLimitRingsItsPriceOnItsFirstLine()
+        {
+            Scalar("ValnoLor", "UPDATE dbo.Product SET MaxQtyCustomer = 99 WHERE ProductName = N'Coffee'");
+            Cache.Clear("Products.All");
+            try
+            {
+                Free("4");
+                OnTable("4", screen =>
+                {
+                    Touch(screen, "Drinks");
+                    Touch(screen, "Coffee");
+                    Assert.Equal(2.25m, Order(screen).Items.Single().SalesAmount);
+                });
+            }
+            finally
+            {
+                Scalar("ValnoLor", "UPDATE dbo.Product SET MaxQtyCustomer = 0 WHERE ProductName = N'Coffee'");
+                Cache.Clear("Products.All");
+            }
+        }
+
         // J40g + delete: + and − change the selected line's quantity; − at 1 and 删除 take an unsent line away.
         [Fact]
         public void ChangesTheQuantityAndDeletesALine()
