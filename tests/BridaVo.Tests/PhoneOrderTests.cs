@@ -240,7 +240,8 @@ namespace BridaVo.Tests
         }
 
         // A sent line whose kitchen ticket has printed shows 划单 and 再来一份 on ShowOrderInfo, and 划单 marks it served; RePrint.aspx's
-        // choice (the text of its entry, as its Info_Click reads it) reprints the order's lines.
+        // choice (the text of its entry, as its Info_Click reads it) reprints the order's lines. The table is paid only once BridaVo has
+        // taken the reprint: the table's one queue row would carry the payment, and BridaVo clears that row when the reprint is done.
         [Fact]
         public void PrintedLineShowsItsLinksAndTheOrderIsReprinted()
         {
@@ -265,7 +266,9 @@ namespace BridaVo.Tests
             Assert.NotEqual("", entry);
             DateTime start = DateTime.Now;
             Assert.Equal("操作成功！", w.Exec("REPRINTORDER", "OrderID", order, "OtherInfo", Regex.Replace(entry, "<[^>]*>", "")));
-            Assert.NotNull(PdfText(start, "Fish and Chips"));
+            Assert.True(f.WaitFor(() => Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[Mobile_Orders] WHERE [TableID] = @P AND [FlagIsSent] = 1", table) == 0),
+                "BridaVo did not take the reprint");
+            Assert.NotNull(PdfText(start, "手机重印"));
             PayAndClear(table, order);
         }
 
