@@ -1649,11 +1649,12 @@ namespace BELVANIA.Business
         }
 
         /// <summary>
-        /// The unsettled table orders (style 2) of the console terminal's database, without their lines.
+        /// The unsettled dining orders (style 2) of the console terminal's database, without their lines: a take-out
+        /// ticket's number, its order's TableID, names no dining table.
         /// </summary>
         public List<SalesOrder> GetUnCheckOrders()
         {
-            return GetUnCheckSalesOrderNonDetail(ConnectionPool.ConnectionPool.ConsoleTerminalNumner, 2);
+            return GetUnCheckSalesOrderNonDetail(ConnectionPool.ConnectionPool.ConsoleTerminalNumner, 2).FindAll(d => d.OrderDispatchType == SalesOrderDispatchType.DineIn);
         }
 
         public List<SalesOrder> GetUnCheckSalesOrderNonDetail(string TerminalNumber, int style)
