@@ -213,9 +213,7 @@ namespace ValnoLor.Tests
         public void KeepsTheTicketsOwnOrder(int style)
         {
             string table = ValnoLor.Tests.Touch.Send("1");
-            object[] today = null;    // today's tickets moved to yesterday, so that the ticket is number 1
-            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
-                today = (today ?? new object[0]).Concat(new[] { Scalar(db, "SELECT ISNULL(MAX(TakeOutID), 0) FROM dbo.TakeOut; UPDATE dbo.TakeOut SET OrderTime = DATEADD(day, -1, OrderTime) WHERE DATEDIFF(day, OrderTime, GETDATE()) = 0") }).ToArray();
+            Action today = ValnoLor.Tests.Touch.FirstTicket();    // the ticket is number 1
             DispatchMode mode = App.OrderDispatchMode;
             int sendMode = App.SendButtonMode;
             Form form = null;
@@ -252,11 +250,9 @@ namespace ValnoLor.Tests
                 App.SendButtonMode = sendMode;
                 App.CurrentDeliveryCustomer = null;
                 if (form != null) form.Dispose();
+                today();
                 foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
-                {
-                    Scalar(db, "UPDATE dbo.TakeOut SET OrderTime = DATEADD(day, 1, OrderTime) WHERE TakeOutID <= @p0 AND DATEDIFF(day, OrderTime, GETDATE()) = 1", today[db == "ValnoLor" ? 0 : 1]);
                     if (ticket != null) Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE SalesOrderID = @p0", ticket);    // no open order left on ticket 1
-                }
                 ValnoLor.Tests.Touch.Clear("1");
             }
         }

@@ -47,8 +47,10 @@ namespace ValnoLor.Tests
 
         // Issue 31: a call from a known customer opens the caller's window, which shows the number and the customer's
         // name whole (Mono draws no line that its label cannot hold whole); a touch on the name, then Take out: two
-        // items sent for pickup now. The ticket is on the take-out board (the list that the floor plan's Take Out key
-        // opens) with the customer and its pickup time, and is checked out there in cash.
+        // items sent for pickup now, on today's first ticket. The POS's status loop, which seats the open orders that
+        // no table record holds, leaves ticket 1 off the free dining table 1. The ticket is on the take-out board (the
+        // list that the floor plan's Take Out key opens) with the customer and its pickup time, and is checked out
+        // there in cash.
         [Fact]
         public void TakesAPhoneTakeOutOrderAndChecksItOut()
         {
@@ -61,6 +63,8 @@ namespace ValnoLor.Tests
             Pictures();
             Field<Control>(floor, "TakeOut").Enabled = App.DeliveryEnabled = App.TakeOutEnabled = true;    // the store's settings, as in the delivery test below
             BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 1);
+            ValnoLor.Tests.Touch.Clear("1");
+            Action today = ValnoLor.Tests.Touch.FirstTicket();    // the ticket is number 1
             string order = null;
             try
             {
@@ -83,6 +87,9 @@ namespace ValnoLor.Tests
                         ("TakeOutConfirm", f => { Press(f, "TimeInterval_0"); Press(f, "btnOK"); }));
                 }
                 Assert.NotNull(order);
+                App.CheckOrderNotInUsedTable();    // the status loop's check, once a minute
+                Assert.Equal(1, Scalar("IntelliConsole", "SELECT TableID FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order));
+                Assert.Equal(0, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.UsedTable WHERE SalesOrderID = @p0", order));
                 Steps(() => Press(floor, "TakeOut"),
                     ("FrmTakeOutList", f =>
                     {
@@ -101,7 +108,7 @@ namespace ValnoLor.Tests
                     ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", BELVANIA.Business.SettlementTypeEnum.Cash)),
                     ("FrmTakeOutList", f => Press(f, "btnClose")));
             }
-            finally { App.DeliveryEnabled = App.TakeOutEnabled = false; BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 2); }    // the seed's settings again (the key stays as the floor plan's start, with delivery off, leaves it: enabled)
+            finally { App.DeliveryEnabled = App.TakeOutEnabled = false; BELVANIA.Business.AppConfiguration.SetValue("TakeOutCategoryPageNumber", 2); today(); ValnoLor.Tests.Touch.Clear("1"); }    // the seed's settings again (the key stays as the floor plan's start, with delivery off, leaves it: enabled)
             Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut WHERE SalesOrderID = @p0 AND FlagOrderSettled = 1", order));
             Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", order));
         }

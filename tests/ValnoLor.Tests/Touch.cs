@@ -147,6 +147,14 @@ namespace ValnoLor.Tests
             Pump(800);
         }
 
+        // Today's take-out tickets moved to yesterday on both databases, so that the next ticket is number 1; the
+        // action returned moves them back.
+        public static Action FirstTicket()
+        {
+            Dictionary<string, object> last = new[] { "ValnoLor", "IntelliConsole" }.ToDictionary(db => db, db => Scalar(db, "SELECT ISNULL(MAX(TakeOutID), 0) FROM dbo.TakeOut; UPDATE dbo.TakeOut SET OrderTime = DATEADD(day, -1, OrderTime) WHERE DATEDIFF(day, OrderTime, GETDATE()) = 0"));
+            return () => { foreach (KeyValuePair<string, object> db in last) Scalar(db.Key, "UPDATE dbo.TakeOut SET OrderTime = DATEADD(day, 1, OrderTime) WHERE TakeOutID <= @p0 AND DATEDIFF(day, OrderTime, GETDATE()) = 1", db.Value); };
+        }
+
         // Orders the products on the table's ordering screen and sends them to the kitchen, as a waiter does;
         // returns the order's id. (A second try when the screen did not open: the floor plan now and then lets
         // the first touches after a dialog go by.)
