@@ -154,7 +154,8 @@ namespace ValnoLor.Tests
 
         // Style 89, the customer screen, as Program.Main runs it: the customer signs in on the login screen's keys
         // with the mobile number and password (LoginScreenCustomer), the screen runs as the seed's employee 999,
-        // and the customer's coffee is ordered, sent and paid from the card. The customer is removed afterwards.
+        // starts with an empty order of the customer's own (not dining table 3's open order, issue 30), and the
+        // customer's coffee is ordered, sent and paid from the card. The customer is removed afterwards.
         [Fact]
         public void AKioskCustomerSignsInOrdersAndSends()
         {
@@ -165,6 +166,7 @@ namespace ValnoLor.Tests
             foreach (string db in new[] { "ValnoLor", "IntelliConsole" })    // no open order left on the screen's tables 0 and 1
                 Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
             Func<int> details = () => new[] { "ValnoLor", "IntelliConsole" }.Sum(db => Convert.ToInt32(Scalar(db, "SELECT COUNT(*) FROM dbo.SalesOrderDetail")));
+            ValnoLor.Tests.Touch.Send("3");    // a waiter's open order on dining table 3
             int before = details();
             var main = FloorPlan();
             User staff = App.CurrentUser;
@@ -188,7 +190,7 @@ namespace ValnoLor.Tests
                 App.CurrentUser = User.GetUserByEmployeeNumber("999");    // Program.Main's next lines for style 89
                 App.CurrentTable = new Table { Id = 1, CostCentreID = 3 };
                 using (var screen = new BELVANIA.QuickMeal.POSFormCustomer(main))
-                    OrderingTests.OnScreen(() => screen.ShowDialog(), Send);
+                    OrderingTests.OnScreen(() => screen.ShowDialog(), s => { Assert.Empty(OrderingTests.Order(s).Items); Send(s); });
                 Assert.Equal(97.75m, Convert.ToDecimal(Scalar("IntelliConsole", "SELECT GiftCardBalance FROM dbo.GiftCard WHERE CustomerID = @p0", member)));    // the coffee paid
             }
             finally
@@ -199,6 +201,7 @@ namespace ValnoLor.Tests
                 Scalar("IntelliConsole", "DELETE FROM dbo.GiftCardTransaction WHERE CustomerID = @p0; DELETE FROM dbo.GiftCard WHERE CustomerID = @p0; DELETE FROM dbo.Customer WHERE ID = @p0", member);
                 foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
                     Scalar(db, "UPDATE dbo.SalesOrder SET FlagOrderSettled = 1 WHERE TableID IN (0, 1)");
+                ValnoLor.Tests.Touch.Clear("3");
             }
             Assert.True(details() > before);
         }

@@ -183,8 +183,6 @@ namespace BELVANIA.QuickMeal
 				SetButtonStatus(null, null);
 			}
 			this.Focus();
-			// Must run last. It may replace CurrentSalesOrder with the first unchecked
-			// table-seating order on this terminal.
 			InitTableNumber();
 		}
 		/// <summary>
@@ -915,14 +913,7 @@ namespace BELVANIA.QuickMeal
 
 		private void InitTableNumber()
 		{
-			List<SalesOrder> Orders = new SalesOrder().GetUnCheckSalesOrder(App.ConsoleTerminal.TerminalNumber, 2);
-			if (Orders.Count > 0)
-			{
-				CurrentSalesOrder = Orders[0];
-				TBNUM = CurrentSalesOrder.GuestCount.ToString();
-			}
-			// A new number is drawn only when automatic numbering is on and no number came from an
-			// existing order.
+			// A new number is drawn only when automatic numbering is on.
 			if (BELVANIA.Business.AppConfiguration.GetValue("QuickMealAutoOrderNumber", true))
 			{
 				if (TBNUM.Length < 1)
