@@ -75,15 +75,30 @@ namespace ValnoLor.Tests
             int table = 700 + DateTime.Now.Millisecond;
             int id = (int)Scalar("IntelliConsole", "INSERT INTO dbo.ProductTracking (SalesOrderID, TableID, ProductID, Status, SortOrder, SendTime, SendUserID, FlagBeDeleted) VALUES (@p1, @p0, 1, 1, 0, GETDATE(), 1, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", table, DateTime.Now.ToString("yyyyMMdd") + "0000001");
             FloorPlan();
+            Exception failed = null;
             Answering(() => { using (var board = new FrmKitchenTracking { TableID = table }) board.ShowDialog(); }, f =>
             {
-                DataGridView list = Field<DataGridView>(f, "dgv_list");
-                for (int i = 0; i < 20 && list.Rows.Count == 0; i++) Pump(250);
-                DataGridViewRow row = Assert.Single(list.Rows.Cast<DataGridViewRow>());
-                Assert.Equal(id.ToString(), row.Cells[0].Value.ToString());
-                try { Cell(list, 0, 6); }
-                finally { Press(f, "btnClose"); }    // the board's timer stops with its close key
+                // the answer may come while the board's Load still pumps, before it starts its timer and takes touches: wait on a timer, not here
+                Timer started = Field<Timer>(f, "timer");
+                var wait = new Timer { Interval = 250 };
+                int ticks = 0;
+                wait.Tick += (s, e) =>
+                {
+                    if (!started.Enabled && ++ticks < 120) return;
+                    wait.Dispose();
+                    try
+                    {
+                        DataGridView list = Field<DataGridView>(f, "dgv_list");
+                        DataGridViewRow row = Assert.Single(list.Rows.Cast<DataGridViewRow>());
+                        Assert.Equal(id.ToString(), row.Cells[0].Value.ToString());
+                        Cell(list, 0, 6);
+                    }
+                    catch (Exception ex) { failed = ex; }
+                    finally { Press(f, "btnClose"); }    // the board's timer stops with its close key
+                };
+                wait.Start();
             });
+            if (failed != null) throw failed;
             Assert.Equal(2, Scalar("IntelliConsole", "SELECT Status FROM dbo.ProductTracking WHERE ProductTrackingID = @p0", id));
         }
     }
