@@ -43,20 +43,13 @@ namespace ValnoLor.Tests
                 }
                 else if (f is BELVANIA.Forms.frmReport)
                 {
-                    // the answer may come while the form's Load still pumps before it runs the report: wait on a timer, not here
                     ReportViewer report = Field<ReportViewer>(f, "reportViewer");
-                    var wait = new Timer { Interval = 250 };
-                    int ticks = 0;
-                    wait.Tick += (s, e) =>
+                    Later(() => report.LocalReport.DataSources.Any(d => d.Name == "SalesByDay"), () =>    // once the form's Load has run the report
                     {
-                        ReportDataSource data = report.LocalReport.DataSources.FirstOrDefault(d => d.Name == "SalesByDay");
-                        if (data == null && ++ticks < 120) return;
-                        wait.Dispose();
-                        shown = (DataTable)data?.Value;
+                        shown = (DataTable)report.LocalReport.DataSources.FirstOrDefault(d => d.Name == "SalesByDay")?.Value;
                         viewer = report.Height;
                         f.Close();    // the window manager's close box
-                    };
-                    wait.Start();
+                    });
                 }
                 else OK(f);
             });
@@ -75,17 +68,9 @@ namespace ValnoLor.Tests
             int table = 700 + DateTime.Now.Millisecond;
             int id = (int)Scalar("IntelliConsole", "INSERT INTO dbo.ProductTracking (SalesOrderID, TableID, ProductID, Status, SortOrder, SendTime, SendUserID, FlagBeDeleted) VALUES (@p1, @p0, 1, 1, 0, GETDATE(), 1, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", table, DateTime.Now.ToString("yyyyMMdd") + "0000001");
             FloorPlan();
-            Exception failed = null;
             Answering(() => { using (var board = new FrmKitchenTracking { TableID = table }) board.ShowDialog(); }, f =>
-            {
-                // the answer may come while the board's Load still pumps, before it starts its timer and takes touches: wait on a timer, not here
-                Timer started = Field<Timer>(f, "timer");
-                var wait = new Timer { Interval = 250 };
-                int ticks = 0;
-                wait.Tick += (s, e) =>
+                Later(() => Field<Timer>(f, "timer").Enabled, () =>    // once the board's Load has started its timer and taken touches
                 {
-                    if (!started.Enabled && ++ticks < 120) return;
-                    wait.Dispose();
                     try
                     {
                         DataGridView list = Field<DataGridView>(f, "dgv_list");
@@ -93,12 +78,8 @@ namespace ValnoLor.Tests
                         Assert.Equal(id.ToString(), row.Cells[0].Value.ToString());
                         Cell(list, 0, 6);
                     }
-                    catch (Exception ex) { failed = ex; }
                     finally { Press(f, "btnClose"); }    // the board's timer stops with its close key
-                };
-                wait.Start();
-            });
-            if (failed != null) throw failed;
+                }));
             Assert.Equal(2, Scalar("IntelliConsole", "SELECT Status FROM dbo.ProductTracking WHERE ProductTrackingID = @p0", id));
         }
     }

@@ -68,12 +68,13 @@ namespace ValnoLor.Tests
         {
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Modal));    // open before the press
             Exception failed = null;
+            laterFailed = null;
             Timer t = new Timer { Interval = 250 };
             t.Tick += (s, e) =>
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                 if (top == null) return;
-                if (failed != null) { top.DialogResult = DialogResult.Cancel; return; }
+                if ((failed ?? laterFailed) != null) { top.DialogResult = DialogResult.Cancel; return; }
                 if (!seen.Add(top)) return;
                 top.BeginInvoke(new Action(() =>
                 {
@@ -88,7 +89,25 @@ namespace ValnoLor.Tests
             t.Start();
             try { press(); Pump(300); }
             finally { t.Stop(); t.Dispose(); }
-            if (failed != null) throw failed;
+            if ((failed ?? laterFailed) != null) throw failed ?? laterFailed;
+        }
+
+        static Exception laterFailed;
+
+        // For an answer: runs act from a timer once ready holds (or after 30 s), not from the answer itself, which may
+        // come while the form's Load still pumps, before the form is ready. What act throws fails Answering.
+        public static void Later(Func<bool> ready, Action act)
+        {
+            var wait = new Timer { Interval = 250 };
+            int ticks = 0;
+            wait.Tick += (s, e) =>
+            {
+                if (!ready() && ++ticks < 120) return;
+                wait.Dispose();
+                try { act(); }
+                catch (Exception ex) { laterFailed = laterFailed ?? ex; }
+            };
+            wait.Start();
         }
 
         // The confirm and message dialogs' OK.
