@@ -18,7 +18,7 @@
 <script>
 function v(id) { var e = document.getElementById(id); return e ? e.value : ''; }
 function ok() {
-    location.replace(location.pathname + location.search + '&tName=' + encodeURIComponent(v('tname')) + '&tMobile=' + encodeURIComponent(v('tmobile')) + '&m=' + v('month') + '&d=' + v('day'));
+    location.replace(location.pathname + location.search.replace(/&(tName|tMobile|m|d)=[^&]*/g, '') + '&tName=' + encodeURIComponent(v('tname')) + '&tMobile=' + encodeURIComponent(v('tmobile')) + '&m=' + v('month') + '&d=' + v('day'));
 }
 function skil() { location.replace('wx.aspx?' + v('StoreCode') + '~12~' + v('TableID') + '~' + v('WxID')); }
 </script>

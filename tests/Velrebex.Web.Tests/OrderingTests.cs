@@ -1,5 +1,8 @@
 using System;
 using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -93,21 +96,48 @@ namespace Velrebex.Web.Tests
             Assert.Equal(0, site.Scalar("select count(*) from dbo.Mobile_Items where ItemID = @i", new SqlParameter("@i", new Guid(drop))));
         }
 
+        // the page's own script run by node as the phone's browser runs it, with the fields typed: where call() sends the phone
+        static string Script(string url, string page, string call, params string[] fields)
+        {
+            var js = new StringBuilder("var f = {};");
+            for (int i = 0; i < fields.Length; i += 2) js.AppendFormat("f['{0}'] = decodeURIComponent('{1}');", fields[i], Uri.EscapeDataString(fields[i + 1]));
+            int q = url.IndexOf('?');
+            js.AppendFormat("var location = {{ pathname: '{0}', search: '{1}', replace: function (u) {{ console.log(u); }} }};", url.Substring(0, q), url.Substring(q));
+            js.Append("var document = { getElementById: function (id) { return id in f ? { value: f[id] } : null; } };");
+            js.Append(Regex.Match(page, @"<script>([\s\S]*?)</script>").Groups[1].Value).Append(call);
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, js.ToString());
+            using (var p = Process.Start(new ProcessStartInfo("node", file) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string to = p.StandardOutput.ReadToEnd().Trim();
+                p.WaitForExit();
+                File.Delete(file);
+                return to;
+            }
+        }
+
         [Fact]
         public void CustomerOrdersByTheTableCodeUpToPayment()
         {
             OpenTable(4);   // "请等待服务员开台" until a waiter opens the table
             var c = new Browser(site);
             string wx = "wxTest" + DateTime.Now.Ticks;
-            c.Get("wx.aspx?000000001~11~4~" + wx);
-            if (c.Location != null && c.Location.Contains("CustomerRegByWx.aspx"))
-            {
-                string reg = c.Location.TrimStart('/');
-                Assert.Contains("tmobile", c.Get(reg));
-                c.Post(reg, "tName=Li&tMobile=13800000000&m=5&d=6");
-                Assert.StartsWith("/wx.aspx?", c.Location);
-                c.Get(c.Location.Substring(1));
-            }
+            site.Scalar("insert into dbo.Configuration (ConfigItem, ConfigValue) values (N'Mobile.CustomerRegByWx', N'1')");
+            try { c.Get("wx.aspx?000000001~11~4~" + wx); }
+            finally { site.Scalar("delete from dbo.Configuration where ConfigItem = N'Mobile.CustomerRegByWx'"); }
+            // sign-up (Mobile.CustomerRegByWx): 确定 with the name alone is refused, then name and phone sign the customer up
+            string reg = c.Location;
+            string page = c.Get(reg.Substring(1));
+            Assert.Contains("tmobile", page);
+            reg = Script(reg, page, "ok();", "tname", "张三", "tmobile", "", "month", "5", "day", "6");
+            page = c.Get(reg.Substring(1));
+            Assert.Null(c.Location);
+            reg = Script(reg, page, "ok();", "tname", "张三", "tmobile", "13800001111", "month", "5", "day", "6");
+            c.Get(reg.Substring(1));
+            Assert.StartsWith("/wx.aspx?", c.Location);
+            Assert.Equal("张三", site.Scalar("select FirstName from dbo.Customer where WxID = @w", new SqlParameter("@w", wx)));
+            Assert.Equal("13800001111", site.Scalar("select Mobile from dbo.Customer where WxID = @w", new SqlParameter("@w", wx)));
+            c.Get(c.Location.Substring(1));
             Assert.Equal("/ShowOrderInfo.aspx", c.Location);
 
             // the picture screen (a customer always gets it): one coffee
