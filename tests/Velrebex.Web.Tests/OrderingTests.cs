@@ -94,6 +94,21 @@ namespace Velrebex.Web.Tests
             Assert.DoesNotContain(drop, shown);
             Assert.Contains(keep, shown);
             Assert.Equal(0, site.Scalar("select count(*) from dbo.Mobile_Items where ItemID = @i", new SqlParameter("@i", new Guid(drop))));
+
+            // a sent line, taken onto the POS order by BridaVo, deleted with a reason (DeleteReason.aspx): the order's total is
+            // the remaining lines with their tax
+            string sent = Add(w, order, 2, "10.5");
+            using (var f = new BridaVo.Tests.BridaVoFixture())
+            {
+                Assert.Equal("操作成功！", w.Exec("CONFIRMORDER", "OrderID", order, "OtherInfo", "CONFIRMORDER"));
+                Assert.True(f.WaitFor(() => Items(site, "ItemID = @i", sent) == 0), "BridaVo did not take the order");
+            }
+            Assert.Contains("DeleteSentItem_Click('3','" + sent + "')", w.Get("ShowOrderInfo.aspx"), StringComparison.OrdinalIgnoreCase);
+            Match reason = Regex.Match(w.Get("DeleteReason.aspx?ID=" + sent), @"onClick=""Info_Click\(\d+,(\d+)\)"">([^<]+)<");
+            Assert.True(reason.Success, "no reason to choose");
+            Assert.Equal("1", w.Exec("DEL", "ID", sent, "ReasonID", reason.Groups[1].Value, "Reason", reason.Groups[2].Value));
+            Assert.Equal(site.Scalar("select sum(SalesAmount + TaxAmount) from dbo.SalesOrderDetail where SalesOrderID = @o and FlagBeDeleted = 0", new SqlParameter("@o", order)),
+                site.Scalar("select TotalReceivedAmount + TotalTaxes from dbo.SalesOrder where SalesOrderID = @o", new SqlParameter("@o", order)));
         }
 
         // the page's own script run by node as the phone's browser runs it, with the fields typed: where call() sends the phone

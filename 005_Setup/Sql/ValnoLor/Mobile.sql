@@ -646,7 +646,7 @@ BEGIN
 		SELECT 1
 		RETURN
 	END
-	DECLARE @OrderID nvarchar(50), @Amount money
+	DECLARE @OrderID nvarchar(50), @Amount money, @Tax money
 	SELECT @OrderID = d.[SalesOrderID] FROM [dbo].[SalesOrderDetail] d INNER JOIN [dbo].[SalesOrder] s ON s.[SalesOrderID] = d.[SalesOrderID]
 	WHERE d.[SalesOrderDetailGuid] = @id AND d.[FlagBeDeleted] = 0 AND s.[FlagOrderSettled] = 0
 	IF @OrderID IS NULL
@@ -654,12 +654,12 @@ BEGIN
 		SELECT 0
 		RETURN
 	END
-	SELECT @Amount = ISNULL(SUM([SalesAmount]), 0) FROM [dbo].[SalesOrderDetail]
+	SELECT @Amount = ISNULL(SUM([SalesAmount]), 0), @Tax = ISNULL(SUM([TaxAmount]), 0) FROM [dbo].[SalesOrderDetail]
 	WHERE ([SalesOrderDetailGuid] = @id OR [ParentOrderItemGuid] = @id) AND [FlagBeDeleted] = 0
 	UPDATE [dbo].[SalesOrderDetail] SET [FlagBeDeleted] = 1, [FlagDeletion] = 1, [DeletedUserID] = @UserID, [DeletionReasonID] = @ReasonID, [LastUpdateTime] = GETDATE()
 	WHERE [SalesOrderDetailGuid] = @id OR [ParentOrderItemGuid] = @id
 	UPDATE [dbo].[SalesOrder] SET [TotalSalesAmounNoTaxNoDiscount] = ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - @Amount,
-		[TotalReceivedAmount] = ISNULL([TotalReceivedAmount], 0) - @Amount
+		[TotalReceivedAmount] = ISNULL([TotalReceivedAmount], 0) - @Amount, [TotalTaxes] = ISNULL([TotalTaxes], 0) - @Tax
 	WHERE [SalesOrderID] = @OrderID
 	INSERT INTO [dbo].[AuditLog] ([LogTypeID], [UserID], [Comment], [SalesOrderID], [SalesOrderDetailGuid], [Price], [TerminalNumber], [FlagSynchronization], [AuditDateTime], [FlagSyncToServer])
 	VALUES (@ReasonID, @UserID, ISNULL(@Reason, N''), @OrderID, @id, @Amount, N'M1', 0, GETDATE(), 0)
