@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
@@ -38,7 +39,8 @@ namespace ValnoLor.Tests
         }
 
         // J21: a free table selected and opened with its guest count (Open Table, the party-size pad); the order
-        // then taken there keeps the count.
+        // then taken there keeps the count. Issue 37: the floor plan's status line then gives the day's settled, open
+        // and total amounts in cents, as the orders show their totals (Fish and Chips 12.95 has 0.6475 GST).
         [Fact]
         public void OpensATableWithItsGuests()
         {
@@ -56,8 +58,18 @@ namespace ValnoLor.Tests
                     OrderingTests.Press(screen, "btnSendOrder");
                 });
                 Assert.Equal(3, Convert.ToInt32(Scalar("ValnoLor", "SELECT NumberOfPeople FROM dbo.SalesOrder WHERE SalesOrderID = @p0", id)));
+                AppConfiguration.SetValue("FlagShowTodaySalesInfo", true);
+                App.MultipleEngine.UDP.IsRefresh = true;
+                Pump(1500);    // the status refresh shows the day's figures
+                string[] figures = Regex.Matches(Field<Label>(floor, "lblTableInfo").Text, @":(\S+)").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+                Assert.Equal(7, figures.Length);
+                Assert.All(figures, n => Assert.Matches(@"^\d+(\.\d\d?)?$", n));
             }
-            finally { Scalar("ValnoLor", "DELETE FROM dbo.Mobile_Orders WHERE TableID = @p0", ((Table)Table(floor, "3").Tag).Id); }    // the next order of the table asks again
+            finally
+            {
+                AppConfiguration.SetValue("FlagShowTodaySalesInfo", false);
+                Scalar("ValnoLor", "DELETE FROM dbo.Mobile_Orders WHERE TableID = @p0", ((Table)Table(floor, "3").Tag).Id);    // the next order of the table asks again
+            }
         }
 
         // J37: the terminal status screen tries each other terminal's database: one that answers shows
