@@ -89,9 +89,9 @@ BEGIN
 		ISNULL(SUM(ISNULL([GuestCount], 0)), 0) AS [TotalPeoples],
 		COUNT(*) AS [TotalTables],
 		ISNULL(SUM(CASE WHEN [FlagOrderSettled] = 1 THEN 1 ELSE 0 END), 0) AS [CheckoutTables],
-		ISNULL(SUM(CASE WHEN [FlagOrderSettled] = 1 THEN ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - ISNULL([TotalOrderItemsDiscount], 0) - ISNULL([TotalOrderDiscount], 0) + ISNULL([TotalTaxes], 0) ELSE 0 END), 0) AS [CheckoutAmounts],
-		ISNULL(SUM(CASE WHEN ISNULL([FlagOrderSettled], 0) = 0 THEN ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - ISNULL([TotalOrderItemsDiscount], 0) - ISNULL([TotalOrderDiscount], 0) + ISNULL([TotalTaxes], 0) ELSE 0 END), 0) AS [CurrentAmounts],
-		ISNULL(SUM(ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - ISNULL([TotalOrderItemsDiscount], 0) - ISNULL([TotalOrderDiscount], 0) + ISNULL([TotalTaxes], 0)), 0) AS [TotalAmounts]
+		ISNULL(SUM(CASE WHEN [FlagOrderSettled] = 1 THEN ROUND(ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - ISNULL([TotalOrderItemsDiscount], 0) - ISNULL([TotalOrderDiscount], 0) + ISNULL([TotalTaxes], 0), 2) ELSE 0 END), 0) AS [CheckoutAmounts],
+		ISNULL(SUM(CASE WHEN ISNULL([FlagOrderSettled], 0) = 0 THEN ROUND(ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - ISNULL([TotalOrderItemsDiscount], 0) - ISNULL([TotalOrderDiscount], 0) + ISNULL([TotalTaxes], 0), 2) ELSE 0 END), 0) AS [CurrentAmounts],
+		ISNULL(SUM(ROUND(ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - ISNULL([TotalOrderItemsDiscount], 0) - ISNULL([TotalOrderDiscount], 0) + ISNULL([TotalTaxes], 0), 2)), 0) AS [TotalAmounts]
 	FROM [dbo].[SalesOrder]
 	WHERE ISNULL([FlagBeDeleted], 0) = 0 AND ISNULL([TableID], 0) > 0 AND DATEDIFF(day, [OrderStartDateTime], GETDATE()) = 0
 END
