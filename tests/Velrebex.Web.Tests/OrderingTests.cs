@@ -96,7 +96,7 @@ namespace Velrebex.Web.Tests
             Assert.Equal(0, site.Scalar("select count(*) from dbo.Mobile_Items where ItemID = @i", new SqlParameter("@i", new Guid(drop))));
 
             // a sent line, taken onto the POS order by BridaVo, deleted with a reason (DeleteReason.aspx): the order's total is
-            // the remaining lines with their tax
+            // the remaining lines with their tax, in the console's copy too (the floor plan's)
             string sent = Add(w, order, 2, "10.5");
             using (var f = new BridaVo.Tests.BridaVoFixture())
             {
@@ -109,6 +109,8 @@ namespace Velrebex.Web.Tests
             Assert.Equal("1", w.Exec("DEL", "ID", sent, "ReasonID", reason.Groups[1].Value, "Reason", reason.Groups[2].Value));
             Assert.Equal(site.Scalar("select sum(SalesAmount + TaxAmount) from dbo.SalesOrderDetail where SalesOrderID = @o and FlagBeDeleted = 0", new SqlParameter("@o", order)),
                 site.Scalar("select TotalReceivedAmount + TotalTaxes from dbo.SalesOrder where SalesOrderID = @o", new SqlParameter("@o", order)));
+            Assert.Equal(site.Scalar("select sum(SalesAmount + TaxAmount) from dbo.SalesOrderDetail where SalesOrderID = @o and FlagBeDeleted = 0", new SqlParameter("@o", order)),
+                site.Scalar("select TotalReceivedAmount + TotalTaxes from IntelliConsole.dbo.SalesOrder where SalesOrderID = @o", new SqlParameter("@o", order)));
         }
 
         // the page's own script run by node as the phone's browser runs it, with the fields typed: where call() sends the phone

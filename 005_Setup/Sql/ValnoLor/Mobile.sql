@@ -661,6 +661,13 @@ BEGIN
 	UPDATE [dbo].[SalesOrder] SET [TotalSalesAmounNoTaxNoDiscount] = ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - @Amount,
 		[TotalReceivedAmount] = ISNULL([TotalReceivedAmount], 0) - @Amount, [TotalTaxes] = ISNULL([TotalTaxes], 0) - @Tax
 	WHERE [SalesOrderID] = @OrderID
+	-- the console's copy too: BridaVo writes each sent line into both databases, and the floor plan shows the console's
+	UPDATE [IntelliConsole].[dbo].[SalesOrderDetail] SET [FlagBeDeleted] = 1, [FlagDeletion] = 1, [DeletedUserID] = @UserID, [DeletionReasonID] = @ReasonID, [LastUpdateTime] = GETDATE()
+	WHERE ([SalesOrderDetailGuid] = @id OR [ParentOrderItemGuid] = @id) AND [FlagBeDeleted] = 0
+	IF @@ROWCOUNT > 0
+		UPDATE [IntelliConsole].[dbo].[SalesOrder] SET [TotalSalesAmounNoTaxNoDiscount] = ISNULL([TotalSalesAmounNoTaxNoDiscount], 0) - @Amount,
+			[TotalReceivedAmount] = ISNULL([TotalReceivedAmount], 0) - @Amount, [TotalTaxes] = ISNULL([TotalTaxes], 0) - @Tax
+		WHERE [SalesOrderID] = @OrderID
 	INSERT INTO [dbo].[AuditLog] ([LogTypeID], [UserID], [Comment], [SalesOrderID], [SalesOrderDetailGuid], [Price], [TerminalNumber], [FlagSynchronization], [AuditDateTime], [FlagSyncToServer])
 	VALUES (@ReasonID, @UserID, ISNULL(@Reason, N''), @OrderID, @id, @Amount, N'M1', 0, GETDATE(), 0)
 	SELECT 1
