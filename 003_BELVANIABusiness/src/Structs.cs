@@ -200,7 +200,8 @@ namespace BELVANIA.Business
     /// <summary>
     /// Printer.PrinterType, as the console's printer form saves it: 0 Kitchen, 1 Check Out,
     /// 2 Customer, 3 Confirm, 4 Kitchen Confirm. Constants, because callers compare the int property
-    /// with them directly.
+    /// with them directly. Receipt is the kitchen ticket's printer (a product's printers, the
+    /// cancel slip of an order sent to the kitchen); Recipt is the check-out receipt's.
     /// </summary>
     public static class PrinterType
     {
@@ -210,8 +211,8 @@ namespace BELVANIA.Business
         public const int Confirm = 3;
         public const int KitchenConfirm = 4;
         // the names the POS's screens use
-        public const int KitchenPrinter = Kitchen, KitchenBill = Kitchen, Oven = Kitchen, Bar = Kitchen;
-        public const int Receipt = CheckOut, Recipt = CheckOut, Cashier = CheckOut, CustomerCopy = Customer;
+        public const int KitchenPrinter = Kitchen, KitchenBill = Kitchen, Oven = Kitchen, Bar = Kitchen, Receipt = Kitchen;
+        public const int Recipt = CheckOut, Cashier = CheckOut, CustomerCopy = Customer;
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,6 +90,22 @@ namespace IntelliConsole.Tests
             }
         }
 
+        /// <summary>Clicks the list's row whose text holds the given text, at the row's centre (UserInput clicks a control's).</summary>
+        internal static void Row(ListView list, string text)
+        {
+            UserInput.Reachable(list);
+            ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text.Contains(text));
+            Rectangle r = item.Bounds;
+            Assert.True(r.Left >= 0 && r.Top >= 0 && r.Bottom <= list.ClientSize.Height, "the row " + item.Text + " is not shown");
+            Point p = list.PointToScreen(new Point(r.Left + Math.Min(r.Width, list.ClientSize.Width) / 2, r.Top + r.Height / 2));
+            using (Process x = Process.Start(new ProcessStartInfo("xdotool", "mousemove --sync " + (p.X == 0 ? 1 : 0) + " 0 mousemove --sync " + p.X + " " + p.Y + " click 1") { UseShellExecute = false }))
+            {
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while ((!x.HasExited || !item.Selected) && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
+            }
+            Assert.True(item.Selected, "the row " + item.Text + " did not take the click");
+        }
+
         /// <summary>Acts on the console's main window, open on the screen.</summary>
         internal static void InMain(Action<MCFrameMain> act)
         {
@@ -175,7 +192,6 @@ namespace IntelliConsole.Tests
                     Enter((TextBox)Field(d, "txtProductNumber"), number);
                     Enter((TextBox)Field(d, "txtProductName"), "Test Dumplings " + number);
                     Enter((TextBox)Field(d, "tUnitPrice"), "12.50");
-                    UserInput.Click((CheckBox)Field(d, "ckFreeTax"));   // taxed: its tax group is picked
                     UserInput.Click((ComboBox)Field(d, "cbTaxGroups"));
                     UserInput.Key("Down", "Return");
                     // the most a customer and a table may order are on the Other page; a user clicks its caption, which
@@ -194,6 +210,31 @@ namespace IntelliConsole.Tests
             Assert.True(id != null, title);
             Assert.Equal(12.50m, Convert.ToDecimal(Scalar("SELECT Price FROM ProductPrice WHERE ProductID = @p", new SqlParameter("@p", id))));
             Assert.NotEqual(0, Convert.ToInt32(Scalar("SELECT TaxGroupID FROM Product WHERE ProductID = @p", new SqlParameter("@p", id))));
+        }
+
+        [Fact]
+        public void ASeededProductKeepsItsKitchenPrinterThroughTheProductDialog()
+        {
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            string title = "no dialog";
+            FromMenu<mcSubFormProduct>("Product", form =>
+            {
+                UserInput.Click((TreeView)Field(form, "tvwCategory"));
+                UserInput.Key("Home", "Down");   // Mains
+                Row((ListView)Field(form, "lvwProducts"), "Fish and Chips");
+                OnDialog<frmProductDetail>(d =>
+                {
+                    // its OK is on the Other page (turned as the other tests do)
+                    var pages = (TabControl)Field(d, "tabProduct");
+                    pages.SelectedTab = (TabPage)Field(d, "tbOther");
+                    UserInput.Click((Button)Field(d, "btnOKOther"));
+                    title = d.Text;
+                });
+                UserInput.Click((Button)Field(form, "btnEditProduct"));
+            });
+            // saved (the dialog's checks passed: a printer of its list was chosen) with the Kitchen printer it had
+            Assert.True(Convert.ToDateTime(Scalar("SELECT UpdateDate FROM Product WHERE ProductNumber = N'101'")) >= before, title);
+            Assert.Equal(Scalar("SELECT PrinterID FROM Printer WHERE PrinterName = N'Kitchen'"), Scalar("SELECT PrinterID FROM Product WHERE ProductNumber = N'101'"));
         }
 
         [Fact]

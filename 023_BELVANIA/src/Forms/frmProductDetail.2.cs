@@ -377,8 +377,6 @@ namespace BELVANIA.Forms
             chkOpenItem.Checked = newProduct.FlagOpenItem;
             ChkFlagNetShopEnabled.Checked = newProduct.FlagNetShopEnabled;
             chkAllowGift.Checked = newProduct.FlagAllowGift;
-            // The tax-free box is always ticked on load, whatever the product holds.
-            ckFreeTax.Checked = true;
 
             // Docks the window against the right edge of the primary screen.
             Left = Screen.PrimaryScreen.Bounds.Width - Width;
