@@ -72,7 +72,8 @@ namespace IntelliConsole.Tests
             return null;
         }
 
-        /// <summary>Each box shown under parent has its caption in words on its row, left of it (a group's only box: the group's).</summary>
+        /// <summary>Each box shown under parent has its caption in words on its row, left of it, in a colour that shows (a group's only
+        /// box: the group's).</summary>
         internal static void AssertCaptioned(Control parent)
         {
             Func<string, bool> words = text => Regex.IsMatch(text ?? "", @"\p{L}");
@@ -84,9 +85,32 @@ namespace IntelliConsole.Tests
                     continue;
                 }
                 if (!box.Visible) continue;
-                bool captioned = parent.Controls.OfType<Label>().Any(l => l.Visible && words(l.Text) && Math.Abs(l.Top - box.Top) <= 10 && l.Right <= box.Left + 2)
+                bool captioned = parent.Controls.OfType<Label>().Any(l => l.Visible && l.ForeColor.A > 0 && words(l.Text) && Math.Abs(l.Top - box.Top) <= 10 && l.Right <= box.Left + 2)
                     || parent is GroupBox && words(parent.Text) && parent.Controls.Cast<Control>().Count(c => c is TextBoxBase || c is ComboBox || c is DateTimePicker) == 1;
                 Assert.True(captioned, box.Name + " of " + box.FindForm().Name + " has no caption");
+            }
+        }
+
+        /// <summary>Each label shown under parent shows no designer name (Productlabel), and each column of its grids and lists is
+        /// named in words, not by its designer name (Column quantity), no two columns of one list alike.</summary>
+        internal static void AssertColumnsNamed(Control parent)
+        {
+            Func<string, string> squash = text => Regex.Replace((text ?? "").ToLowerInvariant(), @"[^\p{L}0-9]", "");
+            foreach (Control c in parent.Controls)
+            {
+                if (!c.Visible) continue;
+                if (c is Label)
+                {
+                    Assert.True(squash(c.Text) != squash(c.Name), c.Name + " shows its designer name");
+                    continue;
+                }
+                var columns = c is DataGridView ? ((DataGridView)c).Columns.Cast<DataGridViewColumn>().Where(k => k.Visible).Select(k => Tuple.Create(k.HeaderText, k.Name)).ToList()
+                    : c is ListView && ((ListView)c).View == View.Details ? ((ListView)c).Columns.Cast<ColumnHeader>().Select(k => Tuple.Create(k.Text, k.Name)).ToList() : null;
+                if (columns == null) { AssertColumnsNamed(c); continue; }
+                foreach (var k in columns)
+                    Assert.True(Regex.IsMatch(k.Item1 ?? "", @"\p{L}") && squash(k.Item1) != squash(k.Item2), "column " + k.Item2 + " of " + c.Name + " is named \"" + k.Item1 + "\"");
+                string twice = columns.GroupBy(k => k.Item1).Where(g => g.Count() > 1).Select(g => g.Key).FirstOrDefault();
+                Assert.True(twice == null, c.Name + " names two columns \"" + twice + "\"");
             }
         }
 
@@ -224,8 +248,15 @@ namespace IntelliConsole.Tests
                 Row((ListView)Field(form, "lvwProducts"), "Fish and Chips");
                 OnDialog<frmProductDetail>(d =>
                 {
-                    // its OK is on the Other page (turned as the other tests do)
+                    // every page names its fields and columns (its pages turned as the other tests do)
                     var pages = (TabControl)Field(d, "tabProduct");
+                    foreach (TabPage page in pages.TabPages)
+                    {
+                        pages.SelectedTab = page;
+                        Application.DoEvents();
+                        try { AssertCaptioned(page); AssertColumnsNamed(page); }
+                        catch (Exception e) { title = e.Message; return; }   // not saved: the dialog is cancelled
+                    }
                     pages.SelectedTab = (TabPage)Field(d, "tbOther");
                     UserInput.Click((Button)Field(d, "btnOKOther"));
                     title = d.Text;

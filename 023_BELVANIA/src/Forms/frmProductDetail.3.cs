@@ -893,8 +893,8 @@ namespace BELVANIA.Forms
 
             lvw.Columns.Clear();
             lvw.Columns.Add(Language.Get("Combo", Resources.Combo), 240, HorizontalAlignment.Left);
-            lvw.Columns.Add(Language.Get("Min", Resources.Combo), 100, HorizontalAlignment.Left);
-            lvw.Columns.Add(Language.Get("Max", Resources.Combo), 100, HorizontalAlignment.Left);
+            lvw.Columns.Add(Language.Get("Min", "Min"), 100, HorizontalAlignment.Left);
+            lvw.Columns.Add(Language.Get("Max", "Max"), 100, HorizontalAlignment.Left);
         }
 
         private void initComboSelectionItemListview(ListView lvw)

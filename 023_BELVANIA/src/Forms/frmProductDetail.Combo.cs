@@ -502,9 +502,9 @@ namespace BELVANIA.Forms
             // DropDown style lets the user type text that is not in the list. The dictionary keys
             // become the values and its values the display text.
             Cmb.DropDownStyle = ComboBoxStyle.DropDown;
-            Cmb.DataSource = table;
             Cmb.DisplayMember = "DisplayMember";
             Cmb.ValueMember = "ValueMember";
+            Cmb.DataSource = table;
         }
 
         #region 打印机信息
