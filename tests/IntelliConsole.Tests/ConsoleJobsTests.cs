@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,7 +72,8 @@ namespace IntelliConsole.Tests
             return null;
         }
 
-        /// <summary>Each box shown under parent has its caption in words on its row, left of it (a group's only box: the group's).</summary>
+        /// <summary>Each box shown under parent has its caption in words on its row, left of it, in a colour that shows (a group's only
+        /// box: the group's).</summary>
         internal static void AssertCaptioned(Control parent)
         {
             Func<string, bool> words = text => Regex.IsMatch(text ?? "", @"\p{L}");
@@ -83,10 +85,49 @@ namespace IntelliConsole.Tests
                     continue;
                 }
                 if (!box.Visible) continue;
-                bool captioned = parent.Controls.OfType<Label>().Any(l => l.Visible && words(l.Text) && Math.Abs(l.Top - box.Top) <= 10 && l.Right <= box.Left + 2)
+                bool captioned = parent.Controls.OfType<Label>().Any(l => l.Visible && l.ForeColor.A > 0 && words(l.Text) && Math.Abs(l.Top - box.Top) <= 10 && l.Right <= box.Left + 2)
                     || parent is GroupBox && words(parent.Text) && parent.Controls.Cast<Control>().Count(c => c is TextBoxBase || c is ComboBox || c is DateTimePicker) == 1;
                 Assert.True(captioned, box.Name + " of " + box.FindForm().Name + " has no caption");
             }
+        }
+
+        /// <summary>Each label shown under parent shows no designer name (Productlabel), and each column of its grids and lists is
+        /// named in words, not by its designer name (Column quantity), no two columns of one list alike.</summary>
+        internal static void AssertColumnsNamed(Control parent)
+        {
+            Func<string, string> squash = text => Regex.Replace((text ?? "").ToLowerInvariant(), @"[^\p{L}0-9]", "");
+            foreach (Control c in parent.Controls)
+            {
+                if (!c.Visible) continue;
+                if (c is Label)
+                {
+                    Assert.True(squash(c.Text) != squash(c.Name), c.Name + " shows its designer name");
+                    continue;
+                }
+                var columns = c is DataGridView ? ((DataGridView)c).Columns.Cast<DataGridViewColumn>().Where(k => k.Visible).Select(k => Tuple.Create(k.HeaderText, k.Name)).ToList()
+                    : c is ListView && ((ListView)c).View == View.Details ? ((ListView)c).Columns.Cast<ColumnHeader>().Select(k => Tuple.Create(k.Text, k.Name)).ToList() : null;
+                if (columns == null) { AssertColumnsNamed(c); continue; }
+                foreach (var k in columns)
+                    Assert.True(Regex.IsMatch(k.Item1 ?? "", @"\p{L}") && squash(k.Item1) != squash(k.Item2), "column " + k.Item2 + " of " + c.Name + " is named \"" + k.Item1 + "\"");
+                string twice = columns.GroupBy(k => k.Item1).Where(g => g.Count() > 1).Select(g => g.Key).FirstOrDefault();
+                Assert.True(twice == null, c.Name + " names two columns \"" + twice + "\"");
+            }
+        }
+
+        /// <summary>Clicks the list's row whose text holds the given text, at the row's centre (UserInput clicks a control's).</summary>
+        internal static void Row(ListView list, string text)
+        {
+            UserInput.Reachable(list);
+            ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text.Contains(text));
+            Rectangle r = item.Bounds;
+            Assert.True(r.Left >= 0 && r.Top >= 0 && r.Bottom <= list.ClientSize.Height, "the row " + item.Text + " is not shown");
+            Point p = list.PointToScreen(new Point(r.Left + Math.Min(r.Width, list.ClientSize.Width) / 2, r.Top + r.Height / 2));
+            using (Process x = Process.Start(new ProcessStartInfo("xdotool", "mousemove --sync " + (p.X == 0 ? 1 : 0) + " 0 mousemove --sync " + p.X + " " + p.Y + " click 1") { UseShellExecute = false }))
+            {
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while ((!x.HasExited || !item.Selected) && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
+            }
+            Assert.True(item.Selected, "the row " + item.Text + " did not take the click");
         }
 
         /// <summary>Acts on the console's main window, open on the screen.</summary>
@@ -175,7 +216,6 @@ namespace IntelliConsole.Tests
                     Enter((TextBox)Field(d, "txtProductNumber"), number);
                     Enter((TextBox)Field(d, "txtProductName"), "Test Dumplings " + number);
                     Enter((TextBox)Field(d, "tUnitPrice"), "12.50");
-                    UserInput.Click((CheckBox)Field(d, "ckFreeTax"));   // taxed: its tax group is picked
                     UserInput.Click((ComboBox)Field(d, "cbTaxGroups"));
                     UserInput.Key("Down", "Return");
                     // the most a customer and a table may order are on the Other page; a user clicks its caption, which
@@ -194,6 +234,38 @@ namespace IntelliConsole.Tests
             Assert.True(id != null, title);
             Assert.Equal(12.50m, Convert.ToDecimal(Scalar("SELECT Price FROM ProductPrice WHERE ProductID = @p", new SqlParameter("@p", id))));
             Assert.NotEqual(0, Convert.ToInt32(Scalar("SELECT TaxGroupID FROM Product WHERE ProductID = @p", new SqlParameter("@p", id))));
+        }
+
+        [Fact]
+        public void ASeededProductKeepsItsKitchenPrinterThroughTheProductDialog()
+        {
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            string title = "no dialog";
+            FromMenu<mcSubFormProduct>("Product", form =>
+            {
+                UserInput.Click((TreeView)Field(form, "tvwCategory"));
+                UserInput.Key("Home", "Down");   // Mains
+                Row((ListView)Field(form, "lvwProducts"), "Fish and Chips");
+                OnDialog<frmProductDetail>(d =>
+                {
+                    // every page names its fields and columns (its pages turned as the other tests do)
+                    var pages = (TabControl)Field(d, "tabProduct");
+                    foreach (TabPage page in pages.TabPages)
+                    {
+                        pages.SelectedTab = page;
+                        Application.DoEvents();
+                        try { AssertCaptioned(page); AssertColumnsNamed(page); }
+                        catch (Exception e) { title = e.Message; return; }   // not saved: the dialog is cancelled
+                    }
+                    pages.SelectedTab = (TabPage)Field(d, "tbOther");
+                    UserInput.Click((Button)Field(d, "btnOKOther"));
+                    title = d.Text;
+                });
+                UserInput.Click((Button)Field(form, "btnEditProduct"));
+            });
+            // saved (the dialog's checks passed: a printer of its list was chosen) with the Kitchen printer it had
+            Assert.True(Convert.ToDateTime(Scalar("SELECT UpdateDate FROM Product WHERE ProductNumber = N'101'")) >= before, title);
+            Assert.Equal(Scalar("SELECT PrinterID FROM Printer WHERE PrinterName = N'Kitchen'"), Scalar("SELECT PrinterID FROM Product WHERE ProductNumber = N'101'"));
         }
 
         [Fact]
