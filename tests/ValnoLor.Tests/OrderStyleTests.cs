@@ -155,7 +155,8 @@ namespace ValnoLor.Tests
         // Style 89, the customer screen, as Program.Main runs it: the customer signs in on the login screen's keys
         // with the mobile number and password (LoginScreenCustomer), the screen runs as the seed's employee 999,
         // starts with an empty order of the customer's own (not dining table 3's open order, issue 30), and the
-        // customer's coffee is ordered, sent and paid from the card. The customer is removed afterwards.
+        // customer's coffee is ordered, sent and paid from the card, its tax with it (issue 36). The customer is
+        // removed afterwards.
         [Fact]
         public void AKioskCustomerSignsInOrdersAndSends()
         {
@@ -189,9 +190,12 @@ namespace ValnoLor.Tests
                 Assert.Equal(member, App.CurrentDeliveryCustomer.ID);
                 App.CurrentUser = User.GetUserByEmployeeNumber("999");    // Program.Main's next lines for style 89
                 App.CurrentTable = new Table { Id = 1, CostCentreID = 3 };
+                string order = null;
                 using (var screen = new BELVANIA.QuickMeal.POSFormCustomer(main))
-                    OrderingTests.OnScreen(() => screen.ShowDialog(), s => { Assert.Empty(OrderingTests.Order(s).Items); Send(s); });
-                Assert.Equal(97.75m, Convert.ToDecimal(Scalar("IntelliConsole", "SELECT GiftCardBalance FROM dbo.GiftCard WHERE CustomerID = @p0", member)));    // the coffee paid
+                    OrderingTests.OnScreen(() => screen.ShowDialog(), s => { Assert.Empty(OrderingTests.Order(s).Items); Send(s); order = OrderingTests.Order(s).Id; });
+                decimal total = Math.Round(Convert.ToDecimal(Scalar("IntelliConsole", "SELECT TotalReceivedAmount + TotalTaxes FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order)), 2);
+                Assert.Equal(2.36m, total);    // the coffee, 2.25, and its tax, in cents
+                Assert.Equal(100 - total, Convert.ToDecimal(Scalar("IntelliConsole", "SELECT GiftCardBalance FROM dbo.GiftCard WHERE CustomerID = @p0", member)));    // the card paid the order's total
             }
             finally
             {

@@ -454,7 +454,7 @@ namespace BELVANIA.QuickMeal
 
 			// Amounts already settled are subtracted, so only the outstanding part is charged.
 			// Example: 50 received with a 20 settlement leaves 30.
-			decimal TotalReceivedAmount = CurrentSalesOrder.TotalReceivedAmount;
+			decimal TotalReceivedAmount = CurrentSalesOrder.ShowTotalReceived;
 			if (CurrentSalesOrder.Settlements != null && CurrentSalesOrder.Settlements.Count > 0)
 			{
 				foreach (Settlement s in CurrentSalesOrder.Settlements)
