@@ -503,7 +503,7 @@ namespace BELVANIA
                 tPwd.Stop();
                 tUserID.Stop();
                 Process.Start(filePath,string.Format("{0},{1}",App.CurrentUser.EmployeeNumber,App.CurrentUser.UserPassword));
-                Close();
+                this.DialogResult = DialogResult.Cancel;
             }
             else
             {

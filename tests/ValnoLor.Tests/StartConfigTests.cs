@@ -68,21 +68,33 @@ namespace ValnoLor.Tests
         }
 
         // J15: employee 1 and password 1234 on the login screen's keys, then 数据管理: the console opens with the
-        // login handed on, and the POS ends.
+        // login handed on, and the POS ends; also on the login screen shown again (issue 36), after a login and the
+        // floor plan's Exit.
         [Fact]
         public void TheBackOfficeOpensFromTheLoginScreen()
         {
             Process pos = Start("ValnoLor.exe");
             Assert.True(WaitFor(() => Window("Enter") != 0), "the POS did not reach its login screen");
-            foreach (string key in new[] { "1", "Enter", "1", "2", "3", "4" })
-            {
-                Click(Window(key));
-                Thread.Sleep(400);      // the text box reports typed input 300 ms after the last change
-            }
+            Keys("1", "Enter", "1", "2", "3", "4", "Enter");
+            Assert.True(WaitFor(() => Window("Exit") != 0), "the login did not open the floor plan");
+            Click(Window("Exit"));
+            Assert.True(WaitFor(() => Window("Enter") != 0), "the floor plan's Exit did not go back to the login screen");
+            Keys("1", "Enter", "1", "2", "3", "4");
             Click(Window("数据管理"));
             Assert.True(WaitFor(() => Window("Synchronization") != 0), "the back office did not open");
             Assert.Single(Processes("IntelliConsole.exe"));
             Assert.True(WaitFor(() => pos.HasExited), "the POS runs on");
+        }
+
+        // Touches the login screen's keys, the windows of their names 60 high (shown again, the screen's text boxes
+        // keep their earlier text, "1", as their windows' names).
+        void Keys(params string[] keys)
+        {
+            foreach (string key in keys)
+            {
+                Click(Windows(key).First(w => Xdo("getwindowgeometry --shell " + w).Contains("HEIGHT=60")));
+                Thread.Sleep(400);      // the text box reports typed input 300 ms after the last change
+            }
         }
 
         Process Start(string exe)
