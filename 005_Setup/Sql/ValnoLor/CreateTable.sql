@@ -269,7 +269,7 @@ CREATE TABLE [dbo].[SalesOrderDetail] (
 	[WxID] nvarchar(50) NULL,
 	[FlagMobile] bit NULL DEFAULT (0),
 	[OpenDiscountValue] money NULL DEFAULT (0),
-	[OrderingNumber] int NULL,
+	[OrderingNumber] int NULL DEFAULT (0),
 	[WeightRecognitionCount] int NULL
 )
 GO
