@@ -240,8 +240,9 @@ namespace BridaVo.Tests
         }
 
         // A sent line whose kitchen ticket has printed shows 划单 and 再来一份 on ShowOrderInfo, and 划单 marks it served; RePrint.aspx's
-        // choice (the text of its entry, as its Info_Click reads it) reprints the order's lines. The table is paid only once BridaVo has
-        // taken the reprint: the table's one queue row would carry the payment, and BridaVo clears that row when the reprint is done.
+        // choices (the text of an entry, as its Info_Click reads it) reprint, after a second round, that round's lines or the whole order's.
+        // The table is paid only once BridaVo has taken the reprint: the table's one queue row would carry the payment, and BridaVo
+        // clears that row when the reprint is done.
         [Fact]
         public void PrintedLineShowsItsLinksAndTheOrderIsReprinted()
         {
@@ -260,15 +261,31 @@ namespace BridaVo.Tests
             Assert.Equal("已上", w.Exec("CONFIRMITEM", "ID", line.ToString()));
             Assert.Contains("已上", w.Get("ShowOrderInfo.aspx"));
 
+            DateTime start = DateTime.Now;
+            Guid.Parse(w.Exec("ADDPRODUCT", "OrderID", "", "ProductID", "3", "Qty", "+2", "UnitPrice", "2.25", "Amount", "0", "ProductPriceTypeID", "1",
+                "FlagToGo", "false", "ItemName", ""));
+            Guid.Parse(w.Exec("ADDPRODUCT", "OrderID", "", "ProductID", "5", "Qty", "+1", "UnitPrice", "9.50", "Amount", "0", "ProductPriceTypeID", "1",
+                "FlagToGo", "false", "ItemName", ""));
+            Assert.Equal("操作成功！", w.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+            Assert.Equal(order, Taken(table));
+            Assert.NotNull(PdfText(start, "Burger"));
+
             string page = w.Get("RePrint.aspx?OrderID=" + order);
             Assert.Contains("Info = e.textContent;", page);
-            string entry = Regex.Match(page, "onClick=\"Info_Click\\(this\\)\">(重印确认单[^<]*(<br>)*整张订单产品)</div>").Groups[1].Value;
-            Assert.NotEqual("", entry);
-            DateTime start = DateTime.Now;
-            Assert.Equal("操作成功！", w.Exec("REPRINTORDER", "OrderID", order, "OtherInfo", Regex.Replace(entry, "<[^>]*>", "")));
-            Assert.True(f.WaitFor(() => Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[Mobile_Orders] WHERE [TableID] = @P AND [FlagIsSent] = 1", table) == 0),
-                "BridaVo did not take the reprint");
-            Assert.NotNull(PdfText(start, "手机重印"));
+            foreach (string choice in new[] { "整张订单产品", "最近一次下的产品" })
+            {
+                string entry = Regex.Match(page, "onClick=\"Info_Click\\(this\\)\">(重印确认单[^<]*(<br>)*" + choice + ")</div>").Groups[1].Value;
+                Assert.NotEqual("", entry);
+                start = DateTime.Now;
+                Assert.Equal("操作成功！", w.Exec("REPRINTORDER", "OrderID", order, "OtherInfo", Regex.Replace(entry, "<[^>]*>", "")));
+                Assert.True(f.WaitFor(() => Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[Mobile_Orders] WHERE [TableID] = @P AND [FlagIsSent] = 1", table) == 0),
+                    "BridaVo did not take the reprint");
+                string slip = PdfText(start, choice == "整张订单产品" ? "手机重印" : "最后下的产品");
+                Assert.NotNull(slip);
+                Assert.Contains("2[Each]Co", slip);   // pdftotext drops the ff ligature
+                Assert.Contains("Burger", slip);
+                Assert.Equal(choice == "整张订单产品", slip.Contains("Fish and Chips"));
+            }
             PayAndClear(table, order);
         }
 
