@@ -114,19 +114,13 @@ namespace IntelliConsole.Tests
             }
         }
 
-        /// <summary>Clicks the list's row whose text holds the given text, at the row's centre (UserInput clicks a control's).</summary>
+        /// <summary>Clicks the list's row whose text holds the given text, at the row's centre.</summary>
         internal static void Row(ListView list, string text)
         {
-            UserInput.Reachable(list);
             ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text.Contains(text));
             Rectangle r = item.Bounds;
             Assert.True(r.Left >= 0 && r.Top >= 0 && r.Bottom <= list.ClientSize.Height, "the row " + item.Text + " is not shown");
-            Point p = list.PointToScreen(new Point(r.Left + Math.Min(r.Width, list.ClientSize.Width) / 2, r.Top + r.Height / 2));
-            using (Process x = Process.Start(new ProcessStartInfo("xdotool", "mousemove --sync " + (p.X == 0 ? 1 : 0) + " 0 mousemove --sync " + p.X + " " + p.Y + " click 1") { UseShellExecute = false }))
-            {
-                DateTime end = DateTime.Now.AddSeconds(10);
-                while ((!x.HasExited || !item.Selected) && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
-            }
+            UserInput.Click(list, new Point(r.Left + Math.Min(r.Width, list.ClientSize.Width) / 2, r.Top + r.Height / 2));
             Assert.True(item.Selected, "the row " + item.Text + " did not take the click");
         }
 

@@ -16,6 +16,9 @@ public static class UserInput
 {
     public static void Click(Control c) { Send(c, "click 1"); }
 
+    // A click at a point of c (in its client coordinates), such as a list's row, after the same checks on c.
+    public static void Click(Control c, Point at) { Send(c, "click 1", at); }
+
     public static void DoubleClick(Control c) { Send(c, "click --repeat 2 --delay 80 1"); }
 
     // Types text into the focused control (xdotool type), then pumps.
@@ -54,9 +57,10 @@ public static class UserInput
         return centre;
     }
 
-    static void Send(Control c, string action)
+    static void Send(Control c, string action, Point? at = null)
     {
         Point p = Reachable(c);
+        if (at != null) p = c.PointToScreen(at.Value);
         bool pressed = false;
         MouseEventHandler down = (s, e) => pressed = true;
         EventHandler click = (s, e) => pressed = true;

@@ -107,9 +107,10 @@ namespace Velrebex.Web.Tests
             Match reason = Regex.Match(w.Get("DeleteReason.aspx?ID=" + sent), @"onClick=""Info_Click\(\d+,(\d+)\)"">([^<]+)<");
             Assert.True(reason.Success, "no reason to choose");
             Assert.Equal("1", w.Exec("DEL", "ID", sent, "ReasonID", reason.Groups[1].Value, "Reason", reason.Groups[2].Value));
-            Assert.Equal(site.Scalar("select sum(SalesAmount + TaxAmount) from dbo.SalesOrderDetail where SalesOrderID = @o and FlagBeDeleted = 0", new SqlParameter("@o", order)),
+            object remaining = site.Scalar("select sum(SalesAmount + TaxAmount) from dbo.SalesOrderDetail where SalesOrderID = @o and FlagBeDeleted = 0", new SqlParameter("@o", order));
+            Assert.Equal(remaining,
                 site.Scalar("select TotalReceivedAmount + TotalTaxes from dbo.SalesOrder where SalesOrderID = @o", new SqlParameter("@o", order)));
-            Assert.Equal(site.Scalar("select sum(SalesAmount + TaxAmount) from dbo.SalesOrderDetail where SalesOrderID = @o and FlagBeDeleted = 0", new SqlParameter("@o", order)),
+            Assert.Equal(remaining,
                 site.Scalar("select TotalReceivedAmount + TotalTaxes from IntelliConsole.dbo.SalesOrder where SalesOrderID = @o", new SqlParameter("@o", order)));
         }
 
