@@ -252,6 +252,7 @@ namespace BELVANIA
             tPwd.Value = string.Empty;
             LoginUser = null;
             btnLogin.Enabled = false;
+            btnManage.Enabled = false;
         }
 
         #endregion

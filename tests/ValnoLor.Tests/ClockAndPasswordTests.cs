@@ -16,7 +16,8 @@ namespace ValnoLor.Tests
         }
 
         // J13: the login screen's clock key with the employee identified by number and password punches
-        // in, and again (later than ClockTimeInterval) punches out.
+        // in, and again (later than ClockTimeInterval) punches out; after each punch 数据管理 is greyed with 登录
+        // until the employee and password are typed again (issue 40).
         [Fact]
         public void ClocksInAndOut()
         {
@@ -29,9 +30,10 @@ namespace ValnoLor.Tests
                     Scalar("IntelliConsole", "UPDATE dbo.WorkerTimePunchEntry SET StartTime = DATEADD(hour, -1, StartTime), EndTime = DATEADD(hour, -1, EndTime) WHERE UserID = @p0", 1);
                     bool before = ClockedIn();
                     PressKeys(form, "1", "enter", "1", "2", "3", "4");
-                    Assert.True(Field<Button>(form, "btnLogin").Enabled);
+                    Assert.True(Field<Button>(form, "btnLogin").Enabled && Field<Button>(form, "btnManage").Enabled);
                     Touch.Answering(() => Touch.Press(form, "btnClock"), Touch.OK);
                     Assert.NotEqual(before, ClockedIn());
+                    Assert.False(Field<Button>(form, "btnManage").Enabled, "数据管理 is enabled after 打卡");
                 }
             }
         }
