@@ -21,7 +21,7 @@ namespace IntelliConsole.Tests
     public class ConsoleMenuJobsTests
     {
         /// <summary>Answers the next message box by clicking its button for the given answer; seen gets its text.</summary>
-        static void OnMessageBox(DialogResult answer, Action<string> seen = null)
+        internal static void OnMessageBox(DialogResult answer, Action<string> seen = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += delegate
@@ -38,7 +38,7 @@ namespace IntelliConsole.Tests
         }
 
         /// <summary>Picks a list's item by the keys: the list opens on a click, Home goes to its first item.</summary>
-        static void Choose(ComboBox box, int index)
+        internal static void Choose(ComboBox box, int index)
         {
             UserInput.Click(box);
             // the keys go to the list once it is open (the first list of a run opens slowly)
