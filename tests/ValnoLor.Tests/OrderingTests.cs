@@ -450,17 +450,40 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40c: a combo whose one selection leaves nothing to choose puts its products under the combo line.
+        // J40c: a combo whose one selection leaves nothing to choose puts its products under the combo line. Saved
+        // with the dearest-selection kind (ComboPriceType 1) at 8.00, under its Fried Rice (10.50), it rings 10.50 and
+        // its selections 0, on the screen's total and in the sent order (issue 40).
         [Fact]
         public void OrdersACombo()
         {
-            Free("4");
-            OnTable("4", screen =>
+            string set = "(SELECT ProductID FROM dbo.Product WHERE ProductName = N'Lunch Set')";
+            Action changed = () => { int p = Convert.ToInt32(Scalar("ValnoLor", "SELECT " + set)); foreach (string key in new[] { "Products.All", "ProductPriceItem.List." + p, "ProductPriceItem.UpdateTime." + p }) Cache.Clear(key); };
+            Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 1 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET Price = 8.00 WHERE ProductID = " + set);
+            changed();
+            try
             {
-                Touch(screen, "Mains");
-                Touch(screen, "Lunch Set");
-                Assert.Equal(new[] { "Fried Rice", "Coffee" }, Order(screen).Items.Single().ComboSelectionItems.Select(i => i.ProductName).ToArray());
-            });
+                Free("4");
+                string id = null;
+                OnTable("4", screen =>
+                {
+                    Touch(screen, "Mains");
+                    Touch(screen, "Lunch Set");
+                    SalesOrderItem combo = Order(screen).Items.Single();
+                    Assert.Equal(new[] { "Fried Rice", "Coffee" }, combo.ComboSelectionItems.Select(i => i.ProductName).ToArray());
+                    Assert.Equal(new[] { 10.50m, 0m, 0m }, new[] { combo.SalesAmount }.Concat(combo.ComboSelectionItems.Select(i => i.SalesAmount)).ToArray());
+                    Assert.EndsWith("11.02", Field<Label>(screen, "lblTotal").Text);    // with the seed's GST of 5 %
+                    id = Order(screen).Id;
+                    Press(screen, "btnSendOrder");
+                });
+                Assert.Equal(10.50m, Scalar("ValnoLor", "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id));
+                Assert.Equal(10.50m, Scalar("ValnoLor", "SELECT SalesAmount FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND ProductID = " + set, id));
+            }
+            finally
+            {
+                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 0 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET Price = 14.00 WHERE ProductID = " + set);
+                changed();
+                Free("4");
+            }
         }
 
         // J40e: an open item asks its name and price (FrmOpenProduct), each typed into the box that stands beside
