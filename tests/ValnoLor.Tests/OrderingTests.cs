@@ -451,14 +451,14 @@ namespace ValnoLor.Tests
         }
 
         // J40c: a combo whose one selection leaves nothing to choose puts its products under the combo line. Saved
-        // with the dearest-selection kind (ComboPriceType 1) at 8.00, under its Fried Rice (10.50), it rings 10.50 and
-        // its selections 0, on the screen's total and in the sent order (issue 40).
+        // with the dearest-selection kind (ComboPriceType 1) and its own price deleted, as the console saves it, it
+        // rings its Fried Rice's 10.50 and its selections 0, on the screen's total and in the sent order (issue 40).
         [Fact]
         public void OrdersACombo()
         {
             string set = "(SELECT ProductID FROM dbo.Product WHERE ProductName = N'Lunch Set')";
             Action changed = () => { int p = Convert.ToInt32(Scalar("ValnoLor", "SELECT " + set)); foreach (string key in new[] { "Products.All", "ProductPriceItem.List." + p, "ProductPriceItem.UpdateTime." + p }) Cache.Clear(key); };
-            Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 1 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET Price = 8.00 WHERE ProductID = " + set);
+            Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 1 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET FlagBeDeleted = 1 WHERE ProductID = " + set);
             changed();
             try
             {
@@ -480,7 +480,7 @@ namespace ValnoLor.Tests
             }
             finally
             {
-                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 0 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET Price = 14.00 WHERE ProductID = " + set);
+                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 0 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET FlagBeDeleted = 0 WHERE ProductID = " + set);
                 changed();
                 Free("4");
             }
