@@ -185,7 +185,7 @@ namespace IntelliConsole.Tests
                 UserInput.Click((Button)Field(form, "btnUpdate"));
             });
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
-            // POS terminal 1 gets the list in its own database
+            // POS terminal T1 gets the list in its own database
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id))));
             Scalar("DELETE FROM SoldOut WHERE ProductID = @p; DELETE FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product.Id));   // on sale again for the POS's tests
             Assert.DoesNotContain("failed", message, StringComparison.OrdinalIgnoreCase);

@@ -86,6 +86,7 @@ namespace ValnoLor.Tests
             int sendMode = App.SendButtonMode;    // the bar screen sets its own (2: the screen stays after a send)
             Form form = null;
             Action<Form> reopened = s => Assert.NotEmpty(OrderingTests.Order(s).Items);
+            Action today = null;
             try
             {
                 if (style == 1 || style == 3 || style == 5 || style == 6)
@@ -105,6 +106,20 @@ namespace ValnoLor.Tests
                     Touch(Field<TextBox[]>(form, "Bills").First(b => b.Tag != null));    // the ticket, then 收衣 opens it again
                     OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), reopened);
                 }
+                else if (style == 4)    // today's first ticket leaves its order on table 1, which has no record: the status loop seats it
+                {                       // there under this terminal, table 1 opens, and a style 88 order after it is saved here (issue 40)
+                    ValnoLor.Tests.Touch.Clear("1");
+                    today = ValnoLor.Tests.Touch.FirstTicket();
+                    form = Screen(style);
+                    OrderingTests.OnScreen(() => form.ShowDialog(), Send);
+                    App.CheckOrderNotInUsedTable();    // the status loop's check
+                    Assert.Equal(App.LocalTerminal.TerminalNumber, Scalar("ValnoLor", "SELECT TerminalNumber FROM dbo.UsedTable WHERE TableID = 1"));
+                    App.OrderStyle = 2;
+                    OrderingTests.OnTable("1", reopened);
+                    string order = null;
+                    using (Form food = Screen(88)) OrderingTests.OnScreen(() => food.ShowDialog(), s => Send(s, () => order = OrderingTests.Order(s).Id, "Coffee"));
+                    Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", order));
+                }
                 else
                 {
                     form = Screen(style);
@@ -119,6 +134,7 @@ namespace ValnoLor.Tests
                 App.CurrentDeliveryCustomer = null;
                 if (form != null) form.Dispose();
                 OrderingTests.Free("3");
+                if (today != null) { today(); ValnoLor.Tests.Touch.Clear("1"); }
             }
             Assert.True(details() > before);
         }

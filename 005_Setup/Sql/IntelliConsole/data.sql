@@ -5,7 +5,7 @@ GO
 -- TerminalInfo builds Data Source=<IPAddress>\<DBInstanceName>; the installer rewrites IPAddress/DBLoginName/DBLoginPwd.
 IF NOT EXISTS (SELECT * FROM [dbo].[Terminal])
 BEGIN
-INSERT INTO [dbo].[Terminal] ([TerminalNumber],[TerminalName],[IPAddress],[HostName],[TerminalTypeID],[FlagOpening],[DBInstanceName],[DBName],[DBLoginName],[DBLoginPwd],[FlagCashDrawer],[FlagOnLine]) VALUES (N'1',N'POS 1',N'127.0.0.1\Velrebex',N'localhost',0,0,N'',N'ValnoLor',N'sa',N'Velrebex2026',1,0)
+INSERT INTO [dbo].[Terminal] ([TerminalNumber],[TerminalName],[IPAddress],[HostName],[TerminalTypeID],[FlagOpening],[DBInstanceName],[DBName],[DBLoginName],[DBLoginPwd],[FlagCashDrawer],[FlagOnLine]) VALUES (N'T1',N'POS 1',N'127.0.0.1\Velrebex',N'localhost',0,0,N'',N'ValnoLor',N'sa',N'Velrebex2026',1,0)
 INSERT INTO [dbo].[Terminal] ([TerminalNumber],[TerminalName],[IPAddress],[HostName],[TerminalTypeID],[FlagOpening],[DBInstanceName],[DBName],[DBLoginName],[DBLoginPwd],[FlagCashDrawer],[FlagOnLine]) VALUES (N'2',N'Console',N'127.0.0.1\Velrebex',N'localhost',1,0,N'',N'IntelliConsole',N'sa',N'Velrebex2026',0,0)
 END
 GO
