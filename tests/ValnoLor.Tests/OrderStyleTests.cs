@@ -115,6 +115,7 @@ namespace ValnoLor.Tests
                     App.CheckOrderNotInUsedTable();    // the status loop's check
                     Assert.Equal(App.LocalTerminal.TerminalNumber, Scalar("ValnoLor", "SELECT TerminalNumber FROM dbo.UsedTable WHERE TableID = 1"));
                     App.OrderStyle = 2;
+                    for (int i = 0; i < 20 && ValnoLor.Tests.Touch.Table(FloorPlan(), "1").Status == TableStaus.Free; i++) { App.MultipleEngine.UDP.IsRefresh = true; Pump(500); }   // the status refresh shows it seated
                     OrderingTests.OnTable("1", reopened);
                     string order = null;
                     using (Form food = Screen(88)) OrderingTests.OnScreen(() => food.ShowDialog(), s => Send(s, () => order = OrderingTests.Order(s).Id, "Coffee"));
