@@ -456,9 +456,9 @@ namespace ValnoLor.Tests
         [Fact]
         public void OrdersACombo()
         {
-            string set = "(SELECT ProductID FROM dbo.Product WHERE ProductName = N'Lunch Set')";
-            Action changed = () => { int p = Convert.ToInt32(Scalar("ValnoLor", "SELECT " + set)); foreach (string key in new[] { "Products.All", "ProductPriceItem.List." + p, "ProductPriceItem.UpdateTime." + p }) Cache.Clear(key); };
-            Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 1 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET FlagBeDeleted = 1 WHERE ProductID = " + set);
+            int set = Convert.ToInt32(Scalar("ValnoLor", "SELECT ProductID FROM dbo.Product WHERE ProductName = N'Lunch Set'"));
+            Action changed = () => { foreach (string key in new[] { "Products.All", "ProductPriceItem.List." + set, "ProductPriceItem.UpdateTime." + set }) Cache.Clear(key); };
+            Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 1 WHERE ProductID = @p0; UPDATE dbo.ProductPrice SET FlagBeDeleted = 1 WHERE ProductID = @p0", set);
             changed();
             try
             {
@@ -476,11 +476,11 @@ namespace ValnoLor.Tests
                     Press(screen, "btnSendOrder");
                 });
                 Assert.Equal(10.50m, Scalar("ValnoLor", "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id));
-                Assert.Equal(10.50m, Scalar("ValnoLor", "SELECT SalesAmount FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND ProductID = " + set, id));
+                Assert.Equal(10.50m, Scalar("ValnoLor", "SELECT SalesAmount FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND ProductID = @p1", id, set));
             }
             finally
             {
-                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 0 WHERE ProductID = " + set + "; UPDATE dbo.ProductPrice SET FlagBeDeleted = 0 WHERE ProductID = " + set);
+                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 0 WHERE ProductID = @p0; UPDATE dbo.ProductPrice SET FlagBeDeleted = 0 WHERE ProductID = @p0", set);
                 changed();
                 Free("4");
             }
