@@ -2392,7 +2392,8 @@ namespace BELVANIA.Business
             // higher. Example: a parent at 10.00 with selections at 8.00 and 12.00 gives 12.00 ×
             // quantity. Type 2: the parent takes the sum of the selections when that is higher,
             // which here is 20.00. In both types the selections' own amounts are set to zero so
-            // they are not charged twice. Other types leave the prices alone.
+            // they are not charged twice. Other types charge the parent's own price: a selection
+            // costs nothing unless its product adds its price to the combo.
             if (newOrderItem.RelatedProduct.ComboPriceType == 1)
             {
                 foreach (var itemtemp in newOrderItem.ComboSelectionItems.ToArray())
@@ -2419,6 +2420,17 @@ namespace BELVANIA.Business
                     newOrderItem.UnitPrice = tempunit;
 
                 newOrderItem.SalesAmount = newOrderItem.UnitPrice * newOrderItem.Quantity;
+            }
+            else
+            {
+                foreach (var itemtemp in newOrderItem.ComboSelectionItems)
+                {
+                    if (!itemtemp.RelatedProduct.FlagAddPriceToCombo)
+                    {
+                        itemtemp.UnitPrice = 0;
+                        itemtemp.SalesAmount = 0;
+                    }
+                }
             }
         }
 

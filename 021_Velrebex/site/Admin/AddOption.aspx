@@ -16,7 +16,7 @@ var changed = false;
 function Change() { changed = true; }
 function done(r) { if (r != '1' && r != 'ok') say(r); location.replace(location.href); }
 function SaveCate(id, e) { if (changed) { changed = false; done(exec('ADDOPTION', { CateID: arg('CateID'), OptionID: id, Name: e.value })); } }
-function SaveNew() { done(exec('ADDOPTION', { CateID: arg('CateID'), OptionID: 0, Name: document.getElementById('NewCate').value })); }
+function SaveNew() { done(exec('ADDOPTION', { CateID: arg('CateID'), OptionID: 0, Name: document.getElementById('NewOption').value })); }
 function Swap(a, b) { done(exec('SWAPOPTION', { ID1: a, ID2: b })); }
 </script>
 </body>

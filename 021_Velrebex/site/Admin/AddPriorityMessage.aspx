@@ -16,7 +16,7 @@ var changed = false;
 function Change() { changed = true; }
 function done(r) { if (r != '1' && r != 'ok') say(r); location.replace(location.href); }
 function SaveCate(id, e) { if (changed) { changed = false; done(exec('ADDPRIORITYMESSAGE', { PriorityMessageID: id, Message: e.value })); } }
-function SaveNew() { done(exec('ADDPRIORITYMESSAGE', { PriorityMessageID: 0, Message: document.getElementById('NewCate').value })); }
+function SaveNew() { done(exec('ADDPRIORITYMESSAGE', { PriorityMessageID: 0, Message: document.getElementById('Message').value })); }
 </script>
 </body>
 </html>
