@@ -64,7 +64,7 @@ namespace Velrebex.Mobile
         {
             StringBuilder sb = new StringBuilder();
             DataRow[] dr = dt.Select("FlagisInstruction='0'");
-            for (int i = 0; i < dr.Length - 1; i++)
+            for (int i = 0; i < dr.Length; i++)
             {
                 sb.AppendFormat("<div class=\"txt\" onclick=\"location.replace('AddOption.aspx?CateID={1}')\">{0}</div>", dr[i]["OptionCategoryName"], dr[i]["OptionCategoryID"]);
             }
