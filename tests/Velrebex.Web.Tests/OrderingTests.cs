@@ -114,23 +114,68 @@ namespace Velrebex.Web.Tests
                 site.Scalar("select TotalReceivedAmount + TotalTaxes from IntelliConsole.dbo.SalesOrder where SalesOrderID = @o", new SqlParameter("@o", order)));
         }
 
-        // the page's own script run by node as the phone's browser runs it, with the fields typed: where call() sends the phone
-        static string Script(string url, string page, string call, params string[] fields)
+        // the page's own script run by node as the phone's browser runs it, with the fields typed and m.js: where call() sends
+        // the phone, after the Exec.aspx call it makes ("url body", answered '1'), and the script's error
+        string Script(string url, string page, string call, params string[] fields)
         {
             var js = new StringBuilder("var f = {};");
             for (int i = 0; i < fields.Length; i += 2) js.AppendFormat("f['{0}'] = decodeURIComponent('{1}');", fields[i], Uri.EscapeDataString(fields[i + 1]));
             int q = url.IndexOf('?');
-            js.AppendFormat("var location = {{ pathname: '{0}', search: '{1}', replace: function (u) {{ console.log(u); }} }};", url.Substring(0, q), url.Substring(q));
+            js.AppendFormat("var location = {{ href: '{2}', pathname: '{0}', search: '{1}', replace: function (u) {{ console.log(u); }} }};", url.Substring(0, q), url.Substring(q), url);
             js.Append("var document = { getElementById: function (id) { return id in f ? { value: f[id] } : null; } };");
-            js.Append(Regex.Match(page, @"<script>([\s\S]*?)</script>").Groups[1].Value).Append(call);
+            js.Append(File.ReadAllText(Path.Combine(site.Site, "js", "m.js"))).Append("function post(u, d) { console.log(u + ' ' + d); return '1'; }");
+            foreach (Match m in Regex.Matches(page, @"<script>([\s\S]*?)</script>")) js.Append(m.Groups[1].Value).Append(";\n");
+            js.Append(call);
             string file = Path.GetTempFileName();
             File.WriteAllText(file, js.ToString());
-            using (var p = Process.Start(new ProcessStartInfo("node", file) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var p = Process.Start(new ProcessStartInfo("node", file) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
-                string to = p.StandardOutput.ReadToEnd().Trim();
+                string to = (p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd()).Trim();
                 p.WaitForExit();
                 File.Delete(file);
                 return to;
+            }
+        }
+
+        // 叫起/备注 and a note category's page: 添加 sends the entry typed in the page's new box (its own SaveNew) and the page
+        // lists it; the customer's 整单备注 (OrderInfo.aspx from ShowOrderInfo.aspx) then offers the message
+        [Fact]
+        public void AdminAddsAMessageAndANoteAndTheCustomerIsOfferedTheMessage()
+        {
+            var admin = new Browser(site);
+            admin.LogIn("1", "1234");
+            Func<string, string> send = call =>
+            {
+                Match m = Regex.Match(call, @"^/(Exec\.aspx\?Action=\w+) (\S*)\n");
+                Assert.True(m.Success, "添加 sent nothing: " + call);
+                return admin.Post(m.Groups[1].Value, m.Groups[2].Value);
+            };
+            string url = "/Admin/AddPriorityMessage.aspx?";
+            int message = Convert.ToInt32(send(Script(url, admin.Get(url.Substring(1)), "SaveNew();", "Message", "呼叫服务员")));
+            int cate = Convert.ToInt32(admin.Exec("ADDOPTIONCATE", "CateID", "0", "Name", "冰量"));
+            try
+            {
+                Assert.Contains("value=\"呼叫服务员\"", admin.Get(url.Substring(1)));
+                // the category's page, from the list of 口味
+                Assert.Contains("location.replace('AddOption.aspx?CateID=" + cate + "')", admin.Get("Admin/AddOptionSelectCategroy.aspx"));
+                url = "/Admin/AddOption.aspx?CateID=" + cate;
+                send(Script(url, admin.Get(url.Substring(1)), "SaveNew();", "NewOption", "少冰"));
+                Assert.Contains("value=\"少冰\"", admin.Get(url.Substring(1)));
+
+                OpenTable(1);
+                var c = new Browser(site);
+                c.Get("wx.aspx?000000001~11~1");
+                Assert.Equal("/ShowOrderInfo.aspx", c.Location);
+                Assert.StartsWith("{'ErrCode':0,'Qty':", c.Exec("ADDONEPRODUCT", "ProductID", "3", "Qty", "1", "ProductPriceTypeID", "1"));
+                string info = Regex.Match(c.Get("ShowOrderInfo.aspx"), @"location\.replace\('(OrderInfo\.aspx\?OrderID=\d+)'\)""\s*>整单备注<").Groups[1].Value;
+                Assert.NotEqual("", info);
+                Assert.Contains("onClick='Info_Click(this)'>呼叫服务员</div>", c.Get(info));
+            }
+            finally
+            {
+                site.Scalar("delete from dbo.PriorityMessage where PriorityMessageID = @m; delete from dbo.OptionItem where OptionCategoryID = @c; " +
+                    "delete from dbo.OptionCategory where OptionCategoryID = @c; delete from dbo.Mobile_Items where TableID = 1 and ProductID = 3 and ParentItemID is null",
+                    new SqlParameter("@m", message), new SqlParameter("@c", cate));
             }
         }
 
