@@ -101,5 +101,54 @@ namespace BELVANIA.Core.Tests
             Assert.Equal(4m, modifier.SalesAmount);
             Assert.Equal(70m, order.TotalReceivedAmount);
         }
+
+        [Fact]
+        public void ComboAddedAtTheTillChargesItsSelectionsByTheComboKindThroughAQuantityEdit()
+        {
+            // the seed leaves the quantity limit off, so CalculateSelf does not price the selections itself
+            Cache.MaxQuantityEnabled = false;
+            try
+            {
+                // kind 0, the combo's own price: a selection costs nothing unless it adds its price to the combo
+                SalesOrder order = new SalesOrder();
+                SalesOrderItem combo = Line(120, 14m, 2, null);
+                SalesOrderItem plain = Line(121, 10.5m, 1, null);
+                SalesOrderItem added = Line(122, 2.25m, 1, null);
+                added.RelatedProduct.FlagAddPriceToCombo = true;
+                combo.AddComboSelectionItem(plain);
+                combo.AddComboSelectionItem(added);
+                combo.CalculateSelf();
+                order.AddOrderItem(combo);
+
+                Assert.Equal(28m, combo.SalesAmount);
+                Assert.Equal(0m, plain.SalesAmount);
+                Assert.Equal(4.5m, added.SalesAmount);
+                Assert.Equal(32.5m, order.TotalReceivedAmount);
+
+                combo.EditQtyPrice(3, combo.UnitPrice, 1);
+                order.calculate();
+
+                Assert.Equal(42m, combo.SalesAmount);
+                Assert.Equal(0m, plain.SalesAmount);
+                Assert.Equal(6.75m, added.SalesAmount);
+                Assert.Equal(48.75m, order.TotalReceivedAmount);
+
+                // kind 2, the sum of the selections if higher: the combo's own 20.00 is higher than 8.00 + 3.00
+                SalesOrder order2 = new SalesOrder();
+                SalesOrderItem combo2 = Line(123, 20m, 1, null);
+                combo2.RelatedProduct.ComboPriceType = 2;
+                combo2.AddComboSelectionItem(Line(124, 8m, 1, null));
+                combo2.AddComboSelectionItem(Line(125, 3m, 1, null));
+                combo2.CalculateSelf();
+                order2.AddOrderItem(combo2);
+
+                Assert.Equal(20m, combo2.UnitPrice);
+                Assert.Equal(20m, order2.TotalReceivedAmount);
+            }
+            finally
+            {
+                Cache.MaxQuantityEnabled = true;
+            }
+        }
     }
 }
