@@ -297,22 +297,54 @@ namespace IntelliConsole.Tests
             string name = Unique("Test Lemonade ");
             // a product of its own (no category, off sale): the POS's tests keep the seed's products
             Scalar("INSERT INTO Product (ProductNumber, ProductName, ProductCategoryID, FlagActiveProduct, FlagBeDeleted) VALUES (N'', @n, 0, 0, 0)", new SqlParameter("@n", name));
-            using (var form = new frmSynchronization(false))
+            string caption = null;
+            bool shown = false;
+            try
             {
-                OnMessageBox(DialogResult.Cancel); // not yet the synchronisation it offers on opening
-                form.Show();
-                var grid = (DataGridView)Field(form, "dataGridViewSyncTable");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => string.Equals(r.Cells[0].Value as string, "Product", StringComparison.OrdinalIgnoreCase)).Cells[3];
-                Handler(form, "dataGridViewSyncTable_Click", EventArgs.Empty); // a click on the cell shows its editor
-                ((ComboBox)Field(form, "cmb_IsSync")).SelectedIndex = 0; // the table is marked to be synchronised
+                // Coffee adds its price to a combo: ticked in its dialog, saved, and ticked when the dialog opens again
+                FromMenu<mcSubFormProduct>("Product", form =>
+                {
+                    UserInput.Click((TreeView)Field(form, "tvwCategory"));
+                    UserInput.Key("Home", "Down", "Down");   // Drinks
+                    Row((ListView)Field(form, "lvwProducts"), "Coffee");
+                    OnDialog<frmProductDetail>(d =>
+                    {
+                        ((TabControl)Field(d, "tabProduct")).SelectedTab = (TabPage)Field(d, "tbOther");
+                        var box = (CheckBox)Field(d, "ckbAddpricetocombo");
+                        caption = box.Text;
+                        UserInput.Click(box);
+                        UserInput.Click((Button)Field(d, "btnOKOther"));
+                    });
+                    UserInput.Click((Button)Field(form, "btnEditProduct"));
+                    Row((ListView)Field(form, "lvwProducts"), "Coffee");
+                    OnDialog<frmProductDetail>(d => shown = ((CheckBox)Field(d, "ckbAddpricetocombo")).Checked);
+                    UserInput.Click((Button)Field(form, "btnEditProduct"));
+                });
+                using (var form = new frmSynchronization(false))
+                {
+                    OnMessageBox(DialogResult.Cancel); // not yet the synchronisation it offers on opening
+                    form.Show();
+                    var grid = (DataGridView)Field(form, "dataGridViewSyncTable");
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => string.Equals(r.Cells[0].Value as string, "Product", StringComparison.OrdinalIgnoreCase)).Cells[3];
+                    Handler(form, "dataGridViewSyncTable_Click", EventArgs.Empty); // a click on the cell shows its editor
+                    ((ComboBox)Field(form, "cmb_IsSync")).SelectedIndex = 0; // the table is marked to be synchronised
+                }
+                using (var form = new frmSynchronization(false))
+                {
+                    OnMessageBox(DialogResult.OK);
+                    OnDialog<frmSynchronization>(f => { }); // it closes itself after the synchronisation
+                    form.ShowDialog();
+                }
+                Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.Product WHERE ProductName = @n", new SqlParameter("@n", name))));
+                Assert.Equal("Add price to combo", caption);
+                Assert.True(shown, "Coffee's dialog shows Add price to combo unticked after the save");
+                // saved in the console and carried to the POS, where its orders read it
+                Assert.Equal(new[] { true, true }, new[] { "", "ValnoLor.dbo." }.Select(db => Convert.ToBoolean(Scalar("SELECT FlagAddPriceToCombo FROM " + db + "Product WHERE ProductNumber = N'201'"))));
             }
-            using (var form = new frmSynchronization(false))
+            finally
             {
-                OnMessageBox(DialogResult.OK);
-                OnDialog<frmSynchronization>(f => { }); // it closes itself after the synchronisation
-                form.ShowDialog();
+                Scalar("UPDATE Product SET FlagAddPriceToCombo = 0 WHERE ProductNumber = N'201'; UPDATE ValnoLor.dbo.Product SET FlagAddPriceToCombo = 0 WHERE ProductNumber = N'201'");
             }
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.Product WHERE ProductName = @n", new SqlParameter("@n", name))));
         }
 
         [Fact]
