@@ -343,7 +343,9 @@ namespace IntelliConsole.Tests
             }
             finally
             {
-                Scalar("UPDATE Product SET FlagAddPriceToCombo = 0 WHERE ProductNumber = N'201'; UPDATE ValnoLor.dbo.Product SET FlagAddPriceToCombo = 0 WHERE ProductNumber = N'201'");
+                // the seed's Coffee again (the dialog's save also stores no combo kind, -1, and its name as its pinyin)
+                foreach (string db in new[] { "", "ValnoLor.dbo." })
+                    Scalar("UPDATE " + db + "Product SET FlagAddPriceToCombo = 0, ComboPriceType = 0, PinYin = N'KF' WHERE ProductNumber = N'201'");
             }
         }
 
