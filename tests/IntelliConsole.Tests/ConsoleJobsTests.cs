@@ -235,50 +235,58 @@ namespace IntelliConsole.Tests
         {
             DateTime before = DateTime.Now.AddSeconds(-1);
             string title = "no dialog", kinds = null, listed = null, shown = null;
-            FromMenu<mcSubFormProduct>("Product", form =>
+            try
             {
-                var products = (ListView)Field(form, "lvwProducts");
-                UserInput.Click((TreeView)Field(form, "tvwCategory"));
-                UserInput.Key("Home", "Down");   // Mains
-                Row(products, "Lunch Set");
-                OnDialog<frmProductDetail>(d =>
+                FromMenu<mcSubFormProduct>("Product", form =>
                 {
-                    // every page names its fields and columns (its pages turned as the other tests do)
-                    var pages = (TabControl)Field(d, "tabProduct");
-                    try
+                    var products = (ListView)Field(form, "lvwProducts");
+                    UserInput.Click((TreeView)Field(form, "tvwCategory"));
+                    UserInput.Key("Home", "Down");   // Mains
+                    Row(products, "Lunch Set");
+                    OnDialog<frmProductDetail>(d =>
                     {
-                        foreach (TabPage page in pages.TabPages)
+                        // every page names its fields and columns (its pages turned as the other tests do)
+                        var pages = (TabControl)Field(d, "tabProduct");
+                        try
                         {
-                            pages.SelectedTab = page;
-                            Application.DoEvents();
-                            AssertCaptioned(page); AssertColumnsNamed(page);
+                            foreach (TabPage page in pages.TabPages)
+                            {
+                                pages.SelectedTab = page;
+                                Application.DoEvents();
+                                AssertCaptioned(page); AssertColumnsNamed(page);
+                            }
+                            // the combo costs its dearest selection's price: that kind is chosen and its own price deleted
+                            pages.SelectedTab = (TabPage)Field(d, "tpCombo");
+                            var kind = (ComboBox)Field(d, "cmbComboPriceType");
+                            kinds = string.Join(" | ", kind.Items.Cast<string>());
+                            ConsoleMenuJobsTests.Choose(kind, 1);
+                            pages.SelectedTab = (TabPage)Field(d, "tpPrice");
+                            Row((ListView)Field(d, "lvwProductPrices"), "Every Day");
+                            ConsoleMenuJobsTests.OnMessageBox(DialogResult.Yes);
+                            UserInput.Click((Button)Field(d, "btnPriceDelete"));
                         }
-                        // the combo costs its dearest selection's price: that kind is chosen and its own price deleted
-                        pages.SelectedTab = (TabPage)Field(d, "tpCombo");
-                        var kind = (ComboBox)Field(d, "cmbComboPriceType");
-                        kinds = string.Join(" | ", kind.Items.Cast<string>());
-                        ConsoleMenuJobsTests.Choose(kind, 1);
-                        pages.SelectedTab = (TabPage)Field(d, "tpPrice");
-                        Row((ListView)Field(d, "lvwProductPrices"), "Every Day");
-                        ConsoleMenuJobsTests.OnMessageBox(DialogResult.Yes);
-                        UserInput.Click((Button)Field(d, "btnPriceDelete"));
-                    }
-                    catch (Exception e) { title = e.Message; return; }   // not saved: the dialog is cancelled
-                    pages.SelectedTab = (TabPage)Field(d, "tbOther");
-                    UserInput.Click((Button)Field(d, "btnOKOther"));
-                    title = d.Text;
+                        catch (Exception e) { title = e.Message; return; }   // not saved: the dialog is cancelled
+                        pages.SelectedTab = (TabPage)Field(d, "tbOther");
+                        UserInput.Click((Button)Field(d, "btnOKOther"));
+                        title = d.Text;
+                    });
+                    UserInput.Click((Button)Field(form, "btnEditProduct"));
+                    listed = products.Items.Cast<ListViewItem>().First(i => i.Text.Contains("Lunch Set")).SubItems[1].Text;
+                    Row(products, "Lunch Set");
+                    OnDialog<frmProductDetail>(d => shown = ((TextBox)Field(d, "tUnitPrice")).Text);
+                    UserInput.Click((Button)Field(form, "btnEditProduct"));
                 });
-                UserInput.Click((Button)Field(form, "btnEditProduct"));
-                listed = products.Items.Cast<ListViewItem>().First(i => i.Text.Contains("Lunch Set")).SubItems[1].Text;
-                Row(products, "Lunch Set");
-                OnDialog<frmProductDetail>(d => shown = ((TextBox)Field(d, "tUnitPrice")).Text);
-                UserInput.Click((Button)Field(form, "btnEditProduct"));
-            });
-            // saved (the dialog's checks passed: a printer of its list was chosen) with the Kitchen printer it had
-            Assert.True(Convert.ToDateTime(Scalar("SELECT UpdateDate FROM Product WHERE ProductNumber = N'107'")) >= before, title);
-            Assert.Equal(Scalar("SELECT PrinterID FROM Printer WHERE PrinterName = N'Kitchen'"), Scalar("SELECT PrinterID FROM Product WHERE ProductNumber = N'107'"));
-            Assert.Equal("The combo's own price | Dearest selection if higher | Sum of selections if higher", kinds);
-            Assert.Equal(new[] { "拼菜中最高价", "拼菜中最高价" }, new[] { listed, shown });
+                // saved (the dialog's checks passed: a printer of its list was chosen) with the Kitchen printer it had
+                Assert.True(Convert.ToDateTime(Scalar("SELECT UpdateDate FROM Product WHERE ProductNumber = N'107'")) >= before, title);
+                Assert.Equal(Scalar("SELECT PrinterID FROM Printer WHERE PrinterName = N'Kitchen'"), Scalar("SELECT PrinterID FROM Product WHERE ProductNumber = N'107'"));
+                Assert.Equal("The combo's own price | Dearest selection if higher | Sum of selections if higher", kinds);
+                Assert.Equal(new[] { "拼菜中最高价", "拼菜中最高价" }, new[] { listed, shown });
+            }
+            finally
+            {
+                // the seed's Lunch Set again: the combo's own price, and its price of every day
+                Scalar("UPDATE ProductPrice SET FlagBeDeleted = 0 WHERE ProductID IN (SELECT ProductID FROM Product WHERE ProductNumber = N'107'); UPDATE Product SET ComboPriceType = 0 WHERE ProductNumber = N'107'");
+            }
         }
 
         [Fact]
