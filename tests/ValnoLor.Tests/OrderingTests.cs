@@ -450,18 +450,23 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40c: a combo whose one selection leaves nothing to choose puts its products under the combo line. Saved
-        // with the dearest-selection kind (ComboPriceType 1) and its own price deleted, as the console saves it, it
-        // rings its Fried Rice's 10.50 and its selections 0, on the screen's total and in the sent order (issue 40).
+        // J40c: a combo whose one selection leaves nothing to choose puts its products under the combo line. As the
+        // seed has it (ComboPriceType 0) it rings its own 14.00 and its selections 0, unless a selection's product
+        // adds its price to the combo (FlagAddPriceToCombo); with the dearest-selection kind (1) or the sum of the
+        // selections (2) and its own price deleted, as the console saves them, it rings Fried Rice's 10.50 or both's
+        // 12.75 and its selections 0. A sent order keeps the amounts on the screen's total and in the database.
         [Fact]
         public void OrdersACombo()
         {
             int set = Convert.ToInt32(Scalar("ValnoLor", "SELECT ProductID FROM dbo.Product WHERE ProductName = N'Lunch Set'"));
+            int coffee = Convert.ToInt32(Scalar("ValnoLor", "SELECT ProductID FROM dbo.Product WHERE ProductName = N'Coffee'"));
             Action changed = () => { foreach (string key in new[] { "Products.All", "ProductPriceItem.List." + set, "ProductPriceItem.UpdateTime." + set }) Cache.Clear(key); };
-            Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 1 WHERE ProductID = @p0; UPDATE dbo.ProductPrice SET FlagBeDeleted = 1 WHERE ProductID = @p0", set);
-            changed();
-            try
+            // kind and Coffee's flag as saved; the combo's and its selections' amounts; the total of a sent order, or null
+            Action<int, int, decimal[], string> rings = (kind, adds, amounts, total) =>
             {
+                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = @p1 WHERE ProductID = @p0; UPDATE dbo.ProductPrice SET FlagBeDeleted = CASE WHEN @p1 = 0 THEN 0 ELSE 1 END WHERE ProductID = @p0; " +
+                    "UPDATE dbo.Product SET FlagAddPriceToCombo = @p2 WHERE ProductID = @p3", set, kind, adds, coffee);
+                changed();
                 Free("4");
                 string id = null;
                 OnTable("4", screen =>
@@ -470,17 +475,26 @@ namespace ValnoLor.Tests
                     Touch(screen, "Lunch Set");
                     SalesOrderItem combo = Order(screen).Items.Single();
                     Assert.Equal(new[] { "Fried Rice", "Coffee" }, combo.ComboSelectionItems.Select(i => i.ProductName).ToArray());
-                    Assert.Equal(new[] { 10.50m, 0m, 0m }, new[] { combo.SalesAmount }.Concat(combo.ComboSelectionItems.Select(i => i.SalesAmount)).ToArray());
-                    Assert.EndsWith("11.02", Field<Label>(screen, "lblTotal").Text);    // with the seed's GST of 5 %
+                    Assert.Equal(amounts, new[] { combo.SalesAmount }.Concat(combo.ComboSelectionItems.Select(i => i.SalesAmount)).ToArray());
+                    if (total == null) return;
+                    Assert.EndsWith(total, Field<Label>(screen, "lblTotal").Text);    // with the seed's GST of 5 %
                     id = Order(screen).Id;
                     Press(screen, "btnSendOrder");
                 });
-                Assert.Equal(10.50m, Scalar("ValnoLor", "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id));
-                Assert.Equal(10.50m, Scalar("ValnoLor", "SELECT SalesAmount FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND ProductID = @p1", id, set));
+                if (total == null) return;
+                Assert.Equal(amounts[0], Scalar("ValnoLor", "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id));
+                Assert.Equal(amounts[0], Scalar("ValnoLor", "SELECT SalesAmount FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND ProductID = @p1", id, set));
+            };
+            try
+            {
+                rings(0, 0, new[] { 14.00m, 0m, 0m }, "14.7");    // the total shows no trailing 0
+                rings(0, 1, new[] { 14.00m, 0m, 2.25m }, null);
+                rings(1, 0, new[] { 10.50m, 0m, 0m }, "11.02");
+                rings(2, 0, new[] { 12.75m, 0m, 0m }, null);
             }
             finally
             {
-                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 0 WHERE ProductID = @p0; UPDATE dbo.ProductPrice SET FlagBeDeleted = 0 WHERE ProductID = @p0", set);
+                Scalar("ValnoLor", "UPDATE dbo.Product SET ComboPriceType = 0 WHERE ProductID = @p0; UPDATE dbo.ProductPrice SET FlagBeDeleted = 0 WHERE ProductID = @p0; UPDATE dbo.Product SET FlagAddPriceToCombo = 0 WHERE ProductID = @p1", set, coffee);
                 changed();
                 Free("4");
             }
