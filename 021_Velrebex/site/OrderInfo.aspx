@@ -11,11 +11,11 @@
 <div id="infos" runat="server"></div>
 <p><input type="button" value="确定" onclick="save();" /> <input type="button" value="返回" onclick="location.replace('ShowOrderInfo.aspx');" /></p>
 <script>
-function Info_Click(e) { e.className = e.className == 'st2' ? 'nonselected' : 'st2'; }
+function Info_Click(e) { e.className = e.className == 'st2s' ? 'st2' : 'st2s'; }
 function save() {
-    var s = [], l = document.querySelectorAll('#infos .st2');
+    var s = [], l = document.querySelectorAll('#infos .st2s');
     for (var i = 0; i < l.length; i++) s.push(l[i].innerText);
-    say(exec('ORDERINFO', { OrderID: OrderID, OtherInfo: s.join(',') }));
+    say(exec('ORDERINFO', { OrderID: OrderID, OtherInfo: s.join(' ') }));
     location.replace('ShowOrderInfo.aspx');
 }
 </script>

@@ -2685,7 +2685,7 @@ namespace Velrebex
                                         int result = cmd.ExecuteNonQuery();
                                         if (result > 0)
                                         {
-                                            s += "操作成功！";
+                                            s = "操作成功！";
                                         }
                                         cmd.Dispose();
                                     }
@@ -2724,7 +2724,7 @@ namespace Velrebex
                                     int result = cmd.ExecuteNonQuery();
                                     if (result > 0)
                                     {
-                                        s += "操作成功！";
+                                        s = "操作成功！";
                                     }
                                     cmd.Dispose();
                                 }

@@ -138,20 +138,22 @@ namespace Velrebex.Web.Tests
         }
 
         // 叫起/备注 and a note category's page: 添加 sends the entry typed in the page's new box (its own SaveNew) and the page
-        // lists it; the customer's 整单备注 (OrderInfo.aspx from ShowOrderInfo.aspx) then offers the message
+        // lists it; the customer's 整单备注 (OrderInfo.aspx from ShowOrderInfo.aspx) then offers the messages, and the ones
+        // picked there (the page's own Info_Click and save over the offered entries) reach the waiters' call list
         [Fact]
         public void AdminAddsAMessageAndANoteAndTheCustomerIsOfferedTheMessage()
         {
             var admin = new Browser(site);
             admin.LogIn("1", "1234");
-            Func<string, string> send = call =>
+            Func<string, Browser, string> send = (call, b) =>
             {
                 Match m = Regex.Match(call, @"^/(Exec\.aspx\?Action=\w+) (\S*)\n");
-                Assert.True(m.Success, "添加 sent nothing: " + call);
-                return admin.Post(m.Groups[1].Value, m.Groups[2].Value);
+                Assert.True(m.Success, "the page sent nothing: " + call);
+                return b.Post(m.Groups[1].Value, m.Groups[2].Value);
             };
             string url = "/Admin/AddPriorityMessage.aspx?";
-            int message = Convert.ToInt32(send(Script(url, admin.Get(url.Substring(1)), "SaveNew();", "Message", "呼叫服务员")));
+            int message = Convert.ToInt32(send(Script(url, admin.Get(url.Substring(1)), "SaveNew();", "Message", "呼叫服务员"), admin));
+            int tea = Convert.ToInt32(admin.Exec("ADDPRIORITYMESSAGE", "PriorityMessageID", "0", "Message", "加茶水"));
             int cate = Convert.ToInt32(admin.Exec("ADDOPTIONCATE", "CateID", "0", "Name", "冰量"));
             try
             {
@@ -159,7 +161,7 @@ namespace Velrebex.Web.Tests
                 // the category's page, from the list of 口味
                 Assert.Contains("location.replace('AddOption.aspx?CateID=" + cate + "')", admin.Get("Admin/AddOptionSelectCategroy.aspx"));
                 url = "/Admin/AddOption.aspx?CateID=" + cate;
-                send(Script(url, admin.Get(url.Substring(1)), "SaveNew();", "NewOption", "少冰"));
+                send(Script(url, admin.Get(url.Substring(1)), "SaveNew();", "NewOption", "少冰"), admin);
                 Assert.Contains("value=\"少冰\"", admin.Get(url.Substring(1)));
 
                 OpenTable(1);
@@ -169,13 +171,22 @@ namespace Velrebex.Web.Tests
                 Assert.StartsWith("{'ErrCode':0,'Qty':", c.Exec("ADDONEPRODUCT", "ProductID", "3", "Qty", "1", "ProductPriceTypeID", "1"));
                 string info = Regex.Match(c.Get("ShowOrderInfo.aspx"), @"location\.replace\('(OrderInfo\.aspx\?OrderID=\d+)'\)""\s*>整单备注<").Groups[1].Value;
                 Assert.NotEqual("", info);
-                Assert.Contains("onClick='Info_Click(this)'>呼叫服务员</div>", c.Get(info));
+                string offered = c.Get(info);
+                Assert.Contains("onClick='Info_Click(this)'>呼叫服务员</div>", offered);
+                var pick = new StringBuilder("var l = [");
+                foreach (Match m in Regex.Matches(offered, @"<div class='(\w+)'\s+onClick='Info_Click\(this\)'>([^<]*)</div>"))
+                    pick.AppendFormat("{{ className: '{0}', innerText: '{1}' }},", m.Groups[1].Value, m.Groups[2].Value);
+                pick.Append("]; document.querySelectorAll = function (q) { return l.filter(function (e) { return q == '#infos .' + e.className; }); };");
+                pick.Append("l.forEach(function (e) { if (e.innerText == '呼叫服务员' || e.innerText == '加茶水') Info_Click(e); }); save();");
+                Assert.Equal("操作成功！", send(Script("/" + info, offered, pick.ToString()), c));
+                Assert.Equal("呼叫服务员 加茶水", site.Scalar("select top 1 Info from dbo.Mobile_Command where TableID = 1 order by ID desc"));
             }
             finally
             {
-                site.Scalar("delete from dbo.PriorityMessage where PriorityMessageID = @m; delete from dbo.OptionItem where OptionCategoryID = @c; " +
-                    "delete from dbo.OptionCategory where OptionCategoryID = @c; delete from dbo.Mobile_Items where TableID = 1 and ProductID = 3 and ParentItemID is null",
-                    new SqlParameter("@m", message), new SqlParameter("@c", cate));
+                site.Scalar("delete from dbo.PriorityMessage where PriorityMessageID in (@m, @t); delete from dbo.OptionItem where OptionCategoryID = @c; " +
+                    "delete from dbo.OptionCategory where OptionCategoryID = @c; delete from dbo.Mobile_Items where TableID = 1 and ProductID = 3 and ParentItemID is null; " +
+                    "delete from dbo.Mobile_Command where TableID = 1",
+                    new SqlParameter("@m", message), new SqlParameter("@t", tea), new SqlParameter("@c", cate));
             }
         }
 
