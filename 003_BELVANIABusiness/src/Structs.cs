@@ -166,7 +166,7 @@ namespace BELVANIA.Business
         Combo_Item = InCombo, ComboSelection = InCombo, ComboProduct = Combo,
         // the names the POS's ordering screens use
         None = 0, Product = Normal, ModifierItem = Modifier, Modifiable = WithModifier,
-        Combination = Combo, GeneralCombo = Combo, Package = Combo, FreeChoiceCombo = Combo,
+        Combination = Combo, GeneralCombo = Combo, Package = Combo, FreeChoiceCombo = InCombo,
         ComboItem = InCombo, ProductInCombo = InCombo, ComboModifier = InCombo,
         // product type codes (Product.ProductTypeCodeID) the print engine compares
         Service = 3, OpenItem = 4, Weight = 5, TimeItem = 7

@@ -147,10 +147,12 @@ CREATE PROCEDURE [dbo].[Mobile_GetTableList]
 	@FloorPlan nvarchar(100)
 AS
 BEGIN
-	-- Each table of the floor plan with its order: TotalAmount = items not yet sent from phones,
-	-- TotalReceivedAmount = the POS order's total, ItemCount = lines of both.
+	-- Each table of the floor plan with its order: TotalAmount = items not yet sent from phones (without the combo selections
+	-- their combo's kind makes free, as ShowOrderInfo shows them), TotalReceivedAmount = the POS order's total, ItemCount = lines of both.
 	SELECT t.[TableID], t.[TableName], ISNULL(t.[Storey], N'') AS [Storey],
-		ISNULL((SELECT SUM(ISNULL(i.[Amount], 0)) FROM [dbo].[Mobile_Items] i WHERE i.[TableID] = t.[TableID] AND i.[Qty] > 0), 0) AS [TotalAmount],
+		ISNULL((SELECT SUM(ISNULL(i.[Amount], 0)) FROM [dbo].[Mobile_Items] i WHERE i.[TableID] = t.[TableID] AND i.[Qty] > 0
+			AND NOT EXISTS (SELECT * FROM [dbo].[Mobile_Items] c INNER JOIN [dbo].[Product] cp ON cp.[ProductID] = c.[ProductID] INNER JOIN [dbo].[Product] sp ON sp.[ProductID] = i.[ProductID]
+				WHERE c.[ItemID] = i.[ParentItemID] AND ISNULL(cp.[FlagIsCombo], 0) = 1 AND (ISNULL(cp.[ComboPriceType], 0) = 1 OR ISNULL(sp.[FlagAddPriceToCombo], 0) = 0))), 0) AS [TotalAmount],
 		ISNULL(so.[TotalReceivedAmount], 0) AS [TotalReceivedAmount],
 		ISNULL(ISNULL(so.[NumberOfPeople], mo.[NumberOfPeople]), 0) AS [NumberOfPeople],
 		(SELECT COUNT(*) FROM [dbo].[Mobile_Items] i WHERE i.[TableID] = t.[TableID] AND i.[Qty] > 0)
@@ -832,18 +834,17 @@ CREATE PROCEDURE [dbo].[Mobile_SaveCombo]
 	@ProductID int
 AS
 BEGIN
-	-- Adds a part (combo selection or modifier) under a basket line; a combo's parts cost nothing, a modifier costs its own price.
+	-- Adds a part (combo selection or modifier) under a basket line at its product's own price; what a combo's selection
+	-- costs is decided by the combo's kind where the basket is shown, added up and taken (ShowOrderInfo, BridaVo).
 	-- Returns the part's ItemID.
-	DECLARE @New uniqueidentifier, @Price money, @IsCombo bit
+	DECLARE @New uniqueidentifier, @Price money
 	IF NOT EXISTS (SELECT * FROM [dbo].[Mobile_Items] WHERE [ItemID] = @ItemID)
 	BEGIN
 		SELECT NULL
 		RETURN
 	END
-	SELECT @IsCombo = ISNULL(p.[FlagIsCombo], 0) FROM [dbo].[Mobile_Items] i INNER JOIN [dbo].[Product] p ON p.[ProductID] = i.[ProductID] WHERE i.[ItemID] = @ItemID
 	SET @Price = 0
-	IF ISNULL(@IsCombo, 0) = 0
-		SELECT TOP 1 @Price = [Price] FROM [dbo].[ProductPrice] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0 ORDER BY [ProductPriceTypeID], [ProductPriceID]
+	SELECT TOP 1 @Price = [Price] FROM [dbo].[ProductPrice] WHERE [ProductID] = @ProductID AND [FlagBeDeleted] = 0 ORDER BY [ProductPriceTypeID], [ProductPriceID]
 	SET @New = NEWID()
 	INSERT INTO [dbo].[Mobile_Items] ([ItemID], [ParentItemID], [TableID], [ProductID], [ItemName], [FlagToGo], [Qty], [UnitPrice], [Amount],
 		[ProductPriceTypeID], [UserID], [SessionID], [WxID], [CreateTime], [FlagSent])
@@ -1041,7 +1042,9 @@ BEGIN
 	-- when nothing was sent to the POS.
 	SET NOCOUNT ON
 	DECLARE @Amount money, @Reason nvarchar(200)
-	SELECT @Amount = ISNULL(SUM([Amount]), 0) FROM [dbo].[Mobile_Items] WHERE [TableID] = @TableID AND ISNULL([FlagSent], 0) = 0
+	SELECT @Amount = ISNULL(SUM(i.[Amount]), 0) FROM [dbo].[Mobile_Items] i WHERE i.[TableID] = @TableID AND ISNULL(i.[FlagSent], 0) = 0
+		AND NOT EXISTS (SELECT * FROM [dbo].[Mobile_Items] c INNER JOIN [dbo].[Product] cp ON cp.[ProductID] = c.[ProductID] INNER JOIN [dbo].[Product] sp ON sp.[ProductID] = i.[ProductID]
+			WHERE c.[ItemID] = i.[ParentItemID] AND ISNULL(cp.[FlagIsCombo], 0) = 1 AND (ISNULL(cp.[ComboPriceType], 0) = 1 OR ISNULL(sp.[FlagAddPriceToCombo], 0) = 0))
 	SELECT @Reason = [LogReason] FROM [dbo].[LogReason] WHERE [LogReasonID] = @ReasonID
 	INSERT INTO [dbo].[AuditLog] ([LogTypeID], [UserID], [Comment], [SalesOrderID], [Price], [TerminalNumber], [FlagSynchronization], [AuditDateTime], [FlagSyncToServer])
 	VALUES (2, @UserID, ISNULL(@Reason, N''), ISNULL(@OrderID, N''), @Amount, N'M1', 0, GETDATE(), 0)

@@ -514,6 +514,7 @@ namespace Velrebex.Mobile
                         double.TryParse(uPrice, out uPrice1);
                         UnitPrice = System.Math.Max(UnitPrice, uPrice1);
                         item["UnitPrice"] = 0;
+                        item["SalesAmount"] = 0;
                     }
                     SalesAmount = UnitPrice * Qty;
                 }
