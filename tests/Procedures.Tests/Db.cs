@@ -14,6 +14,7 @@ namespace Procedures.Tests
     static class Db
     {
         public const string Console = "IC";
+        public const string Phone = "VL";   // the ordering site's database (the Mobile_* procedures)
 
         static Db()
         {
@@ -24,6 +25,7 @@ namespace Procedures.Tests
             DatabaseHelper.connString = string.Empty;
             Pool.Add(Console, "Data Source=" + server + ";Initial Catalog=IntelliConsole;uid=sa;pwd=Velrebex2026;Connect Timeout=5");
             Pool.ConsoleTerminalNumner = Console;
+            Pool.Add(Phone, "Data Source=" + server + ";Initial Catalog=ValnoLor;uid=sa;pwd=Velrebex2026;Connect Timeout=5");
         }
 
         public static void Init() { }
