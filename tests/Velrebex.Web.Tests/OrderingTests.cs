@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -234,7 +235,9 @@ namespace Velrebex.Web.Tests
         }
 
         // The product list's combo and modifier entries open their dialogs (the URL m.js's Qty_Click builds), and the dialogs'
-        // scripts add the combo with its parts and put a modifier on the burger's line.
+        // scripts add the combo with its parts and put a modifier on the burger's line. The combo is charged by its kind, as
+        // the POS charges it: on the seed 14 / 0 / 0, with Coffee adding its price to the combo 14 / 0 / 2.25, and as kind 1
+        // (the dearest selection's price) with Fried Rice at 16.00, 16 / 0 / 0 (LunchSet).
         [Fact]
         public void WaiterOrdersAComboAndAModifierThroughTheirDialogs()
         {
@@ -247,9 +250,25 @@ namespace Velrebex.Web.Tests
             Assert.Null(w.Location);
             Assert.Contains("function ok_Click", combo);
             Assert.Matches(@"Combo_Click\(\d+,2,0,'Fried Rice'\)", combo);
-            string set = w.Exec("PRODUCTQUANTITY", "OrderID", order, "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
-                "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
-            Assert.Equal(2, Items(site, "ParentItemID = @i and ProductID in (2, 3)", set));
+            site.Scalar("delete from dbo.Mobile_Items where TableID = 1 and isnull(FlagSent, 0) = 0");   // other tests' lines stay off the combo's ticket
+            string[] dbs = { "ValnoLor", "IntelliConsole" };
+            using (var f = new BridaVo.Tests.BridaVoFixture())
+            {
+                LunchSet(w, f, "14.00/0.00/0.00");
+                try
+                {
+                    foreach (string db in dbs) f.Exec(db, "update dbo.Product set FlagAddPriceToCombo = 1 where ProductID = 3");
+                    LunchSet(w, f, "14.00/0.00/2.25");
+                }
+                finally { foreach (string db in dbs) f.Exec(db, "update dbo.Product set FlagAddPriceToCombo = 0 where ProductID = 3"); }
+                try
+                {
+                    foreach (string db in dbs) f.Exec(db, "update dbo.Product set ComboPriceType = 1 where ProductID = 7; update dbo.ProductPrice set Price = 16 where ProductID = 2 and Price = 10.5");
+                    LunchSet(w, f, "16.00/0.00/0.00");
+                }
+                finally { foreach (string db in dbs) f.Exec(db, "update dbo.Product set ComboPriceType = 0 where ProductID = 7; update dbo.ProductPrice set Price = 10.5 where ProductID = 2 and Price = 16"); }
+            }
+            order = OrderID(w, 1);
 
             string burger = Add(w, order, 5, "9.5");
             string mod = w.Get("getmodifier.aspx?ProductID=5&UnitPrice=9.5&new=1&ItemID=" + burger + line);
@@ -258,6 +277,46 @@ namespace Velrebex.Web.Tests
             Assert.Matches(new Regex(@"m_Click\(\d+,'6','" + burger + @"','Extra Cheese'\)", RegexOptions.IgnoreCase), mod);
             Guid.Parse(w.Exec("ADDMODIFIER", "ItemID", "", "ProductID", "5", "PriceTypeID", "1", "FlagToGo", "false", "ModifierID", "6"));
             Assert.Equal(1, Items(site, "ParentItemID = @i and ProductID = 6", burger));
+        }
+
+        // A Lunch Set of Fried Rice and Coffee by the combo dialog's call, sent: the summary's lines and the rise of its 合计 before
+        // and after BridaVo takes it, the kitchen ticket's 合计 and its lines in both databases are the amounts given (set/rice/coffee)
+        void LunchSet(Browser w, BridaVo.Tests.BridaVoFixture f, string amounts)
+        {
+            Func<string, decimal> total = page => { var m = Regex.Matches(page, @"合计: ?\D?([-\d.]+)<"); return m.Count == 0 ? 0 : decimal.Parse(m[m.Count - 1].Groups[1].Value); };
+            decimal before = total(w.Get("ShowOrderInfo.aspx")), sum = amounts.Split('/').Sum(a => decimal.Parse(a));
+            string set = w.Exec("PRODUCTQUANTITY", "OrderID", OrderID(w, 1), "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
+                "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
+            Assert.Equal(2, Items(site, "ParentItemID = @i and ProductID in (2, 3)", set));
+            string[] lines = { set, site.Scalar("select ItemID from dbo.Mobile_Items where ParentItemID = @i and ProductID = 2", new SqlParameter("@i", new Guid(set))).ToString(),
+                site.Scalar("select ItemID from dbo.Mobile_Items where ParentItemID = @i and ProductID = 3", new SqlParameter("@i", new Guid(set))).ToString() };
+            Action shown = () =>
+            {
+                string page = w.Get("ShowOrderInfo.aspx");
+                Assert.Equal(amounts, string.Join("/", lines.Select(l => decimal.Parse(Regex.Match(page, @">=\D?([-\d.]+)</div>(<a [^>]*>)?<div[^>]*id='Q_" + l + "'", RegexOptions.IgnoreCase).Groups[1].Value).ToString("0.00"))));
+                Assert.Equal(sum, total(page) - before);
+            };
+            shown();
+            string pdfs = Path.Combine(File.ReadAllLines("/etc/passwd").First(l => l.StartsWith(Environment.UserName + ":")).Split(':')[5], "PDF");
+            var printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs) : new string[0];
+            Assert.Equal("操作成功！", w.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+            Assert.True(f.WaitFor(() => Items(site, "ItemID = @i", set) == 0), "BridaVo did not take the order");
+            shown();
+            Func<string, string> saved = db => string.Join("/", lines.Select(l => Convert.ToDecimal(f.Exec(db, "select SalesAmount from dbo.SalesOrderDetail where SalesOrderDetailGuid = @g",
+                new SqlParameter("@g", new Guid(l)))).ToString("0.00")));
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                Assert.True(f.WaitFor(() => saved(db) == amounts), db + ": " + saved(db));
+            // the kitchen ticket: 合计, the order's lines with their tax
+            string ticket = null;
+            Assert.True(f.WaitFor(() => (ticket = Directory.GetFiles(pdfs).Except(printed).Select(PdfText).FirstOrDefault(t => t.Contains("合计"))) != null), "no kitchen ticket");
+            Assert.Equal(Math.Round(Convert.ToDecimal(site.Scalar("select sum(SalesAmount + TaxAmount) from dbo.SalesOrderDetail where FlagBeDeleted = 0 and SalesOrderID = " +
+                "(select SalesOrderID from dbo.SalesOrderDetail where SalesOrderDetailGuid = @i)", new SqlParameter("@i", new Guid(set)))), 2), decimal.Parse(Regex.Match(ticket, @"合计：\D?([-\d.]+)").Groups[1].Value));
+        }
+
+        static string PdfText(string pdf)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return p.StandardOutput.ReadToEnd();
         }
 
         // The quantity page names its product, the number keys set the guest count, the hand-written item page adds its item.
