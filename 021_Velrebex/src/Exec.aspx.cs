@@ -2756,7 +2756,7 @@ namespace Velrebex
                 DataSet ds = new DataSet();
                 StringBuilder sb = new StringBuilder();
                 sb.AppendFormat("Select top 1 Isnull(Isnull(GiftCardBalance,0)+Isnull(BonusBalance,0),0) GiftCardBalance from IntelliConsole.dbo.GiftCard where FlagBeDeleted=0 and [CustomerID]=N'{0}' order by GiftCardID desc;",u.SessionID);
-                sb.AppendFormat("Select Isnull(Sum(Isnull(UnitPrice,0)*isnull(Qty,0)),0)  TotalAmount from ValnoLor.dbo.Mobile_Items where [SessionID]=N'{0}' and Qty>0 ;",u.SessionID);
+                sb.AppendFormat("Select Isnull(Sum(Isnull(UnitPrice,0)*isnull(Qty,0)),0)  TotalAmount from ValnoLor.dbo.Mobile_Items i where [SessionID]=N'{0}' and Qty>0 and not exists (select * from ValnoLor.dbo.Mobile_Items c inner join ValnoLor.dbo.Product cp on cp.ProductID=c.ProductID inner join ValnoLor.dbo.Product sp on sp.ProductID=i.ProductID where c.ItemID=i.ParentItemID and isnull(cp.FlagIsCombo,0)=1 and (isnull(cp.ComboPriceType,0)=1 or isnull(sp.FlagAddPriceToCombo,0)=0));",u.SessionID);
                 using (SqlConnection cnn = new SqlConnection(ConnectionString))
                 {
                     SqlDataAdapter sda = new SqlDataAdapter(sb.ToString(), cnn);

@@ -229,6 +229,33 @@ namespace Velrebex.Web.Tests
             Assert.Equal(1, site.Scalar("select Status from dbo.Mobile_PayCheck where TableID = 4 and WxID = @w", new SqlParameter("@w", wx)));
         }
 
+        // A member paying from the gift card (Mobile.OrderStyle 89) sends a Lunch Set the balance covers: the balance check counts
+        // the combo at its price, not the selections the combo makes free.
+        [Fact]
+        public void GiftCardMemberSendsAComboTheBalanceCovers()
+        {
+            string wx = "wxGift" + DateTime.Now.Ticks;
+            var id = new SqlParameter("@c", Guid.NewGuid());
+            object style = site.Scalar("select ConfigValue from dbo.Configuration where ConfigItem = N'Mobile.OrderStyle'");
+            site.Scalar("insert into dbo.Customer (ID, FirstName, WxID, FlagBeDeleted, CreatedDatetime) values (@c, N'Gift', @w, 0, getdate()); " +
+                "insert into IntelliConsole.dbo.GiftCard (CustomerID, GiftCardBalance, BonusBalance, FlagBeDeleted) values (@c, 20, 0, 0); " +
+                "update dbo.Configuration set ConfigValue = N'89' where ConfigItem = N'Mobile.OrderStyle'", id, new SqlParameter("@w", wx));
+            try
+            {
+                var c = new Browser(site);
+                OpenTable(4);
+                c.Follow("wx.aspx?000000001~11~4~" + wx);
+                Guid.Parse(c.Exec("PRODUCTQUANTITY", "OrderID", "", "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
+                    "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", ""));
+                Assert.Equal("操作成功！", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+            }
+            finally
+            {
+                site.Scalar("update dbo.Configuration set ConfigValue = @s where ConfigItem = N'Mobile.OrderStyle'; delete from dbo.Mobile_Items where SessionID = @c; " +
+                    "delete from IntelliConsole.dbo.GiftCard where CustomerID = @c; delete from dbo.Customer where ID = @c", new SqlParameter("@c", id.Value), new SqlParameter("@s", style));
+            }
+        }
+
         static int Items(SiteFixture site, string where, string id)
         {
             return Convert.ToInt32(site.Scalar("select count(*) from dbo.Mobile_Items where " + where, new SqlParameter("@i", new Guid(id))));
