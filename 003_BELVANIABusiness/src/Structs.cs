@@ -163,7 +163,7 @@ namespace BELVANIA.Business
         WithModifier = 0x4,
         Combo = 0x8,
         InCombo = 0x10,
-        Combo_Item = InCombo, ComboSelection = InCombo, ComboProduct = Combo,
+        Combo_Item = InCombo, ComboSelection = InCombo, ComboProduct = InCombo,
         // the names the POS's ordering screens use
         None = 0, Product = Normal, ModifierItem = Modifier, Modifiable = WithModifier,
         Combination = Combo, GeneralCombo = Combo, Package = Combo, FreeChoiceCombo = InCombo,
