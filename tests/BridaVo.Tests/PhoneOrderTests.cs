@@ -132,11 +132,13 @@ namespace BridaVo.Tests
             return null;
         }
 
-        // A line with a note and a combo reach SalesOrderDetail and the kitchen ticket, the order's total reaches the console's
-        // day figures (GetFloorplanInfo, the floor plan's status line), and the order queued after it is taken too.
+        // A line with a note and a combo reach SalesOrderDetail and the kitchen ticket, the combo at its own 14.00 and its selections
+        // at 0 in both databases (the seed's kind 0, no selection adding its price) and the ticket's 合计 the order's, the order's
+        // total reaches the console's day figures (GetFloorplanInfo, the floor plan's status line), and the order queued after it is taken too.
         [Fact]
         public void OrderWithANoteAndAComboIsTakenAndTheNextFollows()
         {
+            DateTime start = DateTime.Now;
             int table = FreeTable(), next = FreeTable(table);
             Guid fish = Send(table);
             Proc("Mobile_ProductQuantity", "@TableID", next, "@UserID", 1, "@ItemID", Guid.NewGuid(), "@ProductID", 3, "@Quantity", 1.0, "@ProductPriceTypeID", 1);
@@ -144,11 +146,16 @@ namespace BridaVo.Tests
 
             string order = Taken(table);
             Assert.Equal(4, Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P", order));
-            Assert.Equal(2, Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] IN (2, 3) " +
-                "AND [ParentOrderItemGuid] IN (SELECT [SalesOrderDetailGuid] FROM [dbo].[SalesOrderDetail] WHERE [ProductID] = 7)", order));
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+            {
+                Assert.Equal(14.00m, Convert.ToDecimal(f.Exec(db, "SELECT [SalesAmount] FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] = 7", new SqlParameter("@P", order))));
+                Assert.Equal(2, Count(db, "SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] IN (2, 3) AND [SalesAmount] = 0 " +
+                    "AND [ParentOrderItemGuid] IN (SELECT [SalesOrderDetailGuid] FROM [dbo].[SalesOrderDetail] WHERE [ProductID] = 7)", order));
+            }
             Assert.Equal("No ice", f.Exec("ValnoLor", "SELECT [OptionName] FROM [dbo].[SalesOrderDetailOptionItem] WHERE [SalesOrderDetailGuid] = @P", new SqlParameter("@P", fish)));
             Assert.True(f.WaitFor(() => Count("ValnoLor", "SELECT COUNT(*) FROM [dbo].[PrintReceipts] WHERE [SalesOrderID] = @P AND [ReceiptType] = 1 AND [Status] = 3", order) == 1),
                 "the kitchen ticket was not printed");
+            Assert.Contains("合计：￥28.3", PdfText(start, "[Lunch Set]"));   // 26.95 and GST 5 %
             Assert.Equal(26.95m, Convert.ToDecimal(f.Exec("IntelliConsole", "SELECT [TotalSalesAmounNoTaxNoDiscount] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order))));
             using (SqlConnection c = new SqlConnection(f.ConnectionString("IntelliConsole")))
             {
