@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
@@ -193,24 +194,37 @@ namespace ValnoLor.Tests
         }
 
         // J40a + J40j: category and product buttons put items on the order; 下单 saves it and the kitchen
-        // ticket (receipt type 1) reaches the print spool.
+        // ticket (receipt type 1) reaches the print spool. As the seed's printers have it, the Receipt printer's
+        // item list (printed as the screen closes) and the Kitchen printer's 留底单 (spooled) list the lines the
+        // kitchen ticket shows, the Lunch Set with its selections too (issue 46).
         [Fact]
         public void OrdersFromTheMenuAndSendsToTheKitchen()
         {
             Free("4");
-            string id = null;
+            string id = null, number = null;
+            DateTime start = DateTime.Now;
             OnTable("4", screen =>
             {
                 Touch(screen, "Mains");
                 Touch(screen, "Fish and Chips");
+                Touch(screen, "Lunch Set");
                 Touch(screen, "Drinks");
                 Touch(screen, "Coffee");
                 id = Order(screen).Id;
-                Assert.Equal(2, Order(screen).Items.Count);
+                number = "#" + Order(screen).ShortID;
+                Assert.Equal(3, Order(screen).Items.Count);
                 Press(screen, "btnSendOrder");
             });
-            Assert.Equal(2, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id)));
+            Assert.Equal(5, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id)));    // with the Lunch Set's two selections
             Assert.Equal(1, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.PrintReceipts WHERE SalesOrderID = @p0 AND ReceiptType = 1", id)));
+            Call(typeof(Program), null, "do_print");    // the status loop's print rounds (the first builds the print engine)
+            Call(typeof(Program), null, "do_print");
+            Func<string, string[]> lines = title => Regex.Matches(ValnoLor.Tests.Touch.Pdf(start, title, number) ?? "", @"\[Each\](.+?)(?= {2,}|$)", RegexOptions.Multiline).Cast<Match>()
+                .Select(m => Regex.Replace(m.Groups[1].Value, "[^A-Za-z]", "")).ToArray();    // letters only: pdftotext reads Coffee's ff as a ligature or a space
+            string[] ticket = lines("Kitchen - ");
+            Assert.Equal(new[] { "FishandChips", "LunchSet", "FriedRice" }, ticket.Take(3));
+            Assert.Equal(ticket, lines("Receipt"));
+            Assert.Equal(ticket, lines("留底单"));
         }
 
         // J40a for a product new from the console: its product dialog asks the most a guest may order (最大客人数), which the
@@ -469,6 +483,7 @@ namespace ValnoLor.Tests
                 changed();
                 Free("4");
                 string id = null;
+                DateTime start = DateTime.Now;
                 OnTable("4", screen =>
                 {
                     Touch(screen, "Mains");
@@ -482,6 +497,7 @@ namespace ValnoLor.Tests
                     Press(screen, "btnSendOrder");
                 });
                 if (total == null) return;
+                Assert.Contains("1[Each]Lunch Set", ValnoLor.Tests.Touch.Pdf(start, "Receipt", "#" + id.Substring(8, 7)));    // its item list (issue 46)
                 Assert.Equal(amounts[0], Scalar("ValnoLor", "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id));
                 Assert.Equal(amounts[0], Scalar("ValnoLor", "SELECT SalesAmount FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND ProductID = @p1", id, set));
             };

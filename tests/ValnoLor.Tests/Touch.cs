@@ -262,8 +262,8 @@ namespace ValnoLor.Tests
             return label.Visible && size.Width <= label.ClientSize.Width && size.Height <= label.ClientSize.Height;
         }
 
-        // The text of a PDF the CUPS printer wrote since the time that holds the text (pdftotext), or null.
-        public static string Pdf(DateTime since, string text)
+        // The text of a PDF the CUPS printer wrote since the time that holds all the texts (pdftotext), or null.
+        public static string Pdf(DateTime since, params string[] texts)
         {
             string line = File.ReadAllLines("/etc/passwd").First(l => l.StartsWith(Environment.UserName + ":"));
             string dir = Path.Combine(line.Split(':')[5], "PDF");
@@ -277,7 +277,7 @@ namespace ValnoLor.Tests
                     {
                         string body = p.StandardOutput.ReadToEnd();
                         p.WaitForExit(10000);
-                        if (body.Contains(text)) return body;
+                        if (texts.All(body.Contains)) return body;
                     }
                 }
                 Pump(500);
