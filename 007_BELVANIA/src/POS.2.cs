@@ -421,14 +421,14 @@ namespace BELVANIA
                             }
                         }
 
-                        // In this overload AddItemList runs before AddOrderItem, and only for an
-                        // item not already on the order. Its unit price then goes to the customer
-                        // display.
+                        // In this overload AddItemList runs only for an item not already on the
+                        // order, after AddOrderItem has priced its combo selections. Its unit price
+                        // then goes to the customer display.
                         if (CurrentSalesOrder != null && !CurrentSalesOrder.Items.Contains(so))
                         {
+                            AddOrderItem(ref CurrentSalesOrder, so);
                             //添加菜品的字符根据组合整理到点菜单序列表中
                             BELVANIA.Instruction.Order.AddItemList(so);
-                            AddOrderItem(ref CurrentSalesOrder, so);
                             //客显
                             DisplayPortData.CustomerDisplay.ShowPrice(so.UnitPrice);
                         }

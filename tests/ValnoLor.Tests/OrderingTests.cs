@@ -497,7 +497,9 @@ namespace ValnoLor.Tests
                     Press(screen, "btnSendOrder");
                 });
                 if (total == null) return;
-                Assert.Contains("1[Each]Lunch Set", ValnoLor.Tests.Touch.Pdf(start, "Receipt", "#" + id.Substring(8, 7)));    // its item list (issue 46)
+                string list = ValnoLor.Tests.Touch.Pdf(start, "Receipt", "#" + id.Substring(8, 7)) ?? "";    // its item list (issue 46), with what its lines ring
+                Assert.Contains("1[Each]Lunch Set", list);
+                Assert.Equal(amounts.Where(a => a > 0).Select(a => "￥" + (double)a), Regex.Matches(list, "￥\\S+").Cast<Match>().Select(m => m.Value));
                 Assert.Equal(amounts[0], Scalar("ValnoLor", "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id));
                 Assert.Equal(amounts[0], Scalar("ValnoLor", "SELECT SalesAmount FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0 AND ProductID = @p1", id, set));
             };
