@@ -245,8 +245,7 @@ namespace Velrebex.Web.Tests
                 var c = new Browser(site);
                 OpenTable(4);
                 c.Follow("wx.aspx?000000001~11~4~" + wx);
-                Guid.Parse(c.Exec("PRODUCTQUANTITY", "OrderID", "", "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
-                    "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", ""));
+                Guid.Parse(AddLunchSet(c, ""));
                 Assert.Equal("操作成功！", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
             }
             finally
@@ -254,6 +253,13 @@ namespace Velrebex.Web.Tests
                 site.Scalar("update dbo.Configuration set ConfigValue = @s where ConfigItem = N'Mobile.OrderStyle'; delete from dbo.Mobile_Items where SessionID = @c; " +
                     "delete from IntelliConsole.dbo.GiftCard where CustomerID = @c; delete from dbo.Customer where ID = @c", new SqlParameter("@c", id.Value), new SqlParameter("@s", style));
             }
+        }
+
+        // the seeded Lunch Set at 14 with Fried Rice and Coffee, by the combo dialog's call; returns the line's id
+        static string AddLunchSet(Browser b, string order)
+        {
+            return b.Exec("PRODUCTQUANTITY", "OrderID", order, "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
+                "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
         }
 
         static int Items(SiteFixture site, string where, string id)
@@ -312,8 +318,7 @@ namespace Velrebex.Web.Tests
         {
             Func<string, decimal> total = page => { var m = Regex.Matches(page, @"合计: ?\D?([-\d.]+)<"); return m.Count == 0 ? 0 : decimal.Parse(m[m.Count - 1].Groups[1].Value); };
             decimal before = total(w.Get("ShowOrderInfo.aspx")), sum = amounts.Split('/').Sum(a => decimal.Parse(a));
-            string set = w.Exec("PRODUCTQUANTITY", "OrderID", OrderID(w, 1), "ProductID", "7", "Qty", "1", "FlagToGo", "false", "UnitPrice", "14", "Amount", "14",
-                "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
+            string set = AddLunchSet(w, OrderID(w, 1));
             Assert.Equal(2, Items(site, "ParentItemID = @i and ProductID in (2, 3)", set));
             string[] lines = { set, site.Scalar("select ItemID from dbo.Mobile_Items where ParentItemID = @i and ProductID = 2", new SqlParameter("@i", new Guid(set))).ToString(),
                 site.Scalar("select ItemID from dbo.Mobile_Items where ParentItemID = @i and ProductID = 3", new SqlParameter("@i", new Guid(set))).ToString() };
