@@ -247,7 +247,7 @@ namespace SqlServerStandIn
 
         static bool Textual(SqlType a, SqlType b) => (a == null || a.IsString) && (b == null || b.IsString) && (a != null || b != null);
 
-        /// <summary>Brings a value compared with a column of type other into that column's storage (bit 'true', date strings).</summary>
+        /// <summary>Brings a value compared with a column of type other into that column's storage (bit 'true', date strings, uniqueidentifier text).</summary>
         string Adapt(string sql, ScalarExpression node, SqlType t, SqlType other)
         {
             if (other == null) return sql;
@@ -260,7 +260,7 @@ namespace SqlServerStandIn
                 }
                 return sql;
             }
-            if (t != null && t.IsString && (other.Name == "bit" || other.IsDate)) return "__conv(" + Lit(other.ToString()) + ", " + sql + ")";
+            if (t != null && t.IsString && (other.Name == "bit" || other.IsDate || other.Name == "uniqueidentifier")) return "__conv(" + Lit(other.ToString()) + ", " + sql + ")";
             return sql;
         }
 

@@ -836,6 +836,7 @@ AS
 BEGIN
 	-- Adds a part (combo selection or modifier) under a basket line at its product's own price; what a combo's selection
 	-- costs is decided by the combo's kind where the basket is shown, added up and taken (ShowOrderInfo, BridaVo).
+	-- A kind 1 combo's line is raised to a dearer selection's price, as CalcComboPriceType raises it at the POS.
 	-- Returns the part's ItemID.
 	DECLARE @New uniqueidentifier, @Price money
 	IF NOT EXISTS (SELECT * FROM [dbo].[Mobile_Items] WHERE [ItemID] = @ItemID)
@@ -852,6 +853,9 @@ BEGIN
 		i.[ProductPriceTypeID], i.[UserID], i.[SessionID], i.[WxID], GETDATE(), 0
 	FROM [dbo].[Mobile_Items] i INNER JOIN [dbo].[Product] p ON p.[ProductID] = @ProductID
 	WHERE i.[ItemID] = @ItemID
+	UPDATE c SET [UnitPrice] = @Price, [Amount] = c.[Qty] * @Price
+	FROM [dbo].[Mobile_Items] c INNER JOIN [dbo].[Product] cp ON cp.[ProductID] = c.[ProductID]
+	WHERE c.[ItemID] = @ItemID AND ISNULL(cp.[FlagIsCombo], 0) = 1 AND ISNULL(cp.[ComboPriceType], 0) = 1 AND ISNULL(@Price, 0) > c.[UnitPrice]
 	SELECT CAST(@New AS nvarchar(36))
 END
 GO
