@@ -36,7 +36,8 @@ namespace Procedures.Tests
             finally { Pool.Close(conn); }
         }
 
-        // Burger 9.50 with Extra Cheese 1.00, Lunch Set 14.00 with Fried Rice 10.50 and Coffee 2.25
+        // Burger 9.50 with Extra Cheese 1.00, Lunch Set 14.00 with Fried Rice 10.50 and Coffee 2.25; then, as kind 1, a Lunch Set
+        // with Fried Rice at 16.00 charges 16.00
         [Fact]
         public void BasketAmountsLeaveOutTheSelectionsTheComboMakesFree()
         {
@@ -58,13 +59,21 @@ namespace Procedures.Tests
                 Assert.Equal(26.75m, TableAmount(table));
                 Phone(CommandType.Text, "UPDATE [dbo].[Product] SET [ComboPriceType] = 1 WHERE [ProductID] = 7");
                 Assert.Equal(24.50m, TableAmount(table));
+                Phone(CommandType.Text, "UPDATE [dbo].[ProductPrice] SET [Price] = 16 WHERE [ProductID] = 2 AND [Price] = 10.5");
+                Guid dear = Guid.NewGuid();
+                Phone(CommandType.StoredProcedure, "[dbo].[Mobile_ProductQuantity]", "@TableID", table, "@UserID", 1, "@ItemID", dear, "@ProductID", 7, "@Quantity", 1.0);
+                Phone(CommandType.StoredProcedure, "[dbo].[Mobile_SaveCombo]", "@ItemID", dear, "@ProductID", 2);
+                Phone(CommandType.StoredProcedure, "[dbo].[Mobile_SaveCombo]", "@ItemID", dear, "@ProductID", 3);
+                Assert.Equal(16.00m, Convert.ToDecimal(Phone(CommandType.Text, "SELECT [Amount] FROM [dbo].[Mobile_Items] WHERE [ItemID] = @P", "@P", dear)));
+                Assert.Equal(40.50m, TableAmount(table));
 
                 Phone(CommandType.StoredProcedure, "[dbo].[Mobile_DeleteOrder]", "@UserID", 1, "@TableID", table, "@OrderID", order);
-                Assert.Equal(24.50m, Convert.ToDecimal(Phone(CommandType.Text, "SELECT [Price] FROM [dbo].[AuditLog] WHERE [SalesOrderID] = @P", "@P", order)));
+                Assert.Equal(40.50m, Convert.ToDecimal(Phone(CommandType.Text, "SELECT [Price] FROM [dbo].[AuditLog] WHERE [SalesOrderID] = @P", "@P", order)));
             }
             finally
             {
-                Phone(CommandType.Text, "UPDATE [dbo].[Product] SET [FlagAddPriceToCombo] = 0 WHERE [ProductID] = 3; UPDATE [dbo].[Product] SET [ComboPriceType] = 0 WHERE [ProductID] = 7");
+                Phone(CommandType.Text, "UPDATE [dbo].[Product] SET [FlagAddPriceToCombo] = 0 WHERE [ProductID] = 3; UPDATE [dbo].[Product] SET [ComboPriceType] = 0 WHERE [ProductID] = 7; " +
+                    "UPDATE [dbo].[ProductPrice] SET [Price] = 10.5 WHERE [ProductID] = 2 AND [Price] = 16");
             }
         }
     }
