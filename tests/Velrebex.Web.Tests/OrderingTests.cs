@@ -229,8 +229,9 @@ namespace Velrebex.Web.Tests
             Assert.Equal(1, site.Scalar("select Status from dbo.Mobile_PayCheck where TableID = 4 and WxID = @w", new SqlParameter("@w", wx)));
         }
 
-        // A member paying from the gift card (Mobile.OrderStyle 89) sends a Lunch Set the balance covers: the balance check counts
-        // the combo at its price, not the selections the combo makes free.
+        // A member paying from the gift card (Mobile.OrderStyle 89) is shown the card's balance (20) in the category page's title
+        // and the basket's 帐户余额, and sends a Lunch Set the balance covers: the balance check counts the combo at its price, not
+        // the selections the combo makes free. As kind 1 with Fried Rice at 16.00 the Lunch Set counts 16, refused from a card of 15.
         [Fact]
         public void GiftCardMemberSendsAComboTheBalanceCovers()
         {
@@ -245,11 +246,21 @@ namespace Velrebex.Web.Tests
                 var c = new Browser(site);
                 OpenTable(4);
                 c.Follow("wx.aspx?000000001~11~4~" + wx);
+                Assert.Matches(@"<title>\s*4 \D?20\s*</title>", c.Get("Categroy.aspx"));
                 Guid.Parse(AddLunchSet(c, ""));
+                Assert.Contains("帐户余额:</span><br><br><a class=Pr></a></div><div  class=\"amount\">20<", c.Get("ShowOrderInfo.aspx"));
                 Assert.Equal("操作成功！", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+                // a member's send waits for the waiter, its lines stay and would count again: they go, and the card now holds 15
+                site.Scalar("delete from dbo.Mobile_Items where SessionID = @c; update IntelliConsole.dbo.GiftCard set GiftCardBalance = 15 where CustomerID = @c", new SqlParameter("@c", id.Value));
+                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                    site.Scalar(string.Format("update {0}.dbo.Product set ComboPriceType = 1 where ProductID = 7; update {0}.dbo.ProductPrice set Price = 16 where ProductID = 2 and Price = 10.5", db));
+                Guid.Parse(AddLunchSet(c, ""));
+                Assert.Equal("帐户余额:15.0000元 不足支付本次交易，请先充值....", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
             }
             finally
             {
+                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                    site.Scalar(string.Format("update {0}.dbo.Product set ComboPriceType = 0 where ProductID = 7; update {0}.dbo.ProductPrice set Price = 10.5 where ProductID = 2 and Price = 16", db));
                 site.Scalar("update dbo.Configuration set ConfigValue = @s where ConfigItem = N'Mobile.OrderStyle'; delete from dbo.Mobile_Items where SessionID = @c; " +
                     "delete from IntelliConsole.dbo.GiftCard where CustomerID = @c; delete from dbo.Customer where ID = @c", new SqlParameter("@c", id.Value), new SqlParameter("@s", style));
             }
