@@ -255,6 +255,7 @@ namespace Velrebex.Web.Tests
                 foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
                     site.Scalar(string.Format("update {0}.dbo.Product set ComboPriceType = 1 where ProductID = 7; update {0}.dbo.ProductPrice set Price = 16 where ProductID = 2 and Price = 10.5", db));
                 Guid.Parse(AddLunchSet(c, ""));
+                Assert.Matches(@"\[拼\]Lunch Set　<a [^>]*>备注</a></span><br>　16\.0000<", c.Get("ShowOrderInfo.aspx"));   // the set's price, not its last selection's
                 Assert.Equal("帐户余额:15.0000元 不足支付本次交易，请先充值....", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
             }
             finally

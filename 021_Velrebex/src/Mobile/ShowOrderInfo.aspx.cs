@@ -510,8 +510,7 @@ namespace Velrebex.Mobile
                     double uPrice1 = 0;
                     foreach (DataRow item in drss)
                     {
-                        uPrice = string.Format("{0}", item["UnitPrice"]);
-                        double.TryParse(uPrice, out uPrice1);
+                        double.TryParse(string.Format("{0}", item["UnitPrice"]), out uPrice1);
                         UnitPrice = System.Math.Max(UnitPrice, uPrice1);
                         item["UnitPrice"] = 0;
                         item["SalesAmount"] = 0;
