@@ -251,16 +251,17 @@ namespace SqlServerStandIn
         string Adapt(string sql, ScalarExpression node, SqlType t, SqlType other)
         {
             if (other == null) return sql;
+            bool converted = other.Name == "bit" || other.IsDate || other.Name == "uniqueidentifier";
             if (node is StringLiteral sl)
             {
-                if (other.Name == "bit" || other.IsDate || other.Name == "uniqueidentifier")
+                if (converted)
                 {
                     try { var v = Conv.ToStorage(sl.Value, other); return v is string s ? Lit(s) : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture); }
                     catch (SqlError) { return sql; }
                 }
                 return sql;
             }
-            if (t != null && t.IsString && (other.Name == "bit" || other.IsDate || other.Name == "uniqueidentifier")) return "__conv(" + Lit(other.ToString()) + ", " + sql + ")";
+            if (t != null && t.IsString && converted) return "__conv(" + Lit(other.ToString()) + ", " + sql + ")";
             return sql;
         }
 

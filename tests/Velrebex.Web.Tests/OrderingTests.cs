@@ -252,19 +252,25 @@ namespace Velrebex.Web.Tests
                 Assert.Equal("操作成功！", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
                 // a member's send waits for the waiter, its lines stay and would count again: they go, and the card now holds 15
                 site.Scalar("delete from dbo.Mobile_Items where SessionID = @c; update IntelliConsole.dbo.GiftCard set GiftCardBalance = 15 where CustomerID = @c", new SqlParameter("@c", id.Value));
-                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
-                    site.Scalar(string.Format("update {0}.dbo.Product set ComboPriceType = 1 where ProductID = 7; update {0}.dbo.ProductPrice set Price = 16 where ProductID = 2 and Price = 10.5", db));
+                LunchSetKindOne(true);
                 Guid.Parse(AddLunchSet(c, ""));
                 Assert.Matches(@"\[拼\]Lunch Set　<a [^>]*>备注</a></span><br>　16\.0000<", c.Get("ShowOrderInfo.aspx"));   // the set's price, not its last selection's
                 Assert.Equal("帐户余额:15.0000元 不足支付本次交易，请先充值....", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
             }
             finally
             {
-                foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
-                    site.Scalar(string.Format("update {0}.dbo.Product set ComboPriceType = 0 where ProductID = 7; update {0}.dbo.ProductPrice set Price = 10.5 where ProductID = 2 and Price = 16", db));
+                LunchSetKindOne(false);
                 site.Scalar("update dbo.Configuration set ConfigValue = @s where ConfigItem = N'Mobile.OrderStyle'; delete from dbo.Mobile_Items where SessionID = @c; " +
                     "delete from IntelliConsole.dbo.GiftCard where CustomerID = @c; delete from dbo.Customer where ID = @c", new SqlParameter("@c", id.Value), new SqlParameter("@s", style));
             }
+        }
+
+        // Lunch Set as kind 1 (the dearest selection's price) with Fried Rice at 16.00 in both databases, or back to the seed
+        void LunchSetKindOne(bool on)
+        {
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+                site.Scalar(string.Format("update {0}.dbo.Product set ComboPriceType = @k where ProductID = 7; update {0}.dbo.ProductPrice set Price = @to where ProductID = 2 and Price = @from", db),
+                    new SqlParameter("@k", on ? 1 : 0), new SqlParameter("@to", on ? 16m : 10.5m), new SqlParameter("@from", on ? 10.5m : 16m));
         }
 
         // the seeded Lunch Set at 14 with Fried Rice and Coffee, by the combo dialog's call; returns the line's id
@@ -308,10 +314,10 @@ namespace Velrebex.Web.Tests
                 finally { foreach (string db in dbs) f.Exec(db, "update dbo.Product set FlagAddPriceToCombo = 0 where ProductID = 3"); }
                 try
                 {
-                    foreach (string db in dbs) f.Exec(db, "update dbo.Product set ComboPriceType = 1 where ProductID = 7; update dbo.ProductPrice set Price = 16 where ProductID = 2 and Price = 10.5");
+                    LunchSetKindOne(true);
                     LunchSet(w, f, "16.00/0.00/0.00");
                 }
-                finally { foreach (string db in dbs) f.Exec(db, "update dbo.Product set ComboPriceType = 0 where ProductID = 7; update dbo.ProductPrice set Price = 10.5 where ProductID = 2 and Price = 16"); }
+                finally { LunchSetKindOne(false); }
             }
             order = OrderID(w, 1);
 
