@@ -952,7 +952,7 @@ namespace BELVANIA
 
         private static void exec_sql()
         {
-            Application.DoEvents();
+            if (Type.GetType("Mono.Runtime") == null) Application.DoEvents();    // as in the status loop: Mono's X11 driver is not pumped from this thread
         }
 
         /// <summary>

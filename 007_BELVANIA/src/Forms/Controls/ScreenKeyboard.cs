@@ -119,7 +119,7 @@ namespace BELVANIA.Forms.Controls
                 _shift = !_shift;
                 return;
             }
-            if (_targetControl == null) return;
+            if (_targetControl == null || !_targetControl.Enabled) return;    // a locked box (a sent line's quantity) takes no key
             if (key == KeyBack) Backspace();
             else if (key == KeyClear) _targetControl.Text = string.Empty;
             else if (key == KeySpace) Type(" ");
