@@ -149,6 +149,7 @@ namespace BridaVo.Tests
             foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
             {
                 Assert.Equal(14.00m, Convert.ToDecimal(f.Exec(db, "SELECT [SalesAmount] FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] = 7", new SqlParameter("@P", order))));
+                Assert.Equal(Guid.Empty, f.Exec(db, "SELECT [CustomerID] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order)));
                 Assert.Equal(2, Count(db, "SELECT COUNT(*) FROM [dbo].[SalesOrderDetail] WHERE [SalesOrderID] = @P AND [ProductID] IN (2, 3) AND [SalesAmount] = 0 " +
                     "AND [ParentOrderItemGuid] IN (SELECT [SalesOrderDetailGuid] FROM [dbo].[SalesOrderDetail] WHERE [ProductID] = 7)", order));
             }
@@ -297,22 +298,22 @@ namespace BridaVo.Tests
         }
 
         // The picture screen (order.aspx, a customer's) opens a combo as the waiter pages do (GetCombo.aspx, whose ok adds it with its
-        // parts); sent by the waiter, it reaches the POS order and the kitchen.
+        // parts); sent by the waiter, it reaches the POS order and the kitchen. The customer signed up first (Mobile.CustomerRegByWx):
+        // the order carries the member in both databases, and a second sign-up with the same phone updates that one member in both.
         [Fact]
         public void CustomerOrdersAComboFromThePictureScreen()
         {
             int table = FreeTable();
             Browser w = Waiter(table);
             Browser c = new Browser(site);
-            string wx = "wxCombo" + DateTime.Now.Ticks;
-            c.Get("wx.aspx?000000001~11~" + table + "~" + wx);
-            if (c.Location != null && c.Location.Contains("CustomerRegByWx.aspx"))
-            {
-                string reg = c.Location.TrimStart('/');
-                c.Get(reg);
-                c.Post(reg, "tName=Li&tMobile=13800000000&m=5&d=6");
-                c.Get(c.Location.Substring(1));
-            }
+            string wx = "wxCombo" + DateTime.Now.Ticks, phone = "139" + wx.Substring(wx.Length - 8);
+            f.Exec("ValnoLor", "INSERT INTO [dbo].[Configuration] ([ConfigItem], [ConfigValue]) VALUES (N'Mobile.CustomerRegByWx', N'1')");
+            try { c.Get("wx.aspx?000000001~11~" + table + "~" + wx); }
+            finally { f.Exec("ValnoLor", "DELETE FROM [dbo].[Configuration] WHERE [ConfigItem] = N'Mobile.CustomerRegByWx'"); }
+            string reg = c.Location.TrimStart('/');
+            c.Get(reg);
+            c.Post(reg, "tName=Li&tMobile=" + phone + "&m=5&d=6");
+            c.Get(c.Location.Substring(1));
             Assert.Equal("/ShowOrderInfo.aspx", c.Location);
 
             string list = c.Follow("order.aspx?CateID=1");
@@ -335,6 +336,14 @@ namespace BridaVo.Tests
                 "AND [ParentOrderItemGuid] IN (SELECT [SalesOrderDetailGuid] FROM [dbo].[SalesOrderDetail] WHERE [ProductID] = 7)", order));
             Assert.True(KitchenPrinted(order), "the kitchen ticket was not printed");
             Assert.NotNull(PdfText(start, "Lunch Set"));
+            object member = f.Exec("ValnoLor", "SELECT [ID] FROM [dbo].[Customer] WHERE [WxID] = @P", new SqlParameter("@P", wx));
+            new Browser(site).Post(reg.Replace(wx, wx + "b"), "tName=Wang&tMobile=" + phone + "&m=5&d=6");
+            foreach (string db in new[] { "ValnoLor", "IntelliConsole" })
+            {
+                Assert.Equal(member, f.Exec(db, "SELECT [CustomerID] FROM [dbo].[SalesOrder] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order)));
+                Assert.Equal(1, Count(db, "SELECT COUNT(*) FROM [dbo].[Customer] WHERE [Mobile] = @P", phone));
+                Assert.Equal("Wang", f.Exec(db, "SELECT [FirstName] FROM [dbo].[Customer] WHERE [Mobile] = @P AND [WxID] = @W", new SqlParameter("@P", phone), new SqlParameter("@W", wx + "b")));
+            }
             PayAndClear(table, order);
         }
     }

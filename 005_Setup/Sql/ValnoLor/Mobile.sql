@@ -1828,6 +1828,14 @@ BEGIN
 			[Mobile] = CASE WHEN ISNULL(@Mobile, '') <> '' THEN @Mobile ELSE [Mobile] END,
 			[DateOfBirth] = CASE WHEN @DateOfBirth > '1900-01-01' THEN @DateOfBirth ELSE [DateOfBirth] END, [FlagSyncToServer] = 0
 		WHERE [ID] = @ID
+	-- The POS and BridaVo look members up in the console's Customer: the member stands there too, under the same ID.
+	IF EXISTS (SELECT * FROM [IntelliConsole].[dbo].[Customer] WHERE [ID] = @ID)
+		UPDATE [IntelliConsole].[dbo].[Customer] SET [WxID] = @WxID, [FirstName] = CASE WHEN ISNULL(@CustomerName, N'') <> N'' THEN @CustomerName ELSE [FirstName] END,
+			[Mobile] = CASE WHEN ISNULL(@Mobile, '') <> '' THEN @Mobile ELSE [Mobile] END,
+			[DateOfBirth] = CASE WHEN @DateOfBirth > '1900-01-01' THEN @DateOfBirth ELSE [DateOfBirth] END, [FlagSyncToServer] = 0
+		WHERE [ID] = @ID
+	ELSE
+		INSERT INTO [IntelliConsole].[dbo].[Customer] SELECT * FROM [dbo].[Customer] WHERE [ID] = @ID
 	SELECT CAST(@ID AS nvarchar(36))
 END
 GO
