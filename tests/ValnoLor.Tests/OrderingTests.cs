@@ -272,6 +272,45 @@ namespace ValnoLor.Tests
             });
         }
 
+        // J40g: 份量 (frmItemQty) on a line sent to the kitchen locks its quantity: the pad's keys leave it, and the price
+        // typed after a touch on the price box is stored (with the reason the audit log asks). On an unsent line the pad
+        // types the quantity.
+        [Fact]
+        public void EditsTheQuantityAndPriceOfALine()
+        {
+            string id = ValnoLor.Tests.Touch.Send("4", "Fish and Chips");
+            try
+            {
+                OnTable("4", screen =>
+                {
+                    ListView list = Field<ListView>(Field<Control>(screen, "SalesOrderContainer"), "lvwSalesOrder");
+                    System.Drawing.Rectangle row = list.Items[0].Bounds;
+                    UserInput.Click(list, new System.Drawing.Point(row.Left + 20, row.Top + row.Height / 2));
+                    Answer("frmItemQty", f =>
+                    {
+                        Control pad = Field<Control>(f, "numpad");
+                        TextBox price = Field<TextBox>(f, "txtNewPrice");
+                        Touch(pad, "2");
+                        Assert.Equal("1", Field<TextBox>(f, "txtNewQuantity").Text);
+                        UserInput.Click(price);
+                        for (int i = 0; i < 8 && price.Text.Length > 0; i++) Touch(pad, "←");
+                        Touch(pad, "1");
+                        Touch(pad, "2");
+                        Answer("AuditLog", g => { Touch(g, "Q"); Touch(g, "W"); Press(g, "btnOk"); }, () => Press(f, "btnOK"));
+                    }, () => Press(screen, "btnEditItemQty"));
+                    Touch(screen, "Mains");
+                    Touch(screen, "Fried Rice");
+                    Answer("frmItemQty", f => { Touch(Field<Control>(f, "numpad"), "2"); Press(f, "btnOK"); }, () => Press(screen, "btnEditItemQty"));
+                    Press(screen, "btnSendOrder");
+                });
+                Func<string, string> line = product => string.Join(" ", new[] { "Quantity", "UnitPrice", "SalesAmount" }.Select(c => Convert.ToDecimal(Scalar("ValnoLor",
+                    "SELECT " + c + " FROM dbo.SalesOrderDetail d JOIN dbo.Product p ON p.ProductID = d.ProductID WHERE d.SalesOrderID = @p0 AND p.ProductName = @p1", id, product)).ToString("0.##")));
+                Assert.Equal("1 12 12", line("Fish and Chips"));
+                Assert.Equal("2 10.5 21", line("Fried Rice"));
+            }
+            finally { ValnoLor.Tests.Touch.Clear("4"); }    // on both databases: the console's open order would seat the table again
+        }
+
         // J40i: 重复 repeats the selected line, 整单重复 the whole order.
         [Fact]
         public void RepeatsAnItemAndTheOrder()
