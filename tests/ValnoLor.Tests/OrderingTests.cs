@@ -293,7 +293,7 @@ namespace ValnoLor.Tests
                         Touch(pad, "2");
                         Assert.Equal("1", Field<TextBox>(f, "txtNewQuantity").Text);
                         UserInput.Click(price);
-                        for (int i = 0; i < 8 && price.Text.Length > 0; i++) Touch(pad, "←");
+                        Touch(pad, "C");
                         Touch(pad, "1");
                         Touch(pad, "2");
                         Answer("AuditLog", g => { Touch(g, "Q"); Touch(g, "W"); Press(g, "btnOk"); }, () => Press(f, "btnOK"));
