@@ -289,10 +289,9 @@ namespace ValnoLor.Tests
                     Answer("frmItemQty", f =>
                     {
                         Control pad = Field<Control>(f, "numpad");
-                        TextBox price = Field<TextBox>(f, "txtNewPrice");
                         Touch(pad, "2");
                         Assert.Equal("1", Field<TextBox>(f, "txtNewQuantity").Text);
-                        UserInput.Click(price);
+                        UserInput.Click(Field<TextBox>(f, "txtNewPrice"));
                         Touch(pad, "C");
                         Touch(pad, "1");
                         Touch(pad, "2");
