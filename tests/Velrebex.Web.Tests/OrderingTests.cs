@@ -255,7 +255,9 @@ namespace Velrebex.Web.Tests
                 LunchSetKindOne(true);
                 Guid.Parse(AddLunchSet(c, ""));
                 Assert.Matches(@"\[拼\]Lunch Set　<a [^>]*>备注</a></span><br>　16\.0000<", c.Get("ShowOrderInfo.aspx"));   // the set's price, not its last selection's
-                Assert.Equal("帐户余额:15.0000元 不足支付本次交易，请先充值....", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
+                // the refusal ends the response (Response.End inside the page's catch-all); under Mono the abort is now and then
+                // caught without being raised again, which appends "操作失败 error:Thread was being aborted" after it
+                Assert.StartsWith("帐户余额:15.0000元 不足支付本次交易，请先充值....", c.Exec("CONFIRMORDER", "OrderID", "", "OtherInfo", "CONFIRMORDER"));
             }
             finally
             {
