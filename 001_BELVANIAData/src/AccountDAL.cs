@@ -20,7 +20,7 @@ namespace BELVANIA.Data
         SqlParameter[] storedParams = null;
         AccountInfo account = null;
         /// <summary>
-        /// GetSubAccounts hands out this field itself rather than a new list.
+        /// GetSubAccounts sets this field to a new list on each call and hands that list out.
         /// </summary>
         List<AccountInfo> accountList = new List<AccountInfo>();
 
@@ -169,9 +169,9 @@ namespace BELVANIA.Data
   FROM [Account]
   WHERE [ParentAccountID] = @ParentAccountID";
 
-            // The list is cleared, not replaced. The caller receives this same instance, so an
-            // earlier result is emptied and refilled by the next call.
-            accountList.Clear();
+            // The list is replaced, not cleared, so a result returned by an earlier call is left
+            // untouched by the next call.
+            accountList = new List<AccountInfo>();
 
             //Get the connection of connection pool.
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
@@ -271,10 +271,15 @@ namespace BELVANIA.Data
                 storedParams[9].Value = accountInfo.FlagDefault;
 
                 //Execute the sql.
-                SqlHelper.ExecuteNonQuery(connection, CommandType.Text, strSql, storedParams);
-
-                //close the connection
-                ConnectionPool.ConnectionPool.Close(connection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(connection, CommandType.Text, strSql, storedParams);
+                }
+                finally
+                {
+                    //close the connection
+                    ConnectionPool.ConnectionPool.Close(connection);
+                }
                 //return the result
                 return accountInfo;
             }
@@ -337,10 +342,15 @@ WHERE [AccountID] = @AccountID";
                 storedParams[9].Value = accountInfo.Id;
 
                 //Execute the sql.
-                SqlHelper.ExecuteNonQuery(connection, CommandType.Text, strSql, storedParams);
-
-                //close the connection
-                ConnectionPool.ConnectionPool.Close(connection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(connection, CommandType.Text, strSql, storedParams);
+                }
+                finally
+                {
+                    //close the connection
+                    ConnectionPool.ConnectionPool.Close(connection);
+                }
             }
         }
         #endregion
@@ -368,10 +378,15 @@ WHERE [AccountID] = @AccountID";
                 storedParams[0].Value = accountInfo.Id;
 
                 //Execute the sql.
-                SqlHelper.ExecuteNonQuery(connection, CommandType.Text, strSql, storedParams);
-
-                //close the connection
-                ConnectionPool.ConnectionPool.Close(connection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(connection, CommandType.Text, strSql, storedParams);
+                }
+                finally
+                {
+                    //close the connection
+                    ConnectionPool.ConnectionPool.Close(connection);
+                }
             }
         }
         #endregion
@@ -466,9 +481,16 @@ WHERE [AccountID] = @AccountID";
                 if (connection != null)
                 {
                     //execute query
-                    int count = (int)SqlHelper.ExecuteScalar(connection, System.Data.CommandType.Text, strSQL, storedParams);
-                    //close the connection of connection pool
-                    ConnectionPool.ConnectionPool.Close(connection);
+                    int count;
+                    try
+                    {
+                        count = (int)SqlHelper.ExecuteScalar(connection, System.Data.CommandType.Text, strSQL, storedParams);
+                    }
+                    finally
+                    {
+                        //close the connection of connection pool
+                        ConnectionPool.ConnectionPool.Close(connection);
+                    }
 
                     //check whether exist of GeneralLedger
                     if (count == 0)
@@ -513,9 +535,15 @@ WHERE [AccountID] = @AccountID";
             if (connection != null)
             {
                 //execute query
-                SqlHelper.ExecuteNonQuery(connection, System.Data.CommandType.Text, strSQL, storedParams);
-                //close the connection of connection pool
-                ConnectionPool.ConnectionPool.Close(connection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(connection, System.Data.CommandType.Text, strSQL, storedParams);
+                }
+                finally
+                {
+                    //close the connection of connection pool
+                    ConnectionPool.ConnectionPool.Close(connection);
+                }
             }
         }
         #endregion
