@@ -96,15 +96,20 @@ namespace BELVANIA.Data
                 // execution.
                 storedParams[6].Direction = ParameterDirection.Output;
 
-                //Execute the stored procedure and get the result.
-                SqlHelper.ExecuteNonQuery(connection, spName, storedParams);
+                try
+                {
+                    //Execute the stored procedure and get the result.
+                    SqlHelper.ExecuteNonQuery(connection, spName, storedParams);
 
-                // The new Id is available only after the execute returns. The passed object is
-                // updated in place and returned.
-                accountMappingInfo.Id = int.Parse(storedParams[6].Value.ToString());
-
-                //close the connection
-                ConnectionPool.ConnectionPool.Close(connection);
+                    // The new Id is available only after the execute returns. The passed object is
+                    // updated in place and returned.
+                    accountMappingInfo.Id = int.Parse(storedParams[6].Value.ToString());
+                }
+                finally
+                {
+                    //close the connection
+                    ConnectionPool.ConnectionPool.Close(connection);
+                }
                 return accountMappingInfo;
             }
 
@@ -132,12 +137,17 @@ namespace BELVANIA.Data
                 //Set value to parameters
                 storedParams[0].Value = accountId;
 
-                // Removes every mapping of the account at once. An account with none is not an
-                // error.
-                SqlHelper.ExecuteNonQuery(connection, spName, storedParams);
-
-                //close the connection
-                ConnectionPool.ConnectionPool.Close(connection);
+                try
+                {
+                    // Removes every mapping of the account at once. An account with none is not an
+                    // error.
+                    SqlHelper.ExecuteNonQuery(connection, spName, storedParams);
+                }
+                finally
+                {
+                    //close the connection
+                    ConnectionPool.ConnectionPool.Close(connection);
+                }
             }
         }
         #endregion
