@@ -139,14 +139,20 @@ namespace BELVANIA.Data
                 storedParams[4].Direction = ParameterDirection.Output;
 
 
+                try
+                {
                 //Execute the stored procedure and get the result.
                 SqlHelper.ExecuteNonQuery(connection, spName, storedParams);
 
                 // The Id is assigned in place and the same object is returned. Null is returned
                 // only when there is no connection, and errors propagate.
                 accountTypeInfo.Id = int.Parse(storedParams[4].Value.ToString());
+                }
+                finally
+                {
                 //close the connection
                 ConnectionPool.ConnectionPool.Close(connection);
+                }
                 return accountTypeInfo;
             }
 
@@ -178,11 +184,16 @@ namespace BELVANIA.Data
                 storedParams[3].Value = accountTypeInfo.FlagDebit;
                 storedParams[4].Value = accountTypeInfo.StatementTypeID;
 
+                try
+                {
                 //Execute the stored procedure and get the result.
                 SqlHelper.ExecuteNonQuery(connection, spName, storedParams);
-
+                }
+                finally
+                {
                 //close the connection
                 ConnectionPool.ConnectionPool.Close(connection);
+                }
             }
         }
         #endregion
@@ -207,10 +218,15 @@ namespace BELVANIA.Data
 
                 // Only the Id is used, and the other fields are ignored. Failures propagate to the
                 // caller.
+                try
+                {
                 SqlHelper.ExecuteNonQuery(connection, spName, storedParams);
-
+                }
+                finally
+                {
                 //close the connection
                 ConnectionPool.ConnectionPool.Close(connection);
+                }
             }
         }
         #endregion
