@@ -144,13 +144,17 @@ namespace BELVANIA.Data
                 this.storedParams[6].Direction = System.Data.ParameterDirection.Output;
 
 
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-                // The output value goes through ToString and Int32.Parse, so a DBNull output (""
-                // after ToString) throws FormatException.
-                adjustmentInfo.Id = Int32.Parse( this.storedParams[6].Value.ToString());
-
-
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                    // The output value goes through ToString and Int32.Parse, so a DBNull output (""
+                    // after ToString) throws FormatException.
+                    adjustmentInfo.Id = Int32.Parse( this.storedParams[6].Value.ToString());
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
 
                 // The same object that was passed in is returned, now carrying the new Id.
                 return adjustmentInfo;
@@ -178,9 +182,14 @@ namespace BELVANIA.Data
                 this.storedParams[6].Value = adjustmentInfo.UserID;
 
 
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
             }
 
         }
@@ -196,9 +205,14 @@ namespace BELVANIA.Data
             {
                 this.storedParams =  SqlHelperParameterCache.GetSpParameterSet(conn,  this.spName);
                 this.storedParams[0].Value = adjustmentInfo.Id;
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
             }
         }
     }
