@@ -19,6 +19,7 @@ namespace BELVANIA.Data
 
         public static List<CategoryButtonInfo> GetCategoryButtonInfos(string condition)
         {
+            List<CategoryButtonInfo> categoryButtonInfos = new List<CategoryButtonInfo>();
             StringBuilder mSelectQuery = new StringBuilder();
             mSelectQuery.AppendFormat("SELECT {0}", Environment.NewLine);
             mSelectQuery.AppendFormat("\t\t[CategoryButtonID],{0}", Environment.NewLine);
@@ -58,6 +59,7 @@ namespace BELVANIA.Data
 
         public static List<CategoryButtonInfo> GetCategoryButtonInfos(string condition, int count)
         {
+            List<CategoryButtonInfo> categoryButtonInfos = new List<CategoryButtonInfo>();
             StringBuilder mSelectQuery = new StringBuilder();
             mSelectQuery.AppendFormat("SELECT TOP {0}{1}", count, Environment.NewLine);
             mSelectQuery.AppendFormat("\t\t[CategoryButtonID],{0}", Environment.NewLine);
@@ -97,6 +99,7 @@ namespace BELVANIA.Data
 
         public static CategoryButtonInfo GetCategoryButtonInfo(string condition)
         {
+            CategoryButtonInfo categoryButtonInfo = null;
             StringBuilder mSelectQuery = new StringBuilder();
             mSelectQuery.AppendFormat("SELECT {0}", Environment.NewLine);
             mSelectQuery.AppendFormat("\t\t[CategoryButtonID],{0}", Environment.NewLine);
@@ -185,8 +188,14 @@ namespace BELVANIA.Data
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection != null)
             {
-                SqlHelper.ExecuteNonQuery(mainconnection, System.Data.CommandType.Text, sql);
-                ConnectionPool.ConnectionPool.Close(mainconnection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(mainconnection, System.Data.CommandType.Text, sql);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(mainconnection);
+                }
             }
         }
 
@@ -212,8 +221,14 @@ namespace BELVANIA.Data
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection != null)
             {
-                SqlHelper.ExecuteScalar(mainconnection, System.Data.CommandType.Text, sql);
-                ConnectionPool.ConnectionPool.Close(mainconnection);
+                try
+                {
+                    SqlHelper.ExecuteScalar(mainconnection, System.Data.CommandType.Text, sql);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(mainconnection);
+                }
                 return categoryButtonInfo;
             }
 
@@ -234,8 +249,14 @@ namespace BELVANIA.Data
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection != null)
             {
-                SqlHelper.ExecuteNonQuery(mainconnection, System.Data.CommandType.Text, sql);
-                ConnectionPool.ConnectionPool.Close(mainconnection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(mainconnection, System.Data.CommandType.Text, sql);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(mainconnection);
+                }
             }
         }
 
