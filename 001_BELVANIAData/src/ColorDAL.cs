@@ -32,7 +32,7 @@ namespace BELVANIA.Data
                 mSelectQuery.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = mSelectQuery.ToString();
-            colorInfos.Clear();
+            List<ColorInfo> colorInfos = new List<ColorInfo>();
 
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection == null) return colorInfos;
@@ -70,7 +70,7 @@ namespace BELVANIA.Data
                 mSelectQuery.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = mSelectQuery.ToString();
-            colorInfos.Clear();
+            List<ColorInfo> colorInfos = new List<ColorInfo>();
 
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection == null) return colorInfos;
@@ -108,7 +108,7 @@ namespace BELVANIA.Data
                 mSelectQuery.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = mSelectQuery.ToString();
-            colorInfo = null;
+            ColorInfo colorInfo = null;
 
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection == null) return null;
