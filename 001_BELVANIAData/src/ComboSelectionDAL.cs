@@ -36,7 +36,7 @@ namespace BELVANIA.Data
             sbSql.AppendLine(" Order By ComboSelectionID Desc ");
 
             string cmdText = sbSql.ToString();
-            comboSelectionInfos.Clear();
+            List<ComboSelectionInfo> comboSelectionInfos = new List<ComboSelectionInfo>();
 
             SqlConnection _conn = ConnectionPool.ConnectionPool.Get();
             if (_conn != null)
@@ -82,7 +82,7 @@ namespace BELVANIA.Data
                 sbSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string cmdText = sbSql.ToString();
-            comboSelectionInfos.Clear();
+            List<ComboSelectionInfo> comboSelectionInfos = new List<ComboSelectionInfo>();
 
             SqlConnection _conn = ConnectionPool.ConnectionPool.Get();
             if (_conn != null)
@@ -129,7 +129,7 @@ namespace BELVANIA.Data
             sbSql.AppendFormat("Order By p.[SelectionNumber]{0}", Environment.NewLine);
 
             string cmdText = sbSql.ToString();
-            comboSelectionInfos.Clear();
+            List<ComboSelectionInfo> comboSelectionInfos = new List<ComboSelectionInfo>();
 
             SqlConnection _conn = ConnectionPool.ConnectionPool.Get();
             if (_conn != null)
