@@ -32,7 +32,7 @@ namespace BELVANIA.Data
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = myStringBuilder.ToString();
-            comboSelectionProductDetailInfos.Clear();
+            comboSelectionProductDetailInfos = new List<ComboSelectionProductDetailInfo>();
             SqlConnection conn = ConnectionPool.Get();
 
             if (conn != null)
@@ -80,7 +80,7 @@ namespace BELVANIA.Data
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = myStringBuilder.ToString();
-            comboSelectionProductDetailInfos.Clear();
+            comboSelectionProductDetailInfos = new List<ComboSelectionProductDetailInfo>();
             SqlConnection conn = ConnectionPool.Get();
 
             if (conn != null)
