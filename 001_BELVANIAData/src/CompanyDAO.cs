@@ -234,7 +234,7 @@ namespace BELVANIA.Data
             string strSql = "Update Company set CompanyCode = @CompanyCode,CompanyName = @CompanyName, CompanyLogo = @CompanyLogo where CompanyID =" + _companyID.ToString();
             
             SqlParameter imgPara = new SqlParameter("@CompanyLogo", System.Data.SqlDbType.Image);
-            imgPara.Value = _companyLogo;
+            imgPara.Value = (object)_companyLogo ?? DBNull.Value;
             SqlParameter codePara = new SqlParameter("@CompanyCode", System.Data.SqlDbType.NVarChar);
             codePara.Value = _CompanyCode ?? string.Empty;
             SqlParameter namePara = new SqlParameter("@CompanyName", System.Data.SqlDbType.NVarChar);
@@ -243,8 +243,15 @@ namespace BELVANIA.Data
 
             if (sqlConn != null)
             {
-                int rowCount = SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, strSql, imgPara, codePara, namePara);
-                ConnectionPool.Close(sqlConn);
+                int rowCount;
+                try
+                {
+                    rowCount = SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, strSql, imgPara, codePara, namePara);
+                }
+                finally
+                {
+                    ConnectionPool.Close(sqlConn);
+                }
                 if (rowCount > 0)
                     return true;
             }
@@ -283,8 +290,14 @@ namespace BELVANIA.Data
            
             if (sqlConn != null)
             {
-                SqlHelper.ExecuteScalar(sqlConn, System.Data.CommandType.Text, strSql, idPara, namePara, codePara, imgPara);
-                ConnectionPool.Close(sqlConn);
+                try
+                {
+                    SqlHelper.ExecuteScalar(sqlConn, System.Data.CommandType.Text, strSql, idPara, namePara, codePara, imgPara);
+                }
+                finally
+                {
+                    ConnectionPool.Close(sqlConn);
+                }
                 return this;
             }
             else
@@ -310,8 +323,14 @@ namespace BELVANIA.Data
 
             if (sqlConn != null)
             {
-                int rowCount = SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, strSql);
-                ConnectionPool.Close(sqlConn);
+                try
+                {
+                    int rowCount = SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, strSql);
+                }
+                finally
+                {
+                    ConnectionPool.Close(sqlConn);
+                }
             }
         }
 
