@@ -391,7 +391,7 @@ namespace BELVANIA.Data
 
             string sql = sbSql.ToString();
 
-            SqlConnection conn = ConnectionPool.ConnectionPool.Get();
+            SqlConnection conn = sqlConn ?? ConnectionPool.ConnectionPool.Get();
 
             if (conn != null)
             {
@@ -481,7 +481,7 @@ namespace BELVANIA.Data
 
         public void Delete(ConfigurationInfo configurationInfo, SqlConnection sqlConn)
         {
-            SqlConnection conn = ConnectionPool.ConnectionPool.Get();
+            SqlConnection conn = sqlConn ?? ConnectionPool.ConnectionPool.Get();
             string condition = string.Format("[ConfigItem] = '{0}'", SqlEscape(configurationInfo.ConfigName));
             Delete(condition, conn);
         }
