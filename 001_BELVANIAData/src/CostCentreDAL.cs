@@ -33,7 +33,7 @@ namespace BELVANIA.Data
                 sql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string strSql = sql.ToString();
-            costCentreInfos.Clear();
+            costCentreInfos = new List<CostCentreInfo>();
             SqlConnection connection = ConnectionPool.Get();
             if (connection != null)
             {
@@ -75,7 +75,7 @@ namespace BELVANIA.Data
                 sql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string strSql = sql.ToString();
-            costCentreInfos.Clear();
+            costCentreInfos = new List<CostCentreInfo>();
             SqlConnection connection = ConnectionPool.Get();
             if (connection != null)
             {
