@@ -18,7 +18,7 @@ namespace BELVANIA.Data
         {
             if (conn == null)
             {
-                return true;
+                return false;
             }
 
 
@@ -296,6 +296,10 @@ namespace BELVANIA.Data
                 catch
                 {
                     versionNo = -1;
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
                 }
             }
 
