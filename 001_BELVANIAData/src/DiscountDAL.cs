@@ -69,7 +69,7 @@ namespace BELVANIA.Data
 
             string selectText = sql.ToString();
 
-            discountInfos.Clear();
+            discountInfos = new List<DiscountInfo>();
 
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
             if (conn != null)
@@ -118,7 +118,7 @@ namespace BELVANIA.Data
 
             string selectText = sql.ToString();
 
-            discountInfos.Clear();
+            discountInfos = new List<DiscountInfo>();
 
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
             if (conn != null)
