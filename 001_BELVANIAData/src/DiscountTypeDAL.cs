@@ -34,7 +34,7 @@ namespace BELVANIA.Data
 			else
 				sql.AppendFormat("WHERE [FlagBeDeleted] = '0' AND [DiscountTypeID] <> 0 ");
 			string SQL = sql.ToString();
-			discountTypeInfos.Clear();
+			discountTypeInfos = new List<DiscountTypeInfo>();
 			SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 			if (connection != null)
 			{
@@ -71,7 +71,7 @@ namespace BELVANIA.Data
 			else
 				sql.AppendFormat("WHERE [FlagBeDeleted] = '0' AND [DiscountTypeID] <> 0 ");
 			string SQL = sql.ToString();
-			discountTypeInfos.Clear();
+			discountTypeInfos = new List<DiscountTypeInfo>();
 			SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 			if (connection != null)
 			{
@@ -234,7 +234,7 @@ namespace BELVANIA.Data
 
         public DiscountTypeInfo GetDiscountTypeByName(string discountTypeName)
         {
-            string sql = string.Format("[DiscountTypeName] = '{0}'", Quote(discountTypeName));
+            string sql = string.Format("[DiscountTypeName] = N'{0}'", Quote(discountTypeName));
             return GetDiscountTypeInfo(sql);
         }
 
