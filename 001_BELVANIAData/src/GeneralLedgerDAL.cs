@@ -195,11 +195,15 @@ namespace BELVANIA.Data
                 this.storedParams[6].Direction = System.Data.ParameterDirection.Output;
 
 
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-                generalLedgerInfo.Id = Int32.Parse( this.storedParams[6].Value.ToString());
-
-
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                    generalLedgerInfo.Id = Int32.Parse( this.storedParams[6].Value.ToString());
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
 
                 return generalLedgerInfo;
             }
@@ -225,9 +229,14 @@ namespace BELVANIA.Data
                 this.storedParams[6].Value = generalLedgerInfo.TransactionDate;
 
 
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
             }
 
         }
@@ -244,9 +253,14 @@ namespace BELVANIA.Data
             {
                 this.storedParams =  SqlHelperParameterCache.GetSpParameterSet(conn,  this.spName);
                 this.storedParams[0].Value = generalLedgerInfo.Id;
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
             }
         }
         /// <summary>
@@ -262,8 +276,14 @@ namespace BELVANIA.Data
             {
                 this.storedParams =  SqlHelperParameterCache.GetSpParameterSet(conn,  this.spName);
                 this.storedParams[0].Value = accountId;
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
             }
         }
 
