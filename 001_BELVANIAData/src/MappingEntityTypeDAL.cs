@@ -106,11 +106,15 @@ namespace BELVANIA.Data
                 this.storedParams[7].Direction = System.Data.ParameterDirection.Output;
 
 
-                SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
-                mappingEntityTypeInfo.Id = Int32.Parse( this.storedParams[7].Value.ToString());
-
-
-                BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn,  this.spName,  this.storedParams);
+                    mappingEntityTypeInfo.Id = Int32.Parse( this.storedParams[7].Value.ToString());
+                }
+                finally
+                {
+                    BELVANIA.ConnectionPool.ConnectionPool.Close(conn);
+                }
 
                 return mappingEntityTypeInfo;
             }
