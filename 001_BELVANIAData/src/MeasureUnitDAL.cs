@@ -30,7 +30,7 @@ namespace BELVANIA.Data
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = myStringBuilder.ToString();
-            measureUnitInfos.Clear();
+            List<MeasureUnitInfo> measureUnitInfos = new List<MeasureUnitInfo>();
             SqlConnection conn = ConnectionPool.Get();
 
             if (conn != null)
@@ -75,7 +75,7 @@ namespace BELVANIA.Data
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = myStringBuilder.ToString();
-            measureUnitInfos.Clear();
+            List<MeasureUnitInfo> measureUnitInfos = new List<MeasureUnitInfo>();
             SqlConnection conn = ConnectionPool.Get();
 
             if (conn != null)
@@ -122,7 +122,7 @@ namespace BELVANIA.Data
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = myStringBuilder.ToString();
-            measureUnitInfo = null;
+            MeasureUnitInfo measureUnitInfo = null;
             SqlConnection conn = ConnectionPool.Get();
 
             if (conn != null)
@@ -218,8 +218,14 @@ namespace BELVANIA.Data
                 SqlParameter[] parameters = {
                                                 new SqlParameter("@MeasureUnitName", measureUnitInfo.MeasureUnitName ?? string.Empty)
                                             };
-                SqlHelper.ExecuteNonQuery(conn, CommandType.Text, sql, parameters);
-                ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn, CommandType.Text, sql, parameters);
+                }
+                finally
+                {
+                    ConnectionPool.Close(conn);
+                }
             }
         }
 
@@ -245,9 +251,15 @@ namespace BELVANIA.Data
                                                 new SqlParameter("@MeasureUnitName", measureUnitInfo.MeasureUnitName ?? string.Empty)
                                             };
 
-                int measureUnitId = (int)SqlHelper.ExecuteScalar(conn, CommandType.Text, sql, parameters);
-
-                ConnectionPool.Close(conn);
+                int measureUnitId;
+                try
+                {
+                    measureUnitId = (int)SqlHelper.ExecuteScalar(conn, CommandType.Text, sql, parameters);
+                }
+                finally
+                {
+                    ConnectionPool.Close(conn);
+                }
                 measureUnitInfo.MeasureUnitID = measureUnitId;
                 return measureUnitInfo;
             }
@@ -271,8 +283,14 @@ namespace BELVANIA.Data
 
             if (conn != null)
             {
-                SqlHelper.ExecuteNonQuery(conn, CommandType.Text, sql);
-                ConnectionPool.Close(conn);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(conn, CommandType.Text, sql);
+                }
+                finally
+                {
+                    ConnectionPool.Close(conn);
+                }
             }
         }
 
