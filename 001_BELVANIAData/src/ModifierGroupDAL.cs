@@ -58,7 +58,7 @@ namespace BELVANIA.Data
             builder.AppendFormat(" Order By ModifierGroupID");
 
             string strSql = builder.ToString();
-            modifierGroupInfos.Clear();
+            List<ModifierGroupInfo> modifierGroupInfos = new List<ModifierGroupInfo>();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
@@ -113,7 +113,7 @@ namespace BELVANIA.Data
                 builder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string strSql = builder.ToString();
-            modifierGroupInfos.Clear();
+            List<ModifierGroupInfo> modifierGroupInfos = new List<ModifierGroupInfo>();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
