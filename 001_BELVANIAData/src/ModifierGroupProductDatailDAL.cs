@@ -38,7 +38,7 @@ namespace BELVANIA.Data
                 builder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string strSql = builder.ToString();
-            modifierGroupProductDatailInfos.Clear();
+            List<ModifierGroupProductDatailInfo> modifierGroupProductDatailInfos = new List<ModifierGroupProductDatailInfo>();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
@@ -88,7 +88,7 @@ namespace BELVANIA.Data
                 builder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string strSql = builder.ToString();
-            modifierGroupProductDatailInfos.Clear();
+            List<ModifierGroupProductDatailInfo> modifierGroupProductDatailInfos = new List<ModifierGroupProductDatailInfo>();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
