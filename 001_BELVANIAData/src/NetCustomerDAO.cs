@@ -331,8 +331,9 @@ namespace BELVANIA.Data
 			
 			if (sqlConn != null) 
 			{  
-				int ret = SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, mySql);
-                ConnectionPool.ConnectionPool.Close(sqlConn);
+				int ret;
+				try { ret = SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, mySql); }
+                finally { ConnectionPool.ConnectionPool.Close(sqlConn); }
 
                 if (ret != 0)
 				    return true;
@@ -379,8 +380,8 @@ namespace BELVANIA.Data
 			
 			if (sqlConn != null) 
 			{
-				SqlHelper.ExecuteScalar(sqlConn, System.Data.CommandType.Text, mySql);
-				ConnectionPool.ConnectionPool.Close(sqlConn);
+				try { SqlHelper.ExecuteScalar(sqlConn, System.Data.CommandType.Text, mySql); }
+				finally { ConnectionPool.ConnectionPool.Close(sqlConn); }
 				return this;
 			}
 		
@@ -404,8 +405,8 @@ namespace BELVANIA.Data
 			
 			if (sqlConn != null) 
 			{
-				SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, mySql);
-				ConnectionPool.ConnectionPool.Close(sqlConn);
+				try { SqlHelper.ExecuteNonQuery(sqlConn, System.Data.CommandType.Text, mySql); }
+				finally { ConnectionPool.ConnectionPool.Close(sqlConn); }
 			}
 		}
         #endregion
