@@ -188,7 +188,7 @@ namespace BELVANIA.Data
                 if (!reader.IsDBNull(2)) _storeCode = reader.GetString(2);
                 if (!reader.IsDBNull(3)) _netCustomerID = reader.GetGuid(3);
                 if (!reader.IsDBNull(4)) _AmountRedeemed = reader.GetInt32(4);
-                if (!reader.IsDBNull(5)) _totalAmount = reader.GetInt32(5) - _AmountRedeemed;
+                if (!reader.IsDBNull(5)) _totalAmount = reader.GetInt32(5);
                 if (!reader.IsDBNull(6)) _totalTaxAmount = reader.GetInt32(6);
                 if (!reader.IsDBNull(7)) _flagSentToKitchen = reader.GetBoolean(7);
                 if (!reader.IsDBNull(8)) _sentToKitchenDatetime = reader.GetDateTime(8);
