@@ -18,6 +18,7 @@ namespace BELVANIA.Data
 
         public static List<OpenCloseOperationInfo> GetOpenCloseOperationInfos(string condition)
         {
+            List<OpenCloseOperationInfo> openCloseOperationInfos = new List<OpenCloseOperationInfo>();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT {0}", Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
@@ -63,6 +64,7 @@ namespace BELVANIA.Data
 
         public static List<OpenCloseOperationInfo> GetOpenCloseOperationInfosByBack(string condition)
         {
+            List<OpenCloseOperationInfo> openCloseOperationInfos = new List<OpenCloseOperationInfo>();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT {0}", Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
@@ -109,6 +111,7 @@ namespace BELVANIA.Data
 
         public static List<OpenCloseOperationInfo> GetOpenCloseOperationInfosByBack(string condition,string TerminalNumber)
         {
+            List<OpenCloseOperationInfo> openCloseOperationInfos = new List<OpenCloseOperationInfo>();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT {0}", Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
@@ -158,6 +161,7 @@ namespace BELVANIA.Data
 
         public static List<OpenCloseOperationInfo> GetOpenCloseOperationInfos(string condition,string TerminalNumber)
         {
+            List<OpenCloseOperationInfo> openCloseOperationInfos = new List<OpenCloseOperationInfo>();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT {0}", Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
@@ -208,6 +212,7 @@ namespace BELVANIA.Data
 
         public static List<OpenCloseOperationInfo> GetOpenCloseOperationInfos(string condition,int count)
         {
+            List<OpenCloseOperationInfo> openCloseOperationInfos = new List<OpenCloseOperationInfo>();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT TOP {0}{1}", count, Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
@@ -253,6 +258,7 @@ namespace BELVANIA.Data
 
         public static OpenCloseOperationInfo GetOpenCloseOperationInfo(string condition,string TerminalNumber)
         {
+            OpenCloseOperationInfo openCloseOperationInfo = null;
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT {0}", Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
@@ -301,6 +307,7 @@ namespace BELVANIA.Data
 
         public static OpenCloseOperationInfo GetOpenCloseOperationInfoByBack(string condition, string TerminalNumber)
         {
+            OpenCloseOperationInfo openCloseOperationInfo = null;
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT {0}", Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
@@ -349,6 +356,7 @@ namespace BELVANIA.Data
 
         public static OpenCloseOperationInfo GetOpenCloseOperationInfo(string condition)
         {
+            OpenCloseOperationInfo openCloseOperationInfo = null;
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendFormat("SELECT {0}", Environment.NewLine);
             stringBuilder.AppendFormat("\t\t[OpenCloseOperationID],{0}", Environment.NewLine);
