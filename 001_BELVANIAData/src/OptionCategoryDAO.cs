@@ -164,7 +164,7 @@ namespace BELVANIA.Data
         public List<OptionCategoryDAO> GetOptionCategoryDAOs(string condition,int count)
         {
             StringBuilder sb = new StringBuilder();
-            sb.AppendFormat("SELECT {0}", Environment.NewLine);
+            sb.AppendFormat("SELECT TOP ({0}) {1}", count, Environment.NewLine);
             sb.AppendFormat(GetFields());
             sb.AppendFormat("FROM [dbo].[OptionCategory]{0}", Environment.NewLine);
             if (!string.IsNullOrEmpty(condition))
