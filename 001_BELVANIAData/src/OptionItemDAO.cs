@@ -436,12 +436,12 @@ namespace BELVANIA.Data
 
 			sb.AppendFormat("UPDATE [dbo].[OptionItem] SET{0}", Environment.NewLine);
 			sb.AppendFormat("\t\t[OptionItemName] = N'{0}',{1}", safeName,Environment.NewLine);
-			sb.AppendFormat("\t\t[UnitPrice] = N'{0}',{1}", _unitPrice, Environment.NewLine);
+			sb.AppendFormat("\t\t[UnitPrice] = N'{0}',{1}", _unitPrice.ToString(System.Globalization.CultureInfo.InvariantCulture), Environment.NewLine);
 			sb.AppendFormat("\t\t[OptionCategoryID] = N'{0}',{1}", _optionCategoryID, Environment.NewLine);
 			sb.AppendFormat("\t\t[FlagBeDeleted] = N'{0}',{1}", _flagBeDeleted, Environment.NewLine);
 			sb.AppendFormat("\t\t[SortOrder] = N'{0}',{1}", _SortOrder,Environment.NewLine);
-			sb.AppendFormat("\t\t[Price2] = N'{0}',{1}", _Price2,Environment.NewLine);
-			sb.AppendFormat("\t\t[Price3] = N'{0}'{1}", _Price3,Environment.NewLine);
+			sb.AppendFormat("\t\t[Price2] = N'{0}',{1}", _Price2.ToString(System.Globalization.CultureInfo.InvariantCulture),Environment.NewLine);
+			sb.AppendFormat("\t\t[Price3] = N'{0}'{1}", _Price3.ToString(System.Globalization.CultureInfo.InvariantCulture),Environment.NewLine);
 			sb.AppendFormat("WHERE{0}", Environment.NewLine);
 			sb.AppendFormat("\t\t[OptionItemID] = '{0}'{1}", _optionItemID ,Environment.NewLine);
 			
@@ -483,12 +483,12 @@ namespace BELVANIA.Data
 			sb.AppendFormat("\t\t[Price3]{0}", Environment.NewLine);
 			sb.AppendFormat(") VALUES ({0}", Environment.NewLine);
 			sb.AppendFormat("\t\tN'{0}',{1}", safeName, Environment.NewLine);
-			sb.AppendFormat("\t\tN'{0}',{1}", _unitPrice, Environment.NewLine);
+			sb.AppendFormat("\t\tN'{0}',{1}", _unitPrice.ToString(System.Globalization.CultureInfo.InvariantCulture), Environment.NewLine);
 			sb.AppendFormat("\t\tN'{0}',{1}", _optionCategoryID, Environment.NewLine);
 			sb.AppendFormat("\t\tN'{0}', {1}", _flagBeDeleted, Environment.NewLine);
 			sb.AppendFormat("\t\tN'{0}', {1}", _SortOrder, Environment.NewLine);
-			sb.AppendFormat("\t\tN'{0}', {1}", _Price2, Environment.NewLine);
-			sb.AppendFormat("\t\tN'{0}' {1}", _Price3, Environment.NewLine);
+			sb.AppendFormat("\t\tN'{0}', {1}", _Price2.ToString(System.Globalization.CultureInfo.InvariantCulture), Environment.NewLine);
+			sb.AppendFormat("\t\tN'{0}' {1}", _Price3.ToString(System.Globalization.CultureInfo.InvariantCulture), Environment.NewLine);
 			sb.AppendFormat("){0}", Environment.NewLine);
 			sb.AppendFormat("SELECT CAST(SCOPE_IDENTITY() AS int)",Environment.NewLine);
 
