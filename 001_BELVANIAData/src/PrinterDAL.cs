@@ -70,7 +70,7 @@ namespace BELVANIA.Data
 
             string strSQL = sb.ToString();
 
-            printerInfos.Clear();
+            List<PrinterInfo> printerInfos = new List<PrinterInfo>();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 
             if (connection != null)
@@ -111,7 +111,7 @@ namespace BELVANIA.Data
             else
                 sb.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strSQL = sb.ToString();
-            printerInfos.Clear();
+            List<PrinterInfo> printerInfos = new List<PrinterInfo>();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
