@@ -50,7 +50,7 @@ namespace BELVANIA.Data
             else
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string mySql = myStringBuilder.ToString() + " Order By [CateNumber]";
-            productCategoryInfos.Clear();
+            List<ProductCategoryInfo> productCategoryInfos = new List<ProductCategoryInfo>();
             SqlConnection mySqlConnection = ConnectionPool.ConnectionPool.Get();
             if (mySqlConnection != null)
             {
@@ -85,7 +85,7 @@ namespace BELVANIA.Data
             else
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string mySql = myStringBuilder.ToString();
-            productCategoryInfos.Clear();
+            List<ProductCategoryInfo> productCategoryInfos = new List<ProductCategoryInfo>();
             SqlConnection mySqlConnection = ConnectionPool.ConnectionPool.Get();
             if (mySqlConnection != null)
             {
