@@ -155,7 +155,15 @@ namespace BELVANIA.Data
                     sql.AppendFormat(" Order By [ProductNumber] {0}", Environment.NewLine);
 
                     string SQL = sql.ToString();
-                    dt = s.GetTable(SQL);
+                    try
+                    {
+                        dt = s.GetTable(SQL);
+                    }
+                    finally
+                    {
+                        if (connection != null)
+                            ConnectionPool.ConnectionPool.Close(connection);
+                    }
 
                     DataRow[] rows = dt.Select(condition);
                     productInfos.Clear();
@@ -219,7 +227,9 @@ namespace BELVANIA.Data
                             if (!(dataRow["FlagCombinationWithQualifyingProduct"] is DBNull)) productInfo.FlagCombinationWithQualifyingProduct = Convert.ToBoolean(dataRow["FlagCombinationWithQualifyingProduct"]);
                             if (!(dataRow["RelatedProductGroupID"] is DBNull)) productInfo.RelatedProductGroupID = Convert.ToInt32(dataRow["RelatedProductGroupID"]);
                             if (!(dataRow["ProductGroupID"] is DBNull)) productInfo.ProductGroupID = Convert.ToInt32(dataRow["ProductGroupID"]);
+                            if (!(dataRow["ComboPriceType"] is DBNull)) productInfo.ComboPriceType = Convert.ToInt32(dataRow["ComboPriceType"]);
                             if (!(dataRow["ImageFile"] is DBNull)) productInfo.ImageFile = Convert.ToString(dataRow["ImageFile"]);
+                            if (!(dataRow["PinYin"] is DBNull)) productInfo.PinYin = Convert.ToString(dataRow["PinYin"]);
                             if (!(dataRow["FlagTracking"] is DBNull)) productInfo.FlagTracking = Convert.ToBoolean(dataRow["FlagTracking"]);
                             if (!(dataRow["FlagPrintFollowConfirm"] is DBNull)) productInfo.FlagPrintFollowConfirm = Convert.ToBoolean(dataRow["FlagPrintFollowConfirm"]);
                             if (!(dataRow["FlagNetShopEnabled"] is DBNull)) productInfo.FlagNetShopEnabled = Convert.ToBoolean(dataRow["FlagNetShopEnabled"]);
@@ -335,8 +345,8 @@ namespace BELVANIA.Data
                         return m.CompareTo(n);
                     return x.ProductNumber.CompareTo(y.ProductNumber);
                 });
-                this.productInfos = productInfos;
             }
+            this.productInfos = productInfos;
             return this.productInfos;
         }
         #endregion
@@ -579,6 +589,7 @@ namespace BELVANIA.Data
                         pqlist.Add(Convert.ToInt32(psqllist[i][0]), Convert.ToInt32(psqllist[i][1]));
                     }
                 }
+                ConnectionPool.ConnectionPool.Close(connection);
             }
             return pqlist;
         }
@@ -1161,6 +1172,7 @@ namespace BELVANIA.Data
             sql.AppendFormat("		[FlagTracking],{0}", Environment.NewLine);
             sql.AppendFormat("		[FlagAllowGift],{0}", Environment.NewLine);
             sql.AppendFormat("		[FlagNetShopEnabled],{0}", Environment.NewLine);
+            sql.AppendFormat("		[PinYin],{0}", Environment.NewLine);
             sql.AppendFormat("		[FlagPrintFollowConfirm],{0}", Environment.NewLine);
             sql.AppendFormat("		[FlagCombinationWithQualifyingProduct]{0}", Environment.NewLine);
             sql.AppendFormat(") VALUES ({0}", Environment.NewLine);
@@ -1213,6 +1225,7 @@ namespace BELVANIA.Data
             sql.AppendFormat("		N'{0}',{1}", productInfo.FlagTracking, Environment.NewLine);
             sql.AppendFormat("		N'{0}',{1}", productInfo.FlagAllowGift, Environment.NewLine);
             sql.AppendFormat("		N'{0}',{1}", productInfo.FlagNetShopEnabled, Environment.NewLine);
+            sql.AppendFormat("		@PinYin,{0}", Environment.NewLine);
             sql.AppendFormat("		N'{0}',{1}", productInfo.FlagPrintFollowConfirm, Environment.NewLine);
             sql.AppendFormat("		N'{0}'{1}", productInfo.FlagCombinationWithQualifyingProduct, Environment.NewLine);
             sql.AppendFormat("){0}", Environment.NewLine);
