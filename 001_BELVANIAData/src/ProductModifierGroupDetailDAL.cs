@@ -29,7 +29,7 @@ namespace BELVANIA.Data
             else
                 sqlBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string sql = sqlBuilder.ToString();
-            productModifierGroupDetailInfos.Clear();
+            productModifierGroupDetailInfos = new List<ProductModifierGroupDetailInfo>();
             SqlConnection sqlConnection = ConnectionPool.ConnectionPool.Get();
             if (sqlConnection != null)
             {
@@ -64,7 +64,7 @@ namespace BELVANIA.Data
             else
                 sqlBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string sql = sqlBuilder.ToString();
-            productModifierGroupDetailInfos.Clear();
+            productModifierGroupDetailInfos = new List<ProductModifierGroupDetailInfo>();
             SqlConnection sqlConnection = ConnectionPool.ConnectionPool.Get();
             if (sqlConnection != null)
             {
