@@ -162,7 +162,7 @@ namespace BELVANIA.Data
             strSql.AppendFormat(" Order By Price desc");
 
             string sql = strSql.ToString();
-            productPriceInfos.Clear();
+            List<ProductPriceItemInfo> productPriceInfos = new List<ProductPriceItemInfo>();
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
 
             if (conn != null)
@@ -211,7 +211,7 @@ namespace BELVANIA.Data
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = strSql.ToString();
-            productPriceInfos.Clear();
+            List<ProductPriceItemInfo> productPriceInfos = new List<ProductPriceItemInfo>();
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
 
             if (conn != null)
@@ -402,6 +402,11 @@ namespace BELVANIA.Data
                 strSql.AppendFormat("And FromTime='{0}' ", SqlText(productPriceInfo.FromTime));
                 strSql.AppendFormat("And ToTime='{0}' ", SqlText(productPriceInfo.ToTime));
             }
+            else
+            {
+                strSql.Append("And (FromTime is NULL or LEN(FromTime)=0) And (ToTime is NULL or LEN(ToTime)=0) ");
+            }
+            strSql.Append("And FlagBeDeleted='0' ");
             strSql.AppendFormat("And Price=N'{0}' ", productPriceInfo.Price);
             strSql.AppendFormat("{0})", Environment.NewLine);
             strSql.AppendFormat("Begin{0}", Environment.NewLine);
@@ -433,6 +438,11 @@ namespace BELVANIA.Data
                 strSql.AppendFormat("And FromTime='{0}'", SqlText(productPriceInfo.FromTime));
                 strSql.AppendFormat("And ToTime='{0}'", SqlText(productPriceInfo.ToTime));
             }
+            else
+            {
+                strSql.Append(" And (FromTime is NULL or LEN(FromTime)=0) And (ToTime is NULL or LEN(ToTime)=0) ");
+            }
+            strSql.Append(" And FlagBeDeleted='0' ");
             strSql.AppendFormat("And Price=N'{0}'", productPriceInfo.Price);
             strSql.AppendFormat("And ProductPriceTypeID=N'{0}'{1}", productPriceInfo.ProductPriceTypeID, Environment.NewLine);
             strSql.AppendFormat("End{0}", Environment.NewLine);
