@@ -53,7 +53,7 @@ namespace BELVANIA.Data
 
             string sql =  sb.ToString();
 
-            productSizeInfos.Clear();
+            List<ProductSizeInfo> productSizeInfos = new List<ProductSizeInfo>();
 
             System.Data.SqlClient.SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
@@ -100,7 +100,7 @@ namespace BELVANIA.Data
 
             string sql = sb.ToString();
 
-            productSizeInfos.Clear();
+            List<ProductSizeInfo> productSizeInfos = new List<ProductSizeInfo>();
 
             System.Data.SqlClient.SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
@@ -146,7 +146,7 @@ namespace BELVANIA.Data
 
             string sql = sb.ToString();
 
-            productSizeInfo = null;
+            ProductSizeInfo productSizeInfo = null;
 
             System.Data.SqlClient.SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
