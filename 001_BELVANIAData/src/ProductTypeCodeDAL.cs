@@ -54,7 +54,7 @@ namespace BELVANIA.Data
 
             string sql =  sb.ToString();
 
-            productTypeCodeInfos.Clear();
+            List<ProductTypeCodeInfo> productTypeCodeInfos = new List<ProductTypeCodeInfo>();
 
             System.Data.SqlClient.SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
