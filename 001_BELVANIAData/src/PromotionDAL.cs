@@ -21,6 +21,7 @@ namespace BELVANIA.Data
 
 		public static List<PromotionInfo> GetPromotionInfos(string condition)
 		{
+			List<PromotionInfo> promotionInfos = new List<PromotionInfo>();
 			StringBuilder sql = new StringBuilder();
 			sql.AppendFormat("SELECT {0}",Environment.NewLine);
 			sql.AppendFormat("		[PromotionID],{0}",Environment.NewLine);
@@ -67,6 +68,7 @@ namespace BELVANIA.Data
 		public static List<PromotionInfo> GetPromotionInfos(string condition, int count)
 		{
 			StringBuilder sql = new StringBuilder();
+			List<PromotionInfo> promotionInfos = new List<PromotionInfo>();
 			sql.AppendFormat("SELECT TOP {0}{1}",count, Environment.NewLine);
 			sql.AppendFormat("		[PromotionID],{0}",Environment.NewLine);
 			sql.AppendFormat("		[PromotionName],{0}",Environment.NewLine);
@@ -132,7 +134,7 @@ namespace BELVANIA.Data
 			else
 				sql.AppendFormat("WHERE [FlagBeDeleted] = '0' AND [PromotionID] <> 0 ");
 			string SQL = sql.ToString();
-			promotionInfo = null;
+			PromotionInfo promotionInfo = null;
 			SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 			if (connection != null)
 			{
@@ -299,7 +301,7 @@ namespace BELVANIA.Data
 
         public PromotionInfo GetPromotionByName(string promotionName)
         {
-            string sql = string.Format("[PromotionName] = '{0}'", Quote(promotionName));
+            string sql = string.Format("[PromotionName] = N'{0}'", Quote(promotionName));
             return GetPromotionInfo(sql);
         }
 
