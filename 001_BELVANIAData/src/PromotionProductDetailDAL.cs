@@ -22,6 +22,7 @@ namespace BELVANIA.Data
         /// </summary>
         public static List<PromotionProductDetailInfo> GetPromotionProductDetailInfos(string condition)
         {
+            List<PromotionProductDetailInfo> promotionProductDetailInfos = new List<PromotionProductDetailInfo>();
             StringBuilder strSql = new StringBuilder();
             strSql.AppendFormat("SELECT {0}", Environment.NewLine);
             strSql.AppendFormat("\t\t[PromotionProductDetailID],{0}", Environment.NewLine);
@@ -64,6 +65,7 @@ namespace BELVANIA.Data
         /// </summary>
         public static List<PromotionProductDetailInfo> GetPromotionProductDetailInfos(string condition, int count)
         {
+            List<PromotionProductDetailInfo> promotionProductDetailInfos = new List<PromotionProductDetailInfo>();
             StringBuilder strSql = new StringBuilder();
             strSql.AppendFormat("SELECT TOP {0}{1}", count, Environment.NewLine);
             strSql.AppendFormat("\t\t[PromotionProductDetailID],{0}", Environment.NewLine);
@@ -106,6 +108,7 @@ namespace BELVANIA.Data
         /// </summary>
         public static PromotionProductDetailInfo GetPromotionProductDetailInfo(string condition)
         {
+            PromotionProductDetailInfo promotionProductDetailInfo = null;
             StringBuilder strSql = new StringBuilder();
             strSql.AppendFormat("SELECT {0}", Environment.NewLine);
             strSql.AppendFormat("\t\t[PromotionProductDetailID],{0}", Environment.NewLine);
