@@ -35,7 +35,7 @@ namespace BELVANIA.Data
             else
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strSqlData = strSql.ToString();
-            promotionTypeInfos.Clear();
+            List<PromotionTypeInfo> promotionTypeInfos = new List<PromotionTypeInfo>();
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {
@@ -75,7 +75,7 @@ namespace BELVANIA.Data
             else
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0' AND [PromotionTypeID] <> 0");
             string strSqlData = strSql.ToString();
-            promotionTypeInfos.Clear();
+            List<PromotionTypeInfo> promotionTypeInfos = new List<PromotionTypeInfo>();
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {
@@ -115,7 +115,7 @@ namespace BELVANIA.Data
             else
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0' AND [PromotionTypeID] <> 0");
             string strSqlData = strSql.ToString();
-            promotionTypeInfo = null;
+            PromotionTypeInfo promotionTypeInfo = null;
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {
@@ -190,8 +190,14 @@ namespace BELVANIA.Data
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {
-                SqlHelper.ExecuteNonQuery(objConnection, CommandType.Text, strSqlData);
-                ConnectionPool.ConnectionPool.Close(objConnection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(objConnection, CommandType.Text, strSqlData);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(objConnection);
+                }
             }
         }
 
@@ -217,8 +223,15 @@ namespace BELVANIA.Data
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {
-                int id = (int)SqlHelper.ExecuteScalar(objConnection, CommandType.Text, strSqlData);
-                ConnectionPool.ConnectionPool.Close(objConnection);
+                int id;
+                try
+                {
+                    id = (int)SqlHelper.ExecuteScalar(objConnection, CommandType.Text, strSqlData);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(objConnection);
+                }
                 promotionTypeInfo.PromotionTypeID = id;
                 return promotionTypeInfo;
             }
@@ -240,8 +253,14 @@ namespace BELVANIA.Data
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {
-                SqlHelper.ExecuteNonQuery(objConnection, CommandType.Text, strSqlData);
-                ConnectionPool.ConnectionPool.Close(objConnection);
+                try
+                {
+                    SqlHelper.ExecuteNonQuery(objConnection, CommandType.Text, strSqlData);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(objConnection);
+                }
             }
         }
 
