@@ -22,7 +22,7 @@ namespace BELVANIA.Data
             sb.AppendLine(" FROM [Report] ");
             sb.AppendLine(" Where [FlagBeDeleted]=0 ");
             sb.AppendLine(" ORDER BY [PanelID],[SortOrder]");
-            reportList.Clear();
+            reportList = new List<ReportInfo>();
 
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
@@ -51,7 +51,7 @@ namespace BELVANIA.Data
             string sql = "SELECT [ReportID],[ReportName],[Description],[ReportFileName],[SortOrder],[PanelID],[Module],[RoleID]" + Environment.NewLine +
                          "  FROM [Report] Where FlagBeDeleted=0 " + Environment.NewLine +
                          " ORDER BY [PanelID],[SortOrder]";
-            reportList.Clear();
+            reportList = new List<ReportInfo>();
 
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
@@ -104,7 +104,7 @@ namespace BELVANIA.Data
             string sql = "SELECT [ReportID],[ReportName],[Description],[ReportFileName],[SortOrder],[PanelID],[Module],[RoleID]" + Environment.NewLine +
                          "  FROM [Report] Where Module='Product'" + Environment.NewLine +
                          " ORDER BY [PanelID],[SortOrder]";
-            reportList.Clear();
+            reportList = new List<ReportInfo>();
 
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
@@ -133,7 +133,7 @@ namespace BELVANIA.Data
             string sql = "SELECT [ReportID],[ReportName],[Description],[ReportFileName],[SortOrder],[PanelID],[Module],[RoleID]" + Environment.NewLine +
                          "  FROM [Report] Where Module='HR'" + Environment.NewLine +
                          " ORDER BY [PanelID],[SortOrder]";
-            reportList.Clear();
+            reportList = new List<ReportInfo>();
 
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
@@ -162,7 +162,7 @@ namespace BELVANIA.Data
             string sql = "SELECT [ReportID],[ReportName],[Description],[ReportFileName],[SortOrder],[PanelID],[Module],[RoleID]" + Environment.NewLine +
                          "  FROM [Report] Where Module='Inventory'" + Environment.NewLine +
                          " ORDER BY [PanelID],[SortOrder]";
-            reportList.Clear();
+            reportList = new List<ReportInfo>();
 
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
