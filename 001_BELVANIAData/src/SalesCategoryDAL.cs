@@ -33,7 +33,7 @@ namespace BELVANIA.Data
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strCon = strSql.ToString();
 
-            salesCategoryInfos.Clear();
+            List<SalesCategoryInfo> salesCategoryInfos = new List<SalesCategoryInfo>();
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
             if (conn != null)
             {
@@ -68,7 +68,7 @@ namespace BELVANIA.Data
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strCon = strSql.ToString();
 
-            salesCategoryInfos.Clear();
+            List<SalesCategoryInfo> salesCategoryInfos = new List<SalesCategoryInfo>();
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
             if (conn != null)
             {
@@ -108,7 +108,7 @@ namespace BELVANIA.Data
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strCon = strSql.ToString();
 
-            salesCategoryInfo = null;
+            SalesCategoryInfo salesCategoryInfo = null;
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
             if (conn != null)
             {
