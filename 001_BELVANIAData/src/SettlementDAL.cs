@@ -58,7 +58,7 @@ namespace BELVANIA.Data
                 sb.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string sql = sb.ToString();
 
-            this.settlementInfos.Clear();
+            this.settlementInfos = new List<SettlementInfo>();
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
@@ -96,7 +96,7 @@ namespace BELVANIA.Data
                 sb.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string sql = sb.ToString();
 
-            this.settlementInfos.Clear();
+            this.settlementInfos = new List<SettlementInfo>();
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
@@ -262,7 +262,7 @@ namespace BELVANIA.Data
             sb.AppendFormat("Order by [SettlementDateTime]");
             string sql = sb.ToString();
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.Get(TerminalNumber, "SettlementInfo.GetPreviwCheckSettlementInfos");
-            this.settlementInfos.Clear();
+            this.settlementInfos = new List<SettlementInfo>();
             if (connection != null)
             {
                 try
@@ -301,7 +301,7 @@ namespace BELVANIA.Data
             sb.AppendFormat("Order by [SettlementDateTime]");
             string sql = sb.ToString();
             SqlConnection connection = BELVANIA.ConnectionPool.ConnectionPool.GetForBackGround(strConn, "SettlementInfo.GetPreviwCheckSettlementInfos");
-            this.settlementInfos.Clear();
+            this.settlementInfos = new List<SettlementInfo>();
             if (connection != null)
             {
                 try
