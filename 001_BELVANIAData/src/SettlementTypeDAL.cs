@@ -51,7 +51,7 @@ namespace BELVANIA.Data
             strSql.AppendFormat(" Order By SortOrder");
             #endregion
             string sql = strSql.ToString();
-            settlementTypeInfos.Clear();
+            settlementTypeInfos = new List<SettlementTypeInfo>();
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
             if (conn != null)
             {
@@ -109,7 +109,7 @@ namespace BELVANIA.Data
             }
             #endregion
             string sql = strSql.ToString();
-            settlementTypeInfos.Clear();
+            settlementTypeInfos = new List<SettlementTypeInfo>();
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
             if (conn != null)
             {
