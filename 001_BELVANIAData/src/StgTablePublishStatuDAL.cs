@@ -16,6 +16,7 @@ namespace BELVANIA.Data
         /// </summary>
         public static List<StgTablePublishStatuInfo> GetStgTablePublishStatuInfos(string condition)
         {
+            List<StgTablePublishStatuInfo> stgTablePublishStatuInfos = new List<StgTablePublishStatuInfo>();
             StringBuilder sbSql = new StringBuilder();
             sbSql.AppendFormat("SELECT {0}", System.Environment.NewLine);
             sbSql.AppendFormat("\t\t[TableName],{0}", System.Environment.NewLine);
@@ -55,6 +56,7 @@ namespace BELVANIA.Data
         /// </summary>
         public static List<StgTablePublishStatuInfo> GetStgTablePublishStatuInfos(string condition, int count)
         {
+            List<StgTablePublishStatuInfo> stgTablePublishStatuInfos = new List<StgTablePublishStatuInfo>();
             StringBuilder sbSql = new StringBuilder();
             sbSql.AppendFormat("SELECT TOP {0}{1}", count, System.Environment.NewLine);
             sbSql.AppendFormat("\t\t[TableName],{0}", System.Environment.NewLine);
@@ -94,6 +96,7 @@ namespace BELVANIA.Data
         /// </summary>
         public static StgTablePublishStatuInfo GetStgTablePublishStatuInfo(string condition)
         {
+            StgTablePublishStatuInfo stgTablePublishStatuInfo = null;
             StringBuilder sbSql = new StringBuilder();
             sbSql.AppendFormat("SELECT {0}", System.Environment.NewLine);
             sbSql.AppendFormat("\t\t[TableName],{0}", System.Environment.NewLine);
@@ -207,8 +210,14 @@ namespace BELVANIA.Data
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();
             if (sqlConn != null)
             {
-                SqlHelper.ExecuteScalar(sqlConn, CommandType.Text, sql);
-                ConnectionPool.ConnectionPool.Close(sqlConn);
+                try
+                {
+                    SqlHelper.ExecuteScalar(sqlConn, CommandType.Text, sql);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(sqlConn);
+                }
                 return stgTablePublishStatuInfo;
             }
             return null;
