@@ -493,9 +493,10 @@ namespace BELVANIA.Data
 			string Sql = sql.ToString();
 			if( sqlConn != null )
 			{
-				int p_newID = (int)SqlHelper.ExecuteScalar(sqlConn,CommandType.Text, Sql);
+				object p_newID = SqlHelper.ExecuteScalar(sqlConn,CommandType.Text, Sql);
                 BELVANIA.ConnectionPool.ConnectionPool.Close(sqlConn);
-                StoreID = p_newID;
+                if (p_newID is int)
+                    StoreID = (int)p_newID;
                 return this;
             }
             return null;			
