@@ -426,7 +426,7 @@ namespace BELVANIA.Data
               {
                 string cname = IMCols[i]["ColumnName"].ToString().ToLower();
 
-                if (!icKey.Contains(cname) && !icNoMatchColumns.Contains(cname))
+                if (!icKey.Contains(cname) && !icNoMatchColumns.Contains(IMCols[i]["ColumnName"].ToString()))
                 {
                   upsql.AppendFormat("[{0}]=@{0},", cname);
                 }
@@ -587,7 +587,7 @@ namespace BELVANIA.Data
       string[] ks = key.Split(new char[]
                                 {
                                   ',', ' ', ';'
-                                });
+                                }, StringSplitOptions.RemoveEmptyEntries);
       for (int i = 0; i < ks.Length; i++)
       {
         icKey.Add(ks[i].ToLower());
