@@ -41,7 +41,7 @@ namespace BELVANIA.Data
             myStringBuilder.AppendFormat(" Order By FloorPlan,TableID");
 
             string spName = myStringBuilder.ToString();
-            tableInfos.Clear();
+            tableInfos = new List<TableInfo>();
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();
             if (sqlConn != null)
             {
@@ -76,7 +76,7 @@ namespace BELVANIA.Data
             else
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string spName = myStringBuilder.ToString();
-            tableInfos.Clear();
+            tableInfos = new List<TableInfo>();
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();
             if (sqlConn != null)
             {
