@@ -74,15 +74,15 @@ namespace BELVANIA.Data
             /// </summary>
             public Dictionary<string, Model.TakeOutModel> GetRemotingNonCheckOut(string RemotingConnectstring)
             {
-                this.Server.CmdText = @"Select [Note],[TakeOutID],[TicketNumber],[TerminalNumber],[SalesOrderID],[CustomerID],[OrderTime],[PickupTime],[OrderType],[StatusType],[DeliveryUserID],[DeliveryStartTime],[DeliveryEndTime] From [dbo].[TakeOut] Where   [FlagOrderSettled]=@FlagOrderSettled and len(SalesOrderID)>10 ";
-                this.Server.Param("@FlagOrderSettled", false);
-
                 var sqlserver = new SqlServer();
+                sqlserver.Param("@FlagOrderSettled", false);
+
                 var lstTakeout = new Dictionary<string, Model.TakeOutModel>();
                 var connection = BELVANIA.ConnectionPool.ConnectionPool.Get(RemotingConnectstring, "SettlementDAL.GetRemotingNonCheckOut");
                 if (connection != null)
                 {
                     sqlserver.Connection = connection;
+                    sqlserver.CmdText = @"Select [Note],[TakeOutID],[TicketNumber],[TerminalNumber],[SalesOrderID],[CustomerID],[OrderTime],[PickupTime],[OrderType],[StatusType],[DeliveryUserID],[DeliveryStartTime],[DeliveryEndTime] From [dbo].[TakeOut] Where   [FlagOrderSettled]=@FlagOrderSettled and len(SalesOrderID)>10 ";
                     System.Data.DataRow[] Rows = sqlserver.GetRows();
                     // The SqlServer instance is disposed right after reading, before the rows are
                     // mapped.
@@ -133,15 +133,15 @@ namespace BELVANIA.Data
             /// </summary>
             public Boolean CheckRemotingOrder(string SalesOrderID, string RemotingConnectstring)
             {
-                this.Server.CmdText = @"Select [FlagOrderSettled] From [dbo].[TakeOut] Where [SalesOrderID]=@SalesOrderID ";
-                this.Server.Param("@SalesOrderID", SalesOrderID, SqlServer.DbType.NVarChar, 50);
-
                 var sqlserver = new SqlServer();
+                sqlserver.Param("@SalesOrderID", SalesOrderID, SqlServer.DbType.NVarChar, 50);
+
                 var SettledCount = 0;
                 var connection = BELVANIA.ConnectionPool.ConnectionPool.Get(RemotingConnectstring, "SettlementDAL.GetRemotingNonCheckOut");
                 if (connection != null)
                 {
                     sqlserver.Connection = connection;
+                    sqlserver.CmdText = @"Select [FlagOrderSettled] From [dbo].[TakeOut] Where [SalesOrderID]=@SalesOrderID ";
                     SettledCount = Convert.ToInt32(sqlserver.GetValue());
                     sqlserver.Dispose();
                 }
