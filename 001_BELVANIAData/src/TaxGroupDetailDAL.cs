@@ -20,6 +20,7 @@ namespace BELVANIA.Data
 		/// <returns></returns>
 		public static List<TaxGroupDetailInfo> GetTaxGroupDetailInfos(string condition)
 		{
+			List<TaxGroupDetailInfo> TaxGroupDetailInfos = new List<TaxGroupDetailInfo>();
 			StringBuilder strSql = new StringBuilder();
 			strSql.AppendFormat("SELECT {0}", Environment.NewLine);
 			strSql.AppendFormat("\t\t[TaxTaxGroupDetailID],{0}", Environment.NewLine);
@@ -69,6 +70,7 @@ namespace BELVANIA.Data
 		/// <returns></returns>
 		public static List<TaxGroupDetailInfo> GetTaxGroupDetailInfos(string condition, int count)
 		{
+			List<TaxGroupDetailInfo> TaxGroupDetailInfos = new List<TaxGroupDetailInfo>();
 			StringBuilder strSql = new StringBuilder();
 			strSql.AppendFormat("SELECT TOP {0}{1}", count, Environment.NewLine);
 			strSql.AppendFormat("\t\t[TaxTaxGroupDetailID],{0}", Environment.NewLine);
@@ -115,6 +117,7 @@ namespace BELVANIA.Data
 		/// <returns></returns>
 		public static TaxGroupDetailInfo GetTaxGroupDetailInfo(string condition)
 		{
+			TaxGroupDetailInfo taxGroupDetailInfo = null;
 			StringBuilder strSql = new StringBuilder();
 			strSql.AppendFormat("SELECT {0}", Environment.NewLine);
 			strSql.AppendFormat("\t\t[TaxTaxGroupDetailID],{0}", Environment.NewLine);
