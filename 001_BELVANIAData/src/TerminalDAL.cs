@@ -38,7 +38,7 @@ namespace BELVANIA.Data
 
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get(TerminalNumber, "TerminalInfo.GetTerminalInfos");
 
-            terminalInfos.Clear();
+            List<TerminalInfo> terminalInfos = new List<TerminalInfo>();
             if (sqlConn == null)
             {
                 sqlConn = DatabaseHelper.GetDatabaseConnection();
@@ -88,7 +88,7 @@ namespace BELVANIA.Data
 
             string Sql = stringBuilder.ToString();
 
-            terminalInfos.Clear();
+            List<TerminalInfo> terminalInfos = new List<TerminalInfo>();
             SqlConnection sqlConn = DatabaseHelper.GetDatabaseConnection();
 
             if (sqlConn != null)
@@ -135,7 +135,7 @@ namespace BELVANIA.Data
 
             string Sql = stringBuilder.ToString();
 
-            terminalInfos.Clear();
+            List<TerminalInfo> terminalInfos = new List<TerminalInfo>();
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();//不指定门店时读取本地Terminal信息
             if (sqlConn == null)
             {
@@ -186,7 +186,7 @@ namespace BELVANIA.Data
 
             string Sql = stringBuilder.ToString();
 
-            terminalInfo = null;
+            TerminalInfo terminalInfo = null;
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();//不指定门店时读取本地Terminal信息
             if (sqlConn == null)
             {
@@ -253,7 +253,7 @@ namespace BELVANIA.Data
         }
         public static bool UpdateOnLine(string TerminalNumber, bool FlagOnLine)
         {
-            string Sql = $@"UPDATE [dbo].[Terminal] SET [FlagOnLine]='false';UPDATE [dbo].[Terminal] SET [FlagOnLine]='true' where [TerminalNumber]='{EscapeSqlText(TerminalNumber)}';";
+            string Sql = FlagOnLine ? $@"UPDATE [dbo].[Terminal] SET [FlagOnLine]='false';UPDATE [dbo].[Terminal] SET [FlagOnLine]='true' where [TerminalNumber]='{EscapeSqlText(TerminalNumber)}';" : $@"UPDATE [dbo].[Terminal] SET [FlagOnLine]='false' where [TerminalNumber]='{EscapeSqlText(TerminalNumber)}';";
 
             SqlServer sqlserver = new SqlServer();
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get(ConnectionPool.ConnectionPool.LocalTerminalNumber, "TerminalDAL.UpdateOnLine");
