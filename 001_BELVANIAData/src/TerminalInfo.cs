@@ -164,7 +164,11 @@ namespace BELVANIA.Data
         public string GetConnString(string DataBase)
         {
             if (_connstring != string.Empty)
-                return _connstring;
+            {
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(_connstring);
+                builder.InitialCatalog = DataBase;
+                return builder.ConnectionString;
+            }
             return string.Format("Application Name=BELVANIA;Data Source={0};Initial Catalog={1};uid={2};pwd={3};Connect Timeout={4};max pool size=1000;", DBDataSource, DataBase, DBLoginName, DBLoginPwd, Cache.ReadWriteConnectionTimeOut);
         }
         public string ConnectionStringForDTS
