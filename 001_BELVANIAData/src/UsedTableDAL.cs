@@ -471,8 +471,14 @@ namespace BELVANIA.Data
                 db.Connection = conn;
                 db.CmdText = string.Format("DELETE FROM [UsedTable] where [TerminalNumber] != '{0}'", local == null ? local : local.Replace("'", "''"));
                 db.Execute();
+                ConnectionPool.ConnectionPool.Close(conn);
 
-                foreach (UsedTableInfo t in AllUsed)
+                List<UsedTableInfo> collected;
+                lock (this)
+                {
+                    collected = new List<UsedTableInfo>(AllUsed);
+                }
+                foreach (UsedTableInfo t in collected)
                 {
                     //更新
                     StringBuilder sbStatement = new StringBuilder();
@@ -514,6 +520,7 @@ namespace BELVANIA.Data
                         sbStatement.AppendFormat("\t\tN'{0}' {1}", t.CreatedDate, Environment.NewLine);
                         sbStatement.AppendFormat("){0}", Environment.NewLine);
 
+                        ConnectionPool.ConnectionPool.Close(conn);
                         conn = ConnectionPool.ConnectionPool.Get();
                         db.Connection = conn;
                         db.CmdText = sbStatement.ToString();
@@ -565,6 +572,7 @@ namespace BELVANIA.Data
                 db.Connection = conn;
                 db.CmdText = sbStatement.ToString();
                 IList<IList<string>> allUsedTable = db.RowsList();
+                ConnectionPool.ConnectionPool.Close(conn);
                 for (int i = 0; i < allUsedTable.Count; i++)
                 {
                     UsedTableInfo ut = new UsedTableInfo();
@@ -705,8 +713,13 @@ namespace BELVANIA.Data
                         }
                     }
                 }
-                Init(mian, AllUsed);
-                AllUsed.Clear();
+                List<UsedTableInfo> collected;
+                lock (this)
+                {
+                    collected = new List<UsedTableInfo>(AllUsed);
+                    AllUsed.Clear();
+                }
+                Init(mian, collected);
             }
 
             public void Init(string TerminalNumber, List<UsedTableInfo> AllUsedTable)
@@ -838,6 +851,7 @@ namespace BELVANIA.Data
                     string statement = "[dbo].[GetAllUsedTable]";
                     db.CmdText = statement;
                     IList<IList<string>> UsedTable = db.RowsList();
+                    ConnectionPool.ConnectionPool.Close(conn);
                     for (int i = 0; i < UsedTable.Count; i++)
                     {
                         UsedTableInfo t = new UsedTableInfo();
@@ -1061,6 +1075,7 @@ namespace BELVANIA.Data
                 db.CmdText = statement;
                 db.Param("@TableID", TableID);
                 IList<IList<string>> UsedTable = db.RowsList();
+                ConnectionPool.ConnectionPool.Close(conn);
                 if (UsedTable.Count > 0)
                 {
                     try
@@ -1210,6 +1225,7 @@ namespace BELVANIA.Data
 
 
                 ChangeRows = db.Execute();
+                ConnectionPool.ConnectionPool.Close(conn);
                 if (ChangeRows < 0)
                 {
                     WriteLog(
@@ -1399,6 +1415,7 @@ namespace BELVANIA.Data
                 {
                     if (UT.TerminalNumber != _UsedTable.TerminalNumber)
                     {
+                        ConnectionPool.ConnectionPool.Close(conn);
                         return false;
                     }
                     string statements =
@@ -1426,6 +1443,7 @@ namespace BELVANIA.Data
 
                     }
                 }
+                ConnectionPool.ConnectionPool.Close(conn);
                 return false;
             }
 
