@@ -42,7 +42,7 @@ namespace BELVANIA.Data
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             myStringBuilder.AppendFormat(" Order by ProductCategoryID,ProductButtonID ");
             string strSql = myStringBuilder.ToString();
-            productButtonInfos.Clear();
+            List<ProductButtonInfo> productButtonInfos = new List<ProductButtonInfo>();
             SqlConnection myConnection = ConnectionPool.ConnectionPool.Get();
             if (myConnection != null)
             {
@@ -88,7 +88,7 @@ namespace BELVANIA.Data
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             myStringBuilder.AppendFormat(" Order by ProductCategoryID,ProductButtonID ");
             string strSql = myStringBuilder.ToString();
-            productButtonInfos.Clear();
+            List<ProductButtonInfo> productButtonInfos = new List<ProductButtonInfo>();
             SqlConnection myConnection = ConnectionPool.ConnectionPool.Get();
             if (myConnection != null)
             {
