@@ -40,7 +40,7 @@ namespace BELVANIA.Data
             else
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strSql = myStringBuilder.ToString();
-            productComboSelectionDetailInfos.Clear();
+            productComboSelectionDetailInfos = new List<ProductComboSelectionDetailInfo>();
             SqlConnection myConnection = ConnectionPool.ConnectionPool.Get();
             if (myConnection != null)
             {
@@ -73,7 +73,7 @@ namespace BELVANIA.Data
             else
                 myStringBuilder.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strSql = myStringBuilder.ToString();
-            productComboSelectionDetailInfos.Clear();
+            productComboSelectionDetailInfos = new List<ProductComboSelectionDetailInfo>();
             SqlConnection myConnection = ConnectionPool.ConnectionPool.Get();
             if (myConnection != null)
             {
