@@ -107,7 +107,7 @@ namespace BELVANIA.Data
         }
         public void Param(string name, short Value)
         {
-            Param(name, Value, BELVANIA.Data.Access.DbType.Short);
+            Param(name, Value, (BELVANIA.Data.Access.DbType)OleDbType.SmallInt);
         }
         public void Param(string name, ushort Value)
         {
@@ -306,7 +306,7 @@ namespace BELVANIA.Data
             DataSet ds = GetDataSet();
             if (ds.Tables.Count > 0)
             {
-                Dt = GetDataSet().Tables[0];
+                Dt = ds.Tables[0];
             }
             return Dt;
         }
