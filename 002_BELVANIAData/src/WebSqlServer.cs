@@ -124,7 +124,7 @@ namespace BELVANIA.Data
             string filename = string.Empty;
             try
             {
-                filename = System.Web.HttpContext.Current.Server.MapPath("web.config");
+                filename = System.Web.HttpContext.Current.Server.MapPath("~/web.config");
             }
             catch
             {
@@ -137,11 +137,21 @@ namespace BELVANIA.Data
             xDoc.XmlResolver = null;
             xDoc.Load(filename);
             XmlNodeList list = xDoc.SelectNodes(xpath);
+            XmlNode node = null;
             try
             {
-                // Index is applied to the add nodes of this site's web.config, so it has to count
-                // them in the same order as the configuration collection does.
-                if (!this.getConnStr(list[Index].Name))
+                // Index picks the entry in the configuration collection, and its name finds the
+                // matching add node in this site's web.config.
+                string connName = ConfigurationManager.ConnectionStrings[Index].Name;
+                foreach (XmlNode n in list)
+                {
+                    if (n.Attributes["name"] != null && n.Attributes["name"].Value == connName)
+                    {
+                        node = n;
+                        break;
+                    }
+                }
+                if (!this.getConnStr(node.Attributes["name"].Value))
                 {
                     this.errors = "在服务器上没有找到有效的连接字符串!请与管理员联系";
                     return -2;
@@ -153,7 +163,7 @@ namespace BELVANIA.Data
                 return -1;
             }
             //将最新的连接字符串写入回config文件
-            list[Index].Attributes["connectionString"].InnerText = this.connectionstring;
+            node.Attributes["connectionString"].InnerText = this.connectionstring;
             // The new string goes into the add node's connectionString attribute before saving.
             // The return value 1 tells the caller the file was rewritten.
             xDoc.Save(filename);
