@@ -126,7 +126,7 @@ namespace BELVANIA.Business
             {
                 object obj = method.Invoke(null, new object[] { this.MappingEntityID });
                 PropertyInfo property = objectType.GetProperty("Name");
-                if (property != null)
+                if (property != null && obj != null)
                     name = (string)property.GetValue(obj, null);
             }
 
