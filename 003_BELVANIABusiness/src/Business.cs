@@ -895,6 +895,7 @@ namespace BELVANIA.Business {
                     taxItem = new TaxItem(tax);
                     Cache.Set(cachekey, taxItem);
                 }
+                taxItem = new TaxItem(taxItem.tax);
                 taxItem.compoundSequenceNumber = ttgdi.CompoundSequenceNumber;
                 return taxItem;
             }
