@@ -134,7 +134,7 @@ namespace BELVANIA.Business
         public void SetLogo(string logoFileName)
         {
 
-            System.IO.FileStream fs = new System.IO.FileStream(logoFileName, System.IO.FileMode.Open);
+            System.IO.FileStream fs = new System.IO.FileStream(logoFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             byte[] pictureByte = new byte[fs.Length];
             fs.Read(pictureByte, 0, (int)fs.Length);
             fs.Close();
