@@ -169,8 +169,7 @@ namespace BELVANIA.Business
 		private  void save(SqlConnection conn)
 		{
 			ConfigurationInfo ci = this.getInfoObject() ;
-			// A failure is logged with its key and value but not rethrown, so callers carry on as
-			// if the save worked.
+			// A failure is logged with its key and value and then rethrown to the caller.
 			try
 			{
 				dal.InsertUpdate(ci, conn) ;
@@ -179,6 +178,7 @@ namespace BELVANIA.Business
 			{
 				string msg = e.Message;
 				Utility.WriteErrorLog(msg, string.Format("Configuration:save-conn:key={0} value={1} ERROR:", ci.ConfigName,ci.ConfigValue)) ;
+				throw ;
 			}
 		}
 
@@ -241,16 +241,22 @@ namespace BELVANIA.Business
 		public void SaveConfig(string configName, string configValue, ConfigValueType valueType, string TerminalNumber, int SynchronizationTableID)
 		{
 			// Writes to the given terminal's database. FlagSync keeps its default here, unlike the
-			// overload above. save(localConn) does not rethrow, so the cache is set even when the
-			// write failed.
+			// overload above. The cache is set only when save(localConn) succeeds; a failure is
+			// logged there and not raised from here.
 			SqlConnection localConn = BELVANIA.ConnectionPool.ConnectionPool.Get(TerminalNumber, "new Configuration().SaveConfig") ;
 			Configuration config = new Configuration() ;
 			config.ConfigName = configName ;
 			config.ConfigValue = configValue;
 			config.VauleType = valueType ;
 			config.SynchronizationTableID = SynchronizationTableID ;
-			config.save(localConn) ;
-			Cache.Set(configName, configValue) ;
+			try
+			{
+				config.save(localConn) ;
+				Cache.Set(configName, configValue) ;
+			}
+			catch (System.Exception)
+			{
+			}
 			BELVANIA.ConnectionPool.ConnectionPool.Close(localConn) ;
 		}
 		public void UpdateConfig()
