@@ -103,9 +103,10 @@ namespace BELVANIA.Business
             if (this.ID == Guid.Empty)
                 return true;
 
-            // Both timestamps are reset on every save, including when an existing row is updated.
-            // The two separate DateTime.Now calls may differ slightly.
-            this.CreatedDatetime = DateTime.Now;
+            // The update timestamp is reset on every save; the creation timestamp is set only when
+            // not yet assigned. The two separate DateTime.Now calls may differ slightly.
+            if (this.CreatedDatetime == DateTime.MinValue)
+                this.CreatedDatetime = DateTime.Now;
             this.UpdatedDatetime = DateTime.Now;
             return save();
         }
@@ -119,7 +120,8 @@ namespace BELVANIA.Business
             if (this.ID == Guid.Empty)
                 return true;
 
-            this.CreatedDatetime = DateTime.Now;
+            if (this.CreatedDatetime == DateTime.MinValue)
+                this.CreatedDatetime = DateTime.Now;
             this.UpdatedDatetime = DateTime.Now;
             return save(TerminalNumber);
         }
@@ -131,11 +133,12 @@ namespace BELVANIA.Business
         internal bool Update(string TerminalNumber)
         {
             // As with Save, an empty ID returns true without writing. CreatedDatetime is
-            // overwritten here as well.
+            // kept when already set.
             if (this.ID == Guid.Empty)
                 return true;
 
-            this.CreatedDatetime = DateTime.Now;
+            if (this.CreatedDatetime == DateTime.MinValue)
+                this.CreatedDatetime = DateTime.Now;
             this.UpdatedDatetime = DateTime.Now;
             return update(TerminalNumber);
         }
@@ -381,7 +384,7 @@ namespace BELVANIA.Business
 
         private bool insert()
         {
-            if (ID != Guid.Empty && new CustomerAddressDAO().IsExist(String.Format("[ID] = '{0}'", ID)))
+            if (ID != Guid.Empty && !new CustomerAddressDAO().IsExist(String.Format("[ID] = '{0}'", ID)))
                 return _customerAddressDAO.Insert();
             else
                 return true;
