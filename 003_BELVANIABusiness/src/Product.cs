@@ -1069,7 +1069,7 @@ namespace BELVANIA.Business
         {
             FlagIsDeleted = true;
             FlagBeDeleted = true;
-            FlagActiveProduct = true;
+            FlagActiveProduct = false;
             UpdateDate = DateTime.Now;
 
             this.update();
