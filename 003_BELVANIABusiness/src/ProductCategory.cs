@@ -93,7 +93,8 @@ namespace BELVANIA.Business
 
             foreach (ProductCategory ProductCategory in ProductCategoryList)
             {
-                internalList.Add(ProductCategory);
+                if (!ProductCategory.FlagIsDeleted)
+                    internalList.Add(ProductCategory);
             }
             return internalList;
 
