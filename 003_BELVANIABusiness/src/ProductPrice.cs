@@ -120,7 +120,7 @@ namespace BELVANIA.Business
         }
 
         /// <summary>
-        /// Counts distinct item Ids among ItemsNow.
+        /// Counts distinct price types among ItemsNow.
         /// </summary>
         public int PriceTypeCount
         {
@@ -129,8 +129,8 @@ namespace BELVANIA.Business
                 Dictionary<int, ProductPriceItem> dic = new Dictionary<int, ProductPriceItem>();
                 for (int i = 0; i < itemsNow.Count; i++)
                 {
-                    if (!dic.ContainsKey(itemsNow[i].Id))
-                        dic.Add(itemsNow[i].Id, itemsNow[i]);
+                    if (!dic.ContainsKey(itemsNow[i].ProductPriceTypeID))
+                        dic.Add(itemsNow[i].ProductPriceTypeID, itemsNow[i]);
                 }
                 return dic.Count;
             }
