@@ -334,6 +334,7 @@ namespace BELVANIA.Business
             {
                 // Deletes using this item's own info object.
                 dal.Delete(getInfoObject());
+                Cache.Clear(string.Format("ProductPriceItemsByProductID.{0}", ProductID));
             }
             catch (Exception ex)
             {
@@ -360,6 +361,7 @@ namespace BELVANIA.Business
             {
                 // Always inserts. IsNew keeps whatever value it had.
                 new ProductPriceItemDAL().Insert(getInfoObject());
+                Cache.Clear(string.Format("ProductPriceItemsByProductID.{0}", ProductID));
             }
             catch (Exception ex)
             {
@@ -373,6 +375,7 @@ namespace BELVANIA.Business
             try
             {
                 new ProductPriceItemDAL().Update(getInfoObject());
+                Cache.Clear(string.Format("ProductPriceItemsByProductID.{0}", ProductID));
             }
             catch (Exception ex)
             {
@@ -386,6 +389,7 @@ namespace BELVANIA.Business
             try
             {
                 new ProductPriceItemDAL().Update(getInfoObject(),TerminalNumber);
+                Cache.Clear(string.Format("ProductPriceItemsByProductID.{0}", ProductID));
             }
             catch (Exception ex)
             {
