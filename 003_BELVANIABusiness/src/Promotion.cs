@@ -538,8 +538,8 @@ namespace BELVANIA.Business
                         // so two units are free.
                         if (totalQinOrder > qEnd)
                             totalQinOrder = qEnd;
-                        // This is decimal division, so the result is not rounded to whole units.
-                        discountAmountPosiableByQuant = totalQinOrder / qBegin * dvalue;
+                        // Only whole multiples of the minimum count, so the quotient is rounded down.
+                        discountAmountPosiableByQuant = Math.Floor(totalQinOrder / qBegin) * dvalue;
                         // The cheapest products come first, so free units go to the lowest-priced
                         // lines.
                         unsortedOrderItems.Sort(compareUnitPrice);
