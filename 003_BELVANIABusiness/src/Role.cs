@@ -133,7 +133,8 @@ namespace BELVANIA.Business
                 sur.Insert();
             }
 
-            this.Members.Add(user);
+            if (!this.Members.Exists(delegate(User u) { return u.Id == user.Id; }))
+                this.Members.Add(user);
         }
 
 
