@@ -3015,7 +3015,7 @@ namespace BELVANIA.Business
                 // Type 6 rounds the shown discount instead of the total. The rounded value is
                 // stored, and ShowDiscTotal then returns it in place of the computed sum.
                 case 6:
-                    ShowDiscTotal = CalcRound(ShowDiscTotal);
+                    ShowDiscTotal = CalcRound(this.TotalOrderDiscount + this.TotalOrderItemsDiscount);
                     break;
             }
         }
@@ -3520,8 +3520,11 @@ namespace BELVANIA.Business
         public SalesOrder GetByShortID(string salesOrderID, string TerminalNumber)
         {
             var order = getOneByShortID(salesOrderID, TerminalNumber);
-            order.GetOrderDetails(TerminalNumber);
-            order.calculate();
+            if (order != null)
+            {
+                order.GetOrderDetails(TerminalNumber);
+                order.calculate();
+            }
             return order;
         }
         /// <summary>
