@@ -1164,7 +1164,7 @@ namespace BELVANIA.Business
             if (relatedProduct == null)
                 relatedProduct = new Product();
             relatedProduct.Name = productName;
-            relatedProduct.Name2 = ProductName2;
+            relatedProduct.Name2 = productName2;
         }
         /// <summary>
         /// The item type is taken from the product only when the lookup succeeds.
@@ -1383,14 +1383,14 @@ namespace BELVANIA.Business
             {
                 if (IsAllYouCanEat)
                 {
-                    if (Quantity > fQty)
+                    if (fQty > 0)
                     {
-                        RelatedSalesOrder.NumberOfPeople += Convert.ToInt32(Quantity - fQty);
+                        RelatedSalesOrder.NumberOfPeople += Convert.ToInt32(fQty);
                         ReCalcItem();
                     }
-                    else if (Quantity < fQty)
+                    else if (fQty < 0)
                     {
-                        RelatedSalesOrder.NumberOfPeople -= Convert.ToInt32(fQty - Quantity);
+                        RelatedSalesOrder.NumberOfPeople -= Convert.ToInt32(-fQty);
                         ReCalcItem();
                     }
                 }
@@ -1633,7 +1633,7 @@ namespace BELVANIA.Business
                             //check if it is a new customer promotion code
                             if (this.RelatedPromotion != null && this.RelatedPromotion.PromotionTypeID == 2)
                             {
-                                if (!RelatedPromotion.IsNonExpired && !RelatedPromotion.IsAvaildable)
+                                if (RelatedPromotion.IsNonExpired && RelatedPromotion.IsAvaildable)
                                 {
                                     this.UnitPrice = (decimal)RelatedPromotion.IndividualProductPrice;
                                     this.PromotionID = RelatedPromotion.Id;
@@ -1673,7 +1673,7 @@ namespace BELVANIA.Business
                         //check if it is a new customer promotion code
                         if (this.RelatedPromotion != null && this.RelatedPromotion.PromotionTypeID == 2)
                         {
-                            if (!RelatedPromotion.IsNonExpired && !RelatedPromotion.IsAvaildable)
+                            if (RelatedPromotion.IsNonExpired && RelatedPromotion.IsAvaildable)
                             {
                                 this.UnitPrice = (decimal)RelatedPromotion.IndividualProductPrice;
                                 this.PromotionID = RelatedPromotion.Id;
@@ -1968,7 +1968,7 @@ namespace BELVANIA.Business
 
             if (this.RelatedPromotion != null && this.RelatedPromotion.PromotionTypeID == 2)
             {
-                if (!RelatedPromotion.IsNonExpired && !RelatedPromotion.IsAvaildable)
+                if (RelatedPromotion.IsNonExpired && RelatedPromotion.IsAvaildable)
                 {
                     this.UnitPrice = (decimal)RelatedPromotion.IndividualProductPrice;
                     this.PromotionID = RelatedPromotion.Id;
@@ -2158,19 +2158,21 @@ namespace BELVANIA.Business
         /// <param name="guestCount"></param>
         public SalesOrderItem Share(int guestCount)
         {
-            SalesOrderItem item = (SalesOrderItem)this.MemberwiseClone();
+            SalesOrderItem item = this.Clone();
+            item.ModifierItems = new List<SalesOrderItem>();
+            item.ComboSelectionItems = new List<SalesOrderItem>();
             item.setSharedGuestCount(guestCount);
             SalesOrderItem item1;
             foreach (SalesOrderItem it in ModifierItems)
             {
-                item1 = (SalesOrderItem)it.MemberwiseClone();
+                item1 = it.Clone();
                 item1.setSharedGuestCount(guestCount);
                 item.ModifierItems.Add(item1);
             }
             SalesOrderItem item2;
             foreach (SalesOrderItem it in ComboSelectionItems)
             {
-                item2 = (SalesOrderItem)it.MemberwiseClone();
+                item2 = it.Clone();
                 item2.setSharedGuestCount(guestCount);
                 item.ComboSelectionItems.Add(item2);
             }
