@@ -96,7 +96,7 @@ namespace BELVANIA.Business
                 if (!editable)
                     throw new ApplicationException("Permission property is non-editable.");
 
-                if (r != null) r.Allowed = (bool)value;
+                if (r != null) { r.Allowed = (bool)value; read = value; }
             }
         }
 
@@ -108,7 +108,7 @@ namespace BELVANIA.Business
                 if (!editable)
                     throw new ApplicationException("Permission property is non-editable.");
 
-                if (w != null) w.Allowed = (bool)value;
+                if (w != null) { w.Allowed = (bool)value; write = value; }
             }
         }
 
@@ -120,7 +120,7 @@ namespace BELVANIA.Business
                 if (!editable)
                     throw new ApplicationException("Permission property is non-editable.");
 
-                if (d != null) d.Allowed = (bool)value;
+                if (d != null) { d.Allowed = (bool)value; delete = value; }
             }
         }
 
@@ -132,7 +132,7 @@ namespace BELVANIA.Business
                 if (!editable)
                     throw new ApplicationException("Permission property is non-editable.");
 
-                if (e != null) e.Allowed = (bool)value;
+                if (e != null) { e.Allowed = (bool)value; exec = value; }
             }
         }
 
