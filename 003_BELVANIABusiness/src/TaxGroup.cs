@@ -289,7 +289,7 @@ namespace BELVANIA.Business
                         }
 
                     }
-                    taxBase += taxAmount;
+                    taxBase = getTaxBase(orderItem) + taxAmount;
                 }
             }
             orderItem.TaxAmount = taxAmount;
@@ -331,7 +331,7 @@ namespace BELVANIA.Business
                         }
 
                     }
-                    taxBase += taxAmount;
+                    taxBase = getTaxBase(orderItem) + taxAmount;
                 }
             }
             orderItem.TaxAmount = taxAmount;
@@ -361,7 +361,7 @@ namespace BELVANIA.Business
                     taxAmount += titem.Calculate(taxBase);
                 }
 
-                taxBase += taxAmount;
+                taxBase = productPrice + taxAmount;
             }
             return taxAmount;
         }
