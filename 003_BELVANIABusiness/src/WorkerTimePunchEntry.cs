@@ -210,15 +210,20 @@ namespace BELVANIA.Business
             // The connection is taken from the pool for this terminal and returned only after all
             // rows are wrapped.
             SqlConnection conn = ConnectionPool.ConnectionPool.Get(TerminalNumber, "WorkerTimePunchEntryDAO.Get");
-
-            List<WorkerTimePunchEntryDAO> workerTimePunchEntrys = WorkerTimePunchEntryDAO.GetWorkerTimePunchEntryDAOs(condition,conn);
-            List<WorkerTimePunchEntry> workerTimePunchEntries = new List<WorkerTimePunchEntry>();
-            foreach (WorkerTimePunchEntryDAO workerTimePunchEntry in workerTimePunchEntrys)
+            try
             {
-                workerTimePunchEntries.Add(new WorkerTimePunchEntry(workerTimePunchEntry));
+                List<WorkerTimePunchEntryDAO> workerTimePunchEntrys = WorkerTimePunchEntryDAO.GetWorkerTimePunchEntryDAOs(condition,conn);
+                List<WorkerTimePunchEntry> workerTimePunchEntries = new List<WorkerTimePunchEntry>();
+                foreach (WorkerTimePunchEntryDAO workerTimePunchEntry in workerTimePunchEntrys)
+                {
+                    workerTimePunchEntries.Add(new WorkerTimePunchEntry(workerTimePunchEntry));
+                }
+                return workerTimePunchEntries;
             }
-            ConnectionPool.ConnectionPool.Close(conn);
-            return workerTimePunchEntries;
+            finally
+            {
+                ConnectionPool.ConnectionPool.Close(conn);
+            }
         }
 
         /// <summary>
@@ -230,9 +235,15 @@ namespace BELVANIA.Business
         public static DateTime GetEndTime(int UserID, DateTime StartTime, string TerminalNumber)
         {
             SqlConnection conn = ConnectionPool.ConnectionPool.Get(TerminalNumber, "WorkerTimePunchEntryDAO.GetEndTime");
-            DateTime End = WorkerTimePunchEntryDAO.GetEndTime(UserID, StartTime,conn);
-            ConnectionPool.ConnectionPool.Close(conn);
-            return End;
+            try
+            {
+                DateTime End = WorkerTimePunchEntryDAO.GetEndTime(UserID, StartTime,conn);
+                return End;
+            }
+            finally
+            {
+                ConnectionPool.ConnectionPool.Close(conn);
+            }
         }
         /// <summary>
         /// Returns the DAO's result for the given id; this method does not reload any in-memory
@@ -241,9 +252,15 @@ namespace BELVANIA.Business
         public static bool SetEndTime(int WorkerTimePunchEntryID, string TerminalNumber)
         {
             SqlConnection conn = ConnectionPool.ConnectionPool.Get(TerminalNumber, "WorkerTimePunchEntryDAO.SetEndTime");
-            bool Flag = WorkerTimePunchEntryDAO.SetEndTime(WorkerTimePunchEntryID,conn);
-            ConnectionPool.ConnectionPool.Close(conn);
-            return Flag;
+            try
+            {
+                bool Flag = WorkerTimePunchEntryDAO.SetEndTime(WorkerTimePunchEntryID,conn);
+                return Flag;
+            }
+            finally
+            {
+                ConnectionPool.ConnectionPool.Close(conn);
+            }
         }
         /// <summary>
         /// 添加一个新的记录
@@ -254,9 +271,15 @@ namespace BELVANIA.Business
             // Fields are passed individually and WorkerTimePunchEntryID is not among them, so the
             // id comes from the database and WorkerTime is not updated with it.
             SqlConnection conn = ConnectionPool.ConnectionPool.Get(TerminalNumber, "WorkerTimePunchEntryDAO.Insert");
-            bool Flag = WorkerTimePunchEntryDAO.Insert(conn, WorkerTime.UserID, WorkerTime.StartTime, WorkerTime.EndTime, WorkerTime.JobID,WorkerTime.StoreID,WorkerTime.FlagBeDeleted);
-            ConnectionPool.ConnectionPool.Close(conn);
-            return Flag;
+            try
+            {
+                bool Flag = WorkerTimePunchEntryDAO.Insert(conn, WorkerTime.UserID, WorkerTime.StartTime, WorkerTime.EndTime, WorkerTime.JobID,WorkerTime.StoreID,WorkerTime.FlagBeDeleted);
+                return Flag;
+            }
+            finally
+            {
+                ConnectionPool.ConnectionPool.Close(conn);
+            }
         }
         private static List<WorkerTimePunchEntry> get(string condition, int count)
         {
@@ -361,8 +384,14 @@ namespace BELVANIA.Business
         {
             // Same as Update() but runs on the connection pooled for the given terminal.
             SqlConnection conn = ConnectionPool.ConnectionPool.Get(TerminalNumber, "workerTimePunchEntryDAO.Update");
-            _workerTimePunchEntryDAO.Update(conn);
-            ConnectionPool.ConnectionPool.Close(conn);
+            try
+            {
+                _workerTimePunchEntryDAO.Update(conn);
+            }
+            finally
+            {
+                ConnectionPool.ConnectionPool.Close(conn);
+            }
         }
         //未打下班卡错误
         public bool Closed
