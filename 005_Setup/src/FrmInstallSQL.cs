@@ -133,6 +133,7 @@ namespace Setup
 				{
 					this.IsNewSetup = true;
 					ShowDatabase();
+					return;
 				}
 				else
 				{
@@ -144,7 +145,7 @@ namespace Setup
             try
             {	//先强制关闭界面，后面的处理缓慢
                 System.Windows.Forms.Application.DoEvents();
-                this.DialogResult = DialogResult.OK;
+                this.DialogResult = DialogResult.Cancel;
                 this.Close();
                 this.Dispose();
             }
@@ -432,8 +433,8 @@ namespace Setup
 				Process p=new Process();
 				p.StartInfo= psi;
 				p.Start(); //启动线程 
-				p.WaitForExit();
 				string setupInfo = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
 				p.Close();
 				p.Dispose();
 				WriteLog("setup output info:"+setupInfo );
@@ -1148,6 +1149,14 @@ namespace Setup
 		}
 		private void btnInstalIMF_Click(object sender, System.EventArgs e)
 		{
+			if (SetUidPwd()==false)
+			{
+				return;
+			}
+			if (this.cmbInstance.Text.Length > 0)
+			{
+				this._ComputerInstanceName = this.cmbInstance.Text;
+			}
 			if (System.IO.File.Exists("D:\\velrebex\\food\\ValnoLor.exe") == false)
 			{
 				if (this.isExecSql == false)
