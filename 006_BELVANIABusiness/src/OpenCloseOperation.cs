@@ -697,20 +697,26 @@ namespace BELVANIA.Business
                             atrObj.OpenDateTime.ToString("yyyy-MM-dd HH:mm:ss"), escapeSql(atrObj.TerminalNumber)),
                             ConsoleTerminal.TerminalNumber);
                         _return = false;
-                        // A match means the console already holds this shift, so its row is
-                        // overwritten under the console's ID. Otherwise a new row is inserted
-                        // there.
-                        if (ConsoleTerminalOpenCloseOperationID > 0)
+                        SqlConnection conn = ConnectionPool.ConnectionPool.Get(ConsoleTerminal.TerminalNumber,"OpenCloseOperation.Synchronize");
+                        try
                         {
-                            atrObj.OpenCloseOperationID = ConsoleTerminalOpenCloseOperationID;
-                            _return = OpenCloseOperationDAL.UpdateByID(atrObj.getInfoObject(),
-                                ConnectionPool.ConnectionPool.Get(ConsoleTerminal.TerminalNumber,"OpenCloseOperation.Synchronize"));
+                            // A match means the console already holds this shift, so its row is
+                            // overwritten under the console's ID. Otherwise a new row is inserted
+                            // there.
+                            if (ConsoleTerminalOpenCloseOperationID > 0)
+                            {
+                                atrObj.OpenCloseOperationID = ConsoleTerminalOpenCloseOperationID;
+                                _return = OpenCloseOperationDAL.UpdateByID(atrObj.getInfoObject(), conn);
+                            }
+                            else
+                            {
+                                OpenCloseOperationInfo objInfo = OpenCloseOperationDAL.Insert(atrObj.getInfoObject(), conn);
+                                _return = objInfo.OpenCloseOperationID > 0;
+                            }
                         }
-                        else
+                        finally
                         {
-                            OpenCloseOperationInfo objInfo = OpenCloseOperationDAL.Insert(atrObj.getInfoObject(),
-                                ConnectionPool.ConnectionPool.Get(ConsoleTerminal.TerminalNumber,"OpenCloseOperation.Synchronize"));
-                            _return = objInfo.OpenCloseOperationID > 0;
+                            ConnectionPool.ConnectionPool.Close(conn);
                         }
 
                         // Only a confirmed update or insert sets the flag. A failed record keeps
