@@ -418,7 +418,15 @@ namespace BELVANIA.Business
             {
                 // Writes this terminal's record into the database reached through _terminal's pool
                 // connection.
-                TerminalDAL.UpdateRemote(terminal, ConnectionPool.ConnectionPool.Get(_terminal.TerminalNumber,"Terminal.Update"));
+                SqlConnection sc = ConnectionPool.ConnectionPool.Get(_terminal.TerminalNumber,"Terminal.Update");
+                try
+                {
+                    TerminalDAL.UpdateRemote(terminal, sc);
+                }
+                finally
+                {
+                    ConnectionPool.ConnectionPool.Close(sc);
+                }
             }
             catch (Exception e)
             {
@@ -458,10 +466,17 @@ namespace BELVANIA.Business
             SqlConnection sc = ConnectionPool.ConnectionPool.Get(Ter.TerminalNumber, "Terminal.Synchronize");
             // Clearing first makes the inserted list replace the remote rows instead of adding to
             // them. Inserts then run one by one on the same connection.
-            Terminal.DeleteAll(sc);
-            foreach (Terminal item in all)
+            try
             {
-                BELVANIA.Data.TerminalDAL.Insert(item.terminal, sc);
+                Terminal.DeleteAll(sc);
+                foreach (Terminal item in all)
+                {
+                    BELVANIA.Data.TerminalDAL.Insert(item.terminal, sc);
+                }
+            }
+            finally
+            {
+                ConnectionPool.ConnectionPool.Close(sc);
             }
         }
 
