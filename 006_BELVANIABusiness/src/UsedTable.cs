@@ -680,6 +680,7 @@ namespace BELVANIA.Business
 
             public void Save(Terminal terminal, UsedTable usedTable)
             {
+                Dal.Set = usedTable.getInfoObject();
                 Dal.Save();
             }
 
