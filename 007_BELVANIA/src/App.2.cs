@@ -590,12 +590,12 @@ namespace BELVANIA
                 SqlServer server = new SqlServer(LocalTerminal.ConnectionString);
                 if (server.IsConn())
                 {
-                    // One batch reads the expired holds and then deletes them. The select takes
-                    // only hold types 1 and 2, but the delete removes every expired row of any
+                    // One batch reads the expired holds and then deletes them. The select and
+                    // the delete both take every expired row of any
                     // type. A row read here is gone before it is handled, so it is never picked up
                     // again, even if the handling below fails.
                     server.CmdText = "declare @now DateTime;set @now=GetDate() ;" +
-                                     "Select [SalesOrderID],[ItemGuid],[HoldType] from [dbo].[HoldTime] where [HoldType] in(1,2) and  DateDiff(s,[PrintTime],@now)>0;" +
+                                     "Select [SalesOrderID],[ItemGuid],[HoldType] from [dbo].[HoldTime] where DateDiff(s,[PrintTime],@now)>0;" +
                                      "Delete from [dbo].[HoldTime] where DateDiff(s,[PrintTime],@now)>0;";
                     DataRow[] dr = server.GetRows();
                     server.Dispose();
@@ -644,7 +644,8 @@ namespace BELVANIA
                             // The order is tied to this terminal as the data terminal and to the
                             // console as the target.
                             printOrder.DataTerminal = LocalTerminal.TerminalNumber;
-                            printOrder.TargetTerminal = ConsoleTerminal.TerminalNumber;
+                            if (ConsoleTerminal != null)
+                                printOrder.TargetTerminal = ConsoleTerminal.TerminalNumber;
                             // The ticket works on a clone with no items, so clearing it leaves
                             // printOrder.Items intact for the search below.
                             SalesOrder itemPrintOrder = printOrder.Clone();
