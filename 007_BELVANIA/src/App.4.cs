@@ -804,8 +804,8 @@ namespace BELVANIA
                         );
                     if (valueObj != null) valueStr = valueObj.ToString();
                 }
-                // True whenever any non-empty value string came back, whatever its content.
-                result = valueStr.Length>0;
+                // True when a count above zero came back, from the console or the database.
+                result = valueStr.Length>0 && valueStr != "0";
             }
             return result;
         }
