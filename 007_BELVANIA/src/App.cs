@@ -59,9 +59,9 @@ namespace BELVANIA
         {
             String pattern = "公斤,千克,市斤,半斤,斤,两,克,kg,KG,G,g";
 
-            // This is a substring search on the comma-joined list, not a whole-entry match. It is
+            // The unit must equal one whole entry of the comma-joined list. The match is
             // case-sensitive, which is why both kg and KG are listed.
-            return pattern.IndexOf(unit) >= 0;
+            return Array.IndexOf(pattern.Split(','), unit) >= 0;
         }
 
 
@@ -824,6 +824,7 @@ namespace BELVANIA
             int printerid = 0;
             foreach (SalesOrderItem item in order.Items)
             {
+                if (item.RelatedProduct == null) continue;
                 printerid = item.RelatedProduct.PrinterID;
                 // Each printer id is looked up only once. Only printers with the kitchen monitor
                 // enabled are returned.
