@@ -128,6 +128,13 @@ namespace Microsoft.PointOfService
             lock (claims) claims.Remove(file);
         }
 
+        public void Close()
+        {
+            if (!opened) throw new PosControlException("The device is not open.");
+            if (claimed) Release();
+            opened = false;
+        }
+
         void Read()
         {
             StringBuilder partial = new StringBuilder();

@@ -391,6 +391,12 @@ namespace BELVANIA.CardReader
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                timer.Stop();
+                timer.Dispose();
+                CardReader.ClosingCardReader();
+            }
             base.Dispose(disposing);
         }
 
@@ -534,6 +540,15 @@ namespace BELVANIA.CardReader
                 string LogMsg = ex.Message;
                 
             }
+            try
+            {
+                myMSR.Close();
+            }
+            catch (PosControlException ex)
+            {
+                string LogMsg = ex.Message;
+            }
+            myMSR = null;
 
         }
 
