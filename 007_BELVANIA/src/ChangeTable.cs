@@ -224,8 +224,8 @@ namespace BELVANIA
             this.Text = Language.Get("Change Table", "Change Table ") + tableName;
             lblTable.Text = lblTableText + tableName;
 
-            ShowOrder(_OrderOne, txtOrderRemote);
-            ShowOrder(_OrderTwo, txtOrderLocal);
+            ShowOrder(_OrderTwo, txtOrderRemote);
+            ShowOrder(_OrderOne, txtOrderLocal);
         }
         /// <summary>
         /// 顯示訂單信息在文本框內
