@@ -207,7 +207,7 @@ namespace BELVANIA
             {
                 foreach (User u in App.Users.Values)
                 {
-                    if (u.UserPassword == CardNumber)
+                    if (u.UserPassword == CardNumber && (tUserID.Text.Length < 1 || u.EmployeeNumber == tUserID.Text))
                     {
                         if (tUserID.Text.Length < 1 || u.EmployeeNumber == tUserID.Text)
                         {
@@ -226,6 +226,7 @@ namespace BELVANIA
                 lblMsg.Text = Language.Get("Thiscardnumberdoesnotexist", "This card number does not exist");
             }
             _Checking = false;
+            timer.Start();
         }
 
         void setClock(User u)
@@ -327,7 +328,8 @@ namespace BELVANIA
                 {
                     if (!Departments.ContainsKey(Convert.ToInt32(dr["DepartmentID"]))) Departments.Add(Convert.ToInt32(dr["DepartmentID"]), dr["DepartmentName"].ToString());
                 }
-                GetDepart(-1);
+                if (!Departments.ContainsKey(CurrentDepartmentID)) CurrentDepartmentID = 0;
+                GetDepart(0);
             }
             sqlServer.Dispose();
         }
@@ -351,6 +353,7 @@ namespace BELVANIA
                 }
                 if (drs != null && drs.Length > 0)
                 {
+                    if (pageIndex >= drs.Length) pageIndex = 0;
                     double HoursHl = AppConfiguration.GetValue("WorkHoursWarningThreshold", 8);
 
                     int pIndex = pageIndex + PageSize;
@@ -410,10 +413,22 @@ namespace BELVANIA
 
         private void GetDepart(int type)
         {
-            pageIndex = 0;
+            pageIndex = type == 0 ? (pageIndex - 1) / PageSize * PageSize : 0;
             int index = 0;
             int departmentId = 0;
-            if (type < 0)
+            if (type == 0)
+            {
+                foreach (int i in Departments.Keys)
+                {
+                    index++;
+                    departmentId = i;
+                    if (i == CurrentDepartmentID)
+                    {
+                        break;
+                    }
+                }
+            }
+            else if (type < 0)
             {
                 foreach (int i in Departments.Keys)
                 {
