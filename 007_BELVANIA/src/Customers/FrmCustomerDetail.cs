@@ -308,6 +308,7 @@ namespace BELVANIA.Customers
                                     {
                                         newCardNumber += (Convert.ToInt64(strCardNumber) + 1).ToString();
                                     }
+                                    CardReaderNumber.Text = newCardNumber;
                                 }
                             }
                         }
@@ -388,16 +389,17 @@ namespace BELVANIA.Customers
         {
             TextBox t = (TextBox)sender;
             // Editing the limit needs the "OnAccount Limit" permission. Without it, focus moves to
-            // tNote. Once mu is set by any earlier grant, the check is skipped.
+            // tNote. Only an earlier "OnAccount Limit" grant skips the check.
             if (t.Name.Equals(tLimit.Name))
             {
-                if (mu == null)
+                if (!_LimitGranted)
                 {
                     if (!CheckPermission("OnAccount Limit"))
                     {
                         tNote.Focus();
                         return;
                     }
+                    _LimitGranted = true;
                 }
             }
             t.Focus();
@@ -424,6 +426,7 @@ namespace BELVANIA.Customers
 
 
             fromKeyBoard1.KeySource = "text"; //让当前的textBox获得小闪烁的焦点
+            fromKeyBoard1.KeyValue = CardReaderNumber.Text;
 
             CardReader_Cur = CardReaderNumber;
         }
@@ -690,6 +693,20 @@ namespace BELVANIA.Customers
                 {
                     customer.StoreCode = App.CurrentStore.StoreCode;
                 }
+                if (IsEdit && _CustomerLevel != customer.MembershipLevel)
+                {
+                    AuditLog.AuditLog log = new AuditLog.AuditLog(11, App.CurrentUser.Id, Language.Get("ChangeCustomerLevel", "Change Customer Level"), _CustomerLevel.ToString(), Guid.Empty, customer.MembershipLevel);
+                    // Cancelling the audit dialog returns before anything is saved.
+                    if (log.ShowDialog() == DialogResult.OK)
+                    {
+                        log.Dispose();
+                    }
+                    else
+                    {
+                        log.Dispose();
+                        return false;
+                    }
+                }
                 save();
 
             }
@@ -715,22 +732,6 @@ namespace BELVANIA.Customers
             }
             if (IsEdit)
             {
-                if (_CustomerLevel != customer.MembershipLevel)
-                {
-                    AuditLog.AuditLog log = new AuditLog.AuditLog(11, App.CurrentUser.Id, Language.Get("ChangeCustomerLevel", "Change Customer Level"), _CustomerLevel.ToString(), Guid.Empty, customer.MembershipLevel);
-                    // Cancelling the audit dialog returns before the points update. The customer
-                    // rows are already saved by then.
-                    if (log.ShowDialog() == DialogResult.OK)
-                    {
-                        log.Dispose();
-                    }
-                    else
-                    {
-                        log.Dispose();
-                        return;
-                    }
-                }  
-
                 try
                 {
                     // Points are written only when the loaded balance was 0 (or none was found)
@@ -825,6 +826,8 @@ namespace BELVANIA.Customers
         private int _CustomerLevel=0;
         private int _CustomerLevelIndex = 0;
         private int _CurrentPoints = 0;
+        private bool _LevelGranted = false;
+        private bool _LimitGranted = false;
         /// <summary>
         /// 检查用户权限的方法
         /// </summary>
@@ -920,14 +923,18 @@ namespace BELVANIA.Customers
             int index = cmbLevel.SelectedIndex;
             if (index != _CustomerLevelIndex)
             {
-                // Any earlier grant held in mu, including the limit one, skips this check.
-                if (mu == null)
+                // Only an earlier "CustomerLevel" grant skips this check.
+                if (!_LevelGranted)
                 {
                     if (!CheckPermission("CustomerLevel"))
                     {
                         // Setting the old index re-enters this handler. The index then equals
                         // _CustomerLevelIndex, so nothing further happens.
                         cmbLevel.SelectedIndex = _CustomerLevelIndex;
+                    }
+                    else
+                    {
+                        _LevelGranted = true;
                     }
                 }
             }
