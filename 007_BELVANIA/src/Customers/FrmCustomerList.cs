@@ -37,8 +37,7 @@ namespace BELVANIA.Customers
             fromKeyBoard1.CloseClick += new EventHandler(fromKeyBoard1_CloseClick);
             fromKeyBoard1.KeySource = "text";
             label1.Text = "正在读取数据....";
-            System.Threading.Thread thread = new System.Threading.Thread(InitCustomer);
-            thread.Start();
+            InitCustomer();
         }
         private void FrmCustomerList_Load(object sender, EventArgs e)
         {
