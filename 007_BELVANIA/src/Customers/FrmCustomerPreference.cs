@@ -151,9 +151,8 @@ namespace BELVANIA.Customers
                         Preference item = (Preference)dgv_preference.CurrentRow.Tag;
                         if (_Customer.Preferences.Contains(item))
                         {
-                            // The item leaves the customer's list before either Delete runs. If a
-                            // Delete throws, the grid row removal below is skipped.
-                            _Customer.Preferences.Remove(item);
+                            // The item leaves the customer's list only after both Deletes succeed. If a
+                            // Delete throws, the item and the grid row both stay.
                             // Only items with a positive PreferenceID are deleted from a database,
                             // first on the local terminal and then on the central one. Items made
                             // by btnAdd get no ID here, so they are only dropped from the list.
@@ -162,13 +161,14 @@ namespace BELVANIA.Customers
                                 item.Delete(ConnectionPool.ConnectionPool.LocalTerminalNumber);
                                 item.Delete(ConnectionPool.ConnectionPool.ConsoleTerminalNumner);
                             }
+                            _Customer.Preferences.Remove(item);
                         }
 
                         dgv_preference.Rows.Remove(dgv_preference.CurrentRow);
                         dgv_preference.Refresh();
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    { lblErrMsg.Text = ex.Message; }
                 }
             }
 
