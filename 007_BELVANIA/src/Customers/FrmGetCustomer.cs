@@ -216,7 +216,7 @@ namespace BELVANIA.Customers
         private void FrmCustomerList_Load(object sender, EventArgs e)
         {
 
-            (new Thread(new ThreadStart(this.InitCoumter))).Start();
+            this.InitCoumter();
             fromKeyBoard1.CloseClick += new EventHandler(fromKeyBoard1_CloseClick);
             fromKeyBoard1.TextChanged += new EventHandler(fromKeyBoard1_TextChanged);
             btnDetail.Enabled = false;
@@ -458,6 +458,7 @@ namespace BELVANIA.Customers
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            timergetwxid.Stop();
             this.DialogResult = DialogResult.Cancel;
         }
 
@@ -468,6 +469,7 @@ namespace BELVANIA.Customers
 
         private void btnCloseTop_Click(object sender, EventArgs e)
         {
+            timergetwxid.Stop();
             this.DialogResult = DialogResult.Abort;
         }
 
