@@ -455,7 +455,7 @@ namespace BELVANIA.Forms
                     var imgPath = AppDomain.CurrentDomain.BaseDirectory + @"Mobile\img\Product\i\" + newProduct.ImageFile;
                     if (File.Exists(imgPath))
                     {
-                        FileStream fs = File.Open(imgPath, FileMode.Open);
+                        FileStream fs = File.Open(imgPath, FileMode.Open, FileAccess.Read);
                         Image img = Image.FromStream(fs);
                         picImg.Image = img;
                         picImg.SizeMode = PictureBoxSizeMode.StretchImage;

@@ -161,7 +161,7 @@ namespace BELVANIA.Forms
                 string path = AppDomain.CurrentDomain.BaseDirectory + @"Mobile\img\Category\i\" + cat.ImageFile;
                 if (File.Exists(path))
                 {
-                    FileStream f = File.Open(path, FileMode.Open);
+                    FileStream f = File.Open(path, FileMode.Open, FileAccess.Read);
                     Image it = Image.FromStream(f);
                     picImg.Image = it;
                     picImg.SizeMode = PictureBoxSizeMode.StretchImage;
