@@ -228,5 +228,25 @@ namespace Mobile.Tests
             Assert.Null(new UsedTableDAL.Monkey().Get("MOBILE", tableId));
             Assert.Equal(0, Fill("[Mobile_GetSelectedQty]", "@TableID", tableId, "@OrderStyle", 2, "@SessionID", Guid.NewGuid()).Tables[0].Rows.Count);
         }
+
+        [Fact]
+        public void OnlineOrderKeepsItsTotalThroughTheKitchen()
+        {
+            // an online order of 25.00 with 5.00 redeemed (NetSaleEngine.GetNetSalesOrder: NewNetSalesOrder, Insert)
+            string id = "NET" + DateTime.Now.Ticks;
+            var customer = new BELVANIA.Business.NetSale.Customer { ID = Guid.NewGuid(), FirstName = "Ann", LastName = "Lee", Phone = "5551234",
+                Address1 = "", CreatedDatetime = DateTime.Now, FlagIsActive = true };
+            var line = new BELVANIA.Business.NetSale.OrderLine { SalesOrderID = id, ProductNumber = "101", ProductName = "Fish and Chips",
+                Quantity = 1, UnitPrice = 25m, SalesAmount = 25m, CreateDatetime = DateTime.Now, OrderLines = new BELVANIA.Business.NetSale.OrderLine[0] };
+            NetSalesOrder.NewNetSalesOrder(new BELVANIA.Business.NetSale.Order { SalesOrderID = id, Storecode = "S1", NetCustomerID = customer.ID,
+                CommittDateTime = DateTime.Now, PickUpDatetime = DateTime.Now, PickUpType = "PickUp", TotalReceivedAmount = 25m, AmountRedeemed = 5m,
+                Customer = customer, OrderLines = new[] { line } }).Insert(new List<string> { "MOBILE" });
+
+            // the POS's network-sale screen lists it, sends it to the kitchen and lists it again: the net total stays 20.00
+            NetSalesOrder listed = NetSalesOrder.GetOrderHeader(id);
+            Assert.Equal(20.00m, listed.NewTotalAmount);
+            listed.SendToKitchen(new List<string> { "MOBILE" });
+            Assert.Equal(20.00m, NetSalesOrder.GetOrderHeader(id).NewTotalAmount);
+        }
     }
 }
