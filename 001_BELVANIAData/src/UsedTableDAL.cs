@@ -793,7 +793,10 @@ namespace BELVANIA.Data
                     }
                 }
                 List<UsedTableInfo> all = new List<UsedTableInfo>();
-                all.AddRange(AllUsed);
+                lock (this)
+                {
+                    all.AddRange(AllUsed);
+                }
                 return all;
             }
 
@@ -804,11 +807,11 @@ namespace BELVANIA.Data
             public List<UsedTableInfo> GetAll()
             {
                 SqlServer db = new SqlServer();
+                List<UsedTableInfo> AllUsed = new List<UsedTableInfo>();
                 SqlConnection conn = ConnectionPool.ConnectionPool.Get();
                 if (conn != null)
                 {
                     db.Connection = conn;
-                    AllUsed.Clear();
                     string statement = "[dbo].[GetAllUsedTable]";
                     db.CmdText = statement;
                     IList<IList<string>> UsedTable = db.RowsList();
