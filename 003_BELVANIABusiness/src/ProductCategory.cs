@@ -112,7 +112,7 @@ namespace BELVANIA.Business
             }
             else
             {
-                productCategoryList = ProductCategory.GetAll(string.Empty);
+                productCategoryList = ProductCategory.GetAll(string.Empty).FindAll(d => !d.FlagIsDeleted);
                 if (productCategoryList.Count > 0)
                     Cache.Set("ProductCategory.All", productCategoryList);
             }
