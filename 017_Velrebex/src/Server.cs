@@ -1034,7 +1034,7 @@ namespace Velrebex
             string NameType = string.Empty;
             try
             {
-                FileStream fs = new FileStream(FileName, FileMode.Open);
+                FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
                 MD5 md5 = new MD5CryptoServiceProvider();
                 byte[] bytes = md5.ComputeHash(fs);
                 fs.Close(); fs.Dispose(); fs = null;
