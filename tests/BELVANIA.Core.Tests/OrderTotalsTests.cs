@@ -67,6 +67,26 @@ namespace BELVANIA.Core.Tests
         }
 
         [Fact]
+        public void FixedPricePromotionAlsoAppliesWithTheQuantityLimitOff()
+        {
+            // the seed leaves the quantity limit off
+            Cache.MaxQuantityEnabled = false;
+            try
+            {
+                Promotion promotion = new Promotion { Id = 9, PromotionTypeID = 2, IndividualProductPrice = 4,
+                    StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(1), FromTime = "0000", ToTime = "2359" };
+                SalesOrderItem item = Line(105, 6m, 2, promotion);
+                item.CalculateSelf();
+                Assert.Equal(8m, item.SalesAmount);
+                Assert.Equal(9, item.PromotionID);
+            }
+            finally
+            {
+                Cache.MaxQuantityEnabled = true;
+            }
+        }
+
+        [Fact]
         public void DiscountsLargerThanTheSalesGiveZeroNotANegativeTotal()
         {
             SalesOrder order = new SalesOrder();

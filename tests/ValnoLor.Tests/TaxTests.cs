@@ -41,5 +41,42 @@ namespace ValnoLor.Tests
             }
             Assert.Equal(1.60m, Math.Round(taxes, 2));   // on 12.95: GST 0.65, PST 7 % of 13.60 = 0.95
         }
+
+        [Fact]
+        public void ALevelIsChargedOnThePriceWithTheTaxesOfTheLevelsBeforeItOnce()
+        {
+            // 7 % at level 2 and 10 % at level 3 of the seed's GST group (GST 5 % at level 1)
+            string[] names = { "Test Level 2", "Test Level 3" };
+            decimal[] rates = { 7, 10 };
+            for (int i = 0; i < 2; i++)
+            {
+                Scalar("ValnoLor", "INSERT INTO dbo.Tax (TaxName, TaxRuleID, TaxRate, EffectiveDate, ExpiryDate, TaxAuthorityID, FlagFlatAmount, FlagBeDeleted) VALUES (@p0, 1, @p1, '2000-01-01', '2099-12-31', 1, 0, 0)", names[i], rates[i]);
+                Scalar("ValnoLor", "INSERT INTO dbo.TaxTaxGroupDetail (TaxGroupID, TaxID, CompoundSequenceNumber, FlagBeDeleted) SELECT 1, TaxID, @p1, 0 FROM dbo.Tax WHERE TaxName = @p0", names[i], i + 2);
+            }
+            Cache.Clear("TaxGroup.1");
+            Cache.Clear("TaxGroupDetail.1");
+            decimal taxes = 0;
+            try
+            {
+                Free("4");
+                OnTable("4", screen =>
+                {
+                    Touch(screen, "Mains");
+                    Touch(screen, "Fish and Chips");
+                    taxes = Order(screen).TotalTaxes;
+                    Press(screen, "btnSendOrder");
+                });
+            }
+            finally
+            {
+                Scalar("ValnoLor", "DELETE FROM dbo.TaxTaxGroupDetail WHERE TaxID IN (SELECT TaxID FROM dbo.Tax WHERE TaxName IN (@p0, @p1))", names[0], names[1]);
+                Scalar("ValnoLor", "DELETE FROM dbo.Tax WHERE TaxName IN (@p0, @p1)", names[0], names[1]);
+                Cache.Clear("TaxGroup.1");
+                Cache.Clear("TaxGroupDetail.1");
+                Free("4");
+            }
+            // on 12.95: GST 0.65, 7 % of 13.60 = 0.95, 10 % of 12.95 + 0.65 + 0.95 = 1.45
+            Assert.Equal(3.05m, Math.Round(taxes, 2));
+        }
     }
 }
