@@ -141,6 +141,16 @@ namespace BELVANIA.CardReader
                     string s = pe.Message;
                     Utility.WriteErrorLog(s, "ClosingCardReader ");
                 }
+                try
+                {
+                    myMSR.Close();
+                }
+                catch (PosControlException pe)
+                {
+                    string s = pe.Message;
+                    Utility.WriteErrorLog(s, "ClosingCardReader ");
+                }
+                myMSR = null;
             }
         }
 

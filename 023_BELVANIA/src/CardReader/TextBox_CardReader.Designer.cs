@@ -10,6 +10,12 @@ namespace BELVANIA.CardReader
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                timer.Stop();
+                timer.Dispose();
+                CardReader.ClosingCardReader();
+            }
             base.Dispose(disposing);
         }
 
