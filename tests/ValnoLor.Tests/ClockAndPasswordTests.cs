@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
@@ -68,6 +69,52 @@ namespace ValnoLor.Tests
                 App.Users.Remove(ten.Id);
                 Scalar("IntelliConsole", "DELETE FROM dbo.WorkerTimePunchEntry WHERE UserID = @p0", ten.Id);
                 Scalar("ValnoLor", "DELETE FROM dbo.[User] WHERE UserID = @p0", ten.Id);
+            }
+        }
+
+        // The clock screen (the login screen's clock key with nobody logged in): employees 21 and 22 share the password
+        // 1357; employee 22, typing his number and that password on the screen's keys, is chosen and clocks in. The
+        // employees and the punch are removed afterwards.
+        [Fact]
+        public void AnEmployeeSharingHisPasswordClocksInOnTheClockScreen()
+        {
+            User[] staff = new User[2];
+            for (int i = 0; i < 2; i++)
+            {
+                Scalar("ValnoLor", "INSERT INTO dbo.[User] (EmployeeNumber, FirstName, LastName, DepartmentID, UserPassword, EmailAddress, CellarPhone, HomePhone, City, Province, Country, AddressLine1, AddressLine2, PostalCode, SocialSecurityNumber, DriverLicenseNumber, FlagAccessPOS, FlagAccessManagementConsole, FlagDeleted, FlagBeDeleted, CardNumber, EarnCodeID, JoinDate, UserLanguage, PayrollID, FlagDelivery, FlagEmployeeMeal, BackImage) " +
+                    "VALUES (@p0, N'Staff', N'', 1, N'1357', N'', N'', N'', N'', N'', N'', N'', N'', N'', N'', N'', 1, 0, 0, 0, N'', N'', GETDATE(), N'', N'', 0, 0, 0)", (21 + i).ToString());
+                staff[i] = User.GetUserByEmployeeNumber((21 + i).ToString());
+                App.Users.Add(staff[i].Id, staff[i]);    // as the start reads the employees
+            }
+            try
+            {
+                using (LoginScreen form = new LoginScreen(LoginScreenMode.Login, "0.0.0"))
+                {
+                    form.Show();
+                    Touch.Answering(() => Touch.Press(form, "btnClock"), f =>
+                    {
+                        if (!(f is ClockInOut)) { Touch.OK(f); return; }
+                        Panel pad = Field<Panel>(f, "pnlKeyPad");
+                        Touch.Press(f, "tUserID");
+                        foreach (string key in new[] { "2", "2" }) { UserInput.Click(pad.Controls.Cast<Control>().First(c => key.Equals(c.Tag))); Pump(400); }
+                        Touch.Press(f, "tPwd");
+                        foreach (string key in new[] { "1", "3", "5", "7" }) { UserInput.Click(pad.Controls.Cast<Control>().First(c => key.Equals(c.Tag))); Pump(400); }
+                        Touch.Press(f, "btnClockIn");
+                        Touch.Press(f, "btnCancel");
+                    });
+                }
+                WorkerTimePunchEntry last = WorkerTimePunchEntry.GetLastestWorkerTimePunchEntry(staff[1].Id, App.ConsoleTerminal.TerminalNumber);
+                Assert.True(last != null && !last.Closed, "employee 22 is not clocked in");
+            }
+            finally
+            {
+                foreach (User u in staff)
+                {
+                    if (u == null) continue;
+                    App.Users.Remove(u.Id);
+                    Scalar("IntelliConsole", "DELETE FROM dbo.WorkerTimePunchEntry WHERE UserID = @p0", u.Id);
+                    Scalar("ValnoLor", "DELETE FROM dbo.[User] WHERE UserID = @p0", u.Id);
+                }
             }
         }
 
