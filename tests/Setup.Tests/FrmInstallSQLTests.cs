@@ -149,6 +149,42 @@ namespace Setup.Tests
             }
         }
 
+        // 安装前台程序 on an SQL Server that Setup did not install (the test run's, its sa password typed into the box over
+        // Setup's own): the scripts run with the typed password. Only Config.sql lies beside the program, so the click
+        // reruns just that script on the run's databases, as RunsTheScriptsSplitOnGo does.
+        [Fact]
+        public void TheSiteInstallRunsTheScriptsWithTheTypedPassword()
+        {
+            string scripts = Path.Combine(Application.StartupPath, "Sql");
+            Assert.False(Directory.Exists(scripts));
+            string work = Path.Combine(Path.GetTempPath(), "setup-imf-" + Guid.NewGuid().ToString("N"));
+            string cwd = Environment.CurrentDirectory;
+            Directory.CreateDirectory(Path.Combine(scripts, "IntelliConsole"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "IntelliConsole", "Config.sql"), Path.Combine(scripts, "IntelliConsole", "Config.sql"));
+            Directory.CreateDirectory(work);
+            Environment.CurrentDirectory = work;    // where the D:\velrebex\food checks look under Mono
+            try
+            {
+                Exec("IntelliConsole", "DELETE FROM dbo.Configuration WHERE ConfigItem = N'AutoFontSize'");
+                using (FrmInstallSQL form = new FrmInstallSQL())
+                {
+                    form.Show();
+                    UserInput.Click(Field<TextBox>(form, "tPassword"));
+                    UserInput.Key("ctrl+a", "BackSpace");
+                    UserInput.Type(Pwd);
+                    UserInput.Click(Field<Button>(form, "btnInstalIMF"));
+                }
+                Assert.Equal("false", Exec("IntelliConsole", "SELECT ConfigValue FROM dbo.Configuration WHERE ConfigItem = N'AutoFontSize'"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                SqlConnection.ClearAllPools();
+                Directory.Delete(scripts, true);
+                try { Directory.Delete(work, true); } catch (IOException) { }
+            }
+        }
+
         const int CloneNewNet = 0x40000000;
         [DllImport("libc")] static extern int open(string path, int flags);
         [DllImport("libc")] static extern int close(int fd);
