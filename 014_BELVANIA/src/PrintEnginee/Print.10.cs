@@ -498,9 +498,8 @@ namespace BELVANIA.PrintEnginee
         public bool IsWeigthUnit(string unit)
         {
             string weighUnit = "公斤,千克,市斤,半斤,斤,两,克,kg,KG,G,g";
-            // This is a substring test on the whole list, so any fragment of it counts, such as
-            // "k" or ",", not just a complete unit.
-            return weighUnit.IndexOf(unit) >= 0;
+            // The unit must equal one whole entry of the list.
+            return Array.IndexOf(weighUnit.Split(','), unit) >= 0;
         }
 
         //返回商品数量
