@@ -9,8 +9,6 @@ namespace BELVANIA.Data
     [Serializable]
     public class CategoryButtonDAL
     {
-        private static CategoryButtonInfo categoryButtonInfo = null;
-        private static List<CategoryButtonInfo> categoryButtonInfos = new List<CategoryButtonInfo>();
 
         private static string Quote(object value)
         {
@@ -34,7 +32,6 @@ namespace BELVANIA.Data
                 mSelectQuery.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = mSelectQuery.ToString();
-            categoryButtonInfos.Clear();
 
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection == null) return categoryButtonInfos;
@@ -74,7 +71,6 @@ namespace BELVANIA.Data
                 mSelectQuery.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
             string sql = mSelectQuery.ToString();
-            categoryButtonInfos.Clear();
 
             SqlConnection mainconnection = ConnectionPool.ConnectionPool.Get();
             if (mainconnection == null) return categoryButtonInfos;

@@ -9,8 +9,6 @@ namespace BELVANIA.Data
     [Serializable]
     public class ColorDAL
     {
-        private static ColorInfo colorInfo = null;
-        private static List<ColorInfo> colorInfos = new List<ColorInfo>();
 
         private static string Quote(object value)
         {

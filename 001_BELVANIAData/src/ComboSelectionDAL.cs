@@ -341,6 +341,5 @@ namespace BELVANIA.Data
         }
 
         private ComboSelectionInfo comboSelectionInfo = null;
-        private List<ComboSelectionInfo> comboSelectionInfos = new List<ComboSelectionInfo>();
     }
 }

@@ -12,8 +12,6 @@ namespace BELVANIA.Data
     [Serializable]
     public class MeasureUnitDAL
     {
-        static MeasureUnitInfo measureUnitInfo = null;
-        static List<MeasureUnitInfo> measureUnitInfos = new List<MeasureUnitInfo>();
 
         public static List<MeasureUnitInfo> GetMeasureUnitInfos(string condition)
         {

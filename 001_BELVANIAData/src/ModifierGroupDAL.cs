@@ -12,7 +12,6 @@ namespace BELVANIA.Data
     {
         #region 静态属性
         static ModifierGroupInfo modifierGroupInfo = null;
-        static List<ModifierGroupInfo> modifierGroupInfos = new List<ModifierGroupInfo>();
         #endregion 静态属性
 
         #region 私有方法

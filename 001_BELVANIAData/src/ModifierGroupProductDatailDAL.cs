@@ -12,7 +12,6 @@ namespace BELVANIA.Data
     {
         #region 静态属性
         static ModifierGroupProductDatailInfo modifierGroupProductDatailInfo = null;
-        static List<ModifierGroupProductDatailInfo> modifierGroupProductDatailInfos = new List<ModifierGroupProductDatailInfo>();
         #endregion 静态属性
 
         #region 静态方法

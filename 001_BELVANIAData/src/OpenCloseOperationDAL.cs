@@ -8,8 +8,6 @@ namespace BELVANIA.Data
 {
     public static class OpenCloseOperationDAL
     {
-        private static OpenCloseOperationInfo openCloseOperationInfo = null;
-        private static List<OpenCloseOperationInfo> openCloseOperationInfos = new List<OpenCloseOperationInfo>();
 
         private static string Escape(object value)
         {
@@ -39,7 +37,6 @@ namespace BELVANIA.Data
                 stringBuilder.AppendFormat("WHERE {0}", condition);
 
             string strSql = stringBuilder.ToString();
-            openCloseOperationInfos.Clear();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {
@@ -85,7 +82,6 @@ namespace BELVANIA.Data
                 stringBuilder.AppendFormat("WHERE {0}", condition);
 
             string strSql = stringBuilder.ToString();
-            openCloseOperationInfos.Clear();
             SqlConnection connection = ConnectionPool.ConnectionPool.GetForBackGround();
             if (connection != null)
             {
@@ -132,7 +128,6 @@ namespace BELVANIA.Data
                 stringBuilder.AppendFormat("WHERE {0}", condition);
 
             string strSql = stringBuilder.ToString();
-            openCloseOperationInfos.Clear();
 
             SqlConnection connection = ConnectionPool.ConnectionPool.GetForBackGround(TerminalNumber,"OpenCloseOperationDAL.GetOpenCloseOperationInfos");
             if (connection != null)
@@ -182,7 +177,6 @@ namespace BELVANIA.Data
                 stringBuilder.AppendFormat("WHERE {0}", condition);
 
             string strSql = stringBuilder.ToString();
-            openCloseOperationInfos.Clear();
 
             SqlConnection connection = ConnectionPool.ConnectionPool.Get(TerminalNumber,"OpenCloseOperationDAL.GetOpenCloseOperationInfos");
             if (connection != null)
@@ -233,7 +227,6 @@ namespace BELVANIA.Data
                 stringBuilder.AppendFormat("WHERE {0}", condition);
 
             string strSql = stringBuilder.ToString();
-            openCloseOperationInfos.Clear();
             SqlConnection connection = ConnectionPool.ConnectionPool.Get();
             if (connection != null)
             {

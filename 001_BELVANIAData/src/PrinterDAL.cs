@@ -50,7 +50,6 @@ namespace BELVANIA.Data
         }
 
         private static PrinterInfo printerInfo = null;
-        private static List<PrinterInfo> printerInfos = new List<PrinterInfo>();
 
 
         /// <summary>

@@ -12,7 +12,6 @@ namespace BELVANIA.Data
     public class ProductCategoryDAL
     {
         static ProductCategoryInfo productCategoryInfo = null;
-        static List<ProductCategoryInfo> productCategoryInfos = new List<ProductCategoryInfo>();
         static void SetFields(StringBuilder myStringBuilder)
         {
             myStringBuilder.AppendFormat("		[ProductCategoryID],{0}", Environment.NewLine);

@@ -622,6 +622,5 @@ namespace BELVANIA.Data
 
 
         private ProductPriceItemInfo productPriceInfo = null;
-        private List<ProductPriceItemInfo> productPriceInfos = new List<ProductPriceItemInfo>();
     }
 }

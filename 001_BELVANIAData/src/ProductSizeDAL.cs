@@ -10,8 +10,6 @@ namespace BELVANIA.Data
     {
         #region Fields
 
-        static ProductSizeInfo productSizeInfo = null;
-        static List<ProductSizeInfo> productSizeInfos = new List<ProductSizeInfo>();
 
         #endregion
 

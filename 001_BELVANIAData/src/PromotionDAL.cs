@@ -10,8 +10,6 @@ namespace BELVANIA.Data
 	[Serializable]
 	public class PromotionDAL
 	{
-		private static PromotionInfo promotionInfo = null;
-		private static List<PromotionInfo> promotionInfos = new List<PromotionInfo>();
 
 		private static string Quote(object value)
 		{
@@ -43,7 +41,6 @@ namespace BELVANIA.Data
 			else
 				sql.AppendFormat("WHERE [FlagBeDeleted] = '0' AND [PromotionID] <> 0 ");
 			string SQL = sql.ToString();
-			promotionInfos.Clear();
 			SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 			if (connection != null)
 			{
@@ -89,7 +86,6 @@ namespace BELVANIA.Data
 			else
 				sql.AppendFormat("WHERE [FlagBeDeleted] = '0' AND [PromotionID] <> 0 ");
 			string SQL = sql.ToString();
-			promotionInfos.Clear();
 			SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 			if (connection != null)
 			{

@@ -14,8 +14,6 @@ namespace BELVANIA.Data
     [Serializable]
     public class PromotionProductDetailDAL
     {
-        private static List<PromotionProductDetailInfo> promotionProductDetailInfos = new List<PromotionProductDetailInfo>();
-        private static PromotionProductDetailInfo promotionProductDetailInfo = null;
 
         /// <summary>
         /// 得到对象实体
@@ -38,7 +36,6 @@ namespace BELVANIA.Data
             else
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strSqlData = strSql.ToString();
-            promotionProductDetailInfos.Clear();
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {
@@ -81,7 +78,6 @@ namespace BELVANIA.Data
             else
                 strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
             string strSqlData = strSql.ToString();
-            promotionProductDetailInfos.Clear();
             SqlConnection objConnection = ConnectionPool.ConnectionPool.Get();
             if (objConnection != null)
             {

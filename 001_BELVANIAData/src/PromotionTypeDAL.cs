@@ -14,8 +14,6 @@ namespace BELVANIA.Data
     [Serializable]
     public class PromotionTypeDAL
     {
-        private static List<PromotionTypeInfo> promotionTypeInfos = new List<PromotionTypeInfo>();
-        private static PromotionTypeInfo promotionTypeInfo = null;
 
         /// <summary>
         /// 得到对象实体

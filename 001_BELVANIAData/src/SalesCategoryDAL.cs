@@ -255,8 +255,6 @@ namespace BELVANIA.Data
         #endregion
 
 		#region private member
-        static SalesCategoryInfo salesCategoryInfo = null;
-        static List<SalesCategoryInfo> salesCategoryInfos = new List<SalesCategoryInfo>();
 		#endregion
 
         #region from interface

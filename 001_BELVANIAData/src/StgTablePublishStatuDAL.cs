@@ -28,7 +28,6 @@ namespace BELVANIA.Data
 
             string sql = sbSql.ToString();
 
-            stgTablePublishStatuInfos.Clear();
 
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();
             if (sqlConn != null)
@@ -68,7 +67,6 @@ namespace BELVANIA.Data
 
             string sql = sbSql.ToString();
 
-            stgTablePublishStatuInfos.Clear();
 
             SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();
             if (sqlConn != null)
@@ -249,9 +247,7 @@ namespace BELVANIA.Data
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static StgTablePublishStatuInfo stgTablePublishStatuInfo = null;
 
-        private static List<StgTablePublishStatuInfo> stgTablePublishStatuInfos = new List<StgTablePublishStatuInfo>();
         #endregion
 
     }

@@ -12,7 +12,6 @@ namespace BELVANIA.Data
 	public class TaxGroupDetailDAL
 	{
 
-		private static List<TaxGroupDetailInfo> TaxGroupDetailInfos = new List<TaxGroupDetailInfo>();
 		/// <summary>
 		/// 获取指定条件的TaxTaxGroupDetailInfos
 		/// </summary>
@@ -35,7 +34,6 @@ namespace BELVANIA.Data
 				strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
 			string sql = strSql.ToString();
-			TaxGroupDetailInfos.Clear();
 			// 使用默认数据库执行Sql脚本
 			SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 			if (connection != null)
@@ -85,7 +83,6 @@ namespace BELVANIA.Data
 				strSql.AppendFormat("WHERE [FlagBeDeleted] = '0'");
 
 			string sql = strSql.ToString();
-			TaxGroupDetailInfos.Clear();
 			// 使用默认数据库执行Sql脚本
 			SqlConnection connection = ConnectionPool.ConnectionPool.Get();
 			if (connection != null)
@@ -109,7 +106,6 @@ namespace BELVANIA.Data
 			return TaxGroupDetailInfos;
 		}
 
-		private static TaxGroupDetailInfo taxGroupDetailInfo = null;
 		/// <summary>
 		/// 获取指定条件的TaxTaxGroupDetailInfo
 		/// </summary>

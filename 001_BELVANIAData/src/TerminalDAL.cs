@@ -11,8 +11,6 @@ namespace BELVANIA.Data
     [Serializable]
     public static class TerminalDAL
     {
-        static TerminalInfo terminalInfo = null;
-        static List<TerminalInfo> terminalInfos = new List<TerminalInfo>();
         public static List<TerminalInfo> GetTerminalInfos(string condition, string TerminalNumber)
         {
             StringBuilder stringBuilder = new StringBuilder();

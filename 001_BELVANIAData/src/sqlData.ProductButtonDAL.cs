@@ -18,7 +18,6 @@ namespace BELVANIA.Data
         /// </summary>
         static ProductButtonInfo productButtonInfo = null;
 
-        static List<ProductButtonInfo> productButtonInfos = new List<ProductButtonInfo>();
 
         /// <summary>
         /// Gets the product button infos.
