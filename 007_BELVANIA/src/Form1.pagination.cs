@@ -569,8 +569,15 @@ namespace BELVANIA
                             CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
                         }
                         CurrentSalesOrder.IsAyce = CurrentSalesOrder.IsAyce;
-                        App.PrintEnginee.PrintByCancel(CurrentSalesOrder, printerMapping);
-                        printSuccess = true;
+                        try
+                        {
+                            App.PrintEnginee.PrintByCancel(CurrentSalesOrder, printerMapping);
+                            printSuccess = true;
+                        }
+                        catch (Exception printExp)
+                        {
+                            Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printExp.Message, "CancelOrder: ");
+                        }
                     }
                     else
                     {
