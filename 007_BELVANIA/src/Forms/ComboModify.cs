@@ -379,16 +379,21 @@ namespace BELVANIA.Forms
             int ButtonSize = GetCategoryPageSize();
 
             // This goes back one page from the current page's start and is clamped to 0.
+            int selectedIndex = CurrentCategoryIndex;
             CurrentCategoryIndex = PreviousCategoryIndex - ButtonSize;
 
             if (CurrentCategoryIndex < 0) CurrentCategoryIndex = 0;
 
             BandCategoryToButton();
+            CurrentCategoryIndex = selectedIndex;
         }
 
         private void btnDownForCategory_Click(object sender, EventArgs e)
         {
+            int selectedIndex = CurrentCategoryIndex;
+            CurrentCategoryIndex = PreviousCategoryIndex + this.pnlOptionCategory.Controls.Count;
             BandCategoryToButton();
+            CurrentCategoryIndex = selectedIndex;
         }
 
         private void RefreshOption()
@@ -672,6 +677,7 @@ namespace BELVANIA.Forms
                 selection.MaximumSelection = ComboSelections[CurrentCategoryIndex].MaximumSelection;
                 selection.Items = (new Product()).GetProductsByCategory(cat);
                 product.FlagIsCombo = true;
+                product.ComboSelections.Clear();
                 product.ComboSelections.Add(selection);
 
                 SalesOrderItem SOItem = new SalesOrderItem(product);
