@@ -310,19 +310,23 @@ namespace BELVANIA.Forms.Controls
 
             if (!App.Config_CustomCategoryLayout)
             {
-                button.BackColor = ProductCategory.IsSelectedBackColor;
                 if (selectedButton != null) selectedButton.BackColor = selectedButtonBackColor;
             }
 
-            // The colour is read before ResetButton, which may recolour this same button when it
-            // is clicked twice.
-            Color Who = button.BackColor;
             // ResetButton must run before SelectPageIndex changes. It restores the old button's
             // colour only if the old selection's page is still showing, because the same buttons
             // are reused on every page.
             ResetButton();
+            // The colour is read after ResetButton, which may recolour this same button when it
+            // is clicked twice.
+            Color Who = button.BackColor;
             SelectPageIndex = currentPageIndex;
             selectedButtonBackColor = Who;
+
+            if (!App.Config_CustomCategoryLayout)
+            {
+                button.BackColor = ProductCategory.IsSelectedBackColor;
+            }
 
             button.Font = new Font(button.Font, FontStyle.Bold);
 
