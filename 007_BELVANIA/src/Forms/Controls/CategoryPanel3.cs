@@ -259,7 +259,7 @@ namespace BELVANIA.Forms.Controls
             {
                 for (int i = 0; i < buttonList.Count; i++)
                 {
-                    int j = currentPageIndex * PageSize + i + 1;
+                    int j = currentPageIndex * PageSize + i;
                     if (j < productCategoryList.Count)
                         productCategoryList[j].BindToButton(buttonList[i], false);
                 }
@@ -344,6 +344,7 @@ namespace BELVANIA.Forms.Controls
             Button b = sender as Button;
             // Empty slots ignore clicks.
             if (b.Tag == null) return;
+            var bc = (b == selectedButton && SelectPageIndex == currentPageIndex) ? selectedButtonBackColor : b.BackColor;
             // With a custom layout the button keeps its own configured color instead of the
             // selected color.
             if (!App.Config_CustomCategoryLayout)
@@ -354,9 +355,8 @@ namespace BELVANIA.Forms.Controls
                         selectedButton.BackColor = selectedButtonBackColor;
             }
 
-            // The new color is captured first because ResetButton still needs the old saved color
-            // to restore the previous button.
-            var bc = b.BackColor;
+            // The button's own color is captured before highlighting and saved only after
+            // ResetButton has used the old saved color to restore the previous button.
             ResetButton();
             // Recorded so later resets recolor only while that page is shown, since buttons are
             // reused across pages.
@@ -448,7 +448,7 @@ namespace BELVANIA.Forms.Controls
         }
         private void setPageUpDownButtonStatus()
         {
-            btnPageUp.Enabled = currentPageIndex > 1;
+            btnPageUp.Enabled = currentPageIndex > 0;
             btnPageDown.Enabled = currentPageIndex < productCategoryPageCount - 1;
         }
         #endregion
