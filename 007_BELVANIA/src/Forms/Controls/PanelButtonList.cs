@@ -218,9 +218,10 @@ namespace BELVANIA.Forms.Controls
                 Dic.Add(item.Id, item);
                 if (item.Id > maxProductId) maxProductId = item.Id;
             }
-            // Page count comes from the highest ProductButton Id, not from how many products there
-            // are. For example, a highest Id of 25 with 12 buttons gives ceil(25/12) = 3 pages.
-            productPageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(maxProductId) / buttonList.Count));
+            // In the custom layout, page count comes from the highest ProductButton Id, not from how
+            // many products there are. For example, a highest Id of 25 with 12 buttons gives
+            // ceil(25/12) = 3 pages. The default layout counts the products instead.
+            productPageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(App.Config_CustomProductLayout ? maxProductId : productList.Count) / buttonList.Count));
             if (App.Config_CustomProductLayout)
             {
                 for (int i = 0; i < buttonList.Count; i++)
