@@ -271,9 +271,9 @@ namespace BELVANIA.Forms.Controls
                 productButtonDic.Add(pb.Id, pb);
                 if (pb.Id > maxId) maxId = pb.Id;
             }
-            // The page count comes from the highest ProductButton Id, not from the number of
-            // products. For example, a largest Id of 120 with 50 buttons gives Math.Ceiling(2.4) =
-            // 3 pages.
+            // In the custom layout the page count comes from the highest ProductButton Id, not from
+            // the number of products. For example, a largest Id of 120 with 50 buttons gives
+            // Math.Ceiling(2.4) = 3 pages. The standard layout recounts it from the shown products.
             productPageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(maxId) / buttonList.Count));
 
             if (App.Config_CustomProductLayout)
@@ -317,13 +317,15 @@ namespace BELVANIA.Forms.Controls
             }
             else
             {
-                for (int i = 0; i < buttonList.Count && currentProductPageIndex * buttonList.Count + i < productList.Count; i++)
+                List<Product> shownList = productList.Where(p => showid.Contains(p.Id)).ToList();
+                productPageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(shownList.Count) / buttonList.Count));
+                for (int i = 0; i < buttonList.Count && currentProductPageIndex * buttonList.Count + i < shownList.Count; i++)
                 {
-                    // This layout uses a 0-based position in productList. The loop condition above
-                    // stops the page at the end of the list.
+                    // This layout uses a 0-based position in the shown products. The loop condition
+                    // above stops the page at the end of the list.
                     index = currentProductPageIndex * PageSize + i;
-                    productList[index].BindToButton(buttonList[i]);
-                    App.SetSoldOut(buttonList[i], SoldOut, productList[index]);
+                    shownList[index].BindToButton(buttonList[i]);
+                    App.SetSoldOut(buttonList[i], SoldOut, shownList[index]);
                 }
             }
             ShowQuantityOnButton();
@@ -464,10 +466,12 @@ namespace BELVANIA.Forms.Controls
                                 ProductClick.Invoke(new object[] { CurrentSalesOrder, selectedProduct }, e);
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            Utility.WriteErrorLog(ex.Message, "productButton_Click");
+                            MessageBox.Show(ex.Message, Language.Get("Error", Properties.Resources.Error), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
-                        // The empty catch swallows every failure, so this flag is always cleared.
+                        // The catch handles every failure, so this flag is always cleared.
                         // When SetProduct throws, ProductClick is not raised.
                         IsOrding = false;
                     }
