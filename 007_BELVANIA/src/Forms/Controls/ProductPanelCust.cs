@@ -421,9 +421,9 @@ namespace BELVANIA.Forms.Controls
             }
             else
             {
-                // The plain listing uses fixed pages of 25 items, whatever the grid size. With 60
-                // products there are 3 pages, and page 2 starts at item 50.
-                int productCount = 25;
+                // The plain listing uses pages of 25 items, or of the button count when the grid is
+                // smaller. With 60 products there are 3 pages, and page 2 starts at item 50.
+                int productCount = Math.Min(25, buttonList.Count);
                 // All buttons are blanked first, so any left over from a fuller previous page show
                 // nothing.
                 ClearProduct();
@@ -481,6 +481,7 @@ namespace BELVANIA.Forms.Controls
         private void ShowCustProductLayout()
         {
             productPageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(ProductButtons.Count) / (buttonList.Count)));
+            ClearProduct();
 
             // Buttons are packed in list order here, ignoring slot numbers. Each page starts at
             // pageIndex × button count.
@@ -631,6 +632,8 @@ namespace BELVANIA.Forms.Controls
                         // reads ProductGroupType to pick group or subcategory matching. Once
                         // reset, the next tap orders the product instead of drilling in again.
                         ProductGroupType = 0;//0无分组，1大分组，2子分组
+                        bindProductToButton();
+                        setPageUpDownButtonStatus();
                         IsOrding = false;
                         return;
                     }
