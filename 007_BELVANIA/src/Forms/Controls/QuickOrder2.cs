@@ -262,6 +262,8 @@ namespace BELVANIA.Forms.Controls
             // open-item dialog is shown.
             if (IsOrdering) return;
             IsOrdering = true;
+            try
+            {
             DataRow dr = (DataRow)(((Control)sender).Tag);
             int pid = Convert.ToInt32(dr["ProductID"]);
             // The sold-out list is re-read at tap time, and ShowProducts reuses it. Until the
@@ -314,7 +316,11 @@ namespace BELVANIA.Forms.Controls
             // This only changes the cached row, so the product ranks higher from the next search
             // on.
             dr["Count"] = Convert.ToInt32(dr["Count"]) + 1;
-            IsOrdering = false;
+            }
+            finally
+            {
+                IsOrdering = false;
+            }
         }
 
         private void btnDel_Click(object sender, EventArgs e)
