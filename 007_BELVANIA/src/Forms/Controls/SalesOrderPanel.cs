@@ -17,6 +17,7 @@ namespace BELVANIA.Forms.Controls
         ListViewItem selectedItem = null;
         bool IsForeItem = false;
         int currentItemIndex = -1;
+        int? steppedItemIndex = null;
         int colorIndex = 0;
         Color sentItemBackColor = Color.FromName("Linen");
         Color[] backColors = { Color.FromName("LightCyan"), Color.FromName("Azure") };
@@ -100,6 +101,7 @@ namespace BELVANIA.Forms.Controls
             GategoryCount.Clear();
             ShowQuantityOnButton();
 
+            lvwSalesOrder.Click -= new EventHandler(this.lvwSalesOrder_Click);
             lvwSalesOrder.Click += new EventHandler(this.lvwSalesOrder_Click);
             lvwSalesOrder.View = View.Details;
             lvwSalesOrder.AllowColumnReorder = false;
@@ -189,7 +191,7 @@ namespace BELVANIA.Forms.Controls
             }
             else if (App.OrderDispatchMode == DispatchMode.iSales)
             {
-                lvwSalesOrder.Columns.Add(string.Format("{0} {1}", Language.Get("iSalesNumberName", "iSales #:"), currentSalesOrder.ShortID), 175, HorizontalAlignment.Left);
+                lvwSalesOrder.Columns.Add(string.Format("{0} {1}", Language.Get("iSalesNumberName", "iSales #:"), currentSalesOrder?.ShortID), 175, HorizontalAlignment.Left);
             }
             else if (App.CurrentTable != null)
             {
@@ -517,6 +519,11 @@ namespace BELVANIA.Forms.Controls
                     lvwSalesOrder.Items.Add(totalItem);
                 }
 
+                if (steppedItemIndex.HasValue)
+                {
+                    currentItemIndex = steppedItemIndex.Value;
+                    steppedItemIndex = null;
+                }
                 int lastItemIndex = lvwSalesOrder.Items.Count - 1;
                 // This keeps the index inside the detail rows. The discount, subtotal, tax and
                 // total rows come after those rows and must not become the current item.
@@ -660,9 +667,10 @@ namespace BELVANIA.Forms.Controls
         public void ForeItem()
         {
             IsForeItem = true;
-            // Display recomputes the index from the rows it builds. IsForeItem only makes it
-            // scroll to that index instead of to the last row.
+            // Display keeps this stepped index instead of the last item's row. IsForeItem only
+            // makes it scroll to that index instead of to the last row.
             currentItemIndex--;
+            steppedItemIndex = currentItemIndex;
             this.Display(currentSalesOrder);
             IsForeItem = false;
         }
@@ -670,6 +678,7 @@ namespace BELVANIA.Forms.Controls
         public void NextItem()
         {
             currentItemIndex++;
+            steppedItemIndex = currentItemIndex;
             this.Display(currentSalesOrder);
         }
 
