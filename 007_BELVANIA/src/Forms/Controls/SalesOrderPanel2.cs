@@ -850,8 +850,9 @@ namespace BELVANIA.Forms.Controls
                     lvwSalesOrder.Items.AddRange(Lvstotal.ToArray());
                 }
 
-                // This needs SetItemList to have produced at least one row for the new item.
-                LvwItems[0].Selected = true;
+                // Selects only when SetItemList produced at least one row for the new item.
+                if (LvwItems.Count > 0)
+                    LvwItems[0].Selected = true;
                 lvwSalesOrder.Items[lvwSalesOrder.Items.Count - 1].EnsureVisible();
 
             }
@@ -862,7 +863,8 @@ namespace BELVANIA.Forms.Controls
                 {
                     lvwSalesOrder.Items.Insert(0, LvwItem);
                 });
-                LvwItems[0].Selected = true;
+                if (LvwItems.Count > 0)
+                    LvwItems[0].Selected = true;
                 currentItemIndex = 0;
             }
             
@@ -1186,7 +1188,7 @@ namespace BELVANIA.Forms.Controls
 					// At most one row carries DeepSkyBlue, and that colour is how the previous
 					// selection is found. Only the first match is reset, and it goes to
 					// Color.Empty, not to its kitchen or alternating colour.
-					foreach (System.Windows.Forms.ListViewItem selecteditem in Lvsitem)
+					foreach (System.Windows.Forms.ListViewItem selecteditem in lvwSalesOrder.Items)
 					{
 						if (selecteditem.BackColor == System.Drawing.Color.DeepSkyBlue)
 						{
