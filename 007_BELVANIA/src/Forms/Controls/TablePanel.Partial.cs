@@ -100,7 +100,7 @@ namespace BELVANIA.Forms.Controls
 
         private void bindTableToButton()
         {
-            if (this.tableList.Count == 0) return;
+            if (this.tableList == null) return;
 
             int i = 0;
             for (; i < 10; i++)
