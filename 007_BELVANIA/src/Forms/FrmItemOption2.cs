@@ -692,8 +692,7 @@ namespace BELVANIA.Forms
 
         private void dataGridViewOption_Click(object sender, EventArgs e)
         {
-            if (dataGridViewOption.CurrentRow != null)
-                if (dataGridViewOption.CurrentRow.Selected)
+            if (dataGridViewOption.CurrentRow != null && dataGridViewOption.CurrentRow.Selected)
                 {
                     try
                     {
@@ -1222,6 +1221,8 @@ namespace BELVANIA.Forms
             }
 
             option.Price += optPrice;
+            TotalPrice += optPrice;
+            showOptionTotal();
 
             dataGridViewOption.CurrentRow.Cells[0].Value = option.OptionItemName;
             dataGridViewOption.CurrentRow.Cells[1].Value = option.Price.ToString("c2");
@@ -1248,7 +1249,10 @@ namespace BELVANIA.Forms
                     option.OptionItemName = S[0];
                 }
 
-                option.Price -= option.Price / num;
+                decimal unitPrice = option.Price / num;
+                option.Price -= unitPrice;
+                TotalPrice -= unitPrice;
+                showOptionTotal();
 
                 dataGridViewOption.CurrentRow.Cells[0].Value = option.OptionItemName;
                 dataGridViewOption.CurrentRow.Cells[1].Value = option.Price.ToString("c2");
