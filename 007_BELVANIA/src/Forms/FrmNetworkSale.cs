@@ -296,7 +296,9 @@ namespace BELVANIA.Forms
             _netSalesOrder = dgv.Rows[e.RowIndex].DataBoundItem as NetSalesOrder;
             if (_netSalesOrder == null)
                 return;
+            int page = currentPageNumber;
             calcPageCount();
+            currentPageNumber = Math.Min(page, pageCount);
             setButtonStatus();
         }
 
