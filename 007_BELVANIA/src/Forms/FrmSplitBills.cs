@@ -74,6 +74,7 @@ namespace BELVANIA.Forms
             {
                 DialogResult = DialogResult.Cancel;
                 Close();
+                return;
             }
             if (CurrentOrder.OrderDispatchType == SalesOrderDispatchType.DineIn)
             {
