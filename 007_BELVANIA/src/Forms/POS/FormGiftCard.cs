@@ -51,6 +51,8 @@ namespace BELVANIA.Forms.POS
 
         decimal _Payment = 0;
 
+        decimal _PaymentSet = 0;
+
         /// <summary>
         /// Remaining uses after this order for products that appear in the order. It is appended to
         /// the new balance text.
@@ -221,6 +223,7 @@ namespace BELVANIA.Forms.POS
             set
             {
                 _Payment = value;
+                _PaymentSet = value;
             }
         }
 
@@ -250,6 +253,8 @@ namespace BELVANIA.Forms.POS
             if (App.ConsoleTerminal == null || App.ConsoleTerminal.Connectable == false)
             {
                 App.POSInfo(BELVANIA.Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
+                this.timergetwxid.Enabled = false;
+                this.timergetwxid.Stop();
                 this.DialogResult = DialogResult.Cancel;
             }
             else
@@ -429,8 +434,8 @@ namespace BELVANIA.Forms.POS
 
                             int index_row = 0;
 
-                            // Several matching rows open a picker; the password prompt above runs
-                            // only for a single match. Cancelling the picker still records the
+                            // Several matching rows open a picker, and the chosen card then asks
+                            // for its password as above. Cancelling the picker still records the
                             // number, so the same text does not reopen the picker.
                             if (rows.Length > 1)
                             {
@@ -444,6 +449,16 @@ namespace BELVANIA.Forms.POS
                                 }
                                 index_row = frr.RowIndex;
                                 frr.Dispose();
+                                if (AppConfiguration.GetValue("FlagGiftCardPasswordEnabled", false))
+                                {
+                                    BELVANIA.GiftCard.FrmPwd fpr = new BELVANIA.GiftCard.FrmPwd(rows[index_row]["Password"].ToString());
+                                    if (fpr.ShowDialog() == DialogResult.Cancel)
+                                    {
+                                        this.CardNumberReader.Text = string.Empty;
+                                        isgeting = false;
+                                        return;
+                                    }
+                                }
                             }
 
                             _DataRow = rows[index_row];
@@ -527,11 +542,11 @@ where gp.CardNumber=@CardNumber ";
                                                         }
                                                     }
                                                     // The order quantity is capped at the product's
-                                                    // Times, not at TimesRemain. Combo sub-items are
+                                                    // TimesRemain. Combo sub-items are
                                                     // counted as well as top-level items.
-                                                    if (counter > (decimal)times)
+                                                    if (counter > (decimal)remaintimes)
                                                     {
-                                                        counter = times;
+                                                        counter = remaintimes;
                                                     }
                                                     if (counter > 0)
                                                     {
@@ -563,6 +578,7 @@ where gp.CardNumber=@CardNumber ";
 
                             // The payment is capped at the spendable balance after prepaid uses
                             // are taken out, not at the stored balance.
+                            _Payment = _PaymentSet;
                             if (_CardAmountBalance < _Payment)
                             {
                                 _Payment = _CardAmountBalance;
@@ -903,7 +919,7 @@ where gp.CardNumber=@CardNumber ";
                             // once more with the capped value.
                             this.tBalancePayout.Text = ((double)bp).ToString();
                         }
-                        this.btnOK.Enabled = true;
+                        if (_GiftCardID > 0) this.btnOK.Enabled = true;
                     }
                    
                     // Stored on the selected row so the caller reads it through GetDatas.
