@@ -237,6 +237,11 @@ namespace BELVANIA.Forms.POS
                         {
                             // Choosing the full quantity moves the original item object, with its
                             // GUID unchanged.
+                            if (dataGridViewFromTable.Rows.Count < 2)
+                            {
+                                App.POSInfo("只有一个产品，不能移了！");
+                                return;
+                            }
                             _FromOrder.Items.Remove(fromItem);
                             _MoveToOrder.Items.Add(toItem);
                         }
