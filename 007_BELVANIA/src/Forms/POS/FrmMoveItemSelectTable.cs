@@ -59,12 +59,6 @@ namespace BELVANIA.Forms.POS
             TableList = BELVANIA.ValnoLor.frmValnoLor.FloorplanUsedTable;
             for (int i = 0; i < TableList.Count; i++)
             {
-                // FormUt is looked up while the list is being sorted. If it stays null, the move
-                // falls back to App.CurrentTable.
-                if (TableList[i].Id==_FromOrder.TableID)
-                {
-                    FormUt = App.MonkeyUsedTable.Get(TableList[i].Id);
-                }
                 // This sorts the tables by Id in ascending order, swapping in place, so pages
                 // always run in Id order.
                 for (int j = i + 1; j < TableList.Count; j++)
@@ -75,6 +69,12 @@ namespace BELVANIA.Forms.POS
                         TableList[i] = TableList[j];
                         TableList[j] = t;
                     }
+                }
+                // FormUt is looked up while the list is being sorted. If it stays null, the move
+                // falls back to App.CurrentTable.
+                if (TableList[i].Id==_FromOrder.TableID)
+                {
+                    FormUt = App.MonkeyUsedTable.Get(TableList[i].Id);
                 }
             }
             // The total shows ShowTotalReceived of the moved items, not the source order's total.
@@ -533,7 +533,7 @@ namespace BELVANIA.Forms.POS
                         so = new SalesOrder().GetSalesOrderAndDetailsByID(App.ConsoleTerminal.TerminalNumber, ut.SalesOrderID);
                         if (so != null)
                         {
-                            so.DataTerminal = ts.TerminalNumber;
+                            so.DataTerminal = ut.TerminalNumber;
                             so.TargetTerminal = App.ConsoleTerminal.TerminalNumber;
                             so.TerminalNumber = App.LocalTerminal.TerminalNumber;
                             so.Server = App.ConsoleTerminal.TerminalNumber;
