@@ -41,6 +41,7 @@ namespace BELVANIA.Forms.POS
             if (_FromOrder == null)
             {
                 DialogResult = DialogResult.Cancel;
+                return;
             }
             Init();
         }
