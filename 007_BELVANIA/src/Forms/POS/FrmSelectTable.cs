@@ -161,7 +161,7 @@ namespace BELVANIA.Forms.POS
                     {
 
                         // Id 0 stands for the bar, offered only for orders of this dispatch type;
-                        // it takes the first cell of every page in this view and is not counted
+                        // it takes the first cell of every page in this view and is counted
                         // toward the 60.
                         Table tab = new Table();
                         tab.Id = 0;
@@ -175,6 +175,7 @@ namespace BELVANIA.Forms.POS
                         btnTable.BackColor = System.Drawing.Color.Empty;
                         btnTable.ForeColor = System.Drawing.Color.Black;
                         pnlTable.Controls.Add(btnTable);
+                        count++;
                         if (++x_num < _Cols)
                         {
                             x += width + pad;
