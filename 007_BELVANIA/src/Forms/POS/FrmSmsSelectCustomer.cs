@@ -153,7 +153,11 @@ namespace BELVANIA.Forms.POS
         private void dgv_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // A click anywhere on a row toggles that row's check box.
-            dgv.CurrentRow.Cells[0].Value=!Convert.ToBoolean(dgv.CurrentRow.Cells[0].Value);
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            dgv.Rows[e.RowIndex].Cells[0].Value=!Convert.ToBoolean(dgv.Rows[e.RowIndex].Cells[0].Value);
         }
 
         private void chkAll_CheckedChanged(object sender, EventArgs e)
