@@ -95,7 +95,8 @@ namespace BELVANIA.Forms.POS
             {
 
             }
-            _timer.Start();
+            if (DialogResult == System.Windows.Forms.DialogResult.None) _timer.Start();
+            else _timer.Stop();
             Application.DoEvents();
         }
 
@@ -445,8 +446,8 @@ namespace BELVANIA.Forms.POS
             _timer.Enabled = false;
             _timer.Stop();
             // The pending charge is cancelled only when a charge was started (PayResult 3) and the
-            // last check reported 2.
-            if (PayResult == 3 && CheckResult == 2)
+            // last check has not reported success.
+            if (PayResult == 3 && CheckResult != 3)
             {
                 _timer.Stop();
                 cancel();
