@@ -148,12 +148,12 @@ namespace BELVANIA.Forms
                     if (this.currentOrder != null)
                     {
                         // An amount is turned into a percentage of the total, so 5 off 50 becomes
-                        // 10. A zero total raises DivideByZeroException from decimal division.
-                        d = ((this.selectedDiscount.DiscountValue * 100M) / this.currentOrder.TotalReceivedAmount);
+                        // 10. On a zero total any amount above zero counts as beyond every limit.
+                        d = toPercent(this.selectedDiscount.DiscountValue, this.currentOrder.TotalReceivedAmount);
                     }
                     else
                     {
-                        d = ((this.selectedDiscount.DiscountValue * 100M) / this.currentOrderItem.SalesAmount);
+                        d = toPercent(this.selectedDiscount.DiscountValue, this.currentOrderItem.SalesAmount);
                     }
                     bool flag2 = false;
                     foreach (Role role2 in App.CurrentUser.Roles)
@@ -173,6 +173,13 @@ namespace BELVANIA.Forms
                 base.DialogResult = DialogResult.OK;
             }
         }
+        private static decimal toPercent(decimal value, decimal total)
+        {
+            if (total == 0M)
+                return (value == 0M) ? 0M : decimal.MaxValue;
+            return ((value * 100M) / total);
+        }
+
         private void chkDiscontWholeOrder_CheckedChanged(object sender, EventArgs e)
         {
             // Guards against re-entry while the box is being switched back below.
@@ -251,6 +258,7 @@ namespace BELVANIA.Forms
             {
                 DiscountType discountType = discount.RelatedDiscountType;
                 this.findDiscountTypeIndex(discountType);
+                this.fillDiscountList();
                 this.findDiscountIndex(discount);
             }
         }
