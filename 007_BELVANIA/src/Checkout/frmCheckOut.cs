@@ -400,7 +400,7 @@ namespace BELVANIA.Forms
             {
                 frmCheckConfirm confirm = new frmCheckConfirm(change, settlements);
                 DialogResult r = confirm.ShowDialog();
-                decimal.TryParse(confirm.Tips, out tips);
+                decimal.TryParse(confirm.Tips, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out tips);
                 print = confirm.IsPrint;
                 confirm.Dispose();
                 if (r != DialogResult.OK) return;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using BELVANIA.Business;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.Drawing;
 using BELVANIA.Properties;
 
@@ -91,8 +92,8 @@ namespace BELVANIA.Forms
                 {
                     i = i + item.ChangeAmount;
                 }
-                textBox_Tips.Text = i.ToString("0.00");
-                Tips = i.ToString("0.00");
+                textBox_Tips.Text = i.ToString("0.00", CultureInfo.InvariantCulture);
+                Tips = i.ToString("0.00", CultureInfo.InvariantCulture);
             }
         }
    
@@ -107,8 +108,8 @@ namespace BELVANIA.Forms
                 {
                     i = i + item.ChangeAmount;
                 }
-                textBox_Tips.Text = i.ToString("0.00");
-                Tips = i.ToString("0.00");
+                textBox_Tips.Text = i.ToString("0.00", CultureInfo.InvariantCulture);
+                Tips = i.ToString("0.00", CultureInfo.InvariantCulture);
             }
             _ChangeName = ChangeName;
         }
