@@ -167,6 +167,12 @@ namespace BELVANIA.Forms
             width = width1 / PageCol;
             PageSize = PageCol * pR;
             currentComboSelectionPageCount = (int)Math.Ceiling(((double)count / (double)PageSize));
+            foreach (Button oldButton in selectionItemButtons)
+            {
+                Font oldFont = oldButton.Font;
+                oldButton.Dispose();
+                oldFont.Dispose();
+            }
             selectionItemButtons.Clear();
             this.pnlComboSelectionItems.Controls.Clear();
             // A hidden button is made for every item in the group. loadSelectionItems shows only
@@ -217,8 +223,8 @@ namespace BELVANIA.Forms
             // is clipped to the button count. A start past the end is moved back to one page
             // before the end.
             int first = currentComboSelectionPageIndex * PageSize;
-            if (first < 0) first = 0;
             if (first > this.selectionItemButtons.Count) first = this.selectionItemButtons.Count - this.PageSize;
+            if (first < 0) first = 0;
             int last = first + PageSize;
             if (last > this.selectionItemButtons.Count) last = this.selectionItemButtons.Count;
 
