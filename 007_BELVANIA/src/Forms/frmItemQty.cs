@@ -240,7 +240,7 @@ namespace BELVANIA.Forms
                         if (App.AuditlogEnabled && NewPrice != currentOrderItem.UnitPrice && currentOrderItem.UnitPrice > 0)
                         {
                             BELVANIA.AuditLog.AuditLog auditLog = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ChangeItemPrice,
-                                                                                    EditPriceUser.Id,
+                                                                                    (EditPriceUser ?? App.CurrentUser).Id,
                                                                                     currentOrderItem.ProductName,
                                                                                     currentOrderItem.SalesOrderID,
                                                                                     currentOrderItem.GUID,
@@ -707,6 +707,17 @@ namespace BELVANIA.Forms
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && serialPort != null)
+            {
+                try
+                {
+                    serialPort.Close();
+                    serialPort.Dispose();
+                }
+                catch
+                {
+                }
             }
             base.Dispose(disposing);
         }
