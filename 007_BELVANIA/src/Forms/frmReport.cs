@@ -76,6 +76,8 @@ namespace BELVANIA.Forms
 
             if (_report.Parameters.Count == 0)
                 showReport(_report.ReportFileName, null);
+            else if (_sqlParams != null)
+                showReport(_report.ReportFileName, _sqlParams);
             else
             {
                 // Stays true only when every parameter is a date or the user id. Any other kind
