@@ -153,7 +153,7 @@ namespace BELVANIA.Forms
                         lblErrMsg.Text = "请填写正确的重量！";
                         return false;
                     }
-                    if (ItemWeight == 0)
+                    if (ItemWeight <= 0)
                     {
                         tWeight.Focus();
                         lblErrMsg.Text = "重量应该大于0";
@@ -175,7 +175,7 @@ namespace BELVANIA.Forms
                     lblErrMsg.Text = "请填写正确的数量！";
                     return false;
                 }
-                if (ItemWeight == 0)
+                if (ItemWeight <= 0)
                 {
                     tWeight.Focus();
                     lblErrMsg.Text = "数量应该大于0";
@@ -337,7 +337,7 @@ namespace BELVANIA.Forms
                         if (lastvalue != returnDate)
                         {
                             lastvalue = returnDate;
-                            this.Invoke(updateText, new object[] { lastvalue.ToString() });
+                            this.BeginInvoke(updateText, new object[] { lastvalue.ToString() });
                         }
                     }
                 }
