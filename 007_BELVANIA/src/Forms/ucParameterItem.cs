@@ -118,6 +118,7 @@ namespace BELVANIA.Forms
             else if (_parameter.ParameterType.Equals("DropDownList", StringComparison.CurrentCultureIgnoreCase))
             {
                 ComboBox cmb = new ComboBox();
+                cmb.DropDownStyle = ComboBoxStyle.DropDownList;
                 try
                 {
                     BELVANIA.Data.SqlServer sqlserver = new BELVANIA.Data.SqlServer();
