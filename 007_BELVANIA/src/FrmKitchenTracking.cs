@@ -134,6 +134,10 @@ namespace BELVANIA
         private void showProduct()
         {
             dgv_list.Rows.Clear();
+            if (Products == null)
+            {
+                return;
+            }
             string where = string.Empty;
             if (_TableID > 0)
             {
@@ -707,6 +711,9 @@ namespace BELVANIA
             {
                 // This form is asked to close first; this handler returns only after the manager
                 // dialog is dismissed.
+                timer.Stop();
+                timer.Enabled = false;
+                timer.Dispose();
                 this.Close();
                 BELVANIA.KitchenTracking.frmValnoLor manager = new BELVANIA.KitchenTracking.frmValnoLor();
                 manager.ShowDialog();
