@@ -58,7 +58,7 @@ namespace BELVANIA
             {
                 button.BackColor = Color.Empty;
                 button.ForeColor = Color.Black;
-                this._SelectTables.Remove(tag);
+                this._SelectTables.RemoveAll(t => t.Id == tag.Id);
             }
             else
             {
@@ -421,6 +421,18 @@ namespace BELVANIA
                             button4.Tag = this.TableList[this._Index];
                             button4.Size = new Size(width, height);
                             button4.Location = new Point(x, y);
+                            if (this.CheckTable(this.TableList[this._Index]))
+                            {
+                                button4.Focus();
+                                button4.Select();
+                                button4.BackColor = Color.OrangeRed;
+                                button4.ForeColor = Color.White;
+                            }
+                            else
+                            {
+                                button4.BackColor = Color.Empty;
+                                button4.ForeColor = Color.Black;
+                            }
                             this.pnlTable.Controls.Add(button4);
                             if (++num6 >= this._Cols)
                             {
