@@ -26,6 +26,25 @@ namespace BELVANIA.GiftCard
             timer1.Tick += timer1_Tick;
             timer1.Enabled = true;
             timer1.Start();
+            this.FormClosed += (s, e) => timer1.Stop();
+            this.VisibleChanged += (s, e) => { if (this.Visible) timer1.Start(); };
+            this.Disposed += (s, e) => timer1.Dispose();
+        }
+
+        private decimal GetProductPrice(int productID)
+        {
+            decimal nPrice = 0;
+            if (App.ConsoleTerminal != null && App.ConsoleTerminal.Connectable)
+            {
+                SqlServer sql = new SqlServer(App.ConsoleTerminal.ConnectionString);
+                if (sql.IsConn())
+                {
+                    sql.CmdText = string.Format(@"select Price from dbo.ProductPrice where ProductID='{0}'", productID);
+                    decimal.TryParse(sql.GetValue(), out nPrice);
+                }
+                sql.Dispose();
+            }
+            return nPrice;
         }
 
         public string TitleText
@@ -132,6 +151,7 @@ namespace BELVANIA.GiftCard
                     dgvItem.Rows.Add(new object[] { string.Format("{0}", dr["ProductName"]) });
                     dgvItem.Rows[dgvItem.Rows.Count - 1].Tag = dr["ProductID"];
                     dgvItem.Rows[dgvItem.Rows.Count - 1].Height = 50;
+                    dgvItem.Rows[dgvItem.Rows.Count - 1].Cells[1].Tag = GetProductPrice(Convert.ToInt32(dr["ProductID"]));
                     SelectIDs.Add(Convert.ToInt32(dr["ProductID"]));
                 }
 
@@ -223,19 +243,7 @@ namespace BELVANIA.GiftCard
                     // The price stays 0 when the console terminal is missing or unreachable, or
                     // when the value doesn't parse. The timer multiplies this Tag by the use
                     // count.
-                    decimal nPrice = 0;
-                    if (App.ConsoleTerminal != null && App.ConsoleTerminal.Connectable)
-                    {
-                        SqlServer sql = new SqlServer(App.ConsoleTerminal.ConnectionString);
-                        if (sql.IsConn())
-                        {
-                            sql.CmdText = string.Format(@"select Price from dbo.ProductPrice where ProductID='{0}'", nItem);
-                            decimal.TryParse(sql.GetValue(), out nPrice);
-                        }
-                        sql.Dispose();
-                    }
-
-                    dgvItem.Rows[rowIndex].Cells[1].Tag = nPrice;
+                    dgvItem.Rows[rowIndex].Cells[1].Tag = GetProductPrice(nItem);
                     dgvItem.Rows[rowIndex].Cells[1].Style.BackColor = System.Drawing.Color.White;
                 }
             }
@@ -312,6 +320,7 @@ namespace BELVANIA.GiftCard
                     _IsChange = true;
                 }
 
+                timer1_Tick(this, EventArgs.Empty);
                 this.DialogResult = DialogResult.OK;
             }
 
