@@ -90,9 +90,16 @@ namespace BELVANIA.GiftCard
             // form.
             if (Finish.ShowDialog() == DialogResult.OK)
             {
-                Save();
+                try
+                {
+                    Save();
 
-                this.DialogResult = DialogResult.OK;
+                    this.DialogResult = DialogResult.OK;
+                }
+                catch (Exception ex)
+                {
+                    lblError.Text = ex.Message;
+                }
             }
             // ShowDialog does not dispose the form, so the payment dialog is disposed here.
             Finish.Dispose();
@@ -110,8 +117,7 @@ namespace BELVANIA.GiftCard
                     try
                     {
                         // Only rows whose Tag holds exactly five fields are saved. Any exception
-                        // for one row is swallowed so the other rows and the recharge still go
-                        // through.
+                        // for one row stops the save before the recharge is recorded.
                         if (dgvItems.Rows[i].Tag == null)
                             continue;
                         string[] DataItem = dgvItems.Rows[i].Tag as string[];
@@ -128,14 +134,15 @@ namespace BELVANIA.GiftCard
                         int.TryParse(DataItem[3], out intQty);
                         // A quantity that is missing, zero or negative is stored as 1.
                         if (intQty < 1) intQty = 1;
-                        BELVANIA.Business.GiftCard.Function.SetGiftCardItems(_CardNumber, strProductName, strUnitName, intId, intPrice, intQty);
+                        if (BELVANIA.Business.GiftCard.Function.SetGiftCardItems(_CardNumber, strProductName, strUnitName, intId, intPrice, intQty) < 1)
+                            throw new Exception(Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
                     }
                     catch
                     {
+                        throw;
                     }
                     // Each name is put in front of the earlier ones, so items A then B give "B A
-                    // ". Rows skipped by continue add nothing, but a row whose processing threw
-                    // adds an empty name.
+                    // ". Rows skipped by continue add nothing.
                     displayContent = string.Format("{0} {1}", strProductName, displayContent);
                 }
                 
