@@ -78,6 +78,7 @@ namespace BELVANIA.Instruction
                     {
                         Item.Server = BELVANIA.App.ConsoleTerminal.TerminalNumber;
                         Item.Save();
+                        Item.Server = Order.Server;
                     }
                 }
                 else
@@ -87,29 +88,35 @@ namespace BELVANIA.Instruction
                     // whether or not the save worked.
                     List<BELVANIA.Business.SalesOrderItem> oldItem = new List<BELVANIA.Business.SalesOrderItem>();
                     oldItem.AddRange(Order.Items);
-                    Order.Items.Clear();
-                    Order.Items.Add(Item);
-                    Order.OrderEndDateTime = System.DateTime.Now;
-                    // A receipt time more than a day old is reset to now.
-                    if (Order.ReceiptDateTime < System.DateTime.Now.AddDays(-1))
+                    try
                     {
-                        Order.ReceiptDateTime = System.DateTime.Now;
-                    }
-                    if (new Order().Save(Order) > 0)
-                    {
-                        Order.FlagSentToKitchen = true;
-                        // The original entry is found by GUID, because Item may be a different
-                        // instance from the one held in the order's list.
-                        for (int i = 0; i < oldItem.Count; i++)
+                        Order.Items.Clear();
+                        Order.Items.Add(Item);
+                        Order.OrderEndDateTime = System.DateTime.Now;
+                        // A receipt time more than a day old is reset to now.
+                        if (Order.ReceiptDateTime < System.DateTime.Now.AddDays(-1))
                         {
-                            if (oldItem[i].GUID == Item.GUID)
+                            Order.ReceiptDateTime = System.DateTime.Now;
+                        }
+                        if (new Order().Save(Order) > 0)
+                        {
+                            Order.FlagSentToKitchen = true;
+                            // The original entry is found by GUID, because Item may be a different
+                            // instance from the one held in the order's list.
+                            for (int i = 0; i < oldItem.Count; i++)
                             {
-                                oldItem[i].FlagSentToKitchen = true;
-                                break;
+                                if (oldItem[i].GUID == Item.GUID)
+                                {
+                                    oldItem[i].FlagSentToKitchen = true;
+                                    break;
+                                }
                             }
                         }
                     }
-                    Order.Items = oldItem;
+                    finally
+                    {
+                        Order.Items = oldItem;
+                    }
                 }
                 return 1;
             }
