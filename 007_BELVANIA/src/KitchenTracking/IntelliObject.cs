@@ -1245,7 +1245,8 @@ namespace BELVANIA.KitchenTracking
             // from the old main table's list.
             if (IB != null && IB.Status == TableStaus.Associate)
             {
-                BreakAssoniation(IB);
+                frmValnoLor.TableList[IB.AssoniatiolID].TableAssociation.Remove(IB.ID);
+                IB.Text = ((Table)IB.Tag).Name;
             }
             if (IB != null && UT != null && UT.TableStatus == TableStaus.Associate)
             {
@@ -1467,7 +1468,7 @@ namespace BELVANIA.KitchenTracking
                         if (consoleOrder != null)
                         {
                             sourceOrder = consoleOrder;
-                            sourceOrder.Server = sourceTerminal.TerminalNumber;
+                            sourceOrder.Server = App.ConsoleTerminal.TerminalNumber;
                         }
                         else if (sourceTerminal != null)
                         {
@@ -1727,7 +1728,7 @@ namespace BELVANIA.KitchenTracking
                         if (consoleOrder != null)
                         {
                             sourceOrder = consoleOrder;
-                            sourceOrder.Server = sourceTerminal.TerminalNumber;
+                            sourceOrder.Server = App.ConsoleTerminal.TerminalNumber;
                         }
                         else if (sourceTerminal != null)
                         {
