@@ -220,6 +220,7 @@ namespace BELVANIA
             catch (Exception ex)
             {
                 App.POSError("Reopen check Failed...Please waite a minute and try again.    ERR:" + ex.Message);
+                Program.FrmMain.StartBackgroundProcess();
             }
             // Runs after success and failure alike, whenever an order is still held.
             if (order != null)
@@ -277,6 +278,8 @@ namespace BELVANIA
                         }
                     }
                 }
+                else
+                    targetTerminal = order.TerminalNumber;
                 if (targetTerminal == string.Empty)
                 {
                     App.POSError(Language.Get("CannotConnectToOrderTerminal", "Cannot connect to the order terminal,the order cannot be brought back."));
@@ -309,7 +312,7 @@ namespace BELVANIA
                     App.AppPos.SaveTableStatus(myTable);
                 }
 
-                if (order != null)
+                if (ret > 0 && order != null)
                 {
                     FloorPlan.Commom.Function.SaveValueToConfig(
                     "SyncSaleLastDateTime",
