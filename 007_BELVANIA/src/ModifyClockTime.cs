@@ -292,8 +292,9 @@ namespace BELVANIA
             // Seconds are always stored as zero.
             DateTime stDate = new DateTime(inyear, inmonth, inday, inhour, inminute, 0);
             DateTime endDate = new DateTime(outyear, outmonth, outday, outhour, outminute, 0);
-            // Equal start and end times are allowed. Only a start later than the end is rejected.
-            if (stDate > endDate)
+            // Equal start and end times are allowed. Only a start later than the end is rejected,
+            // and only when the entered end is used.
+            if (_StartTime != _EndTime && stDate > endDate)
             {
                 App.POSError(Language.Get("Starttimemorethanendtime", "Start time more than end time."));
                 TxtClockOutMinute.Focus();
@@ -337,7 +338,7 @@ namespace BELVANIA
 
         private void TxtClockinYear_TextChanged(object sender, EventArgs e)
         {
-
+            CheckClock((TextBox)sender, DateTime.MaxValue.Year);
         }
 
         private void TxtClockinMonth_TextChanged(object sender, EventArgs e)
@@ -362,7 +363,7 @@ namespace BELVANIA
 
         private void TxtClockOutYear_TextChanged(object sender, EventArgs e)
         {
-
+            CheckClock((TextBox)sender, DateTime.MaxValue.Year);
         }
 
         private void TxtClockOutMonth_TextChanged(object sender, EventArgs e)
