@@ -122,6 +122,7 @@ namespace BELVANIA.Other
                 {
                     dgv_ordercate.Rows[i].Selected = true;
                     dgv_ordercate.Rows[i].Cells[1].Selected = true;
+                    dgv_ordercate.CurrentCell = dgv_ordercate.Rows[i].Cells[1];
                 }
             }
         }
@@ -491,7 +492,7 @@ namespace BELVANIA.Other
                                 }
                                 dgv_orderlist.Rows[rows].Height = 50;
                                 dgv_orderlist.Rows[rows++].Tag = orders[i];
-                                _TotalAmount += orders[i].TotalAmount;
+                                _TotalAmount += totalAmount;
                             }
                             else
                             {
@@ -536,7 +537,7 @@ namespace BELVANIA.Other
                                 }
                                 dgv_orderlist.Rows[rows].Height = 50;
                                 dgv_orderlist.Rows[rows++].Tag = orders[i];
-                                _TotalAmount += orders[i].TotalAmount;
+                                _TotalAmount += totalAmount;
                             }
                             else
                             {
@@ -595,7 +596,7 @@ namespace BELVANIA.Other
         {
             // Moves RowIndex back up past the page just shown and the one before it. It is capped
             // at orders.Count so the walk never starts beyond the last order.
-            RowIndex += RowCount * 2 - 1;
+            RowIndex += RowCount * 2;
             if (RowIndex > orders.Count) RowIndex = orders.Count;
             ShowOrders();
         }
