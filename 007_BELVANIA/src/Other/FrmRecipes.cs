@@ -262,10 +262,22 @@ namespace BELVANIA.Other
         /// <param name="e"></param>
         private void btnUp_Click(object sender, EventArgs e)
         {
-            // Steps back RowCount*2-1 raw rows, counting filtered-out ones, and clamps at 0;
-            // ShowData then reads forward. Example: RowCount 9 and RowIndex 27 give 10.
-            RowIndex -= (RowCount * 2 - 1);
-            if (RowIndex < 0) RowIndex = 0;
+            // Steps back over the shown page and one more page of matching rows, clamping at 0;
+            // ShowData then reads forward. Example: RowCount 9 and RowIndex 27 unfiltered give 9.
+            string Text = CurBtn != null ? CurBtn.Tag.ToString() : string.Empty;
+            int matched = 0;
+            for (int i = 0; i < RowIndex; i++)
+            {
+                if (Convert.ToString(Rows[i]["RecipesName"]).StartsWith(Text, StringComparison.CurrentCultureIgnoreCase)) matched++;
+            }
+            int target = matched - dgv.Rows.Cast<DataGridViewRow>().Count(r => r.Tag != null) - RowCount;
+            int pos = 0;
+            while (target > 0)
+            {
+                if (Convert.ToString(Rows[pos]["RecipesName"]).StartsWith(Text, StringComparison.CurrentCultureIgnoreCase)) target--;
+                pos++;
+            }
+            RowIndex = pos;
             ShowData();
         }
 
