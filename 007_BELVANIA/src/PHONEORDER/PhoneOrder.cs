@@ -20,6 +20,7 @@ namespace BELVANIA.PHONEORDER
         /// Text accumulated by DataReceived and consumed by IncomingCallEvent.
         /// </summary>
         private StringBuilder m_strServerReceive = new StringBuilder();
+        private readonly object m_receiveLock = new object();
 
         private string m_strPort = AppConfiguration.GetValue("PhoneOrderSerialPort", "Com3");
         private SerialPort serialPortPhone = new SerialPort();
@@ -118,11 +119,11 @@ namespace BELVANIA.PHONEORDER
                 // buffer as '\0' characters, which IncomingCallEvent strips.
                 serialPortPhone.Read(m_btServerReceive, 0, m_btServerReceive.Length);
                 String sReceive = Encoding.ASCII.GetString(m_btServerReceive);
-                m_strServerReceive.Append(sReceive);
+                lock (m_receiveLock) m_strServerReceive.Append(sReceive);
             }
             catch (Exception ex)
             {
-                Utility.WriteErrorLog("DataReceived:" + m_strServerReceive?.ToString() + "  error:" + ex.Message, "FAX.serialPortPhone_DataReceived");
+                lock (m_receiveLock) Utility.WriteErrorLog("DataReceived:" + m_strServerReceive?.ToString() + "  error:" + ex.Message, "FAX.serialPortPhone_DataReceived");
             }
         }
         public void IncomingCallEvent()
@@ -130,18 +131,23 @@ namespace BELVANIA.PHONEORDER
             if (PhoneEvent == null) return;
             // Mono's SerialPort raises no DataReceived: what the modem sent is read here.
             if (serialPortPhone.IsOpen && serialPortPhone.BytesToRead > 0) serialPortPhone_DataReceived(serialPortPhone, null);
-            if (m_strServerReceive.Length > 0)
+            string receiveValue;
+            Match m;
+            lock (m_receiveLock)
             {
+                if (m_strServerReceive.Length == 0) return;
                 m_strServerReceive.Replace("\0", "");
                 // RING notifications are removed so that only caller-ID text remains.
                 m_strServerReceive.Replace("\r\nRING\r\n", "");
-                string receiveValue = m_strServerReceive.ToString();
-                Match m = r.Match(receiveValue);
+                receiveValue = m_strServerReceive.ToString();
+                m = r.Match(receiveValue);
+                // The buffer is cleared only on a match; text from earlier reads is kept for
+                // the next call.
+                if (m.Success) m_strServerReceive.Clear();
+            }
+            {
                 if (m.Success)
                 {
-                    // The buffer is cleared only on a match; text from earlier reads is kept for
-                    // the next call.
-                    m_strServerReceive.Clear();
                     // Trim removes the leftover spaces and the trailing carriage return.
                     string phoneNumber = m.Value.Replace("NMBR", "").Replace("=", "").Replace("\\r", "").Trim();
                     Utility.WriteLog("Mobile=" + phoneNumber, "FAX.serialPortPhone_DataReceived");
