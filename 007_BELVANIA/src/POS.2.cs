@@ -738,7 +738,7 @@ namespace BELVANIA
                 }
                 else if (App.OrderDispatchMode == DispatchMode.Bar)
                 {
-                    string tn = model == null == true ? model.TicketNumber.ToString().PadLeft(3, '0') : model.TicketNumber.ToString().PadLeft(3, '0');
+                    string tn = model == null == true ? string.Empty : model.TicketNumber.ToString().PadLeft(3, '0');
                     if (order != null)
                     {
                         // A bar order linked to a customer with a non-empty ID shows the
