@@ -85,7 +85,7 @@ namespace BELVANIA
                     }
 
                 // Only dine-in orders are locked here. The lock is released after the form closes,
-                // or when the party prompt is cancelled.
+                // or when the party prompt is cancelled or party data cannot be loaded.
                 if (CurrentSalesOrder != null && CurrentSalesOrder.OrderDispatchType == SalesOrderDispatchType.DINEIN)
                     new BELVANIA.POS.Commom().SetOrderLockStatus(CurrentSalesOrder, (int) BELVANIA.POS.Commom.OrderLock.Lock);
 
@@ -101,7 +101,7 @@ namespace BELVANIA
                             if (AppConfiguration.GetValue("SelectEmployeeEnabled", true)) BELVANIA.POS.Commom.SelectEmployee();
                         }
 
-                    if (CurrentTable.CostCentreID != -2)
+                    if (CurrentTable != null && CurrentTable.CostCentreID != -2)
                     {
                         // && binds tighter than ||, so this reads: no order, or an order with an
                         // empty customer ID.
@@ -201,7 +201,11 @@ namespace BELVANIA
                             {
                                 Order.GetPartyByOrder(CurrentSalesOrder, Program.FrmMain.intelliObject.Partying);
                                 // Aborts when the party data for this order could not be loaded.
-                                if (Order.PartyDatas == null) return false;
+                                if (Order.PartyDatas == null)
+                                {
+                                    new BELVANIA.POS.Commom().SetOrderLockStatus(CurrentSalesOrder, (int) BELVANIA.POS.Commom.OrderLock.Unlock);
+                                    return false;
+                                }
                             }
                             else
                             {
@@ -658,6 +662,8 @@ namespace BELVANIA
                 }
 
                 IsCreateing = true;
+                try
+                {
                 var Dct = CurrentDeliveryCustomer;
                 if (Dct == null) Dct = new Customer().NonDeliveryCustomer;
                 var newSalesOrder =
@@ -710,8 +716,12 @@ namespace BELVANIA
                         break;
                 }
 
-                IsCreateing = false;
                 return newSalesOrder;
+                }
+                finally
+                {
+                    IsCreateing = false;
+                }
             }
 
             /// <summary>
@@ -731,6 +741,8 @@ namespace BELVANIA
                 }
 
                 IsCreateing = true;
+                try
+                {
                 var Dct = CurrentDeliveryCustomer;
                 if (Dct == null) Dct = new Customer().NonDeliveryCustomer;
                 var newSalesOrder =
@@ -753,8 +765,12 @@ namespace BELVANIA
                         CostCentreID = t.RelatedCostCentre.Id
                     };
                 t.Order = newSalesOrder;
-                IsCreateing = false;
                 return newSalesOrder;
+                }
+                finally
+                {
+                    IsCreateing = false;
+                }
             }
 
             /// <summary>
