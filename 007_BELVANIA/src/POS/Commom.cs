@@ -441,6 +441,7 @@ namespace BELVANIA.POS{
             // zero here because the line above adds the current table when the list is empty.
             int meanpeople = People / tables.Count;
             int otherpeople = meanpeople + People - meanpeople * tables.Count;
+            DateTime partyIdTime = DateTime.Now;
             foreach(Table table in tables) {
                 if(Program.FrmMain.intelliObject.IntelliButtonTable.Exists(d => d.ID == table.Id)) {
                     // The party name is shown on every floor-plan button for the party's tables.
@@ -461,10 +462,13 @@ namespace BELVANIA.POS{
                             order = CurrentSalesOrder.Clone();
                         }
                     }
-                    // A table that is not the order's own table always gets a new Id built from
-                    // the current time to the millisecond. This applies to a fresh clone and to an
-                    // order loaded from its used table alike.
-                    order.Id = DateTime.Now.ToString("yyyyMMddHHmmssfff");
+                    // A fresh clone for a table that is not the order's own table gets a new Id
+                    // built from a time to the millisecond, one millisecond apart per table. An
+                    // order loaded from its used table keeps its Id.
+                    if(order.Id == CurrentSalesOrder.Id) {
+                        order.Id = partyIdTime.ToString("yyyyMMddHHmmssfff");
+                        partyIdTime = partyIdTime.AddMilliseconds(1);
+                    }
                     order.TableID = table.Id;
                     order.RelatedTable = table;
                     order.NumberOfPeople = meanpeople;
@@ -505,14 +509,16 @@ namespace BELVANIA.POS{
                         if(order.Id == CurrentSalesOrder.Id) {
                             SalesOrder printOrder = order.Clone();
                             foreach(SalesOrderItem item in order.Items) {
-                                SalesOrderItem clone = item.Clone();
-                                // In print type 1 only the current table's order is printed, once,
-                                // with each quantity multiplied by the number of tables. Example:
-                                // 2 of an item across 3 tables prints 6. The other tables get
-                                // sent-marked copies and no print of their own.
-                                clone.Quantity = clone.Quantity * tables.Count;
-                                clone.CalculateSelf();
-                                printOrder.AddOrderItem(clone);
+                                if(!item.FlagSentToKitchen) {
+                                    SalesOrderItem clone = item.Clone();
+                                    // In print type 1 only the current table's order is printed, once,
+                                    // with each quantity multiplied by the number of tables. Example:
+                                    // 2 of an item across 3 tables prints 6. The other tables get
+                                    // sent-marked copies and no print of their own.
+                                    clone.Quantity = clone.Quantity * tables.Count;
+                                    clone.CalculateSelf();
+                                    printOrder.AddOrderItem(clone);
+                                }
                                 item.SetSentStatus(true);
                             }
                             printOrder.Priority = PartyName;
@@ -810,7 +816,7 @@ namespace BELVANIA.POS{
                     item.Server = App.ConsoleTerminal.TerminalNumber;
                     item.Update();
                 }
-                if(!CurrentSalesOrder.Server.Equals(App.ConsoleTerminal.TerminalNumber, StringComparison.CurrentCultureIgnoreCase)) {
+                if(App.ConsoleTerminal == null || !CurrentSalesOrder.Server.Equals(App.ConsoleTerminal.TerminalNumber, StringComparison.CurrentCultureIgnoreCase)) {
                     itemClone.Server = CurrentSalesOrder.Server;
                     itemClone.Save();
                     item.Server = CurrentSalesOrder.Server;
@@ -991,19 +997,19 @@ namespace BELVANIA.POS{
                         RecallAmountLimit = role.RecallAmountLimit;
                     }
                     // A role with an empty product list allows every product. Lists are split on
-                    // space, CR and comma, and names are compared without regard to case.
+                    // CR, LF and comma, trimmed, and names are compared without regard to case.
                     if (role.RecallProducts != null && role.RecallProducts.Length > 0) {
                         if (!productAllowed) {
                             string[] Products = role.RecallProducts.Split(new char[]
                             {
-                                ' ',
+                                '\n',
                                 '\r',
                                 ','
                             }, StringSplitOptions.RemoveEmptyEntries);
                             if (Products.Length != 0) {
                                 hasProductLimit = true;
                                 foreach (string s in Products) {
-                                    if (s.Equals(ProductName, StringComparison.CurrentCultureIgnoreCase)) {
+                                    if (s.Trim().Equals(ProductName, StringComparison.CurrentCultureIgnoreCase)) {
                                         productAllowed = true;
                                         break;
                                     }
