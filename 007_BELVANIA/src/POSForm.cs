@@ -67,6 +67,8 @@ namespace BELVANIA
             if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
             {
                 App.PrintHoldTimeOrderID = string.Empty;
+                if (CurrentSalesOrder == null)
+                    return;
                 // The reload uses the current order's own Server and Id, not the value held in
                 // PrintHoldTimeOrderID.
                 Business.SalesOrder tmp = new Business.SalesOrder().GetSalesOrderAndDetailsByID(CurrentSalesOrder.Server, CurrentSalesOrder.Id);
@@ -128,6 +130,7 @@ namespace BELVANIA
             this.Size = new System.Drawing.Size(1024, 768);
 
             btnLogout.Enabled = true;
+            timer.Start();
             // Each visit starts with these exit and add flags reset; the discount handlers change
             // the first two.
             Commom.IsExitToFloorPlan = true;
@@ -1036,7 +1039,7 @@ namespace BELVANIA
                         // Only the increase is checked against what CheckMaxQty reports as left.
                         // Example: quantity 2 raised to 5 with 2 left asks for 3 more and is
                         // refused.
-                        if (maxLeftQty < 1 || iqform.NewQuantity - item.Quantity > maxLeftQty)
+                        if (iqform.NewQuantity > item.Quantity && (maxLeftQty < 1 || iqform.NewQuantity - item.Quantity > maxLeftQty))
                         {
                             // The dialog is disposed here because the return skips the Dispose at
                             // the end of the method.
@@ -1093,6 +1096,7 @@ namespace BELVANIA
 
         private void POSForm_FormClosed(object sender, FormClosedEventArgs e)
         {
+            timer.Stop();
         }
         #endregion
 
@@ -1200,7 +1204,7 @@ namespace BELVANIA
                     }
                     else//this order is saved in the server database
                     {
-                        for (int i = 0; i < CurrentSalesOrder.Items.Count; i++)
+                        for (int i = CurrentSalesOrder.Items.Count - 1; i >= 0; i--)
                         {
                             Business.SalesOrderItem item = CurrentSalesOrder.Items[i];
                             if (!item.FlagSentToKitchen && !item.Hold)
