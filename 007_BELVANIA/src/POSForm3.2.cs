@@ -292,7 +292,8 @@ namespace BELVANIA
                 }
                 catch (System.Exception ex)
                 {
-                    Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + ex.Message, "CancelOrder: ");
+                    Utility.WriteErrorLog((CurrentSalesOrder == null ? string.Empty : CurrentSalesOrder.Id + "") + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + ex.Message, "CancelOrder: ");
+                    App.POSError(Language.Get("CancelOrder", "Cancel Order") + ":" + ex.Message);
                     App.POS.ExitPos(Obj, CurrentSalesOrder);
                 }
                 this.DialogResult = DialogResult.OK;
@@ -418,8 +419,8 @@ namespace BELVANIA
             }
 
             if (CurrentSalesOrder == null) return;
-            // Disabled for the whole send so a second press cannot start another send. Only a
-            // false result re-enables it in this method.
+            // Disabled for the whole send so a second press cannot start another send. A false
+            // result or a failed send re-enables it in this method.
             btnSendOrder.Enabled = false;
             try
             {
@@ -456,6 +457,7 @@ namespace BELVANIA
             catch (System.Exception ex)
             {
                 Utility.WriteErrorLog(CurrentSalesOrder.Id + " Error:" + ex.Message, "SendOrder : ");
+                btnSendOrder.Enabled = true;
 
                 App.POSError(string.Format(Language.Get("SendOrderFailPleaseTryAgain", "Send Order : {0} fail ! please try again !"), CurrentSalesOrder.Id));
             }
