@@ -146,6 +146,7 @@ namespace BELVANIA
 					// On failure the order is still set when ExitPos runs, and the result is still
 					// OK.
 					Utility.WriteErrorLog(this.CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + ex.Message, "CancelOrder: ");
+					App.POSError(BELVANIA.Language.Get("CancelOrder", "Cancel Order") + ":" + ex.Message);
 					App.POS.ExitPos(this.Obj, CurrentSalesOrder);
 				}
 				DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -273,7 +274,7 @@ namespace BELVANIA
 				return;
 			}
 			// The button is disabled during the send to stop a second send. It is turned back on
-			// only when Send returns false.
+			// when Send returns false or throws.
 			btnSendOrder.Enabled = false;
 
 			try
@@ -308,6 +309,7 @@ namespace BELVANIA
 			catch (Exception x)
 			{
 				Utility.WriteErrorLog(CurrentSalesOrder.Id + " Error:" + x.Message, "SendOrder : ");
+				btnSendOrder.Enabled = true;
 				App.POSError(String.Format(Language.Get("SendOrderFailPleaseTryAgain", "Send Order : {0} fail ! please try again !"), CurrentSalesOrder.Id));
 			}
 		}
