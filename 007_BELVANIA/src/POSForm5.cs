@@ -612,6 +612,8 @@ namespace BELVANIA
             if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
             {
                 App.PrintHoldTimeOrderID = string.Empty;
+                if (CurrentSalesOrder == null)
+                    return;
                 // The fresh copy from the server is used only as a source of FlagSentToKitchen and
                 // Hold. All other in-memory item state is kept.
                 SalesOrder order = new SalesOrder().GetSalesOrderAndDetailsByID(CurrentSalesOrder.Server, CurrentSalesOrder.Id);
