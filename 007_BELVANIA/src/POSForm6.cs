@@ -175,7 +175,7 @@ namespace BELVANIA
             if (CategoryContainer.IsLight())
                 POS.Commom.ChangeButtonBackColor(CategoryContainer.selectedButton, CategoryContainer.selectedProductCategory, CategoryContainer.selectedButtonBackColor);
             lblNowTime.Text = DateTime.Now.ToString();
-            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
+            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10 && CurrentSalesOrder != null)
             {
                 // The id is cleared before the reload so the next tick, 500 ms later, does not run
                 // the reload again.
