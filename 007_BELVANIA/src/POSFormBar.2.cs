@@ -697,7 +697,7 @@ namespace BELVANIA
 
         private void btnHoldOrder_Click(object sender, EventArgs e)
         {
-            if (btnHoldOrder.Tag == null) return;
+            if (btnHoldOrder.Tag == null || CurrentSalesOrder == null) return;
 
             // Hold skips every part already sent to the kitchen, but release clears Hold on all
             // parts whether sent or not. The release branch writes one log line per item.
