@@ -196,7 +196,9 @@ namespace BELVANIA
             timer.Tick += new EventHandler(timer_Tick);            
 
             KeyPreview = true;
+            SalesOrder passedOrder = CurrentSalesOrder;
             initOrder();
+            CurrentSalesOrder = passedOrder;
             ShowServer();
             this.Focus();
             Commom.IsExitToFloorPlan = true;
