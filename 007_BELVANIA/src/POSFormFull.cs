@@ -968,7 +968,7 @@ namespace BELVANIA
                 Forms.Controls.UserControlObj btn = pnlProductList.Controls[I] as Forms.Controls.UserControlObj;
                 btn.Value = product;
 
-                if (SoldOut.Contains(product.Id))
+                if (product != null && SoldOut.Contains(product.Id))
                 {
                     btn.SetSoldOut();
                 }
@@ -1903,7 +1903,7 @@ namespace BELVANIA
                 cCount.Add(cate.Id, item.Quantity);
             }
 
-            while (cate.ParentCategoryID > 0)
+            while (cate != null && cate.ParentCategoryID > 0)
             {
                 if (cCount.ContainsKey(cate.ParentCategoryID))
                 {
@@ -2746,6 +2746,7 @@ namespace BELVANIA
                             {
                                 if (!App.POSConfirm(Language.Get("ExitWithoutSavingTheOrder", "Exit without saving the order?")))
                                 {
+                                    _CurrentSalesOrder.Priority = prority;
                                     return;
                                 }
                             }
@@ -2758,7 +2759,10 @@ namespace BELVANIA
 
                         Utility.WriteLog(string.Format("Start to send the sales order({0}) to the kitchen.", _CurrentSalesOrder.Id), "ExitButtonMode =Send and Exit");
                         if (!BELVANIA.POS.Commom.Send(_CurrentSalesOrder, true, true))
+                        {
+                            _CurrentSalesOrder.Priority = prority;
                             return;
+                        }
                     }
                 }
                 else
