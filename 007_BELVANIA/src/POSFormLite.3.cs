@@ -103,7 +103,7 @@ namespace BELVANIA
                     UsedTable tab = new UsedTable().Get(App.CurrentTable.Id);
                     // With zero or one order recorded, the table goes blank. With two or more, it
                     // stays Saled because other orders remain on it.
-                    if (tab.SalesOrderIDs.Count < 2)
+                    if (tab == null || tab.SalesOrderIDs.Count < 2)
                     {
                         Utility.WriteLog("The table has no order, when logging out.", "Exit Ordering: ExitPos");
                         // CurrentSalesOrder is null in this branch.
@@ -334,8 +334,8 @@ namespace BELVANIA
         private void btnHoldOrder_Click(object sender, EventArgs e)
         {
             // Tag 0 means hold; any other value means release. No tag means the button does
-            // nothing. A null CurrentSalesOrder throws here.
-            if (btnHoldOrder.Tag == null) return;
+            // nothing. A null CurrentSalesOrder also does nothing.
+            if (btnHoldOrder.Tag == null || CurrentSalesOrder == null) return;
             foreach (SalesOrderItem item in CurrentSalesOrder.Items)
             {
                 // Holding touches only items not yet sent to the kitchen: the item, its combo
