@@ -177,7 +177,7 @@ namespace BELVANIA
             // Another part of the program sets App.PrintHoldTimeOrderID after a hold-time print.
             // Only values longer than 10 characters trigger a refresh. The ID is not compared with
             // this form's order; the form's own order is reloaded whenever the flag is set.
-            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
+            if (CurrentSalesOrder != null && App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
             {
                 // Cleared before the reload so each signal is handled once, even if the reload
                 // throws.
