@@ -63,6 +63,11 @@ namespace BELVANIA
                 try
                 {
                     string tUrl = FormatUrl(_url);
+                    int colon = tUrl.LastIndexOf(':');
+                    if (colon > tUrl.LastIndexOf(']'))
+                    {
+                        tUrl = tUrl.Substring(0, colon);
+                    }
                     if (tUrl.Length > 3)
                     {
                         Ping myPing = new Ping();
@@ -383,6 +388,7 @@ namespace BELVANIA
             int i = 0;
             while (i < this._urs.Count)
             {
+                i = 0;
                 foreach (PayUrl pu in this._urs)
                 {
                     if (pu.IsGet)
@@ -608,6 +614,7 @@ namespace BELVANIA
 
                 while ((DateTime.Now - dt).TotalSeconds < 10 && k < _urs.Count)
                 {
+                    k = 0;
                     foreach (PayUrl pu in _urs)
                     {
                         Application.DoEvents();
