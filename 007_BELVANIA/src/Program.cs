@@ -392,7 +392,12 @@ namespace BELVANIA
                 {
                     exec_sql();
                     IsRun = true;
-                    App.BridaVo.CheckNet();
+                    try
+                    {
+                        App.BridaVo.CheckNet();
+                    }
+                    catch
+                    { }
                     if (count % 10 == 0) IsUDPConntion = App.MultipleEngine.UDP.CheckConnToServer();
                     if (PhoneOrder != null)
                     {
@@ -419,14 +424,24 @@ namespace BELVANIA
                     if (count%60==0)
                     {
                         // Registration is retried only while the network status is not 1.
-                        if (App.WebService_Register.CheckNetStatus != 1)
+                        try
                         {
-                            App.BridaVo.CheckRegisterByNet(IsLocalTerminalNumber);
+                            if (App.WebService_Register.CheckNetStatus != 1)
+                            {
+                                App.BridaVo.CheckRegisterByNet(IsLocalTerminalNumber);
+                            }
                         }
-                        if (!IsCheckPayUrl)
+                        catch
+                        { }
+                        try
                         {
-                            IsCheckPayUrl = App.pay.CheckPayUrl();
+                            if (!IsCheckPayUrl)
+                            {
+                                IsCheckPayUrl = App.pay.CheckPayUrl();
+                            }
                         }
+                        catch
+                        { }
                     }
                     if (IsLocalTerminalNumber)
                     {
@@ -1035,6 +1050,14 @@ namespace BELVANIA
                 {
                     string f = line.Substring(0, loc);
                     string v = line.Substring(loc + 1);
+                    if (fv.ContainsKey(f))
+                    {
+                        allline.RemoveAt(allline.Count - 1);
+                        needtry.AddRange(allline);
+                        allline.Clear();
+                        allline.Add(line);
+                        fv.Clear();
+                    }
                     fv.Add(f, v);
                 }
                 else
