@@ -180,7 +180,9 @@ namespace BELVANIA.QualityOfService
                 btnDetail.Enabled = true;
                 btnSelect.Enabled = true;
                 // Clicking any row opens its detail at once.
-                btnDetail_Click(null, null);
+                Point p = dgv.PointToClient(Control.MousePosition);
+                if (dgv.HitTest(p.X, p.Y).Type == DataGridViewHitTestType.Cell)
+                    btnDetail_Click(null, null);
             }
             else
             {
@@ -211,10 +213,13 @@ namespace BELVANIA.QualityOfService
             tb = (TextBox)sender;
             int nLen = 15;
             string mStr = txtPhone.Text.Trim();
-            // An empty phone box returns without refreshing. Clear and All refresh on their own
-            // afterwards.
+            // An empty phone box refreshes the grid and returns.
             if (mStr.Length < 1)
+            {
+                index = 0;
+                ShowQualityOfServices();
                 return;
+            }
             // CheckNumber may rewrite mStr. Writing it back re-raises TextChanged when the text
             // differs, and that nested call does the refresh. Truncating to 15 characters works
             // the same way.
@@ -309,11 +314,35 @@ namespace BELVANIA.QualityOfService
         /// <param name="e"></param>
         private void btnUp_Click(object sender, EventArgs e)
         {
-            // Steps back pagesize positions in the unfiltered table from the current page's start,
-            // clamped at zero.
-            index = UpIndex - pagesize;
-            if (index < 0) index = 0;
+            // Steps back over pagesize matching rows from the current page's start, stopping at
+            // zero.
+            DataRow[] drs = Services.Select();
+            index = Math.Min(UpIndex, drs.Length);
+            int n = 0;
+            while (index > 0 && n < pagesize)
+            {
+                if (IsMatch(drs[--index])) n++;
+            }
+            while (index > 0 && !IsMatch(drs[index - 1])) index--;
             ShowQualityOfServices();
+        }
+
+        private bool IsMatch(DataRow dr)
+        {
+            string order = tOrderID.Text.Trim();
+            string firstname = txtFirstName.Text.Trim();
+            string lastname = txtLastName.Text.Trim();
+            string phone = txtPhone.Text.Trim();
+            if (order.Length > 0 && dr["SalesOrderID"].ToString().IndexOf(order, StringComparison.CurrentCultureIgnoreCase) < 0)
+                return false;
+            if (firstname.Length > 0 && !dr["cFirstName"].ToString().StartsWith(firstname, StringComparison.CurrentCultureIgnoreCase))
+                return false;
+            if (lastname.Length > 0 && !dr["cLastName"].ToString().StartsWith(lastname, StringComparison.CurrentCultureIgnoreCase))
+                return false;
+            if (phone.Length > 0 && !dr["Phone"].ToString().StartsWith(phone, StringComparison.CurrentCultureIgnoreCase)
+                && !dr["Mobile"].ToString().StartsWith(phone, StringComparison.CurrentCultureIgnoreCase))
+                return false;
+            return true;
         }
 
         /// <summary>
