@@ -192,6 +192,7 @@ namespace BELVANIA.QualityOfService
                 if (col++ == Col)
                 {
                     top += height + 1;
+                    left = 10;
                     col = 1;
                 }
             }
@@ -510,6 +511,7 @@ namespace BELVANIA.QualityOfService
             this.btnCancel.TabIndex = 53;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // btnAdd
             // 
