@@ -195,8 +195,15 @@ namespace BELVANIA.QuickMeal
                             CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
                         }
                         CurrentSalesOrder.IsAyce = CurrentSalesOrder.IsAyce;
-                        App.PrintEnginee.PrintByCancel(CurrentSalesOrder, printer);
-                        printSucceed = true;
+                        try
+                        {
+                            App.PrintEnginee.PrintByCancel(CurrentSalesOrder, printer);
+                            printSucceed = true;
+                        }
+                        catch (Exception printEx)
+                        {
+                            Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printEx.Message, "CancelOrder.Print: ");
+                        }
                     }
                     else
                     {
@@ -835,7 +842,10 @@ namespace BELVANIA.QuickMeal
                 {
                     App.MultipleEngine.TakeOutDelete(App.CurrentTakeOut);
                     CurrentSalesOrder.Delete(CurrentSalesOrder.Id, App.CurrentUser.Id, "", GetTerminal().TerminalNumber);
-                    CurrentSalesOrder.Delete(CurrentSalesOrder.Id, App.CurrentUser.Id, "", App.ConsoleTerminal.TerminalNumber);
+                    if (App.ConsoleTerminal != null)
+                    {
+                        CurrentSalesOrder.Delete(CurrentSalesOrder.Id, App.CurrentUser.Id, "", App.ConsoleTerminal.TerminalNumber);
+                    }
                     CurrentSalesOrder = null;
                 }
                 else
