@@ -451,11 +451,19 @@ namespace BELVANIA.QuickMeal
                                     }
                                     else
                                     {
-                                        ChangeToBarOrder();
                                         // Setting DialogResult closes this form once the order has
                                         // become a take-out and CurrentSalesOrder has been
                                         // cleared.
-                                        DialogResult = DialogResult.OK;
+                                        if (ChangeToBarOrder())
+                                        {
+                                            DialogResult = DialogResult.OK;
+                                        }
+                                        else
+                                        {
+                                            usedTable.TableStatus = oldStatus;
+                                            usedTable.TableStausID = (int)oldStatus;
+                                            App.AppPos.SaveTableStatus(usedTable);
+                                        }
                                     }
                                 }
                                 _frmSelectTable.Dispose();
@@ -595,7 +603,6 @@ namespace BELVANIA.QuickMeal
                 BarUser barUser = new BarUser();
                 if (barUser.ShowDialog() == DialogResult.OK)
                 {
-                    Cache.OrderNote = string.Empty;
                     if (this.CurrentSalesOrder != null && App.CurrentDeliveryCustomer != null && this.CurrentSalesOrder.CustomerID != App.CurrentDeliveryCustomer.ID)
                     {
                         this.CurrentSalesOrder.Customer = App.CurrentDeliveryCustomer;
@@ -850,6 +857,14 @@ namespace BELVANIA.QuickMeal
             msSQLHelper.Dispose();
         }
 
+        private void DisposeProductTiles()
+        {
+            for (int k = pnlProduct.Controls.Count - 1; k >= 0; k--)
+            {
+                pnlProduct.Controls[k].Dispose();
+            }
+        }
+
         private void ShowCates()
         {
             btnUp.Enabled = true;
@@ -857,6 +872,7 @@ namespace BELVANIA.QuickMeal
             // The start of this page is stored so that Up and the category button can come back to
             // it.
             CateProvIndex = CateIndex;
+            DisposeProductTiles();
             pnlProduct.Controls.Clear();
             int x = 0, y = 0;
             for (int i = 0; i < Row; i++)
@@ -940,6 +956,7 @@ namespace BELVANIA.QuickMeal
             // Products are filtered by category through a DataTable expression that compares
             // ParentID with the category ID as a quoted string.
             DataRow[] rows = Product_Datas.Select(string.Format("ParentID='{0}'", CurrentCateID));
+            DisposeProductTiles();
             pnlProduct.Controls.Clear();
 
             int x = 0, y = 0;
