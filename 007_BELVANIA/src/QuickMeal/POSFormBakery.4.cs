@@ -126,7 +126,7 @@ namespace BELVANIA.QuickMeal
                 if (Result == DialogResult.OK)
                 {
                     BELVANIA.Business.Product PT2 = OpenProduct.NewProduct;
-                    App.AppPos.OrderProduct(ref CurrentSalesOrder, PT2, 1);
+                    App.AppPos.OrderProduct(ref CurrentSalesOrder, PT2, Quantity);
                 }
                 OpenProduct.Dispose();
 
