@@ -443,9 +443,9 @@ namespace BELVANIA.QuickMeal
         {
             User user = App.CurrentUser;
             bool hasSent = false;
-            // Negating (not sent AND not New) gives (sent OR New). So hasSent is set at once for a
-            // sent, New or Settled order. Otherwise any item already sent to the kitchen sets it.
-            if (!(!CurrentSalesOrder.FlagSentToKitchen && CurrentSalesOrder.Status != SalesOrderStatus.New) || CurrentSalesOrder.Status == SalesOrderStatus.Settled)
+            // Negating (not sent AND New or Empty) gives (sent OR neither New nor Empty). So hasSent is set at
+            // once for a sent, loaded or Settled order. Otherwise any item already sent to the kitchen sets it.
+            if (!(!CurrentSalesOrder.FlagSentToKitchen && (CurrentSalesOrder.Status == SalesOrderStatus.New || CurrentSalesOrder.Status == SalesOrderStatus.Empty)) || CurrentSalesOrder.Status == SalesOrderStatus.Settled)
             { hasSent = true; }
             else {
                 foreach (SalesOrderItem item in CurrentSalesOrder.Items) {
