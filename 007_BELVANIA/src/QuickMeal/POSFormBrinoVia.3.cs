@@ -504,7 +504,8 @@ namespace BELVANIA.QuickMeal
                 }
                 ShowCustomer();
                 // ShowCustomer runs first because it reads CurrentSalesOrder.Items. If no recent
-                // order is found below, the order stays null and is displayed as null.
+                // order is found below, the previous order is restored and displayed.
+                SalesOrder previousOrder = CurrentSalesOrder;
                 CurrentSalesOrder = null;
                 if (db.IsConn())
                 {
@@ -534,6 +535,10 @@ namespace BELVANIA.QuickMeal
                         RelatedProductPaneContainer.RefreshOrder(CurrentSalesOrder);
                         _QuickOrder.RefreshOrder(CurrentSalesOrder);
                     }
+                }
+                if (CurrentSalesOrder == null)
+                {
+                    CurrentSalesOrder = previousOrder;
                 }
                 db.Dispose();
             }
