@@ -100,9 +100,18 @@ namespace BELVANIA.QuickMeal
                                     else
                                     {
                                         // The order becomes a take-out order, and setting
-                                        // DialogResult closes this modal screen.
-                                        ChangeToBarOrder();
-                                        this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                                        // DialogResult closes this modal screen. If the order
+                                        // could not be converted, the table keeps its status.
+                                        if (ChangeToBarOrder() || this.CurrentSalesOrder.Items.Count == 0)
+                                        {
+                                            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                                        }
+                                        else
+                                        {
+                                            usedTable.TableStatus = keepStatus;
+                                            usedTable.TableStausID = (int)keepStatus;
+                                            App.AppPos.SaveTableStatus(usedTable);
+                                        }
                                     }
                                 }
                                 selectFrm.Dispose();
@@ -357,6 +366,11 @@ namespace BELVANIA.QuickMeal
                 // Both are put back afterwards, along with the saved order reference.
                 App.OrderDispatchMode = DispatchMode.List;
                 SalesOrder old = CurrentSalesOrder;
+                List<SalesOrderItem> oldItems = new List<SalesOrderItem>();
+                foreach (SalesOrderItem oldItem in CurrentSalesOrder.Items)
+                {
+                    oldItems.Add(oldItem);
+                }
                 Table oldTable = App.CurrentTable;
                 CurrentSalesOrder.Items.Clear();
                 App.CurrentTable = null;
@@ -375,6 +389,10 @@ namespace BELVANIA.QuickMeal
                 }
                 App.OrderDispatchMode = DispatchMode.Normal;
                 CurrentSalesOrder = old;
+                foreach (SalesOrderItem oldItem in oldItems)
+                {
+                    CurrentSalesOrder.Items.Add(oldItem);
+                }
                 App.CurrentTable = oldTable;
                 CheckNonCheckout();
                 DisplayNonCheckout();
@@ -646,9 +664,8 @@ namespace BELVANIA.QuickMeal
                     }
                     else
                     {
-                        // A free table gets a new order bound to it before it becomes current.
-                        App.CurrentTable = table;
-                        NewOrder();
+                        // A free table gets a new order bound to it before it becomes current,
+                        // unless unsent items are carried over to it.
                         if (CurrentSalesOrder.Items.Count > 0)
                         {
                             if (CurrentSalesOrder.TableID != table.Id)
@@ -663,6 +680,11 @@ namespace BELVANIA.QuickMeal
                                     CurrentSalesOrder.Items.Clear();
                                 }
                             }
+                        }
+                        App.CurrentTable = table;
+                        if (CurrentSalesOrder.Items.Count == 0)
+                        {
+                            NewOrder();
                         }
                         table.Order = CurrentSalesOrder;
                     }
