@@ -335,11 +335,11 @@ namespace BELVANIA.QuickMeal
         private void DisplayNonCheckout()
         {
             // Each call flips red and green, so the button only flashes if this is called
-            // repeatedly. The count shown is IsDisplayDelivery, not IsDisplayTakeOut.
-            if (IsDisplayDelivery > 0)
+            // repeatedly. The count shown is IsDisplayTakeOut.
+            if (IsDisplayTakeOut > 0)
             {
                 btnTakeOut.BackColor = btnTakeOut.BackColor == Color.Red ? Color.Green : Color.Red;
-                btnTakeOut.Text = string.Format("{0}  [{1}]", _TakeOut, IsDisplayDelivery);
+                btnTakeOut.Text = string.Format("{0}  [{1}]", _TakeOut, IsDisplayTakeOut);
             }
             else
             {
