@@ -137,8 +137,12 @@ namespace BELVANIA.QuickMeal
 				#region PV:如果此客户在两个小时内有相同纪录，自动进入此订单,201-09-25
 				// Reopens this customer's order if it was started within the last 120 minutes,
 				// instead of creating a new one.
-				Sql.CmdText = String.Format(@"Select top 1 [SalesOrderID] from [dbo].[SalesOrder] where [FlagBeDeleted]=0 and [CustomerID]=N'{0}' and datediff(Minute,OrderStartDateTime,getdate())<120", App.CurrentDeliveryCustomer.ID);
-				string str = Sql.GetValue();
+				string str = string.Empty;
+				if (App.CurrentDeliveryCustomer != null && App.CurrentDeliveryCustomer.ID != Guid.Empty)
+				{
+					Sql.CmdText = String.Format(@"Select top 1 [SalesOrderID] from [dbo].[SalesOrder] where [FlagBeDeleted]=0 and [CustomerID]=N'{0}' and datediff(Minute,OrderStartDateTime,getdate())<120", App.CurrentDeliveryCustomer.ID);
+					str = Sql.GetValue();
+				}
 				if (str.Length > 0)
 				{
 					CurrentSalesOrder = new SalesOrder().GetSalesOrderByID(str, App.ConsoleTerminal.TerminalNumber);
@@ -837,6 +841,10 @@ namespace BELVANIA.QuickMeal
 		private int GetOrderNumber()
 		{
 			Terminal server = GetTerminal();
+			if (server == null)
+			{
+				return 0;
+			}
 			TakeOutBusiness business = new TakeOutBusiness();
 			business.ConnectString = server.TerminalNumber;
 			App.CurrentTakeOut = business.GetTicketNumber(_OrderType);
