@@ -898,14 +898,14 @@ namespace BELVANIA.QuickMeal
                 else if (App.CurrentDeliveryCustomer != null && App.CurrentDeliveryCustomer.ID != Guid.Empty)
                 {
                     customer = App.CurrentDeliveryCustomer.FullName;
-                    btnWx.Visible = CurrentSalesOrder.Customer.WxID.Length > 5;
+                    btnWx.Visible = App.CurrentDeliveryCustomer.WxID.Length > 5;
                 }
                 quantity = CurrentSalesOrder.NumberOfPeople;
             }
             else if (App.CurrentDeliveryCustomer != null && App.CurrentDeliveryCustomer.ID != Guid.Empty)
             {
                 customer = App.CurrentDeliveryCustomer.FullName;
-                btnWx.Visible = CurrentSalesOrder.Customer.WxID.Length > 5;
+                btnWx.Visible = App.CurrentDeliveryCustomer.WxID.Length > 5;
             }
             LblCustomer.Text = customer;
             // A count of 4 shows "(4)"; zero or less clears the label.
