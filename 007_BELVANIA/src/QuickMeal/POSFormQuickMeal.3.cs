@@ -98,8 +98,16 @@ namespace BELVANIA.QuickMeal
                                         {
                                             // With no target table, the order is turned into a
                                             // takeout ticket and this form closes with OK.
-                                            ChangeToBarOrder();
-                                            DialogResult = DialogResult.OK;
+                                            if (ChangeToBarOrder())
+                                            {
+                                                DialogResult = DialogResult.OK;
+                                            }
+                                            else
+                                            {
+                                                t.TableStatus = status;
+                                                t.TableStausID = (int)status;
+                                                App.AppPos.SaveTableStatus(t);
+                                            }
                                         }                                        
                                     }
                                     frm.Dispose();
@@ -173,7 +181,10 @@ namespace BELVANIA.QuickMeal
                                 }
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            App.POSError(ex.Message);
+                        }
                         break;
                     case "SplitBill":
                         btnSplit_Click(null, null);
@@ -343,9 +354,10 @@ namespace BELVANIA.QuickMeal
             {
                 App.OrderDispatchMode = DispatchMode.TakeOut;
                 SalesOrder so = CurrentSalesOrder;
+                List<SalesOrderItem> items = new List<SalesOrderItem>(CurrentSalesOrder.Items);
                 Table t = App.CurrentTable;
-                // so refers to the same object as CurrentSalesOrder, so the order restored after
-                // the list closes comes back with its items cleared.
+                // so refers to the same object as CurrentSalesOrder, so its items are kept aside and
+                // put back after the list closes.
                 CurrentSalesOrder.Items.Clear();
                 App.CurrentTable = null;
                 // OrderStyle 9 opens the reservation list instead of the takeout list.
@@ -365,6 +377,7 @@ namespace BELVANIA.QuickMeal
                 }
                 App.OrderDispatchMode = DispatchMode.Both;
                 CurrentSalesOrder = so;
+                CurrentSalesOrder.Items.AddRange(items);
                 App.CurrentTable = t;
             }
             else
@@ -820,6 +833,10 @@ namespace BELVANIA.QuickMeal
         int GetOrderNumber()
         {
             Terminal terminal = GetTerminal();
+            if (terminal == null)
+            {
+                return 0;
+            }
             TakeOutBusiness takeOut = new TakeOutBusiness();
             takeOut.ConnectString = terminal.TerminalNumber;
             App.CurrentTakeOut = takeOut.GetTicketNumber(_OrderType);
