@@ -334,6 +334,7 @@ namespace BELVANIA.Recently
             ShowOrder();
             SetPage();
             CurrentOrder = null;
+            isSelect = false;
         }
         void Bill_Click(object sender, EventArgs e)
         {
@@ -475,9 +476,10 @@ namespace BELVANIA.Recently
                     txtTableID.Focus();
                     return;
                 }
-                string terminalNumber = string.Empty;
-                if (SalesOrder.TerminalNumber == App.ConsoleTerminal.TerminalNumber)
+                string terminalNumber = SalesOrder.TerminalNumber;
+                if (App.ConsoleTerminal != null && SalesOrder.TerminalNumber == App.ConsoleTerminal.TerminalNumber)
                 {
+                    terminalNumber = string.Empty;
                     // The order terminal is the first terminal in this list whose store holds an
                     // order with the same Id.
                     List<string> numbers = App.POS.GetTerminalNumbers(4);
