@@ -138,6 +138,8 @@ namespace BELVANIA.Recently
                     }
                 default:
                     {
+                        areaw = this.Width - 20;
+                        areah = this.Height - pnlMenu.Top - pnlMenu.Height - 30;
                         t += pnlMenu.Top + pnlMenu.Height;
                         break;
                     }
