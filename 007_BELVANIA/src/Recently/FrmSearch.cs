@@ -557,6 +557,7 @@ namespace BELVANIA.Recently
             }
             // Switching order type always returns to today.
             _Day = 0;
+            SetDayStatus();
             GetOrders();
             ShowOrder();
             SetPage();
