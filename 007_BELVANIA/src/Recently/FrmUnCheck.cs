@@ -358,9 +358,15 @@ namespace BELVANIA.Recently
         {
             // The page number comes from the button text, which SetPage rewrites as NextPage + i.
             CurrentPage = Convert.ToInt32(((Button)sender).Text);
+            if (CurrentOrder != null)
+            {
+                CurrentOrder.BackColor = Color.White;
+                CurrentOrder.ForeColor = Color.Black;
+            }
             ShowOrder();
             SetPage();
             CurrentOrder = null;
+            btnRecover.Enabled = false;
         }
 
         private void Bill_Click(object sender, EventArgs e)
