@@ -227,10 +227,10 @@ namespace BELVANIA.Reservation
 
         private void showReservation()
         {
-            // A one-character ID is never looked up, so IDs 0 to 9 leave the fields and buttons as
-            // they were. The text is placed straight into the Select filter, and the DropDownList
+            // An empty ID is never looked up, so the fields and buttons stay as they
+            // were. The text is placed straight into the Select filter, and the DropDownList
             // style limits it to values from DtReservation.
-            if (DtReservation != null && ReservationID.Text.Length > 1)
+            if (DtReservation != null && ReservationID.Text.Length > 0)
             {
                 DataRow[] Rows = DtReservation.Select("ReservationID=" + ReservationID.Text);
                 if (Rows.Length > 0)
