@@ -20,6 +20,7 @@ namespace BELVANIA.Reservation
 
         string PartySize = "";
         CheckBox[] Section;
+        bool SectionRestored = false;
 
         private IContainer components = null;
 
@@ -157,11 +158,12 @@ namespace BELVANIA.Reservation
             {
                 Section[i].Location = new Point(X, 0);
                 X += Section[i].Width + 10;
-                if (Data.CurrentReservation.Section.Contains(Section[i].Text))
+                if (!SectionRestored && (Data.CurrentReservation.Section.Contains(Section[i].Text) || (Data.CurrentReservation.ByWindow && Section[i].Text == Language.Get("ByWindow", "ByWindow"))))
                 {
                     Section_Click(Section[i], e);
                 }
             }
+            SectionRestored = true;
 
         }
 
@@ -204,11 +206,7 @@ namespace BELVANIA.Reservation
                     // the Data.Section keys.
                     Data.CurrentReservation.Section = GetSpecial();
                     // "ByWindow" becomes a flag of its own and is removed from the section list.
-                    if (Data.CurrentReservation.Section.Contains("ByWindow"))
-                    {
-                        Data.CurrentReservation.ByWindow = true;
-                        Data.CurrentReservation.Section.Remove("ByWindow");
-                    }
+                    Data.CurrentReservation.ByWindow = Data.CurrentReservation.Section.Remove(Language.Get("ByWindow", "ByWindow"));
                     Data.CurrentReservation.NumberOfPeople = GetPartySize();
                     if ((ExecuteMode == DispatchMode.general) && (Data.CurrentReservation.NumberOfPeople < 1))
                     {
