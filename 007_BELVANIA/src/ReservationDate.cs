@@ -77,6 +77,7 @@ namespace BELVANIA
             timer.Interval = 1000;
             timer.Enabled = true;
             timer.Tick += new EventHandler(timer_Tick);
+            VisibleChanged += (s, e) => timer.Enabled = Visible;
            
             CalenderDate.DateSelected += CalenderDate_DateSelected;
             // Every child of gbHour and gbMinutes becomes a tile. Each one's Text must parse as an
@@ -255,6 +256,8 @@ namespace BELVANIA
                 {
                     components.Dispose();
                 }
+                timer.Stop();
+                timer.Dispose();
             }
             base.Dispose(disposing);
         }
