@@ -910,7 +910,10 @@ namespace BELVANIA.TakeOut
                     if (CurrentSalesOrder != null && CurrentSalesOrder.FlagSentToKitchen)
                     {
                         if (CurrentSalesOrder.Items.Count == 0)
+                        {
+                            timer.Start();
                             return;
+                        }
                         // With CheckOutByOrderUserEnabled, only the user who entered the first
                         // item may settle. Anyone else gets a message naming that user.
                         if (App.CheckOutByOrderUserEnabled)
@@ -918,6 +921,7 @@ namespace BELVANIA.TakeOut
                             if (CurrentSalesOrder.Items[0].UserID != App.CurrentUser.Id)
                             {
                                 App.POSInfo(string.Format(App.CheckOutByOrderUserMessage, App.Users.ContainsKey(CurrentSalesOrder.Items[0].UserID) ? App.Users[CurrentSalesOrder.Items[0].UserID].FullName : User.Get(CurrentSalesOrder.Items[0].UserID).FullName));
+                                timer.Start();
                                 return;
                             }
                         }
@@ -1222,8 +1226,8 @@ namespace BELVANIA.TakeOut
             SalesOrder so = CurrentSalesOrder;
             SalesOrder soPrintA4 = so.Clone();
             // Every item is marked unsent and unheld before its clone goes into the print copy, so
-            // the print run treats all items as new. The order itself is then marked sent and
-            // pre-settled, and saved.
+            // the print run treats all items as new. After printing, the items and the order are
+            // marked sent, the order pre-settled, and saved.
             foreach (SalesOrderItem i in so.Items)
             {
                 i.SetSentStatus(false);
@@ -1232,6 +1236,8 @@ namespace BELVANIA.TakeOut
             }
             App ap = new App();
             ap.Printing(soPrintA4);
+            foreach (SalesOrderItem i in so.Items)
+                i.SetSentStatus(true);
             so.FlagSentToKitchen = true;
             so.Status = SalesOrderStatus.PreSettled;
             // A receipt date older than one day is moved to now.
