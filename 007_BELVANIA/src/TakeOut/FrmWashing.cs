@@ -492,7 +492,7 @@ namespace BELVANIA.TakeOut
                         {
                             if (currentTOM.SalesOrderID.IndexOf(search) < 0) //取衣管理筛选订单水洗订单号已经完整
                             {
-                                if (order.Customer != null)
+                                if (order != null && order.Customer != null)
                                 {
                                     if (order.Customer.ID != System.Guid.Empty)
                                     {
@@ -589,6 +589,8 @@ namespace BELVANIA.TakeOut
             Ticket[BillIndex].Tag = currentTOM;
             Pickup[BillIndex].Tag = order;
             Pickup[BillIndex].Visible = true;
+            Pickup[BillIndex].Enabled = true;
+            Pickup[BillIndex].ResetForeColor();
             // 从数据集里面读取已发送短信提醒记录
             if (dtSmsOrder.Select(string.Format("OrderID='{0}'", order.Id)).Length < 1)
             {
