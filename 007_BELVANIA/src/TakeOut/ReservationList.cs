@@ -1006,10 +1006,14 @@ namespace BELVANIA.TakeOut
             {
                 // Selects the tile and loads _order through GetOrder before SalesOrder uses them.
                 Bill_Click(sender, e);
+                order = _order;
                 if (order != null && order.FlagSentToKitchen)
                 {
                     if (order.Items.Count == 0)
+                    {
+                        timer.Start();
                         return;
+                    }
 
                     if (App.CheckOutByOrderUserEnabled)
                     {
@@ -1017,6 +1021,7 @@ namespace BELVANIA.TakeOut
                         {
                             App.POSInfo(string.Format(App.CheckOutByOrderUserMessage
                                 , ((App.Users.ContainsKey(order.Items[0].UserID)) ? App.Users[order.Items[0].UserID].FullName : User.Get(order.Items[0].UserID).FullName)));
+                            timer.Start();
                             return;
                         }
                     }
@@ -2207,7 +2212,7 @@ namespace BELVANIA.TakeOut
         private void btnToDay_Click(object sender, EventArgs e)
         {
             dateTimePicker_fromdate.Value = DateTime.Now.Date;
-            dateTimePicker_todate.Value = DateTime.Now.Date;
+            dateTimePicker_todate.Value = DateTime.Now.Date.AddDays(1).AddTicks(-1);
         }
 
         private void btnThisWeek_Click(object sender, EventArgs e)
