@@ -87,6 +87,7 @@ namespace BELVANIA
 			timer.Interval = 1000;
 			timer.Enabled = true;
 			timer.Tick+=new EventHandler(timer_Tick);
+			this.VisibleChanged += new EventHandler(TakeOutConfirm_VisibleChanged);
             // Captured once, before ShowTime overwrites the label. It is then used as the format
             // string, with {0} as the print time.
             SentTime = this.lblSentTime.Text;
@@ -100,6 +101,11 @@ namespace BELVANIA
 		private void timer_Tick(object sender, EventArgs e)
 		{
 			lblTime.Text = DateTime.Now.ToLongTimeString();
+		}
+
+		private void TakeOutConfirm_VisibleChanged(object sender, EventArgs e)
+		{
+			timer.Enabled = this.Visible;
 		}
 
 		private void TakeOutConfirm_Load(object sender, EventArgs e)
@@ -317,6 +323,7 @@ namespace BELVANIA
 				{
 					components.Dispose();
 				}
+				timer.Dispose();
 			}
 			base.Dispose( disposing );
 		}
