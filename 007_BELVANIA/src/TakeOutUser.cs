@@ -155,6 +155,7 @@ namespace BELVANIA
         private void GetCustomers()
         {
             SqlServer sqlTemplate = null;
+            datas = new DataTable();
             if (App.ConsoleTerminal != null && App.ConsoleTerminal.Connectable)
             {
                 sqlTemplate = new SqlServer(App.ConsoleTerminal.ConnectionString);
@@ -604,12 +605,14 @@ namespace BELVANIA
             SetFocus();
 
             App.CurrentDeliveryCustomer = null;
+            CurrentBtn = null;
             SetValue();
             BindUserToBtn();
         }
 
         private bool SaveCustomer()
         {
+            SetValue();
             IsSelected();//去補最新資料 FirstName,LastName,Phone
             // CheckValue has already rejected phones of 1 to 7 characters, so here a short phone
             // means no phone. An order with no name and no phone goes ahead without a customer.
