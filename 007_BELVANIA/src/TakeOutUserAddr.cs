@@ -174,6 +174,7 @@ namespace BELVANIA
                      if (!BELVANIA.Reservation.Business.Business.SaveCustomer(App.POS.GetTerminalNumbers(6)))
                     {
                         this.LblMsg.Text = Language.Get("SaveInformationFail", "Save information fail !");
+                        BELVANIA.Reservation.Data.CurrentCustomer = null;
                         return false;
                     }
                 }
