@@ -1377,10 +1377,10 @@ namespace BELVANIA.ValnoLor
                     }
                     else
                     {
-                        // Stops at the first order that cannot be loaded or is deleted. The IDs
-                        // after it are not loaded in this pass.
+                        // Skips an order that cannot be loaded or is deleted. The IDs after it are
+                        // still loaded in this pass.
                         Utility.WriteErrorLog("Cannot get the order " + soid, "FrmMultipleOrder.RefreshOrders");
-                        break;
+                        continue;
                     }
 
                 }
@@ -1479,9 +1479,9 @@ namespace BELVANIA.ValnoLor
                         list.Add(ss);
                     }
                 }
-                // A page that starts past the last order falls back to page 1. btnNext relies on
-                // this because it has no upper bound of its own.
-                if (order > list.Count)
+                // A page that starts at or past the end of the orders falls back to page 1. btnNext
+                // relies on this because it has no upper bound of its own.
+                if (order >= list.Count)
                 {
                     CurrentPage = 1;
                     order = 0;
