@@ -134,9 +134,9 @@ namespace BELVANIA.ValnoLor
 
         private void btnLeft_Click(object sender, EventArgs e)
         {
-            // RowIndex already points past the page on screen, so this steps back PageSize * 2 - 1
-            // rows, which is 5 with PageSize 3, clamped at 0.
-            RowIndex -= PageSize * 2 - 1;
+            // RowIndex already points past the page on screen, so this steps back the cards shown
+            // plus PageSize rows, clamped at 0.
+            RowIndex -= gbList.Controls.Count + PageSize;
             if (RowIndex < 0) RowIndex = 0;
             showParty();
         }
@@ -147,6 +147,7 @@ namespace BELVANIA.ValnoLor
         /// </summary>
         private void btnRight_Click(object sender, EventArgs e)
         {
+            if (rows == null || RowIndex >= rows.Length) return;
             showParty();
         }
 
