@@ -244,7 +244,7 @@ namespace BELVANIA.ValnoLor
                         Product product = new Product().Get(Convert.ToInt32(row["ProductID"]));
                         if (product != null)
                         {
-                            decimal qty = Convert.ToInt32(row["Qty"]);
+                            decimal qty = Convert.ToDecimal(row["Qty"]);
                             App.AppPos.OrderProduct(ref order, product, qty);
                             string optionStr = string.Format("{0}", row["Option"]);
                             if (optionStr.Length > 0)
@@ -481,7 +481,7 @@ namespace BELVANIA.ValnoLor
                         if (product2 != null)
                         {
                             SalesOrderItem item = new SalesOrderItem(product2);
-                            item.WxID = order.Customer.WxID;
+                            item.WxID = str4;
                             item.ProductName = productName;
                             item.UnitPrice = num8;
                             item.SalesAmount = num8;
@@ -673,7 +673,7 @@ namespace BELVANIA.ValnoLor
         private void btnSend_Click(object sender, EventArgs e)
         {
             // Runs when btnPrint is clicked. Prints the kitchen list and sets status 2. Without a
-            // kitchen printer nothing happens, and any exception is swallowed.
+            // kitchen printer nothing happens, and any exception is shown to the user.
             PrinterMapping defaultKitchenPrinterMapping = App.GetKitchecnPrinter();
             if (defaultKitchenPrinterMapping != null)
                 try
@@ -699,7 +699,7 @@ namespace BELVANIA.ValnoLor
                                 Product product = new Product().Get(Convert.ToInt32(row["ProductID"]));
                                 if (product != null)
                                 {
-                                    decimal qty = Convert.ToInt32(row["Qty"]);
+                                    decimal qty = Convert.ToDecimal(row["Qty"]);
                                     App.AppPos.OrderProduct(ref order, product, qty);
                                     string optionStr = string.Format("{0}", row["Option"]);
                                     if (optionStr.Length > 0)
@@ -759,8 +759,9 @@ namespace BELVANIA.ValnoLor
                     App.PrintEnginee.PrintByKitchenList(order, defaultKitchenPrinterMapping);
                     GetData();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("发送失败了!" + ex.Message);
                 }
         }
 
