@@ -76,6 +76,7 @@ namespace BELVANIA.ValnoLor
         int ToGiftCardType = 0;
 
         string CardNumberReader = string.Empty;
+        string CardNumberReaderTo = string.Empty;
         #endregion Parameters
         #region Event
 
@@ -179,13 +180,20 @@ namespace BELVANIA.ValnoLor
                 // on a completed transfer.
                 if (Function.TransferBalance(Convert.ToInt32(_FromDataRow["GiftCardID"]), Convert.ToInt32(_ToDataRow["GiftCardID"]), Convert.ToDecimal(tTransferAmount.Text), _DoUser.Id, out ErrMessage))
                 {
-                    // Failures in printing or messaging are only shown in LblMsg and logged. Apart
-                    // from the early return below, the dialog still closes with OK.
+                    // Failures in printing or messaging are only shown in LblMsg and logged. The
+                    // dialog still closes with OK.
                     try
                     {
                         PrintEnginee.PrinterMapping pm = App.GetCheckOutPrinter();
                         if(pm==null)
+                        {
+                            CardNumberReader_Form.Stop();
+                            CardNumberReader_Form.Dispose();
+                            CardNumberReader_To.Stop();
+                            CardNumberReader_To.Dispose();
+                            this.DialogResult = System.Windows.Forms.DialogResult.OK;
                             return;
+                        }
                         List<string> headText = new List<string>();
                         headText.Add(AppConfiguration.GetValue("GiftCardReceiptHeaderName", "Gift Card Receipt"));
                         headText.Add(string.Format("{0}: {1}",  Language.Get("FromCard", "From Card"), BELVANIA.Business.GiftCard.Function.Format(CardNumberReader_Form.Text)));
@@ -303,10 +311,11 @@ namespace BELVANIA.ValnoLor
        
         private void CardNumberReader_Form_TextChanged(string CardNumber)
         {
-            // One field holds the last number handled by either reader. A value equal to it is
-            // ignored, even when it comes from the other reader.
+            // A value equal to the last number handled by this reader, with no number handled by
+            // the other one since, is ignored.
             if (CardNumberReader == CardNumber) return;
             CardNumberReader = CardNumber;
+            CardNumberReaderTo = string.Empty;
             //Search CardNumber
             try
             {
@@ -386,10 +395,12 @@ namespace BELVANIA.ValnoLor
         }
         private void CardNumberReader_To_TextChanged(string CardNumber)
         {
-            if (CardNumberReader == CardNumber) return;
-            CardNumberReader = CardNumber;
+            if (CardNumberReaderTo == CardNumber) return;
+            CardNumberReaderTo = CardNumber;
+            CardNumberReader = string.Empty;
             try
             {
+                _ToDataRow = null;
                 // Moving value onto the same card is refused before any lookup.
                 if (CardNumberReader_To.Text.Trim() == CardNumberReader_Form.Text.Trim())
                 {
@@ -409,6 +420,7 @@ namespace BELVANIA.ValnoLor
                         tToCurrentBalance.Text = "0";
                         tToNewBalance.Text = "0";
                         btnTransfer.Enabled = false;
+                        _ToDataRow = null;
 
                         App.POSInfo("计次卡不能转移余额！");
                     }
@@ -429,6 +441,7 @@ namespace BELVANIA.ValnoLor
                             tToCurrentBalance.Text = "0";
                             tToNewBalance.Text = "0";
                             btnTransfer.Enabled = false;
+                            _ToDataRow = null;
                             if (FromGiftCardType > 0 && ToGiftCardType > 0)
                             {
                                 
@@ -480,7 +493,7 @@ namespace BELVANIA.ValnoLor
                     // To becomes 30.00.
                     tFromNewBalance.Text = (dFrom - d).ToString();
                     tToNewBalance.Text = (dTo + d).ToString();
-                    btnTransfer.Enabled = true;
+                    btnTransfer.Enabled = _ToDataRow != null;
                 }
                 else
                 {
