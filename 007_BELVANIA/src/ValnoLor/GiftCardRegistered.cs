@@ -43,8 +43,8 @@ namespace BELVANIA.ValnoLor
             // The designer size fits one card, so the form grows by each extra column and row.
             // With 5 cards there are 3 columns and 2 rows, so Width grows by 580 and Height by
             // 310.
-            int columns = (this.Rows.Length >= this.CardMaxCol) ? this.CardMaxCol : this.Rows.Length;
-            int rowCount = (int)Math.Ceiling(Convert.ToDouble(this.Rows.Length) / Convert.ToDouble(columns));
+            int columns = Math.Max(1, (this.Rows.Length >= this.CardMaxCol) ? this.CardMaxCol : this.Rows.Length);
+            int rowCount = Math.Max(1, (int)Math.Ceiling(Convert.ToDouble(Math.Min(this.Rows.Length, this.PageSize)) / Convert.ToDouble(columns)));
             this.Width += (columns - 1) * (this.CardWith + this.CardSpace);
             this.Height += (rowCount - 1) * (this.CardHeight + this.CardSpace);
         }
