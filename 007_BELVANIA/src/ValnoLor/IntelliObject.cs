@@ -132,6 +132,7 @@ namespace BELVANIA.ValnoLor
             #endregion
 
             #region Building Induvidual Properties Of Object
+            type = 0;
             SetObjectInduvidualProperties(objName, ref btnNew);
             #endregion
         }
@@ -1601,11 +1602,17 @@ namespace BELVANIA.ValnoLor
         /// </summary>
         private void ShowRemoting(IntelliButton IB, UsedTable UT)
         {
-            // A button still shown as joined is unlinked first. This writes UnManaged to the
-            // store, and the next step re-joins it if the record still says Associate.
+            // A button still shown as joined is unlinked on screen first, and the next step
+            // re-joins it if the record still says Associate.
             if (IB != null && IB.Status == TableStaus.Associate)//拼台线程未刷新状态
             {
-                BreakAssoniation(IB);
+                Table mainTb = App.Tables.Find(d => d.Id == IB.AssoniatiolID);
+                if (mainTb != null && mainTb.TableAssociation.Contains(IB.ID))
+                {
+                    mainTb.TableAssociation.Remove(IB.ID);
+                }
+                IB.Text = String.Empty;
+                IB.Status = TableStaus.UnManaged;
             }
             // A joined record's SalesOrderID is the main table's id.
             if (IB != null && UT != null && UT.TableStatus == TableStaus.Associate)//拼台线程未刷新状态
@@ -1991,7 +1998,8 @@ namespace BELVANIA.ValnoLor
                                 }
                             }
                             curOrder = curSalesOrder;
-                            curOrder.Server = terminalTemp.TerminalNumber;
+                            if ((object)terminalTemp != null)
+                                curOrder.Server = terminalTemp.TerminalNumber;
                             curOrder.calculate();
                         }
 
@@ -2428,7 +2436,8 @@ namespace BELVANIA.ValnoLor
                         if ((object)curSalesOrder != null)
                         {
                             CurrentSalesOrder = curSalesOrder;
-                            CurrentSalesOrder.Server = terminalTemp.TerminalNumber;
+                            if ((object)terminalTemp != null)
+                                CurrentSalesOrder.Server = terminalTemp.TerminalNumber;
                         }
                     }
 
