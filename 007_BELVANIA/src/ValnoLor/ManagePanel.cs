@@ -390,7 +390,7 @@ namespace BELVANIA.ValnoLor {
                 // captured labels are retitled after the loop.
                 switch (n.Substring(3).ToLower()) {
                     case "ayce": lblAyce = lblF; break;
-                    case "cashdrawer":
+                    case "adddeletecashdrawer":
                         lblCashDrawer = lblF;
                         // Adding or deleting the cash drawer is blocked while the terminal's
                         // FlagOpening is set.
@@ -636,9 +636,9 @@ namespace BELVANIA.ValnoLor {
 
         private void btnPayOut_Click() {
             try {
-                // With PayOutAlwaysUsePassword set, the prompt appears only if the current user
+                // Without PayOutAlwaysUsePassword set, the prompt appears only if the current user
                 // lacks the permission. Otherwise an authorising user is always requested.
-                if (AppConfiguration.GetValue("PayOutAlwaysUsePassword", false)) {
+                if (!AppConfiguration.GetValue("PayOutAlwaysUsePassword", false)) {
                     if (!CheckPermission("Pay Out")) return;
                 }
                 else {
