@@ -133,6 +133,7 @@ namespace BELVANIA.ValnoLor
             {
                 CardNumberReader.Stop();
                 CardNumberReader.Dispose();
+                timergetwxid.Dispose();
                 App.POSInfo(Language.Get("CannotConnectToTheICserver", "Cannot connect to the IC server !"));
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             }
@@ -340,6 +341,7 @@ namespace BELVANIA.ValnoLor
                     // btnClose_Click, and when Load fails to connect.
                     CardNumberReader.Stop();
                     CardNumberReader.Dispose();
+                    timergetwxid.Dispose();
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
             }
@@ -352,6 +354,7 @@ namespace BELVANIA.ValnoLor
         {
             CardNumberReader.Stop();
             CardNumberReader.Dispose();
+            timergetwxid.Dispose();
             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
 
