@@ -289,6 +289,7 @@ namespace BELVANIA.ValnoLor
 
         private void loginScreenNumKeyboard1_EnterKeyPressed(object sender, EventArgs e)
         {
+            if (!buttonLogin.Enabled) return;
             buttonLogin_Click(sender, e);
         }
         void b_Click(object sender, EventArgs e)
