@@ -334,9 +334,11 @@ namespace BELVANIA.ValnoLor
                     else
                     {
                         lblErrMsg.Text = Language.Get("ThePaymentWasCancelled", Properties.Resources.ThePaymentWasCancelled);// "取消付款";
-                        // Only the listed settlements and the grid are cleared here, and the
-                        // return skips the clear of the amount box at the end.
+                        // The listed settlements, the gift card settlements, the grid and the
+                        // balance are reset here, and the return skips the clear of the amount box at the end.
                         this.settlements.Clear();
+                        this.allSettlements.Clear();
+                        balanceDue = _SalesAmount;
                         this.dataGridViewSettlement.Rows.Clear();
                         this.txtPaidAmount.Text = string.Empty;
                         return;
