@@ -223,21 +223,21 @@ namespace BELVANIA.ValnoLor
             }
             // Page count is based on the number of entries, not on grid rows.
             calcPageCount(ULSale.Count);
-            List<int> TableIds = new List<int>();
+            List<UsedTable> filledKeys = new List<UsedTable>();
             int i = 0;
             // Updates existing rows in place, matched on the TableID stored in each row's Tag.
             // Rows whose table has no entry are removed.
             for (i = 0; i < dataGridViewTableListSummary.RowCount; i++)
             {
                 bool flagHad = false;
-                // The first key with that TableID fills the row.
+                // The first key with that TableID not already shown in another row fills the row.
                 int rowtableid = Convert.ToInt32(dataGridViewTableListSummary.Rows[i].Tag);
                 foreach (UsedTable ut in ULSale.Keys)
                 {
-                    if (rowtableid == ut.TableID)
+                    if (rowtableid == ut.TableID && !filledKeys.Exists(k => ReferenceEquals(k, ut)))
                     {
                         flagHad = true;
-                        TableIds.Add(rowtableid);
+                        filledKeys.Add(ut);
                         rowdata = GetTableSummary(ut, ULSale[ut], out dfas);
                         for (int j = 0; j < dataGridViewTableListSummary.ColumnCount; j++)
                         {
@@ -265,11 +265,11 @@ namespace BELVANIA.ValnoLor
                     i--;
                 }
             }
-            // Adds rows only for tables with no existing row. The Tag set here is what the update
+            // Adds rows only for entries with no existing row. The Tag set here is what the update
             // loop above matches on next time.
             foreach (UsedTable ut in ULSale.Keys)
             {
-                if (!TableIds.Contains(ut.TableID))
+                if (!filledKeys.Exists(k => ReferenceEquals(k, ut)))
                 {
                     rowdata = GetTableSummary(ut, ULSale[ut], out dfas);
                     int rowid = dataGridViewTableListSummary.Rows.Count;
