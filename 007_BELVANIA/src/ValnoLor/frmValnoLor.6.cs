@@ -374,9 +374,9 @@ namespace BELVANIA.ValnoLor
                 this.Obj.btnMoveTable.ForeColor = Utility.GetColorFromCode(this.btnparams[this.Obj.btnMoveTable.Name]["ForeColor"]);
                 this.Obj.intelliObject.IsAssociate = false;
                 this.Obj.btnAssociate.ForeColor = Utility.GetColorFromCode(this.btnparams[this.Obj.btnAssociate.Name]["ForeColor"]);
-                // With no current table and a single-order table, nothing is opened. The timer and
+                // With no current table, nothing is opened. The timer and
                 // background process are still restored.
-                if (App.CurrentTable == null && !this.IsMorder)
+                if (App.CurrentTable == null)
                 {
                     this.Obj.ExitFloorPlanStayDateTime = App.ExitFloorPlanTime;
                     this.Obj.StartBackgroundProcess();
