@@ -257,6 +257,11 @@ namespace BELVANIA.ValnoLor
 													if (flag29)
 													{
 														App.POSInfo(Language.Get("TheOrderWasBeinUusedByOtherTerminal.", "The order was being used by other terminal."));
+														if (App.OrderDispatchMode == DispatchMode.Single && usedTable != null)
+														{
+															usedTable.TableStatus = IsLock ? TableStaus.Using : tableStaus;
+															App.AppPos.SaveTableStatus(usedTable);
+														}
 														return;
 													}
 												}
@@ -826,6 +831,11 @@ namespace BELVANIA.ValnoLor
 							bool flag14 = checkOutPrinter == null;
 							if (flag14)
 							{
+								if (usedTable != null)
+								{
+									usedTable.TableStatus = IsLock ? TableStaus.Using : tableStaus;
+									App.AppPos.SaveTableStatus(usedTable);
+								}
 								return;
 							}
 							try
