@@ -294,9 +294,11 @@ namespace BELVANIA.ValnoLor
             }
             else                  
             {
-                Save();
                 // Setting DialogResult closes a dialog opened with ShowDialog.
-                DialogResult = DialogResult.OK;
+                if (Save())
+                    DialogResult = DialogResult.OK;
+                else
+                    btnOK.Enabled = true;
             }
         }
 
