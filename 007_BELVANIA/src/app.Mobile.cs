@@ -652,7 +652,7 @@ namespace BELVANIA
                     break;
                 }
             }
-            return order;
+            return i >= 0 ? order : null;
         }
     }
 }
