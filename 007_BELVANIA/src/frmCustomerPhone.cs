@@ -310,8 +310,9 @@ namespace BELVANIA
         #region ...创建新客户...
         private void lblNew_Click(object sender, System.EventArgs e)
         {
-            // Save assigns _ID to the new customer. The return value is not checked here.
-            Save();
+            // Save assigns _ID to the new customer. If saving fails, the form stays open.
+            if (!Save())
+                return;
             UpdateStatus(2);
             _Customer = new Customer().Get(_ID, App.ConsoleTerminal.TerminalNumber);
             Close();
