@@ -476,7 +476,7 @@ namespace BELVANIA
 
 
         /// <summary>
-        /// Sets the PhoneOrder status for this.Phone. Status 3 (unblock) moves only the newest row
+        /// Sets the PhoneOrder status for this.Phone. Status 3 (unblock) moves every blocked row
         /// of the number; any other status applies to every row of it. Returns true only if at
         /// least one row changed; errors are logged and give false.
         /// </summary>
@@ -489,7 +489,7 @@ namespace BELVANIA
                 {
                     if (Status == 3)
                     {
-                        _SqlServer.CmdText = string.Format("Update [dbo].[PhoneOrder] Set [Status]='{0}' Where [PhoneOrderID]=(Select top 1 PhoneOrderID from [dbo].[PhoneOrder] where [Phone]='{1}' Order By PhoneOrderID Desc) ", Status, Phone.Replace("'", "''"));
+                        _SqlServer.CmdText = string.Format("Update [dbo].[PhoneOrder] Set [Status]='{0}' Where [Phone]='{1}' And [Status]='4' ", Status, Phone.Replace("'", "''"));
                     }
                     else
                     {
