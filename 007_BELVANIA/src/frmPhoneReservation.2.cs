@@ -247,7 +247,18 @@ namespace BELVANIA
                     if (CommomClass.CheckUserTime(_CustomerID, new int[] { uid }, _ProductIDs, _OrderTime) == false) return;
                     SelectIDs.Add(uid);
                     int rc = dgvUser.Rows.Count;
-                    dgvUser.Rows.Add(new object[] { dgvUserList.CurrentRow.Cells[0].Value });
+                    // The person's own row is the first list row carrying this UserID; booking
+                    // lines follow it.
+                    object name = dgvUserList.CurrentRow.Cells[0].Value;
+                    foreach (DataGridViewRow r in dgvUserList.Rows)
+                    {
+                        if (r.Tag != null && Convert.ToInt32(r.Tag) == uid)
+                        {
+                            name = r.Cells[0].Value;
+                            break;
+                        }
+                    }
+                    dgvUser.Rows.Add(new object[] { name });
                     dgvUser.Rows[rc].Tag = dgvUserList.CurrentRow.Tag;
                     dgvUser.Rows[rc].Height = 50;
                 }
