@@ -904,6 +904,11 @@ namespace BELVANIA
         {
             if (dgvItemHistory.CurrentRow != null && dgvItemHistory.CurrentRow.Tag != null)
             {
+                if (isInitItem)
+                {
+                    isInitItem = false;
+                    dgvItem.Rows.Clear();
+                }
                 int count = dgvItem.Rows.Count;
                 // Each click appends the history row's text and ID, with no check for one already
                 // listed.
@@ -1093,7 +1098,7 @@ namespace BELVANIA
         {
             double total = 30;
             if (ProductIDs.Length == 0)
-                return total;
+                return 0 - total;
 
 
             string ids = string.Empty;
