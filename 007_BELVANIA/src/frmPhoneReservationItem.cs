@@ -50,6 +50,8 @@ namespace BELVANIA
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Enabled = true;
             timer1.Start();
+            this.VisibleChanged += (s, e) => timer1.Enabled = this.Visible;
+            this.Disposed += (s, e) => timer1.Dispose();
         }
 
         #endregion
