@@ -144,10 +144,11 @@ namespace BELVANIA
         private int PickupTime = 10;
         private void PickupTime_Click(object sender, EventArgs e)
         { 
-            // Minutes is cleared before the label's value is taken. The resulting SetPickupTime
-            // call fails to parse the empty text and returns, so it cannot overwrite the choice
-            // made below.
+            // Minutes is cleared before the label's value is taken, with IsBusy set so the change
+            // is not handled as typing and cannot overwrite the choice made below.
+            IsBusy = true;
             this.Minutes.Text = string.Empty;
+            IsBusy = false;
             foreach (Control c in this.groupBoxPickupTime.Controls)
             {
                     c.BackColor = Color.White;
@@ -294,6 +295,8 @@ namespace BELVANIA
 
         private void btnDetail_Click(object sender, EventArgs e)
         {
+            this.GetOrder();
+            if (this.CurrentSalesOrder == null) return;
            btnGet.Enabled=false;
 			btnDetail.Enabled=false;
 			App.OrderDispatchMode = DispatchMode.Detail;
@@ -887,11 +890,12 @@ namespace BELVANIA
             }
             if (salesOrder != null)
             {
-                // SplitBill is not enabled here; only showcheckout turns it on.
+                // SplitBill is turned on only through showcheckout.
                 btnDetail.Enabled = true;
                 btnSend.Enabled = true;
                 Print.Enabled = true;
                 Checkout.Enabled = true;
+                showcheckout(salesOrder);
                 lbliSales.Text=Language.Get("iSales","iSales")+"#:"+ salesOrder.ShortID;
                 // The order is shown on the customer display only when a second screen is
                 // attached.
