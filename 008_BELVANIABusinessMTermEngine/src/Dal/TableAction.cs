@@ -39,7 +39,7 @@ namespace BELVANIA.Business.MTermEngine.Dal
 		/// </summary>
         public bool GetByActionID(int ActionID)
 		{
-			// Copies only ActionName, Description and FlagBeDeleted from the matching row. Returns
+			// Copies TableActionID, ActionName, Description and FlagBeDeleted from the matching row. Returns
 			// false when there is no row or no connection.
 			SqlConnection conn = BELVANIA.ConnectionPool.ConnectionPool.Get();
 			if (conn != null)
@@ -54,6 +54,7 @@ namespace BELVANIA.Business.MTermEngine.Dal
 				{
 					foreach (DataRow Row in Rows)
 					{
+    TableActionID = Convert.ToInt32(Row["TableActionID"]);
     ActionName = Convert.ToString(Row["ActionName"]);
     FlagBeDeleted = Convert.ToBoolean(Row["FlagBeDeleted"]);
     Description = Convert.ToString(Row["Description"]);
