@@ -40,7 +40,7 @@ namespace BELVANIA.Business.MTermEngine.Dal
 		/// </summary>
         public bool GetByEventID(int EventID)
 		{
-			// Copies only EventName, Description and FlagBeDeleted from the matching row. Returns
+			// Copies only TableEventID, EventName, Description and FlagBeDeleted from the matching row. Returns
 			// false when there is no row or no connection.
 			SqlConnection conn = BELVANIA.ConnectionPool.ConnectionPool.Get();
 			if (conn != null)
@@ -55,6 +55,7 @@ namespace BELVANIA.Business.MTermEngine.Dal
 				{
 					foreach (DataRow Row in Rows)
 					{
+    TableEventID = Convert.ToInt32(Row["TableEventID"]);
     EventName = Convert.ToString(Row["EventName"]);
     FlagBeDeleted = Convert.ToBoolean(Row["FlagBeDeleted"]);
     Description = Convert.ToString(Row["Description"]);
