@@ -18,6 +18,11 @@ namespace BELVANIA.Business.MTermEngine.Dal
 		/// </summary>
 		BELVANIA.Data.SqlServer Sql = new BELVANIA.Data.SqlServer();
 
+		/// <summary>
+		/// Off-line terminal written by Save into the OffLineTerminal column.
+		/// </summary>
+		private string offLineTerminal = string.Empty;
+
 		public TableLog()
 		{
 		}
@@ -32,6 +37,7 @@ namespace BELVANIA.Business.MTermEngine.Dal
             this.TableCode = TableCode;
             this.CallerTerminalNumber = CallerTerminalNumber;
             this.CalleeTerminalNumber = CalleeTerminalNumber;
+            this.offLineTerminal = OffTerminal;
             this.EventID = EventID;
             this.ActionID = ActionID;
             this.IsResolved = false;
@@ -46,6 +52,7 @@ namespace BELVANIA.Business.MTermEngine.Dal
         {
             this.CallerTerminalNumber = CallerTerminalNumber;
             this.CalleeTerminalNumber = CalleeTerminalNumber;
+            this.offLineTerminal = OffTerminal;
             this.EventID = EventID;
             this.IsResolved = false;
             if (this.Save()) return true; else return false;
@@ -199,8 +206,8 @@ namespace BELVANIA.Business.MTermEngine.Dal
 			{
 				this.Sql.Connection = conn;
 				StringBuilder sb = new StringBuilder();
-				sb.AppendLine("Insert Into [dbo].[TableLog] ([TableCode],[CallerTerminalNumber],[CalleeTerminalNumber],[EventID],[ActionID],[TimingID],[ServerID],[IsResolved],[ResolvedTime],[FlagBeDeleted]) ");
-				sb.AppendLine("                       Values(@TableCode,@CallerTerminalNumber,@CalleeTerminalNumber,@EventID,@ActionID,@TimingID,@ServerID,@IsResolved,@ResolvedTime,@FlagBeDeleted)");
+				sb.AppendLine("Insert Into [dbo].[TableLog] ([TableCode],[CallerTerminalNumber],[CalleeTerminalNumber],[OffLineTerminal],[EventID],[ActionID],[TimingID],[ServerID],[IsResolved],[ResolvedTime],[FlagBeDeleted]) ");
+				sb.AppendLine("                       Values(@TableCode,@CallerTerminalNumber,@CalleeTerminalNumber,@OffLineTerminal,@EventID,@ActionID,@TimingID,@ServerID,@IsResolved,@ResolvedTime,@FlagBeDeleted)");
 				// Runs in the same batch as the insert, so GetValue returns the new row's
 				// identity.
 				sb.AppendLine(";Select @@Identity");
@@ -208,6 +215,7 @@ namespace BELVANIA.Business.MTermEngine.Dal
 				this.Sql.Param("@TableCode",TableCode,20);
 				this.Sql.Param("@CallerTerminalNumber",CallerTerminalNumber,50);
 				this.Sql.Param("@CalleeTerminalNumber",CalleeTerminalNumber,50);
+				this.Sql.Param("@OffLineTerminal",offLineTerminal,50);
 				this.Sql.Param("@EventID",EventID);
 				this.Sql.Param("@ActionID",ActionID);
 				this.Sql.Param("@TimingID",TimingID);
