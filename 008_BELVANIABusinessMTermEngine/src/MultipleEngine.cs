@@ -890,6 +890,7 @@ namespace BELVANIA.Business.MTermEngine
                 }
                 else if (toOrder.FlagSalesOrderSplitted && !fromOrder.FlagSalesOrderSplitted)
                 {
+                    CheckoutStatusList.Append(toOrder.CheckoutStatus);
                     //1.compare flagsplitted to itemsseatnumber 2.get the current order used IChit list (eg: 1,3;2,3;3,O;4,4;)
                     int MaxSeatNumber = 0;
                     // To-order split, from-order not. From-items on a seat whose first checkout
