@@ -211,6 +211,10 @@ namespace BELVANIA.Reservation.Business
                 {
                     continue;
                 }
+                if (st.TableID.Any(t => Data.Tables[t].IsInUse || Data.Tables[t].IsClosed || Data.Tables[t].IsClosedForReservation))
+                {
+                    continue;
+                }
 
                 // A group with the same IDs in any order is kept only once. Equal count plus
                 // containment is enough because a group never holds the same ID twice.
