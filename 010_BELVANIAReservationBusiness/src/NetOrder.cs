@@ -103,8 +103,8 @@ namespace BELVANIA.Reservation.Business
                                     Data.CurrentCustomer.CustomerAddress.Address1 = Datass[i].Customer.Address1;
                                     Data.CurrentCustomer.CustomerAddress.Address2 = Datass[i].Customer.Address2;
                                     Data.CurrentCustomer.CustomerAddress.Notes = Datass[i].Customer.Notes;
-                                    // An exception from SaveCustomer is swallowed and leaves
-                                    // IsDealed true, so the booking is still attempted.
+                                    // An exception from SaveCustomer clears IsDealed, so the
+                                    // booking is not attempted.
                                     try
                                     {
                                         if (!Business.SaveCustomer(TerminalConntring))
@@ -113,7 +113,9 @@ namespace BELVANIA.Reservation.Business
                                         }
                                     }
                                     catch
-                                    { }
+                                    {
+                                        IsDealed = false;
+                                    }
                                 }
                                 else
                                 {
@@ -177,10 +179,10 @@ namespace BELVANIA.Reservation.Business
                         }
                         catch (Exception ex)
                         {
-                            // An exception in one order is dropped and leaves IsDealed as it was.
-                            // That is true unless a save already failed, so the order is then
-                            // marked as received.
+                            // An exception in one order is dropped and clears IsDealed, so the
+                            // order is not marked as received.
                             string msg = ex.Message;
+                            IsDealed = false;
                         }
                         if (IsDealed)
                         {
