@@ -349,7 +349,7 @@ namespace BELVANIA.Business
                 }
             }
 
-            if (NetSalesOrder.GetOrderHeader(this.SalesOrderID) == null)
+            if (NetSalesOrder.GetOrderHeader(this.SalesOrderID) != null)
             {
                 this.delete();
                 //删除详情
