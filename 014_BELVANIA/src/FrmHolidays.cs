@@ -58,9 +58,8 @@ namespace BELVANIA
 			}
 			for (int i = 1; i < 13; i++)
 			{
-				// The day count follows the current year, so the 02-29 row appears only in leap
-				// years.
-				for (int j = 1; j <= System.DateTime.DaysInMonth(System.DateTime.Now.Year, i); j++)
+				// The day count follows a leap year, so the 02-29 row always appears.
+				for (int j = 1; j <= System.DateTime.DaysInMonth(2000, i); j++)
 				{
 					// Zero-padded to match the file key, e.g. March 5 gives "03-05".
 					var Date = i.ToString().PadLeft(2, '0') + "-" + j.ToString().PadLeft(2, '0');
