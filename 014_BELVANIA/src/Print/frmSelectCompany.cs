@@ -15,7 +15,8 @@ namespace Print
 		public frmSelectCompany(string[] coms)
 		{
 			InitializeComponent();
-			int top = 30;int left = 30;int height = 60;
+			pnl.AutoScroll = true;
+			int top = 30;int left = 30;int height = 60;int gap = top;
 			int index = 0;
 			foreach (string line in coms)
 			{
@@ -30,7 +31,7 @@ namespace Print
 				// wide.
 				btn.Width =pnl.Width-left-left;
 				btn.Height = height;
-				top = top+height+top;
+				top = top+height+gap;
 				btn.Click += Btn_Click;
 				pnl.Controls.Add(btn);
 				// Tag holds the entry's zero-based position in coms, which GetIndex returns.
