@@ -218,7 +218,7 @@ namespace BELVANIA.PrintEnginee
             {
                 // Measuring starts from a five-character prefix and grows one character at a time.
                 // i ends at the first length whose width reaches itemNameWidth, or at n.
-                int n = itemname.Length,i = 5;
+                int n = itemname.Length,i = Math.Min(5, n);
                 string tmp = itemname.Substring(0, i);                
                 while ((getStringWidth(tmp, font, graph) < itemNameWidth) && i < n)
                 {
@@ -337,7 +337,7 @@ namespace BELVANIA.PrintEnginee
                             // the catch draws the whole remaining text in one rectangle.
                             while (i-- > 0)
                             {
-                                if (itemname[i].ToString() == " ")
+                                if (i > 0 && itemname[i].ToString() == " ")
                                 {
                                     tmp = itemname.Substring(0, i);
                                     break;
@@ -1037,7 +1037,7 @@ namespace BELVANIA.PrintEnginee
             }
 
             // Only the first two digits are used to pick a rule.
-            string n = sn.Substring(0, 2);
+            string n = sn.Substring(0, Math.Min(2, all));
             // Rules are separated by '&'. Each rule splits on ';' or ':' into exactly four fields:
             // the returned name, a prefix list, a minimum length and a maximum length. Rules with
             // another field count or non-numeric bounds are skipped.
