@@ -479,8 +479,9 @@ namespace BELVANIA.PrintEnginee
 
                     // 查找打印机映射
                     PrinterMapping pMapping = _Printers.Find((d) => d.LogicPrinter.Id == _PrinterID);
-                    if (pMapping != null)
-                        pName = pMapping.PhysicalPrinter;
+                    if (pMapping == null)
+                        continue;
+                    pName = pMapping.PhysicalPrinter;
 
                     // 检测是否到期 超过40分钟就不打印
                     if (_OrderContext.Length > 10)
@@ -673,14 +674,14 @@ namespace BELVANIA.PrintEnginee
                 // Builds an IN list of logic printer IDs, e.g. IDs 3 and 7 give " AND PrinterID
                 // in(3,7)". strB holds mappings whose physical printer has no spooler job; strR
                 // holds those whose reserve printer has none.
-                strB.AppendFormat(" AND PrinterID in({0}", _NotBusyPrinter[0].LogicPrinter.Id);
+                strB.AppendFormat(" AND PrinterID in({0}", _NotBusyPrinter.Count > 0 ? _NotBusyPrinter[0].LogicPrinter.Id.ToString() : "NULL");
                 for (int i = 1; i < _NotBusyPrinter.Count; i++)
                 {
                     strB.AppendFormat(",{0}", _NotBusyPrinter[i].LogicPrinter.Id);
                 }
                 strB.AppendFormat(")");
 
-                strR.AppendFormat(" AND PrinterID in({0}", _NotBusyPrinter_Reserve[0].LogicPrinter.Id);
+                strR.AppendFormat(" AND PrinterID in({0}", _NotBusyPrinter_Reserve.Count > 0 ? _NotBusyPrinter_Reserve[0].LogicPrinter.Id.ToString() : "NULL");
                 for (int i = 1; i < _NotBusyPrinter_Reserve.Count; i++)
                 {
                     strR.AppendFormat(",{0}", _NotBusyPrinter_Reserve[i].LogicPrinter.Id);
@@ -788,6 +789,7 @@ namespace BELVANIA.PrintEnginee
                                 if (printser.Execute("Update dbo.PrintReceipts set FlagUseReserve=0,StartingTime=getdate() where PrintReceiptID=" + PrintReceiptID.ToString()) > 0)
                                 {
                                     row["FlagUseReserve"] = false;
+                                    ptinttime.Remove(Convert.ToInt64(string.Format("{0}{1}", Convert.ToInt32(row["ReceiptType"]), PrintReceiptID)));
                                     PrintToReceipt(row);
                                 }
                             }
@@ -806,6 +808,7 @@ namespace BELVANIA.PrintEnginee
                                 if (printser.Execute("Update dbo.PrintReceipts set FlagUseReserve=1,StartingTime=getdate() where PrintReceiptID=" + PrintReceiptID.ToString()) > 0)
                                 {
                                     row["FlagUseReserve"] = true;
+                                    ptinttime.Remove(Convert.ToInt64(string.Format("{0}{1}", Convert.ToInt32(row["ReceiptType"]), PrintReceiptID)));
                                     PrintToReceipt(row);
                                 }
                             }
