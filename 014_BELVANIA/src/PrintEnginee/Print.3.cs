@@ -614,6 +614,7 @@ namespace BELVANIA.PrintEnginee
                     fontsize = AppConfiguration.GetValue("KitchenReceiptMainFontSize", (float)17);
                     Cache.Set(Cachekey, fontsize);
                 }
+                Font tempKitchenFont = _FontBodyKitchen;
                 _FontBodyKitchen = new Font(font, fontsize, FontStyle.Strikeout);
 
                 Cachekey = string.Format("RecallSplitLine.{0}", 0);
@@ -647,6 +648,7 @@ namespace BELVANIA.PrintEnginee
                 printText(graph, string.Format(" {0}", _RecallSplitLine), _FontBodyKitchen, StringAlignment.Near);
                 printItemKitchen(graph, _FontBodyKitchen, _Item, getItemQty(_Item), 1);
                 printText(graph, string.Format(" {0}", _RecallSplitLine), _FontBodyKitchen, StringAlignment.Near);
+                _FontBodyKitchen = tempKitchenFont;
 
                 //Playing sound when customer orders.
                 if (AppConfiguration.GetValue("PrintKitchenReciptPlaySound", true))
