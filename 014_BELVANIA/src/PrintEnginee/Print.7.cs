@@ -232,6 +232,7 @@ namespace BELVANIA.PrintEnginee
                     string prefix1 = "应付:";
                     string str = getTotal(showDiscountName, moLingAmount);
                     printText(graph, prefix1 + str, fonTotalDisplay, bodyRec, StringAlignment.Far);
+                    yPos += totalDisplayHeight;
                 }
                 printCustomerInfo(graph);
             }
