@@ -833,7 +833,8 @@ namespace BELVANIA.PrintEnginee
                     business.ConnectString = ConnectionPool.ConnectionPool.LocalTerminalNumber;
                     BELVANIA.Model.TakeOutModel model = business.GetByOrderID(salesOrder.Id);
                     string pickupDate = AppConfiguration.GetValue("PickupDateName", "取衣时间:");
-                    printText(graph, string.Format("{0}{1}", pickupDate, model.PickupTime.ToString("yyyy-MM-dd HH:mm:ss")), _HeaderFont, StringAlignment.Near);
+                    if (model != null)
+                        printText(graph, string.Format("{0}{1}", pickupDate, model.PickupTime.ToString("yyyy-MM-dd HH:mm:ss")), _HeaderFont, StringAlignment.Near);
                 }
                 else
                 {
