@@ -381,7 +381,7 @@ namespace BELVANIA.PrintEnginee
                 k = 0;
                 // The backup copy uses the same retry rule, but with 1.5 s sleeps, so it can block
                 // for up to about fifteen seconds after the main ticket.
-                while ((-3 == PushPrintSpool(Order, pm, PrintCount, 1, "厨房单-备", 0)) && k++ < 10)
+                while (pm != null && (-3 == PushPrintSpool(Order, pm, PrintCount, 1, "厨房单-备", 0)) && k++ < 10)
                 {
                     Thread.Sleep(1500);
                 }
@@ -619,7 +619,8 @@ namespace BELVANIA.PrintEnginee
                 }
                 p2._settlement = _Order.Settlements;
                 p2._ICConnstring = _ICConnstring;
-                p2.PrintReceipt(pm, pm.PhysicalPrinter);
+                if (pm != null)
+                    p2.PrintReceipt(pm, pm.PhysicalPrinter);
             }
 
         }
