@@ -176,9 +176,9 @@ namespace BELVANIA.PrintEnginee
                     if (item.Length > 0)
                     {
                         myProcess.StandardInput.WriteLine(item);
-                        // Any line containing "exit" in any case counts, even inside a longer
-                        // word, and suppresses the extra exit below.
-                        if (item.IndexOf("exit", StringComparison.CurrentCultureIgnoreCase) > -1)
+                        // A line that starts with the exit command in any case counts and
+                        // suppresses the extra exit below.
+                        if (Regex.IsMatch(item, @"^\s*@?exit\b", RegexOptions.IgnoreCase))
                         {
                             exited = true;
                         }
@@ -496,9 +496,8 @@ namespace BELVANIA.PrintEnginee
                         Match m = Regex.Match(port, @"([1-9]|[1-9]\d|1\d{2}|2[0-4]\d|25[0-5])(\.(\d|[1-9]\d|1\d{2}|2[0-4]\d|25[0-5])){3}");
                         if (m.Success)
                         {
-                            // Takes everything from the match to the end of the port name, not
-                            // just the matched text.
-                            string ip = port.Substring(port.IndexOf(m.Value));
+                            // Takes just the matched address from the port name.
+                            string ip = m.Value;
                             this.LogicPrinter.IP = ip;
                         }
                         break;
