@@ -710,9 +710,12 @@ namespace BridaVo
                 if (this.OrderStyle == 89)//Gift by Member
                 {
                     System.Data.DataRow row = GetGiftCardByCustomerID(newOrder1);
-                    int.TryParse(row["GiftCardID"].ToString(), out GiftCardID);
-                    decimal.TryParse(row["GiftCardBalance"].ToString(), out GiftCardBalance);
-                    decimal.TryParse(row["BonusBalance"].ToString(), out BonusBalance);
+                    if (row != null)
+                    {
+                        int.TryParse(row["GiftCardID"].ToString(), out GiftCardID);
+                        decimal.TryParse(row["GiftCardBalance"].ToString(), out GiftCardBalance);
+                        decimal.TryParse(row["BonusBalance"].ToString(), out BonusBalance);
+                    }
                     if ((GiftCardBalance + BonusBalance) < TotalReceivedAmount)
                     {
                         return false;
@@ -802,7 +805,7 @@ namespace BridaVo
                 db.CmdText = string.Format("Select top 1 GiftCardBalance,BonusBalance,GiftCardID from IntelliConsole.dbo.GiftCard where FlagBeDeleted=0 and [CustomerID]=N'{0}' order by GiftCardID desc", order.CustomerID);
                 DataRow[] rows = db.GetRows();
 
-                row = rows[0];
+                if (rows != null && rows.Length > 0) row = rows[0];
             }
             return row;
         }
@@ -1739,6 +1742,7 @@ namespace BridaVo
                     catch (Exception ex)
                     {
                         Utility.WriteErrorLog(ex.Message, "AddNewItemForMobile.Cmd");
+                        throw;
                     }
                     if (conn.State != ConnectionState.Closed)
                     {
@@ -1750,6 +1754,7 @@ namespace BridaVo
             catch (Exception ex)
             {
                 Utility.WriteErrorLog(ex.Message, "AddNewItemForMobile");
+                throw;
             }
         }
 
@@ -2343,7 +2348,7 @@ namespace BridaVo
                         if (ht7 == 3)
                         {
                             #region 退品
-                            if (!AppConfiguration.GetValue("FlagPrintRecallToKitchen", false)) { return; }
+                            if (!AppConfiguration.GetValue("FlagPrintRecallToKitchen", false)) { continue; }
 
                             Guid GuidString = (System.Guid)rows[i]["ItemGuid"];
                             o = GetOrder(OrderID);
@@ -2362,14 +2367,14 @@ namespace BridaVo
                                 NewOrder.Items = OrderItems;
                                 if (NewOrder.Items == null || NewOrder.Items.Count < 1)
                                 {
-                                    return;
+                                    continue;
                                 }
 
                                 SalesOrderItem selItem = NewOrder.Items.Find(delegate(SalesOrderItem d) { return d.GUID == GuidString; });
                                 if (selItem == null)
                                 {
 
-                                    return;
+                                    continue;
                                 }
                                 NewOrder.Items.Clear();
                                 selItem.SetSentStatus(false);
@@ -2379,7 +2384,7 @@ namespace BridaVo
                                 {
                                     if (this.PrinterMappings.Count == 0)
                                     {
-                                        return;
+                                        continue;
                                     }
                                     db.CmdText = "Select LogReason from [dbo].[LogReason] where LogReasonID=@LogReasonID";
                                     db.Param("@LogReasonID", selItem.DeletionReasonID);
@@ -2488,7 +2493,7 @@ namespace BridaVo
                                 }
 
                                 BELVANIA.PrintEnginee.PrinterMapping p = null;
-                                t = new Table().Get(ut.TableID);
+                                t = new Table().Get(o.TableID);
                                 if (t != null && t.ProductListPrinterID > 0)
                                 {
                                     p = PrinterMappings.Find(delegate(PrinterMapping m)
