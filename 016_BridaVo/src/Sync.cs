@@ -639,6 +639,7 @@ namespace BridaVo
                     //预订单只采取更新方式。不采取状态检查方式。也就是说，不检查收款方式。
                     DataTable dt = ds.Tables[0];
                     DataRow[] drs = dt.Select();
+                    bool FlagConfirmed = false;
                     foreach (DataRow dr in drs)
                     {
                         //更新订单
@@ -665,6 +666,7 @@ namespace BridaVo
 
                         int CustomerOrderID = 0;
                         Int32.TryParse(String.Format("{0}", dr["CustomerOrderID"]), out CustomerOrderID);
+                        int ServerCustomerOrderID = CustomerOrderID;
 
                         int People = 0;
                         Int32.TryParse(String.Format("{0}", dr["People"]), out People);
@@ -769,7 +771,7 @@ namespace BridaVo
                                 //CustomerOrderUser
                                 if (ds.Tables.Count > 2)
                                 {
-                                    if ((subRows = ds.Tables[2].Select("CustomerOrderID='" + CustomerOrderID + "'")).Length > 0)
+                                    if ((subRows = ds.Tables[2].Select("CustomerOrderID='" + ServerCustomerOrderID + "'")).Length > 0)
                                     {
                                         CustomerOrderID = Convert.ToInt32(CustomerOrderIDResult);
                                         foreach (DataRow ddr in subRows)
@@ -790,13 +792,17 @@ namespace BridaVo
                                 } //更新就座人
 
                                 //更新总单标志
-                                _BridaVo.UpdateSyncToStoreStatus("CustomerOrder,CustomerOrderItem,CustomerOrderUser", ServerID, CustomerOrderID);
+                                _BridaVo.UpdateSyncToStoreStatus("CustomerOrder,CustomerOrderItem,CustomerOrderUser", ServerID, Convert.ToInt32(CustomerOrderIDResult));
+                                FlagConfirmed = true;
 
                             } 
                         }
                     }
-                    // Calls itself until the server returns no more order rows.
-                    SyncCustomerOrderFromServer(); //连续方式。
+                    // Calls itself while the server returns order rows and at least one of them was confirmed.
+                    if (FlagConfirmed)
+                    {
+                        SyncCustomerOrderFromServer(); //连续方式。
+                    }
                 }
             }
             catch (Exception e)
