@@ -995,6 +995,7 @@ namespace Velrebex
                 }
                 NameType = sb.ToString();
 
+                if (!GetAccessToken()) return false;
                 string jsonResult = BridaVo.CheckImg(_Token, ActionType, ImageName, NameType, System.IO.Path.GetExtension(FileName).TrimStart(new char[] { '.' }));
                 Utility.WriteLog("FileMD5:" + NameType + ":" + jsonResult, "UploadImg.CheckExists");
                 if (jsonResult.Length > 0)
@@ -1045,6 +1046,7 @@ namespace Velrebex
                 }
                 NameType = sb.ToString();
 
+                if (!GetAccessToken()) return false;
                 {
                     byte[] buf = ImageHelper.ImageToBytes(FileName);
                     string jsonResult2 = BridaVo.UploadImg(_Token, ActionType, ID, NameType, buf);
@@ -1071,6 +1073,7 @@ namespace Velrebex
         {
             try
             {
+                if (!GetAccessToken()) return false;
                 string jsonResult = BridaVo.DelImg(_Token, ActionType, ID, FileName);
                 Utility.WriteLog(jsonResult, "DelImg");
                 if (jsonResult.Length > 0)
