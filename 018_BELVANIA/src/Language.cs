@@ -56,8 +56,8 @@ namespace BELVANIA
                 if (dr.Length > 0)
                 {
                     // The value comes from the column named by CurrentLanguage. A DBNull cell
-                    // formats as an empty string, not as DefaultValue. Tables loaded by Init hold
-                    // no such cells, but tables loaded by Refresh can.
+                    // formats as an empty string, not as DefaultValue. Tables loaded by Init and
+                    // Refresh hold no such cells.
                     string temp = string.Format("{0}", dr[0][CurrentLanguage]);
                     return temp;
                 }
@@ -311,8 +311,8 @@ namespace BELVANIA
         {
             string value = string.Format("{0}.{1}", key, item.Name);
             item.Text = Language.Get(value, item.Text);
-            ToolStripDropDownItem item2 = (ToolStripDropDownItem)item;
-            if (item2.HasDropDownItems)
+            ToolStripDropDownItem item2 = item as ToolStripDropDownItem;
+            if (item2 != null && item2.HasDropDownItems)
             {
                 int i = 0;
                 while (i < item2.DropDownItems.Count)
@@ -419,9 +419,9 @@ namespace BELVANIA
             // a name that matches an existing column of Language reaches the SQL built below.
             if (!HaveLanguage) return;
             CurrentLanguage = UserLanguage;
-            // Unlike Init, this loads every row, including rows whose translation cell is null,
-            // plus the Default column.
-            string sql = "Select [Key],[" + UserLanguage + "],[Default] from [dbo].[Language]";
+            // Like Init, this loads only rows with a translation in the current language, plus
+            // the Default column.
+            string sql = "Select [Key],[" + UserLanguage + "],[Default] from [dbo].[Language] where [" + UserLanguage + "] is not null";
             c.CmdText = sql;
             value = c.GetTable();
         }
