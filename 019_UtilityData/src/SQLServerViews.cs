@@ -241,6 +241,7 @@ namespace Utility.Data
                                                + "                                                        "
                                                + "    LEFT OUTER JOIN      INFORMATION_SCHEMA.KEY_COLUMN_USAGE                 ReferentialDataTableKeyColumnUsage "
                                                + "          ON           ReferentialDataTableKeyColumnUsage.CONSTRAINT_NAME  =    DataTableReferentialConstraints.UNIQUE_CONSTRAINT_NAME "
+                                               + "                   AND ReferentialDataTableKeyColumnUsage.ORDINAL_POSITION =    DataTableKeyColumnUsage.ORDINAL_POSITION "
                                                + " LEFT OUTER JOIN      INFORMATION_SCHEMA.COLUMNS                          ReferentialDataTableColumns  "
                                                + "          ON           ReferentialDataTableColumns.TABLE_NAME              =    ReferentialDataTableKeyColumnUsage.TABLE_NAME " 
                                                + "                   AND ReferentialDataTableColumns.COLUMN_NAME             =    ReferentialDataTableKeyColumnUsage.COLUMN_NAME "
