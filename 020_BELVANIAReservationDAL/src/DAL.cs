@@ -731,7 +731,7 @@ namespace BELVANIA.Reservation.DAL
                     }
                     else
                     {
-                        if (SaveReservation(Connstr))
+                        if (SaveReservation(new List<String> { Conns }))
                             Result += 1;
                     }
                 }
