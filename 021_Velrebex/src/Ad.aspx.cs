@@ -67,9 +67,9 @@ namespace Velrebex
                             Sb1.AppendFormat("'FlagModifier':{0},", Convert.ToBoolean(dr1[i]["FlagModifier"]) ? 1 : 0);
                             Sb1.AppendFormat("'FlagAutoSetOption':{0},", Convert.ToBoolean(dr1[i]["FlagAutoSetOption"]) ? 1 : 0);
                             Sb1.AppendFormat("'DefaultOptionCategoryID':{0},", dr1[i]["DefaultOptionCategoryID"]);
-                            Sb1.AppendFormat("'ImgName':'{0}',", dr1[i]["ImgName"]);
-                            Sb1.AppendFormat("'ImgSrc':'img/Product/i/{0}',", dr1[i]["ImgSrc"]);
-                            Sb1.AppendFormat("'Desc':'{0}',", dr1[i]["Desc"]);
+                            Sb1.AppendFormat("'ImgName':'{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(dr1[i]["ImgName"])));
+                            Sb1.AppendFormat("'ImgSrc':'img/Product/i/{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(dr1[i]["ImgSrc"])));
+                            Sb1.AppendFormat("'Desc':'{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(dr1[i]["Desc"])));
                             #endregion
 
                             #region 产品时价结构
