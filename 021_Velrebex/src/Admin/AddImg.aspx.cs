@@ -35,7 +35,7 @@ namespace Velrebex.Admin
                 Response.Redirect("/Login.aspx");
 
             Title = string.Format("修改{0}图片", Request["pn"]);
-            title.InnerHtml=string.Format("修改<font Color='red'>{0}</font>图片",Request["pn"]);
+            title.InnerHtml=string.Format("修改<font Color='red'>{0}</font>图片",HttpUtility.HtmlEncode(Request["pn"]));
             pid.Value = Request["pid"].ToString();
             cid.Value = Request["cid"].ToString();
             typ.Value = Request["typ"].ToString();
@@ -65,9 +65,13 @@ namespace Velrebex.Admin
             }
             file.SaveAs(path);
 
-            SaveImage(path,
+            if (!SaveImage(path,
                 tarFolder,
-                strImgName, 800, 600, out strErr);
+                strImgName, 800, 600, out strErr))
+            {
+                File.Delete(path);
+                return;
+            }
             
             File.Delete(path);
 
@@ -213,7 +217,7 @@ namespace Velrebex.Admin
         {
             if (typ.Value.Equals("Product",StringComparison.CurrentCultureIgnoreCase))
             {
-                Response.Write("<script language=\"javascript\" type=\"text/javascript\">location.replace(\"AddProductImg.aspx?CateID=" + cid.Value + "\");</script>");
+                Response.Write("<script language=\"javascript\" type=\"text/javascript\">location.replace(\"AddProductImg.aspx?CateID=" + HttpUtility.UrlEncode(cid.Value) + "\");</script>");
             }
             else
             {
