@@ -37,6 +37,10 @@ namespace Velrebex
                     Response.End();
                 }
             }
+            if (u != null && u.IsCustomer && new string[] { "SETITEMPRICE", "ADDCATE", "SWAPCATE", "ADDNEWPRODUCT", "MODIFYPRODUCTNAME", "MODIFYPRODUCTNOTE", "MODIFYPRODUCTNUMBER", "MODIFYPRODUCTPRICE", "SWAPPRODUCT", "ADDOPTIONCATE", "SWAPOPTIONCATE", "ADDOPTION", "SWAPOPTION", "ADDPRIORITYMESSAGE", "SETPRINTER" }.Contains(Action))
+            {
+                Response.End();
+            }
             switch (Action)
             {
                 case "GETSELECTEDQTY":
@@ -1684,7 +1688,7 @@ namespace Velrebex
             }
             else
             {
-                Response.Write(string.Format("没有此工号<{0}> 或密码不正确!",uid));
+                Response.Write(string.Format("没有此工号<{0}> 或密码不正确!",HttpUtility.HtmlEncode(uid)));
                 Response.End();
             }
         }
