@@ -140,7 +140,7 @@ namespace Velrebex
             }
             catch (Exception)
             {
-
+                r = null;
             }
             return r;
         }
