@@ -81,21 +81,21 @@ namespace Velrebex.Mobile
             if (rows.Length > 1)
             {   
                 int l=rows.Length-1;
-                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" onclick=\"Swap({1},{2})\">↓</div></div><br><hr><br>", rows[0]["ProductCategoryName"], rows[0]["ProductCategoryID"], rows[1]["ProductCategoryID"]);
+                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" onclick=\"Swap({1},{2})\">↓</div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(rows[0]["ProductCategoryName"])), rows[0]["ProductCategoryID"], rows[1]["ProductCategoryID"]);
 
                 for (int i = 1; i < rows.Length-1; i++)
                 {
-                    sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" onclick=\"Swap({1},{3})\">↓</div></div><br><hr><br>", rows[i]["ProductCategoryName"], rows[i]["ProductCategoryID"], rows[i - 1]["ProductCategoryID"], rows[i + 1]["ProductCategoryID"]);
+                    sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" onclick=\"Swap({1},{3})\">↓</div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(rows[i]["ProductCategoryName"])), rows[i]["ProductCategoryID"], rows[i - 1]["ProductCategoryID"], rows[i + 1]["ProductCategoryID"]);
                 }
 
-                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" > </div></div><br><hr><br>", rows[l]["ProductCategoryName"], rows[l]["ProductCategoryID"], rows[l-1]["ProductCategoryID"]);
+                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" > </div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(rows[l]["ProductCategoryName"])), rows[l]["ProductCategoryID"], rows[l-1]["ProductCategoryID"]);
 
                 
 
             }
             else if (rows.Length>0)
             {
-                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" > </div></div><br><hr><br>", rows[0]["ProductCategoryName"], rows[0]["ProductCategoryID"]);                
+                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" > </div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(rows[0]["ProductCategoryName"])), rows[0]["ProductCategoryID"]);                
             }
             sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" id=\"NewCate\"  onchange=\"Change()\" ></input></div><div class=Fb><input class='btn2' type='button' ID='addnew' value=\"添加\" onclick=\"SaveNew()\" /></div><br><hr><br>");
 
