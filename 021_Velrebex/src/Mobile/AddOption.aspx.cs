@@ -51,7 +51,7 @@ namespace Velrebex.Mobile
                         da.Fill(ds);
                         if (ds != null && ds.Tables.Count > 1)
                         {
-                            Application.Add("Option", ds.Tables[1]);
+                            Application["Option"] = ds.Tables[1];
                             ShowCont(ds.Tables[1]);
 
                         }
