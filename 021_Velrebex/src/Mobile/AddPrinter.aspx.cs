@@ -102,7 +102,7 @@ namespace Velrebex.Mobile
             DataTable dtPrinter = ds.Tables[1];
 
             DataRow[] rows = dtList.Select();
-            if (rows.Length > 1)
+            if (rows.Length > 0)
             {
                 DataRow[] rowPrinters = dtPrinter.Select();
                 
