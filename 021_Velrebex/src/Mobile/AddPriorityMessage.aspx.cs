@@ -65,7 +65,7 @@ namespace Velrebex.Mobile
             DataRow[] dr = dt.Select();
             for (int i = 0; i < dr.Length; i++)
             {
-                Sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div></div><br><hr><br>", dr[i]["Message"], dr[i]["PriorityMessageID"]);
+                Sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(dr[i]["Message"])), dr[i]["PriorityMessageID"]);
             }
             Sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" id=\"Message\" type=\"text\"  onchange=\"Change()\" ></input></div><div class=Fb><input class='btn2' type='button' ID='addnew' value=\"添加\" onclick=\"SaveNew()\" /></div><br><hr><br>");
             LblInfo.Text = Sb.ToString();
