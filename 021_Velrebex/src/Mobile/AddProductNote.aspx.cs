@@ -72,12 +72,12 @@ namespace Velrebex.Mobile
         {
             StringBuilder sb = new StringBuilder();
             DataRow[] dr = dt.Select();
-            if (dr.Length > 1)
+            if (dr.Length > 0)
             {
                 for (int i = 0; i < dr.Length; i++)
                 {
-                    sb.Append("<label for='Desc'><span>" + dr[i]["ProductName"] + "</span></label>");
-                    sb.Append("<input type='text' name='Desc' id='Desc' onchange='Change()' onBlur='SaveName(" + dr[i]["ProductID"] + ",this)'  value='" + dr[i]["Description"] + "'>");
+                    sb.Append("<label for='Desc'><span>" + Server.HtmlEncode(Convert.ToString(dr[i]["ProductName"])) + "</span></label>");
+                    sb.Append("<input type='text' name='Desc' id='Desc' onchange='Change()' onBlur='SaveName(" + dr[i]["ProductID"] + ",this)'  value='" + Server.HtmlEncode(Convert.ToString(dr[i]["Description"])) + "'>");
                 }
             }
             LblInfo.Text = sb.ToString();
