@@ -25,7 +25,7 @@ namespace Velrebex.Mobile
             try
             {
                 Title = Convert.ToString(string.Format("{0}", Request["ProductName"]));
-                ProductName.Text = Title;                
+                ProductName.Text = HttpUtility.HtmlEncode(Title);                
                 int ProductID = Convert.ToInt32(string.Format("0{0}", Request["ProductID"]));
                 int ProductPriceTypeID = Convert.ToInt32(string.Format("0{0}", Request["ProductPriceTypeID"]));
                 bool FlagToGo = Convert.ToBoolean(string.Format("{0}", Request["FlagToGo"]));
@@ -37,16 +37,16 @@ namespace Velrebex.Mobile
 
                 string CateID= Convert.ToString(string.Format("{0}", Request["CateID"]));
                 Response.Write("<script>");
-                Response.Write("var id='" + id + "';");
+                Response.Write("var id='" + HttpUtility.JavaScriptStringEncode(id) + "';");
                 Response.Write("var ProductID='" + ProductID + "';");
                 Response.Write("var TableID='" + u.TableID + "';");
                 Response.Write("var ProductPriceTypeID='" + ProductPriceTypeID + "';");
                 Response.Write("var FlagToGo='" + FlagToGo + "';");
-                Response.Write("var OrderID='" + OrderID + "';");
+                Response.Write("var OrderID='" + HttpUtility.JavaScriptStringEncode(OrderID) + "';");
                 Response.Write("var UnitPrice='" + UnitPrice + "';");
-                Response.Write("var UserID='" + UserID + "';");
+                Response.Write("var UserID='" + HttpUtility.JavaScriptStringEncode(UserID) + "';");
                 Response.Write("</script>");
-                back.Text= string.Format("<a id='cid' href='OrderOld.aspx?TableID={0}&CateID={1}'></a>",u.TableID,CateID) ;
+                back.Text= string.Format("<a id='cid' href='OrderOld.aspx?TableID={0}&CateID={1}'></a>",u.TableID,HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(CateID))) ;
             }
             catch
             {
