@@ -93,7 +93,7 @@ namespace Velrebex.Mobile
                             {
                                 // Application state is shared by every session, so the next
                                 // request of any user draws this table first.
-                                Application.Add("Category", ds.Tables[1]);
+                                Application.Set("Category", ds.Tables[1]);
                                 ShowCont(ds.Tables[1]);
                             }
                         }
