@@ -123,7 +123,7 @@ namespace BELVANIA
             // A reload is requested by setting App.PrintHoldTimeOrderID to a string longer than 10
             // characters. It is cleared before the reload so each request is handled on a single
             // tick, even though ticks come every 500 ms.
-            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
+            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10 && CurrentSalesOrder != null)
             {
                 App.PrintHoldTimeOrderID = string.Empty;
                 SalesOrder so = new SalesOrder().GetSalesOrderAndDetailsByID(CurrentSalesOrder.Server, CurrentSalesOrder.Id);
