@@ -172,7 +172,7 @@ namespace BELVANIA
             lblNowTime.Text = DateTime.Now.ToString();
             // Only an ID longer than 10 characters starts a refresh. It is cleared before the
             // reload so the next 500 ms tick does not repeat it.
-            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
+            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10 && CurrentSalesOrder != null)
             {
                 App.PrintHoldTimeOrderID = string.Empty;
                 // Reloads the order and its details from the order's server, then copies only the
