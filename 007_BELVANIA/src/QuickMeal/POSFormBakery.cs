@@ -247,8 +247,8 @@ namespace BELVANIA.QuickMeal
 
             // Other code sets this to signal a hold-time print. An ID longer than 10 characters
             // triggers one refresh, and clearing it first means each signal is handled only once.
-            // CurrentSalesOrder must be non-null here because its Server and Id are read directly.
-            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10)
+            // It waits while there is no CurrentSalesOrder, because its Server and Id are read directly.
+            if (App.PrintHoldTimeOrderID != string.Empty && App.PrintHoldTimeOrderID.Length > 10 && CurrentSalesOrder != null)
             {
                 App.PrintHoldTimeOrderID = string.Empty;
 
