@@ -2330,11 +2330,12 @@ namespace BELVANIA
                     catch (System.Exception ex)
                     {
                         Utility.WriteErrorLog(_CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + ex.Message, "CancelOrder: ");
+                        App.POSError(Language.Get("CancelOrder", "Cancel Order") + ":" + ex.Message);
                         App.POS.ExitPos(Program.FrmMain, _CurrentSalesOrder);
                     }
 
-                    // The form closes with OK whether the cancellation succeeded or was logged as
-                    // an error.
+                    // The form closes with OK whether the cancellation succeeded or failed with the
+                    // error shown.
                     this.DialogResult = DialogResult.OK;
                 }
             }
