@@ -616,7 +616,8 @@ namespace BELVANIA
                 catch (Exception exp)
                 {
                     Business.Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + exp.Message, "CancelOrder: ");
-                    // The screen is left even when cancelling threw; the error is only logged.
+                    // The screen is left even when cancelling threw; the error is logged and shown.
+                    App.POSError(Language.Get("CancelOrder", "Cancel Order") + ":" + exp.Message);
                     App.POS.ExitPos(this.Obj, this.CurrentSalesOrder);
                 }
                 
