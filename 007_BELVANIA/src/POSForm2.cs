@@ -243,6 +243,7 @@ namespace BELVANIA
                 {
                     // Whether or not the deletion succeeds, the screen exits and closes with OK.
                     Utility.WriteErrorLog(_CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" +  eo.Message, "CancelOrder: ");
+                    App.POSError(Language.Get("CancelOrder", "Cancel Order") + ":" + eo.Message);
                     App.POS.ExitPos(this.Obj, _CurrentSalesOrder);
                 }
                 ButtonOK();
