@@ -407,6 +407,7 @@ namespace BELVANIA
             catch (Exception ex)
             {
                 Utility.WriteErrorLog(_CurrentSalesOrder.Id + " Error:" + ex.Message, "SendOrder : ");
+                btnSendOrder.Enabled = true;
                 App.POSError(string.Format(Language.Get("SendOrderFailPleaseTryAgain", "Send Order : {0} fail ! please try again !"), _CurrentSalesOrder.Id));
             }
         }
