@@ -817,6 +817,7 @@ namespace BELVANIA
             catch (Exception exp)
             {
                 Utility.WriteErrorLog(CurrentSalesOrder.Id + " Error:" + exp.Message, "SendOrder : ");
+                btnSendOrder.Enabled = true;
                 App.POSError(string.Format(Language.Get("SendOrderFailPleaseTryAgain", "Send Order : {0} fail ! please try again !"), CurrentSalesOrder.Id));
             }
         }
