@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using BELVANIA;
@@ -161,6 +162,30 @@ namespace ValnoLor.Tests
             Assert.Equal("两次输入的新密码不相同", message);
             Assert.True(fits, "the message does not fit its label");
             Assert.Equal("1234", User.GetUserByEmployeeNumber("1").UserPassword);
+        }
+
+        // Modify Clock on an open shift (start equals end): a clock-in moved later is saved, the shift stays open;
+        // the disabled clock-out boxes, still holding the old start, do not reject it as a start after the end.
+        [Fact]
+        public void MovesAnOpenShiftsClockInLater()
+        {
+            DateTime start = DateTime.Today.AddHours(-12);    // yesterday 12:00
+            int id = Convert.ToInt32(Scalar("IntelliConsole", "INSERT INTO dbo.WorkerTimePunchEntry (StartTime, EndTime, UserID, JobID, StoreID, FlagBeDeleted, FlagSyncToServer) VALUES (@p0, @p0, 9901, 0, 1, 0, 0); SELECT SCOPE_IDENTITY()", start));
+            try
+            {
+                DialogResult result = DialogResult.None;
+                Touch.Answering(() => { using (var form = new ModifyClockTime(id, "", "", "", start, start)) result = form.ShowDialog(); }, f =>
+                {
+                    if (!(f is ModifyClockTime)) { Touch.OK(f); return; }
+                    Touch.Type(f, "TxtClockinHour", "13");
+                    Touch.Press(f, "btnOK");
+                    if (f.DialogResult == DialogResult.None) Touch.Press(f, "btnCancel");    // refused: the message was answered
+                });
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(start.AddHours(1), (DateTime)Scalar("IntelliConsole", "SELECT StartTime FROM dbo.WorkerTimePunchEntry WHERE WorkerTimePunchEntryID = @p0", id));
+                Assert.Equal(start.AddHours(1), (DateTime)Scalar("IntelliConsole", "SELECT EndTime FROM dbo.WorkerTimePunchEntry WHERE WorkerTimePunchEntryID = @p0", id));
+            }
+            finally { Scalar("IntelliConsole", "DELETE FROM dbo.WorkerTimePunchEntry WHERE WorkerTimePunchEntryID = @p0", id); }
         }
     }
 }
