@@ -488,7 +488,7 @@ namespace BELVANIA
 
             }
 
-            string role = sn.Substring(0, 2);
+            string role = sn.Substring(0, Math.Min(2, len));
 
             string[] defines = this.Value.Data["pay_type"].Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string t in defines)
