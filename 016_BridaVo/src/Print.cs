@@ -2504,7 +2504,7 @@ namespace BridaVo
                                 if (p == null)
                                 {
                                     p = GetCustomerPrinter();
-                                    if (p == null) { return; }
+                                    if (p == null) { continue; }
                                 }
                                 PrintEnginee.PrintByCustomer(o, p);
                             }
