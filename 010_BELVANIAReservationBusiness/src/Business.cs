@@ -328,6 +328,10 @@ namespace BELVANIA.Reservation.Business
                 }
                 st.MinSeat = MinSeat;
                 st.MaxSeat = MaxSeat;
+                if (st.TableID.Any(t => Data.Tables[t].IsClosed))
+                {
+                    continue;
+                }
 
                 bool HaveSameTable = false;
                 foreach (SuggestedTable st1 in AssociationTables)
