@@ -18,7 +18,7 @@ namespace BELVANIA.Core.Tests
             return new TableAttribute { TableID = id, Name = "T" + id, MinSeat = min, MaxSeat = max, ByWindow = byWindow, Section = "A" };
         }
 
-        private static List<string> Suggest(int people, bool byWindow)
+        private static List<string> Suggest(int people, bool byWindow, bool closeTable3 = false)
         {
             DateTime at = DateTime.Today.AddHours(19);
             ReservationData.ReservationSetting = new ReservationSetting { DinningDuration = 90 };
@@ -30,6 +30,7 @@ namespace BELVANIA.Core.Tests
             booked.TableID.Add(4);
             ReservationData.Reservations = new Dictionary<long, Booking> { { 1, booked } };
             ReservationData.CurrentReservation = new Booking { NumberOfPeople = people, ReservationTime = at, ByWindow = byWindow };
+            ReservationData.Tables[3].IsClosed = closeTable3;
 
             ReservationBusiness.GetSuggestedTable();
             return ReservationData.SuggestedTables.Select(s => string.Join("+", s.TableID)).ToList();
@@ -45,6 +46,12 @@ namespace BELVANIA.Core.Tests
         public void LargePartyGetsTheJoinedTablesBecauseTheBigTableIsBooked()
         {
             Assert.Equal(new[] { "2+3" }, Suggest(6, false));
+        }
+
+        [Fact]
+        public void JoinedTablesAreNotSuggestedWhenOneOfThemIsClosed()
+        {
+            Assert.Empty(Suggest(6, false, closeTable3: true));
         }
 
         [Fact]
