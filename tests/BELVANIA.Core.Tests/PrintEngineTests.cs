@@ -223,6 +223,27 @@ namespace BELVANIA.Core.Tests
         }
 
         [Fact]
+        public void ReceiptMessageWithALongWordAfterTheFirstWordComesOutOfThePrinter()
+        {
+            string name = "Thanks" + DateTime.Now.Ticks % 100000;
+            PrinterMapping receipt;
+            BELVANIA.PrintEnginee.Print engine = Engine(name, 2, out receipt);
+            AppConfiguration.SetValue("FlagPrintCheckOutWelcomeInfo", true);
+            AppConfiguration.SetValue("ReceiptMessage1", "Visit www.velrebexrestaurantgroupofficialwebsiteforonlineordering.example");
+            try
+            {
+                DateTime start = DateTime.Now;
+                engine.PrintByCheckOut(Order(), new List<Settlement> { new Settlement { SettlementTypeID = 1, ReceivedAmount = 12m } }, receipt);
+                Assert.True(WaitForPdf(start, name) != null, "no PDF in " + PdfFolder() + " shows the receipt of " + name);
+            }
+            finally
+            {
+                AppConfiguration.SetValue("FlagPrintCheckOutWelcomeInfo", false);
+                AppConfiguration.SetValue("ReceiptMessage1", string.Empty);
+            }
+        }
+
+        [Fact]
         public void CashDrawerKickReachesThePrinterQueueAsARawJob()
         {
             PrinterMapping receipt;
