@@ -1147,7 +1147,7 @@ namespace Velrebex
                         sb.Append("'ErrCode':0,");
                         sb.AppendFormat("'CateID':{0},", drs[0]["ID"]);
                         sb.AppendFormat("'Index':{0},", drs[0]["pID"]);
-                        sb.AppendFormat("'ImgName':'{0}',", drs[0]["ImgName"]);
+                        sb.AppendFormat("'ImgName':'{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(drs[0]["ImgName"])));
                         sb.AppendFormat("'ImgSrc':'img/Category/i/{0}',", drs[0]["ImgSrc"]);
                         sb.AppendFormat("'ImgUrl':'PImg.aspx?ID={0}',", drs[0]["ID"]);
                         sb.Append("'Desc':'',");
@@ -1230,11 +1230,11 @@ namespace Velrebex
                         sb.AppendFormat("'FlagAutoSetOption':{0},", Convert.ToBoolean(drs[0]["FlagAutoSetOption"]) ? 1 : 0);
                         sb.AppendFormat("'DefaultOptionCategoryID':{0},", drs[0]["DefaultOptionCategoryID"]);
                         sb.AppendFormat("'FlagHiddenOptionInMobile':{0},", Convert.ToBoolean(drs[0]["FlagHiddenOptionInMobile"]) ? 1 : 0);
-                        sb.AppendFormat("'ImgName':'{0}',", drs[0]["ImgName"]);
+                        sb.AppendFormat("'ImgName':'{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(drs[0]["ImgName"])));
                         sb.AppendFormat("'Options':'{0}',", drs[0]["Options"]);
                         sb.AppendFormat("'Modifiers':'{0}',", drs[0]["Modifiers"]);
                         sb.AppendFormat("'ImgSrc':'img/Product/i/{0}',", drs[0]["ImgSrc"]);
-                        sb.AppendFormat("'Desc':'{0}',", drs[0]["Desc"]);
+                        sb.AppendFormat("'Desc':'{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(drs[0]["Desc"])));
 
                         string qb = string.Empty;
                         if (string.Format("{0}", drs[0]["SoldOutUserID"]).Length > 0)
@@ -1336,11 +1336,11 @@ namespace Velrebex
                             sbTemp.AppendFormat("'FlagModifier':{0},", Convert.ToBoolean(drs[x]["FlagModifier"]) ? 1 : 0);
                             sbTemp.AppendFormat("'FlagAutoSetOption':{0},", Convert.ToBoolean(drs[x]["FlagAutoSetOption"]) ? 1 : 0);
                             sbTemp.AppendFormat("'DefaultOptionCategoryID':{0},", drs[x]["DefaultOptionCategoryID"]);
-                            sbTemp.AppendFormat("'ImgName':'{0}',", drs[x]["ImgName"]);
+                            sbTemp.AppendFormat("'ImgName':'{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(drs[x]["ImgName"])));
                             sbTemp.AppendFormat("'Options':'{0}',", drs[x]["Options"]);
                             sbTemp.AppendFormat("'Modifiers':'{0}',", drs[x]["Modifiers"]);
                             sbTemp.AppendFormat("'ImgSrc':'img/Product/i/{0}',", drs[x]["ImgSrc"]);
-                            sbTemp.AppendFormat("'Desc':'{0}',", drs[x]["Desc"]);
+                            sbTemp.AppendFormat("'Desc':'{0}',", HttpUtility.JavaScriptStringEncode(Convert.ToString(drs[x]["Desc"])));
                             sbTemp.Append("'Qtys':[");
                             StringBuilder sbQtys;
                             if (string.Format("{0}", drs[x]["SoldOutUserID"]).Length > 0)
