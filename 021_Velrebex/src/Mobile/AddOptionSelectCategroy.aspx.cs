@@ -37,7 +37,7 @@ namespace Velrebex.Mobile
                         da.Fill(ds);
                         if (ds != null && ds.Tables.Count > 0)
                         {
-                            Application.Add("OptionCategory", ds.Tables[0]);
+                            Application["OptionCategory"] = ds.Tables[0];
                             ShowCont(ds.Tables[0]);
                         }
                         cmd.Dispose();
