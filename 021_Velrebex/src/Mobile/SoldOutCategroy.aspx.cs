@@ -59,7 +59,7 @@ namespace Velrebex.Mobile
                         ShowTitle(ds.Tables[0]);
                         if (ds.Tables.Count > 1)
                         {
-                            Application.Add("Category", ds.Tables[1]);
+                            Application["Category"] = ds.Tables[1];
                             ShowCont(ds.Tables[1]);
                         }
                     }
