@@ -643,8 +643,8 @@ namespace Velrebex
                             cmd.Dispose();
                             if (objDataSet != null && objDataSet.Tables != null && objDataSet.Tables.Count == 2)
                             {
-                                Application.Add("OptionCategory", objDataSet.Tables[0]);
-                                Application.Add("Option", objDataSet.Tables[1]);
+                                Application["OptionCategory"] = objDataSet.Tables[0];
+                                Application["Option"] = objDataSet.Tables[1];
                             }
                         }
                     }
