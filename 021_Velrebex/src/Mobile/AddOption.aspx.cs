@@ -80,16 +80,16 @@ namespace Velrebex.Mobile
             if (drCFunc.Length > 1)
             {
                 Int32 L = drCFunc.Length - 1;
-                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" onclick=\"Swap({1},{2})\">↓</div></div><br><hr><br>", drCFunc[0]["OptionItemName"], drCFunc[0]["OptionItemID"], drCFunc[1]["OptionItemID"]);
+                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" onclick=\"Swap({1},{2})\">↓</div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(drCFunc[0]["OptionItemName"])), drCFunc[0]["OptionItemID"], drCFunc[1]["OptionItemID"]);
                 for (int i = 1; i < drCFunc.Length - 1; i++)
                 {
-                    sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" onclick=\"Swap({1},{3})\">↓</div></div><br><hr><br>", drCFunc[i]["OptionItemName"], drCFunc[i]["OptionItemID"], drCFunc[i - 1]["OptionItemID"], drCFunc[i + 1]["OptionItemID"]);
+                    sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" onclick=\"Swap({1},{3})\">↓</div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(drCFunc[i]["OptionItemName"])), drCFunc[i]["OptionItemID"], drCFunc[i - 1]["OptionItemID"], drCFunc[i + 1]["OptionItemID"]);
                 }
-                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" > </div></div><br><hr><br>", drCFunc[L]["OptionItemName"], drCFunc[L]["OptionItemID"], drCFunc[L - 1]["OptionItemID"]);
+                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" onclick=\"Swap({1},{2})\">↑</div><div class=\"alow\" > </div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(drCFunc[L]["OptionItemName"])), drCFunc[L]["OptionItemID"], drCFunc[L - 1]["OptionItemID"]);
             }
             else if (drCFunc.Length > 0)
             {
-                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" > </div></div><br><hr><br>", drCFunc[0]["OptionItemName"], drCFunc[0]["OptionItemID"]);
+                sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" type=\"text\" value=\"{0}\" onchange=\"Change()\" onBlur=\"SaveCate({1},this)\"></input></div><div class=\"alow\" > </div><div class=\"alow\" > </div></div><br><hr><br>", HttpUtility.HtmlEncode(Convert.ToString(drCFunc[0]["OptionItemName"])), drCFunc[0]["OptionItemID"]);
             }
             sb.AppendFormat("<div class=\"cate\"><div class=\"txt\"><input class=\"rs\" id=\"NewOption\" type=\"text\"  onchange=\"Change()\" ></input></div><div class=Fb><input class='btn2' type='button' ID='addnew' value=\"添加\" onclick=\"SaveNew()\" /></div><br><hr><br>");
             LblInfo.Text = sb.ToString();
