@@ -67,16 +67,16 @@ namespace Velrebex.Mobile
                 //最后一个
                 int l = drs.Length - 1;
                 //第一个和最后一个不一样
-                sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" > </div><div class=""alow"" onclick=""Swap({1},{2})"">↓</div></div><br><hr><br>", drs[0]["OptionCategoryName"], drs[0]["OptionCategoryID"], drs[1]["OptionCategoryID"]);
+                sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" > </div><div class=""alow"" onclick=""Swap({1},{2})"">↓</div></div><br><hr><br>", Server.HtmlEncode(Convert.ToString(drs[0]["OptionCategoryName"])), drs[0]["OptionCategoryID"], drs[1]["OptionCategoryID"]);
                 for (int i = 1; i < drs.Length - 1; i++)
                 {
-                    sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" onclick=""Swap({1},{2})"">↑</div><div class=""alow"" onclick=""Swap({1},{3})"">↓</div></div><br><hr><br>", drs[i]["OptionCategoryName"], drs[i]["OptionCategoryID"], drs[i - 1]["OptionCategoryID"], drs[i + 1]["OptionCategoryID"]);
+                    sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" onclick=""Swap({1},{2})"">↑</div><div class=""alow"" onclick=""Swap({1},{3})"">↓</div></div><br><hr><br>", Server.HtmlEncode(Convert.ToString(drs[i]["OptionCategoryName"])), drs[i]["OptionCategoryID"], drs[i - 1]["OptionCategoryID"], drs[i + 1]["OptionCategoryID"]);
                 }
-                sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" onclick=""Swap({1},{2})"">↑</div><div class=""alow"" > </div></div><br><hr><br>", drs[l]["OptionCategoryName"], drs[l]["OptionCategoryID"], drs[l - 1]["OptionCategoryID"]);
+                sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" onclick=""Swap({1},{2})"">↑</div><div class=""alow"" > </div></div><br><hr><br>", Server.HtmlEncode(Convert.ToString(drs[l]["OptionCategoryName"])), drs[l]["OptionCategoryID"], drs[l - 1]["OptionCategoryID"]);
             }
             else if (drs.Length > 0)
             {
-                sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" > </div><div class=""alow"" > </div></div><br><hr><br>", drs[0]["OptionCategoryName"], drs[0]["OptionCategoryID"]);
+                sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" type=""text"" value=""{0}"" onchange=""Change()"" onBlur=""SaveCate({1},this)""></input></div><div class=""alow"" > </div><div class=""alow"" > </div></div><br><hr><br>", Server.HtmlEncode(Convert.ToString(drs[0]["OptionCategoryName"])), drs[0]["OptionCategoryID"]);
             }
             sb.AppendFormat(@"<div class=""cate""><div class=""txt""><input class=""rs"" id=""NewCate"" type=""text""  onchange=""Change()"" ></input></div><div class=Fb><input class='btn2' type='button' ID='addnew' value=""添加"" onclick=""SaveNew()"" /></div><br><hr><br>");
             LblInfo.Text = sb.ToString();  
