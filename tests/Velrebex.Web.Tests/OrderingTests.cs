@@ -417,5 +417,18 @@ namespace Velrebex.Web.Tests
                 "ProductPriceTypeID", "1", "ItemID", "", "ItemName", "", "OptionID", "", "OptionName", "", "ComboID", ",2,3,", "ModifierID", "");
             Assert.Equal(2, Items(site, "ParentItemID = @i", set));
         }
+
+        // a category added while the waiter is logged in: the menu (Categroy.aspx) brings it, and its product page opens
+        [Fact]
+        public void ACategoryAddedDuringTheShiftOpensFromTheMenu()
+        {
+            var w = OpenTable(3);
+            var admin = new Browser(site);
+            admin.LogIn("1", "1234");
+            string name = "Specials" + DateTime.Now.Ticks % 100000;
+            int cate = Convert.ToInt32(admin.Exec("ADDCATE", "CateID", "0", "Name", name));
+            Assert.Contains(name, w.Get("Categroy.aspx"));
+            Assert.Contains(name, w.Follow("order.aspx?CateID=" + cate));
+        }
     }
 }
