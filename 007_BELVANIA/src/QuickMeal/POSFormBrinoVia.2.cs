@@ -508,8 +508,13 @@ namespace BELVANIA.QuickMeal
                                 }
 
                                 CurrentSalesOrder.IsAyce = CurrentSalesOrder.IsAyce;
-                                App.PrintEnginee.PrintByCancel(CurrentSalesOrder, receiptPrinterMapping);
-                                printed = true;
+                                try {
+                                    App.PrintEnginee.PrintByCancel(CurrentSalesOrder, receiptPrinterMapping);
+                                    printed = true;
+                                }
+                                catch (System.Exception printEx) {
+                                    Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printEx.Message, "CancelOrder.Print: ");
+                                }
                             }
                             else {
                                 printed = true;
