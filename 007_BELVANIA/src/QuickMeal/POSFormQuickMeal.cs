@@ -509,8 +509,15 @@ namespace BELVANIA.QuickMeal
                                 CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
                             }
                             CurrentSalesOrder.IsAyce = CurrentSalesOrder.IsAyce;
-                            App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
-                            FlagToExit = true;
+                            try
+                            {
+                                App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
+                                FlagToExit = true;
+                            }
+                            catch (Exception printEx)
+                            {
+                                Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printEx.Message, "CancelOrder.Print: ");
+                            }
                         }
                         else
                         {
