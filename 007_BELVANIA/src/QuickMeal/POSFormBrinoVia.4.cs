@@ -235,7 +235,6 @@ namespace BELVANIA.QuickMeal
                 BarUser ff = new BarUser();
                 if (ff.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    Cache.OrderNote = string.Empty;
                     if (CurrentSalesOrder.Items.Count > 0)
                     {
                         if ((App.CurrentDeliveryCustomer != null) && CurrentSalesOrder.CustomerID != App.CurrentDeliveryCustomer.ID)
