@@ -229,7 +229,6 @@ namespace BELVANIA.QuickMeal
                 BarUser user = new BarUser();
                 if (user.ShowDialog() == DialogResult.OK)
                 {
-                    Cache.OrderNote = string.Empty;
                     // The customer is copied onto the order only if the dialog left one that
                     // differs from the order's.
                     if (CurrentSalesOrder.Items.Count > 0 && App.CurrentDeliveryCustomer != null && CurrentSalesOrder.CustomerID != App.CurrentDeliveryCustomer.ID)
