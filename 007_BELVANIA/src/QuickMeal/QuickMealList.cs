@@ -108,6 +108,8 @@ namespace BELVANIA.QuickMeal
                     LeftRight();
                     break;
                 default:
+                    Width       = this.Width - 20;
+                    Height      = this.Height-pnlMenu.Top-  pnlMenu.Height -30;
                     Top += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
