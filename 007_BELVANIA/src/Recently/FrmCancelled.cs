@@ -115,6 +115,8 @@ namespace BELVANIA.Recently
                     LeftRight();
                     break;
                 default:
+                    PanelWidth = this.Width - 20;
+                    PanelHeigt = this.Height - pnlMenu.Top - pnlMenu.Height - 30;
                     panelY += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
