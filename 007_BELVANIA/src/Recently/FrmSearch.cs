@@ -117,6 +117,8 @@ namespace BELVANIA.Recently
                     LeftRight();
                     break;
                 default:
+                    PanelWidth = this.Width - 20;
+                    PanelHeight = this.Height - pnlMenu.Top - pnlMenu.Height - 30;
                     PanelTop += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
