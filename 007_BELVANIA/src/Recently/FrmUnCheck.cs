@@ -118,6 +118,8 @@ namespace BELVANIA.Recently
                     LeftRight();
                     break;
                 default:
+                    width = this.Width - 20;
+                    height = this.Height - pnlMenu.Top - pnlMenu.Height - 30;
                     y1 += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
