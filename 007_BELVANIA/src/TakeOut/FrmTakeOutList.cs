@@ -176,7 +176,7 @@ namespace BELVANIA.TakeOut
             int Left = 10;
             int Top = 10;
             // The position is compared upper-cased. Any value other than TOP, BOTTOM, LEFT or
-            // RIGHT only moves the rows below the menu and leaves the row width and height at 0.
+            // RIGHT is laid out as TOP.
             switch (TakeOutMenuPosition.ToUpper())
             {
                 case "TOP":
@@ -209,6 +209,8 @@ namespace BELVANIA.TakeOut
                     LeftRight();
                     break;
                  default:
+                    PanelWidth = this.Width - 20;
+                    PanelHeight = this.Height - pnlMenu.Top - pnlMenu.Height - 30;
                     Top += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
