@@ -202,6 +202,8 @@ namespace BELVANIA.TakeOut
                     LeftRight();
                     break;
                 default:
+                    MainWidth = this.Width - 20;
+                    MainHeigth = this.Height - pnlMenu.Top - pnlMenu.Height - 30;
                     PanlY += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
