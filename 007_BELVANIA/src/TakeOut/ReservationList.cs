@@ -226,9 +226,10 @@ namespace BELVANIA.TakeOut
                     lblTime.Left = this.Width - lblTime.Width;
                     LeftRight();
                     break;
-                // Any other setting leaves pnlWidth and pnlHeight at zero, so every row and tile
-                // is created with zero size.
+                // Any other setting is laid out as TOP.
                 default:
+                    pnlWidth = this.Width - pnlLeft * 2;
+                    pnlHeight = this.Height - pnlMenu.Top - pnlMenu.Height - topHeight;
                     pnlHeightZoom += (pnlMenu.Top + pnlMenu.Height);
                     break;
             }
