@@ -218,6 +218,8 @@ namespace BELVANIA.ValnoLor
                     LeftRight();
                     break;
                 default:
+                    w = this.Width - 20;
+                    h = this.Height - pnlMenu.Top - pnlMenu.Height - 30;
                     py += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
