@@ -134,6 +134,8 @@ namespace BELVANIA.ValnoLor
                     LeftRight();
                     break;
                 default:    //Top
+                    width = this.Width - 20;
+                    height = this.Height - pnlMenu.Top - pnlMenu.Height - TicketHeight;
                     top += pnlMenu.Top + pnlMenu.Height;
                     break;
             }
