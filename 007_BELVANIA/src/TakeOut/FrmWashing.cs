@@ -1030,7 +1030,11 @@ namespace BELVANIA.TakeOut
                 Bill_Click(sender, e);
                 if (CurrentSalesOrder != null && CurrentSalesOrder.FlagSentToKitchen)
                 {
-                    if (CurrentSalesOrder.Items.Count == 0) return;
+                    if (CurrentSalesOrder.Items.Count == 0)
+                    {
+                        timer.Start();
+                        return;
+                    }
                     // When checkout by ordering user is on, only the user who rang up the first
                     // item may continue. The message names that user, taken from App.Users or else
                     // from User.Get.
@@ -1042,6 +1046,7 @@ namespace BELVANIA.TakeOut
                                              App.CheckOutByOrderUserMessage,
                                              App.Users.ContainsKey(CurrentSalesOrder.Items[0].UserID) ? App.Users[CurrentSalesOrder.Items[0].UserID].FullName : User.Get(CurrentSalesOrder.Items[0].UserID).FullName)
                                             );
+                            timer.Start();
                             return;
                         }
                     }
