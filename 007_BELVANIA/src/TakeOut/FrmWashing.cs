@@ -1327,6 +1327,8 @@ namespace BELVANIA.TakeOut
             }
             // Printing happens before the order is marked sent and saved.
             new App().Printing(cloneOrder);
+            foreach (var item in newSalesOrder.Items)
+                item.SetSentStatus(true);
 
             newSalesOrder.FlagSentToKitchen = true;
             newSalesOrder.Status = SalesOrderStatus.Sent;
