@@ -1269,6 +1269,8 @@ namespace BELVANIA.TakeOut
             }
 
             new App().Printing(orderByKitchen);
+            foreach (var item in tempOrder.Items)
+                item.SetSentStatus(true);
             tempOrder.FlagSentToKitchen = true;
             tempOrder.Status = SalesOrderStatus.Ready;
             // A receipt time more than a day old is moved to now.
