@@ -2229,7 +2229,7 @@ namespace BELVANIA.TakeOut
                 weeknow = 7;
             }
             dateTimePicker_fromdate.Value = DateTime.Now.Date.AddDays(1 - weeknow);
-            dateTimePicker_todate.Value = DateTime.Now.Date.AddDays(7 - weeknow);
+            dateTimePicker_todate.Value = DateTime.Now.Date.AddDays(8 - weeknow).AddTicks(-1);
             
         }
 
