@@ -272,6 +272,24 @@ namespace ValnoLor.Tests
             Assert.Equal(-order.ShowTotalReceived, Scalar("IntelliConsole", "SELECT SUM(ReceivedAmount) FROM dbo.Settlement WHERE SalesOrderID = @p0 AND FlagRefund = 1", order.Id));
         }
 
+        // J52: a refund of an online payment is queued in refund.txt (Instruction.Order), which the status loop
+        // (Program.CheckStatus → refund) sends, keeping for the next round what the pay service did not take (here it
+        // is not reached): a record cut short ahead of a whole one stays queued, and so does the whole one.
+        [Fact]
+        public void KeepsQueuedRefundsBehindARecordCutShort()
+        {
+            string path = Cache.GetLogDir("refund.txt");
+            string[] cut = { "------1-----", "mchnt_order_no:P1", "refund_order_no:R1" };
+            string[] whole = { "------2-----", "mchnt_order_no:P2", "refund_order_no:R2", "total_amt:100", "refund_amt:100", "operator_id:1", "order_type:x" };
+            System.IO.File.WriteAllLines(path, cut.Concat(whole));
+            try
+            {
+                typeof(Program).GetMethod("refund", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null).Invoke(null, null);
+                Assert.Equal(cut.Concat(whole), System.IO.File.ReadAllLines(path));
+            }
+            finally { System.IO.File.Delete(path); }
+        }
+
         // J52: 重开已结账单 — a paid check brought back by its number and table is open again.
         [Fact]
         public void ReopensAPaidCheck()
