@@ -532,7 +532,7 @@ namespace BELVANIA.ValnoLor
         private void btnPrint_Click(object sender, EventArgs e)
         {
             // Runs when btnSend is clicked. Prints the customer slip and sets status 8. Without a
-            // checkout printer nothing happens, and any exception is swallowed.
+            // checkout printer nothing happens, and any exception is shown to the user.
             PrinterMapping defaultCashierPrinterMapping = App.GetCheckOutPrinter();
             if (defaultCashierPrinterMapping != null)
                 try
@@ -567,7 +567,7 @@ namespace BELVANIA.ValnoLor
                                 if (product != null)
                                 {
                                     string optionStr = string.Format("{0}", row["Option"]);
-                                    decimal qty = Convert.ToInt32(row["Qty"]);
+                                    decimal qty = Convert.ToDecimal(row["Qty"]);
                                     App.AppPos.OrderProduct(ref order, product, qty);
 
                                     if (optionStr.Length > 0)
@@ -665,8 +665,9 @@ namespace BELVANIA.ValnoLor
                     App.PrintEnginee.PrintByCustomer(order, defaultCashierPrinterMapping);
                     GetData();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("打印失败了!" + ex.Message);
                 }
         }
 
