@@ -211,6 +211,23 @@ namespace ValnoLor.Tests
             Assert.Equal(150m, Balance(number));
         }
 
+        // J57: a top-up overpaid in cash whose change is then refused, and paid again: the card's payment is what was paid.
+        [Fact]
+        public void TopsUpAgainAfterRefusingTheChange()
+        {
+            DayOpen();
+            string number = IssueGiftCard("100");
+            int confirms = 0;
+            Answering(() => { using (var detail = new FrmGiftCardDetail(App.CurrentUser, number)) detail.ShowDialog(); }, f =>
+            {
+                if (f is FrmGiftCardDetail) { Press(f, "btnRecharge"); Press(f, "btnClose"); }
+                else if (f.GetType().Name == "frmPayment") { Pay(f, "80", SettlementTypeEnum.Cash); Pay(f, "50", SettlementTypeEnum.Cash); }
+                else if (f.GetType().Name == "frmPayConfirm" && confirms++ == 0) Press(f, "btnCancel");
+                else GiftCardDialogs(f, number, "50");
+            });
+            Assert.Equal(50m, Scalar("IntelliConsole", "SELECT SUM(Amount) FROM dbo.GiftCardSettlement WHERE GiftCardNumber = @p0", number));
+        }
+
         // J53: the order paid from a gift card read by its number; the card is charged.
         [Fact]
         public void PaysByGiftCard()
