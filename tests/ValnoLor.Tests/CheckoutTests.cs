@@ -228,6 +228,33 @@ namespace ValnoLor.Tests
             Assert.Equal(50m, Scalar("IntelliConsole", "SELECT SUM(Amount) FROM dbo.GiftCardSettlement WHERE GiftCardNumber = @p0", number));
         }
 
+        // J57: a balance moved between cards: a To card of another type is refused, and an amount typed after it moves nothing.
+        [Fact]
+        public void RefusesATransferToACardOfAnotherType()
+        {
+            DayOpen();
+            string from = IssueGiftCard("100");
+            Pump(1100);    // the next card's number is the next second
+            string to = IssueGiftCard("100");
+            Scalar("IntelliConsole", "UPDATE dbo.GiftCard SET GiftCardTypeID = 2 WHERE CardNumber = @p0", to);
+            Answering(() => { using (var transfer = new FrmTransferConfirm(App.CurrentUser, null)) transfer.ShowDialog(); }, f =>
+            {
+                if (f is FrmTransferConfirm)
+                {
+                    Type(f, "CardNumberReader_Form", from);
+                    Pump(500);
+                    Type(f, "CardNumberReader_To", to);
+                    Pump(500);
+                    Type(f, "tTransferAmount", "10");
+                    Assert.Equal(90m, Convert.ToDecimal(Field<TextBox>(f, "tFromNewBalance").Text));
+                    Assert.False(Field<Button>(f, "btnTransfer").Enabled, "Transfer is enabled for the refused card");
+                    Press(f, "btnCancel");
+                }
+                else OK(f);
+            });
+            Assert.Equal(100m, Balance(to));
+        }
+
         // J53: the order paid from a gift card read by its number; the card is charged.
         [Fact]
         public void PaysByGiftCard()
