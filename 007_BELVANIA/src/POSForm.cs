@@ -584,8 +584,15 @@ namespace BELVANIA
                         {
                             CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
                         }
-                        App.PrintEnginee.PrintByCancel(CurrentSalesOrder, kitchenPrinter);
-                        flagPrinted = true;
+                        try
+                        {
+                            App.PrintEnginee.PrintByCancel(CurrentSalesOrder, kitchenPrinter);
+                            flagPrinted = true;
+                        }
+                        catch (Exception printExp)
+                        {
+                            Business.Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printExp.Message, "CancelOrder: ");
+                        }
                     }
                     else
                         flagPrinted = true;
