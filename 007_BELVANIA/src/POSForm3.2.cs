@@ -256,9 +256,16 @@ namespace BELVANIA
                             CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
                         }
                         CurrentSalesOrder.IsAyce = CurrentSalesOrder.IsAyce;
-                        App.PrintEnginee.PrintByCancel(CurrentSalesOrder, kitchenMapping);
+                        try
+                        {
+                            App.PrintEnginee.PrintByCancel(CurrentSalesOrder, kitchenMapping);
 
-                        flagPrintCancellingChit = true;
+                            flagPrintCancellingChit = true;
+                        }
+                        catch (System.Exception printEx)
+                        {
+                            Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printEx.Message, "CancelOrder: ");
+                        }
                     }//End if (App.FlagPrintCancellingOrder) 
                     else
                     {
