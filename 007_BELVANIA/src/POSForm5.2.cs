@@ -109,8 +109,15 @@ namespace BELVANIA
 							this.CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
 						}
 						this.CurrentSalesOrder.IsAyce = this.CurrentSalesOrder.IsAyce;
-						App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
-						printSucceed = true;
+						try
+						{
+							App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
+							printSucceed = true;
+						}
+						catch (Exception printEx)
+						{
+							Utility.WriteErrorLog(this.CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printEx.Message, "CancelOrder: ");
+						}
 					}
 					else
 					{
