@@ -150,8 +150,12 @@ namespace BELVANIA
 							CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
 						}
 						CurrentSalesOrder.IsAyce = CurrentSalesOrder.IsAyce;
-						App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
-						result = true;
+						try {
+							App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
+							result = true;
+						} catch (Exception printExp) {
+							Utility.WriteErrorLog(CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printExp.Message, "CancelOrder: ");
+						}
 					} else {
 						result = true;
 					}
