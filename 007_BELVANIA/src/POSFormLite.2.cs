@@ -189,8 +189,15 @@ namespace BELVANIA
                             CurrentSalesOrder.ReceiptDateTime = DateTime.Now;
                         }
                         CurrentSalesOrder.IsAyce = CurrentSalesOrder.IsAyce;
-                        App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
-                        IsPrintSuccess = true;
+                        try
+                        {
+                            App.PrintEnginee.PrintByCancel(CurrentSalesOrder, pm);
+                            IsPrintSuccess = true;
+                        }
+                        catch (Exception printEx)
+                        {
+                            BELVANIA.Business.Utility.WriteErrorLog(this.CurrentSalesOrder.Id + " from Terminal " + App.LocalTerminal.TerminalNumber + " Error:" + printEx.Message, "CancelOrder: ");
+                        }
                     }
                     else
                     {
