@@ -88,6 +88,7 @@ namespace BELVANIA.Forms
             else if (_parameter.ParameterType.Equals("DropDownList", StringComparison.CurrentCultureIgnoreCase))
             {
                 ComboBox cb = new ComboBox();
+                cb.DropDownStyle = ComboBoxStyle.DropDownList;
                 try
                 {
                     string strConn="";
