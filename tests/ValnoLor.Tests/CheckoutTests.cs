@@ -275,6 +275,38 @@ namespace ValnoLor.Tests
             ClearTable("4");
         }
 
+        // J53 with a second card: a card of 1 read first, its number erased, then a card of 100; the second is charged the
+        // whole order, not the first card's 1.
+        [Fact]
+        public void PaysByTheSecondGiftCardRead()
+        {
+            DayOpen();
+            string low = IssueGiftCard("1");
+            Pump(1100);    // card numbers are the issuing second
+            string number = IssueGiftCard("100");
+            string id = Send("4");
+            decimal total = Order(id).ShowTotalReceived;
+            frmValnoLor floor = Select("4");
+            Answering(() => Press(floor, "btnCheckOut"), f =>
+            {
+                if (f is frmCheckOut) UserInput.Click(TenderKey(f, SettlementTypeEnum.Gift));
+                else if (f.GetType().Name == "FormGiftCard")
+                {
+                    Type(f, "CardNumberReader", low);
+                    UserInput.Click(Field<Control>(f, "CardNumberReader"));
+                    UserInput.Key("ctrl+a", "BackSpace");
+                    Pump(500);    // the reader takes the emptied box a moment later
+                    Type(f, "CardNumberReader", number);
+                    Assert.Equal(total.ToString("C2"), Field<TextBox>(f, "tPayment").Text);
+                    Press(f, "btnOK");
+                }
+                else OK(f);
+            });
+            Assert.Equal(total, Paid(id, SettlementTypeEnum.Gift));
+            Assert.Equal(100 - total, Balance(number));
+            ClearTable("4");
+        }
+
         // A table's order sent from the ordering screen and paid in full in cash from the floor plan.
         static SalesOrder PaidOrder()
         {
