@@ -123,18 +123,19 @@ namespace Velrebex.Mobile
                                 sb.AppendLine(string.Format("<div class=s100>{0}</div><div>", drk["SelectionName"], drk["ComboSelectionID"]));
                             }
                             cs += string.Format("var comObj_{0}=new Object();comObj_{0}.Min={1};comObj_{0}.Max={2};comObj_{0}.Txt='{3}';",
-                                drk["ComboSelectionID"], drk["MinimumSelection"], drk["MaximumSelection"], drk["SelectionName"]);
+                                drk["ComboSelectionID"], drk["MinimumSelection"], drk["MaximumSelection"], HttpUtility.JavaScriptStringEncode(drk["SelectionName"].ToString()));
                             foreach (DataRow ticDr in drs2)//上面是父节点, 新增SelectionID, 用于设置每组的数量
                             {
                                 string DefaultCount = string.Format("{0}", ticDr["DefaultQty"]);
                                 //按钮开始
                                 sb.AppendLine(string.Format(
-                                    "<div class=st2  id='i_{0}_{1}' onClick=\"Combo_Click({0},{1},{2},'{3}')\">{3}</div>",
-                                    drk["ComboSelectionID"], ticDr["ProductID"], ticDr["IsModifier"], ticDr["ProductName"]));
+                                    "<div class=st2  id='i_{0}_{1}' onClick=\"Combo_Click({0},{1},{2},'{4}')\">{3}</div>",
+                                    drk["ComboSelectionID"], ticDr["ProductID"], ticDr["IsModifier"], ticDr["ProductName"],
+                                    HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(ticDr["ProductName"].ToString()))));
                                 if (DefaultCount.Length > 0 && Convert.ToDouble(DefaultCount) > 0)
                                 {
                                     sb1.AppendLine(string.Format("Combo_Click({0},{1},{2},'{3}');",
-                                    drk["ComboSelectionID"], ticDr["ProductID"], 0, ticDr["ProductName"]));
+                                    drk["ComboSelectionID"], ticDr["ProductID"], 0, HttpUtility.JavaScriptStringEncode(ticDr["ProductName"].ToString())));
                                 }
                                 //按钮结束
                             }
