@@ -29,7 +29,7 @@ namespace Velrebex.Mobile
         protected void ShowProductList()
         {
             string productname = Convert.ToString(Request["ProductName"]);
-            Title = string.Format("{0}", productname);
+            Title = string.Format("{0}", HttpUtility.HtmlEncode(productname));
             lblTitle.Text =
                 string.Format("<div class=s10><input class=ocat type='button' value='返回'  onClick='Close_Click()'></input></div><div class=s90>{0}　　</div>", HttpUtility.HtmlEncode(productname));
 
