@@ -40,14 +40,14 @@ namespace Velrebex.Mobile
             int FlagHiddenByCustomerInt = FlagHiddenByCustomer ? 1 : 0;
             int FlagHiddenOptionInt = FlagHiddenOption ? 1 : 0;
             sb.AppendFormat("var Datas=[[{0},'{1}','{2}','{3}',[{4}]]"
-                , crows[0]["ProductCategoryID"], crows[0]["ProductCategoryName"]
+                , crows[0]["ProductCategoryID"], System.Web.HttpUtility.JavaScriptStringEncode(Convert.ToString(crows[0]["ProductCategoryName"]))
                 , FlagHiddenByCustomerInt, FlagHiddenOptionInt, getProduct(dt.Select(string.Format("ProductCategoryID='{0}'", crows[0]["ProductCategoryID"]), "ProductName ASC")));
             for (int i = 1; i < crows.Length; i++)
             {
                 try
                 {
                     int ProductCategoryID = Convert.ToInt32(crows[i]["ProductCategoryID"]);
-                    string ProductCategoryName = crows[i]["ProductCategoryName"].ToString();
+                    string ProductCategoryName = System.Web.HttpUtility.JavaScriptStringEncode(crows[i]["ProductCategoryName"].ToString());
                     DataRow[] Crows = dt.Select(string.Format("ProductCategoryID='{0}'", ProductCategoryID), "ProductName ASC");
                     string Prducts = getProduct(Crows);
                     if (Prducts.Length > 10)
@@ -116,7 +116,7 @@ namespace Velrebex.Mobile
                         }
                         Prices = string.Format("[{0},{1},'{2}']", pptID, pPrice, pptName);
                     }
-                    string Name = Crows[i]["ProductName"].ToString();
+                    string Name = System.Web.HttpUtility.JavaScriptStringEncode(Crows[i]["ProductName"].ToString());
                     string imgFile = string.Format("{0}", Crows[i]["ImageFile"]);
                     if (imgFile.Length < 3 || !System.IO.File.Exists(Server.MapPath("img/Product/" + imgFile)))
                     {
