@@ -26,7 +26,7 @@ namespace Velrebex.Mobile
            string filePath = newIPath + "NonShowADForFloorPlan.txt";
            if (System.IO.File.Exists(filePath))
            {
-               ad = string.Format(",{0},", System.IO.File.ReadAllText(filePath, Encoding.UTF8));
+               ad = string.Format(",{0},", System.IO.File.ReadAllText(filePath, Encoding.UTF8).Trim());
            }
            string ct = string.Format(",{0},", u.FloorPlan);
            Response.Write("<script>var url='Categroy.aspx';</script>");
@@ -65,7 +65,7 @@ namespace Velrebex.Mobile
                             IsFirstPage = false;
                             u.SalesUserID = s;
                             u.SalesUserName = string.Format("{0}", ds.Tables[0].Rows[0]["UserName"]);
-                            script.InnerHtml = string.Format("<script>SetUserID({0},'{1}');</script>", s.ToString(), u.SalesUserName);
+                            script.InnerHtml = string.Format("<script>SetUserID({0},'{1}');</script>", s.ToString(), HttpUtility.JavaScriptStringEncode(u.SalesUserName));
                             btnOK.InnerText = "确定";
                         }
                         //检测所有项目
