@@ -55,7 +55,7 @@ namespace Velrebex.Mobile
             try { PY = string.Format("{0}", Request["PY"]); }
             catch { }
             Uri backUri;
-            if (!Uri.TryCreate(backfile, UriKind.Relative, out backUri))
+            if (!Uri.TryCreate(backfile, UriKind.Relative, out backUri) || backfile.StartsWith("//") || backfile.StartsWith("/\\") || backfile.StartsWith("\\"))
             {
                 backfile = "order.aspx";
             }
