@@ -41,7 +41,7 @@ namespace Velrebex.Mobile
 
             if (!u.IsCustomer)
             {
-                 path= "<td style='width:5%;text-align:left;'><a href=\"Javascript:void(0);\" onclick='location.replace(\"changeorderscreen.aspx" + Request.Url.Query + "\");'><</a></td>";
+                 path= "<td style='width:5%;text-align:left;'><a href=\"Javascript:void(0);\" onclick='location.replace(\"changeorderscreen.aspx" + HttpUtility.JavaScriptStringEncode(Request.Url.Query) + "\");'><</a></td>";
             }
 
                     if(u.OrderScreenStyle==1&&!u.IsCustomer)
