@@ -57,7 +57,7 @@ namespace Velrebex.Mobile
             Response.Write("<script>");
             Response.Write("var UserID=" + u.UserID + ";");
             Response.Write("var TableID=" + u.TableID + ";");
-            Response.Write("var OrderID=" + orderid + ";");
+            Response.Write("var OrderID='" + orderid + "';");
             Response.Write("var TableName='" + tableName + "';");
             Response.Write("</script>");
             #endregion
