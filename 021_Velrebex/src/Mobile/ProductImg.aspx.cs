@@ -33,7 +33,7 @@ namespace Velrebex.Mobile
                 {
                     Response.Redirect("Login.aspx");
                 }
-                string Url = HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Request.UrlReferrer.ToString()));
+                string Url = HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : string.Format("Categroy.aspx?TableID={0}", u.TableID)));
                 lblMenu.Text = string.Format("<input  class=\"btnc\" type=\"button\"  onclick=\"Javascript:location.replace('{2}')\" value=\"返回\" />" +
                     "<input  class=\"btnc\" type=\"button\"  onclick=\"Javascript:location.replace('Categroy.aspx?TableID={0}')\" value=\"产品分类\" />" +
                     "<input  class=\"btnc\" type=\"button\"  onclick=\"Javascript:location.replace('ShowOrderInfo.aspx?TableID={0}')\" value=\"查看订单\" /></p>", u.TableID, CateID, Url);
@@ -60,7 +60,7 @@ namespace Velrebex.Mobile
                     {
                         id++;
                     }
-                    else
+                    else if (Action < 0)
                         id--;
                     DataRow[] drs = dt.Select(string.Format("id='{0}'", id));
                     if(drs.Length>0)
