@@ -21,8 +21,8 @@ namespace Velrebex.Mobile
             try
             {
 
-                Title = Convert.ToString(string.Format("{0}", Request["ProductName"]));
-                ProductName.Text = HttpUtility.HtmlEncode(Title);
+                Title = HttpUtility.HtmlEncode(Convert.ToString(string.Format("{0}", Request["ProductName"])));
+                ProductName.Text = Title;
 
                 int ProductID = Convert.ToInt32(string.Format("{0}", Request["ProductID"]));
                 int ProductPriceTypeID = Convert.ToInt32(string.Format("{0}", Request["ProductPriceTypeID"]));
