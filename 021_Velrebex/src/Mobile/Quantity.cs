@@ -37,7 +37,7 @@ namespace Velrebex.Mobile
                 decimal UnitPrice = Convert.ToDecimal(string.Format("0{0}", Request["UnitPrice"]));
                 string ProductName = Convert.ToString(string.Format("{0}", Request["ProductName"]));
                 string User = Convert.ToString(string.Format("{0}", Request["UserID"]));
-                this.Title = ProductName;
+                this.Title = HttpUtility.HtmlEncode(ProductName);
                 this.ProductName.Text = HttpUtility.HtmlEncode(ProductName);
                 Response.Write("<script>");
                 Response.Write("var id='" + HttpUtility.JavaScriptStringEncode(ID) + "';");
