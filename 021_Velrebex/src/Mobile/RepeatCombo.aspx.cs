@@ -86,14 +86,14 @@ namespace Velrebex.Mobile
                            {
                                sbHtml.AppendLine(string.Format("<div class=s100>{0}</div><div>", drComboSelection["SelectionName"], drComboSelection["ComboSelectionID"]));
                            }
-                           Js += string.Format("var comObj_{0}=new Object();comObj_{0}.Min={1};comObj_{0}.Max={2};comObj_{0}.Txt='{3}';", drComboSelection["ComboSelectionID"], drComboSelection["MinimumSelection"], drComboSelection["MaximumSelection"],drComboSelection["SelectionName"]);
+                           Js += string.Format("var comObj_{0}=new Object();comObj_{0}.Min={1};comObj_{0}.Max={2};comObj_{0}.Txt='{3}';", drComboSelection["ComboSelectionID"], drComboSelection["MinimumSelection"], drComboSelection["MaximumSelection"],HttpUtility.JavaScriptStringEncode(string.Format("{0}", drComboSelection["SelectionName"])));
                            foreach (DataRow drMapping in drsComboProductMapping)
                            {
                                string q=string.Format("{0}", drMapping["DefaultQty"]);
-                               sbHtml.AppendLine(string.Format("<div class=st2  id='i_{0}_{1}' onClick=\"Combo_Click('{0}','{1}','{2}')\">{2}</div>", drComboSelection["ComboSelectionID"], drMapping["ProductID"], drMapping["ProductName"]));
+                               sbHtml.AppendLine(string.Format("<div class=st2  id='i_{0}_{1}' onClick=\"Combo_Click('{0}','{1}','{2}')\">{3}</div>", drComboSelection["ComboSelectionID"], drMapping["ProductID"], HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(string.Format("{0}", drMapping["ProductName"]))), HttpUtility.HtmlEncode(string.Format("{0}", drMapping["ProductName"]))));
                                if (q.Length > 0 && Convert.ToDouble(q) > 0)
                                {
-                                   sbFunction.AppendLine(string.Format("Combo_Click({0},{1},'{2}');", drComboSelection["ComboSelectionID"], drMapping["ProductID"], drMapping["ProductName"]));
+                                   sbFunction.AppendLine(string.Format("Combo_Click({0},{1},'{2}');", drComboSelection["ComboSelectionID"], drMapping["ProductID"], HttpUtility.JavaScriptStringEncode(string.Format("{0}", drMapping["ProductName"]))));
                                }
                            }
                            Js += string.Format("comObj_{0}.Cur=0;d.put({0}, comObj_{0});", drComboSelection["ComboSelectionID"]); 
@@ -107,7 +107,7 @@ namespace Velrebex.Mobile
                Response.Write(Js);
                sbFunction.AppendLine("</script>"); 
                Title = ProductName;
-               lblTitle.Text = string.Format("<div class=s90>{0}　　</div>",ProductName);
+               lblTitle.Text = string.Format("<div class=s90>{0}　　</div>",HttpUtility.HtmlEncode(ProductName));
                LblInfo.Text = sbHtml.ToString()+"<br><br>"+ sbFunction.ToString();
 
                StringBuilder sb = new StringBuilder();
