@@ -93,7 +93,7 @@ namespace Velrebex.Mobile
                             ALLModifierGroupID += "," + ModifierGroupID;
                         }
                     }
-                    s += string.Format("var ModifierGroupIDs='{0}';", ALLModifierGroupID.Substring(1));
+                    s += string.Format("var ModifierGroupIDs='{0}';", ALLModifierGroupID.Length > 0 ? ALLModifierGroupID.Substring(1) : string.Empty);
 
                     foreach (DataRow dr in DTModifierGroupCrows)
                     {
