@@ -39,10 +39,10 @@ namespace Velrebex.Mobile
                         cmd.CommandType = CommandType.StoredProcedure;
                         /// 今天，从凌晨4点后开始算起
                         DateTime Today = DateTime.Today;
-                        // Before 05:00 the previous calendar day is used. At 03:30 on the 10th,
-                        // @ToDay is the 9th at 04:00, and at 04:30 on the 10th it is also the 9th
+                        // Before 04:00 the previous calendar day is used. At 03:30 on the 10th,
+                        // @ToDay is the 9th at 04:00, and at 04:30 on the 10th it is the 10th
                         // at 04:00.
-                        if (DateTime.Now.Hour < 5)
+                        if (DateTime.Now.Hour < 4)
                         {
                             Today = Today.AddDays(-1);
                         }
