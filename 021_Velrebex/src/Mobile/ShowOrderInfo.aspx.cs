@@ -78,7 +78,7 @@ namespace Velrebex.Mobile
                         string otherinfo = string.Format("{0}", dr[0]["OtherInfo"]);
                         string Priority = string.Format("{0}", dr[0]["Priority"]);
                         TableName = string.Format("{0}", dr[0]["TableName"]);
-                        otherinfo = string.Format("{0}", dr[0]["OtherInfo"]);
+                        otherinfo = HttpUtility.HtmlEncode(string.Format("{0}", dr[0]["OtherInfo"]));
                         ShowMenu(u.TableID, TableName);
                         if (Priority.Length > 0)
                         {
@@ -100,7 +100,7 @@ namespace Velrebex.Mobile
                         bool FlagSentToKitchen = false;
                         bool.TryParse(string.Format("{0}", dr[0]["FlagSentToKitchen"]), out FlagSentToKitchen);
 
-                        bool FlagOrderSettled = false;
+                        FlagOrderSettled = false;
                         bool.TryParse(string.Format("{0}", dr[0]["FlagOrderSettled"]), out FlagOrderSettled);
 
                         double DiscountAmount = 0;
