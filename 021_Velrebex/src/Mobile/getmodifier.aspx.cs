@@ -96,7 +96,7 @@ namespace Velrebex.Mobile
                 SendBackStr.Append("var ProductID='" + ProductID + "';");
                 SendBackStr.Append("var ItemID='" + SessID + "';");
                 SendBackStr.Append("var ProductPriceTypeID='" + ProductPriceTypeID + "';");
-                SendBackStr.Append("var ProductName='" + title + "';");
+                SendBackStr.Append("var ProductName='" + HttpUtility.JavaScriptStringEncode(title) + "';");
                 SendBackStr.Append("var FlagShowType=" + FlagShowType + ";");
                 //dict
                 SendBackStr.Append("function Dictionary() { this.data = new Array(); this.put = function (key, value) { this.data[key] = value; }; this.get = function (key) { return this.data[key];}; this.remove = function (key) { this.data[key] = null; };this.isEmpty = function () {return this.data.length == 0;}; this.size = function () { return this.data.length; }; } ;var d = new Dictionary();");
@@ -126,11 +126,11 @@ namespace Velrebex.Mobile
                         DataRow[] drCates = ds.Tables[2].Select(string.Format("ModifierGroupID='{0}' ", group["ModifierGroupID"]));
                         if (drCates.Length > 0)
                         {
-                            sb.AppendLine(string.Format("<div class=s100>{0}</div><div>", group["ModifierGroupName"]));
+                            sb.AppendLine(string.Format("<div class=s100>{0}</div><div>", HttpUtility.HtmlEncode(group["ModifierGroupName"].ToString())));
                             SendBackStr.Append(string.Format("var comObj_{0}=new Object();comObj_{0}.Min={1};comObj_{0}.Max={2};", group["ModifierGroupID"], group["MinimumSelection"], group["MaximumSelection"]));
                             foreach (DataRow option in drCates)
                             {
-                                sb.AppendLine(string.Format("<div class=st2  id='i_{0}_{1}' onClick=\"m_Click({0},'{1}','{2}','{3}')\">{3}</div>", group["ModifierGroupID"], option["ProductID"], drProduct[0]["ItemID"], option["ProductName"]));
+                                sb.AppendLine(string.Format("<div class=st2  id='i_{0}_{1}' onClick=\"m_Click({0},'{1}','{2}','{3}')\">{4}</div>", group["ModifierGroupID"], option["ProductID"], drProduct[0]["ItemID"], HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(option["ProductName"].ToString())), HttpUtility.HtmlEncode(option["ProductName"].ToString())));
                             }
                             sb.AppendLine("</div>");
                             SendBackStr.Append(string.Format("comObj_{0}.Cur=0;d.put({0}, comObj_{0});", group["ModifierGroupID"]));
@@ -144,7 +144,7 @@ namespace Velrebex.Mobile
                         {
                             if (Convert.ToInt32(group["DefaultModifierID"]) == Convert.ToInt32(option["ProductID"]))
                             {
-                                sbIns.AppendLine(string.Format("SetDefault({0},'{1}','{2}','{3}');", group["ModifierGroupID"], option["ProductID"], drProduct[0]["ItemID"], option["ProductName"]));
+                                sbIns.AppendLine(string.Format("SetDefault({0},'{1}','{2}','{3}');", group["ModifierGroupID"], option["ProductID"], drProduct[0]["ItemID"], HttpUtility.JavaScriptStringEncode(option["ProductName"].ToString())));
                             }
                         }
                     }
@@ -153,14 +153,14 @@ namespace Velrebex.Mobile
                 Response.Write(SendBackStr.ToString());
 
                 sbIns.AppendLine("</script>");
-                Title = title;
+                Title = HttpUtility.HtmlEncode(title);
                 if (SessID == Guid.Empty)
                 {
-                    lblTitle.Text = string.Format("<div class=s10><input class=ocat type='button' value='确定'  onClick='Close_Click(0)'></input></div><div class=s90>{0}</div>", title);
+                    lblTitle.Text = string.Format("<div class=s10><input class=ocat type='button' value='确定'  onClick='Close_Click(0)'></input></div><div class=s90>{0}</div>", HttpUtility.HtmlEncode(title));
                 }
                 else
                 {
-                    lblTitle.Text = string.Format("<div class=s10><input class=ocat type='button' value='确定'  onClick='Close_Click(1)'></input></div><div class=s90>{0}</div>", title);
+                    lblTitle.Text = string.Format("<div class=s10><input class=ocat type='button' value='确定'  onClick='Close_Click(1)'></input></div><div class=s90>{0}</div>", HttpUtility.HtmlEncode(title));
                 }
 
                 LblButtom.Text = string.Format("<div class=s100></div><div><div class=bcat>{0}</div>", lblTitle.Text);
