@@ -129,6 +129,8 @@ namespace Velrebex
                     else
                     {
                         dataList = logobj as List<QrData>;
+                        lock (dataList)
+                        {
                         dataList.RemoveAll(d => (DateTime.Now - d.OrderTime).TotalMinutes > 10);
                         myData = dataList.Find(d => d.WxID == WxID);
                         if (myData == null)
@@ -149,6 +151,7 @@ namespace Velrebex
                             {
                                 pinfo.Qty += 1;
                             }
+                        }
                         }
                     }
                     //显示结果
@@ -380,7 +383,7 @@ namespace Velrebex
                                 {
                                     //无拼音 则生成
                                     List<string> pinList = GetFirstPinyin2(dr["ProductName"].ToString());
-                                    get = pinList[0];
+                                    get = pinList.Count > 0 ? pinList[0] : get;
                                     for (int i = 1; i < pinList.Count; i++)
                                     {
                                         get += "|" + pinList[i];
