@@ -29,7 +29,7 @@ namespace Velrebex
                 cidx = "1";
             }
             script.InnerHtml = string.Format("<script>$('#content').css('height', '{2}px');Pic({0},{1});</script>", cidx, id,u.WinHeight-40);
-            this.Title = string.Format("{0}", Request["p"]);
+            this.Title = HttpUtility.HtmlEncode(string.Format("{0}", Request["p"]));
         }
     }
 }
