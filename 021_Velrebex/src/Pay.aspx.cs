@@ -23,7 +23,7 @@ namespace Velrebex
             if (paytype == "2")
             {
                 string BackUrl =System.Web.HttpUtility.UrlPathEncode("http://" + Request.Url.Host + "/payResult.aspx?PayType=2");
-                url = string.Format("http://wx.paygateway.example/pay/wx/pay.aspx?storecode={0}&orderid={1}&openid={2}&total_fee={3}&body={4}&OrderType=1&BackUrl={5}&PrizeID=", u.StoreCode, orderid, u.WxID, total_fee, body,BackUrl);
+                url = string.Format("http://wx.paygateway.example/pay/wx/pay.aspx?storecode={0}&orderid={1}&openid={2}&total_fee={3}&body={4}&OrderType=1&BackUrl={5}&PrizeID=", u.StoreCode, System.Web.HttpUtility.UrlEncode(orderid), u.WxID, System.Web.HttpUtility.UrlEncode(total_fee), System.Web.HttpUtility.UrlEncode(body),BackUrl);
             }
             else if (paytype == "3")
             {
