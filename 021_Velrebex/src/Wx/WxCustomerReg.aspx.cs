@@ -129,7 +129,7 @@ namespace Wx
                         Comm.Parameters[1].Value = PingYin;
                         Comm.Parameters[2].Value = Mobile;
                         Comm.Parameters[3].Value = WxID;
-                        if (Month > 0 && Day > 0)
+                        if (Month > 0 && Month <= 12 && Day > 0 && Day <= DateTime.DaysInMonth(2200, Month))
                         {
                             Comm.Parameters[4].Value = new DateTime(2200, Month, Day);
                         }
