@@ -25,7 +25,7 @@ namespace Velrebex
             string TableName = string.Format("{0}", Request["TableName"]);
             string gotoUrl = string.Format("{0}", Request["q"]);
             string enter = string.Format("{0}", Request["enter"]);
-            int.TryParse(Request["t"].ToString(), out TableID);
+            int.TryParse(Request["t"], out TableID);
 
             bool bLocked = false;
 
