@@ -825,9 +825,9 @@ namespace IMS.InventoryData
 
             strSql.Append("INSERT INTO ");
             strSql.Append("LanleroInventory.Inv").Append(".[CountSheetDetail] (");
-            strSql.Append("[CountSheetID],[MaterialDataID],[CountUnitTypeID],[LocationID],[AreaID],[SortOrder]");
+            strSql.Append("[CountSheetID],[MaterialDataID],[CountUnitTypeID],[LocationID],[AreaID],[SortOrder],[CodeMaterialUnitID]");
             strSql.Append(") Values (");
-            strSql.Append("@CountSheetID,@MaterialDataID,@CountUnitTypeID,@LocationID,@AreaID,@SortOrder");
+            strSql.Append("@CountSheetID,@MaterialDataID,@CountUnitTypeID,@LocationID,@AreaID,@SortOrder,@CodeMaterialUnitID");
             strSql.AppendLine(");");
 
             #region 
@@ -843,6 +843,7 @@ namespace IMS.InventoryData
                 _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@LocationID", _Row["LocationID"].ToString());
                 _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@AreaID", _Row["AreaID"].ToString());
                 _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@SortOrder", index.ToString());
+                _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@CodeMaterialUnitID", (_Row.Table.Columns.Contains("CodeMaterialUnitID") && _Row["CodeMaterialUnitID"] != DBNull.Value) ? _Row["CodeMaterialUnitID"].ToString() : "NULL");
                 DataAccess._UpdatDataToTable(_elDataAccess);
                 index = index + 1;
             }
