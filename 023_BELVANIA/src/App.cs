@@ -64,6 +64,7 @@ namespace BELVANIA
         /// <param name="user"></param>
         public static void GetPermissionInfo(User user)
         {
+            userRolesPermGroups.Clear();
             if (user == null) return;
             List<Role> roles = user.Roles;
             foreach (Role role in roles)
