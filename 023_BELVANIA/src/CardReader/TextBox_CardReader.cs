@@ -138,7 +138,7 @@ namespace BELVANIA.CardReader
         private void tCardNumber_Enter(object sender, EventArgs e)
         {
             if (IsOpen) return;
-            // Set before Open, so a failed open is not retried on later focus.
+            // Set before Open, so a failed open is not retried until the text box loses focus.
             IsOpen = true;
             if (CardReader.Open())
             {
@@ -149,7 +149,10 @@ namespace BELVANIA.CardReader
 
         private void TextBox_CardReader_Disposed(object sender, EventArgs e)
         {
+            CardReader.SetCardReaderEvent -= new CardReaderOPOS.CardReader(this.CardNumber_Data);
+            CardReader.SetErrorMessage -= new CardReaderOPOS.ErrorMessage(this.Error_Data);
             CardReader.ClosingCardReader();
+            IsOpen = false;
         }
 
         private void tCardNumber_TextChanged(object sender, EventArgs e)
