@@ -23,6 +23,7 @@ namespace BELVANIA.CardReader
         {
             InitializeComponent();
             this.Disposed += new EventHandler(UserControl_CardReader_Disposed);
+            this.Disposed += (s, e) => { timer.Stop(); timer.Dispose(); };
         }
 
         public char PassWordChar
