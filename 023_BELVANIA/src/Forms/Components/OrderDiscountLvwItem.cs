@@ -32,7 +32,7 @@ namespace BELVANIA.Forms.Components
 
         public void Refresh() {
             // Clearing first lets Refresh run again without piling up subitems. Text is set before
-            // AddRange, so the label stays first and the four blank subitems follow.
+            // AddRange, so the label stays first and the four subitems follow.
             SubItems.Clear();
 
             decimal price = this.salesOrder.TotalOrderDiscount;
@@ -40,7 +40,7 @@ namespace BELVANIA.Forms.Components
             item1.Text = string.Empty;
             item2.Text = string.Empty;
             item3.Text = string.Empty;
-            discount.Text = string.Empty;
+            discount.Text = price.ToString("N2");
 
             Text = Language.Get("OrderDiscount", Resources.OrderDiscount) + d_percentage;
             SubItems.AddRange(new ListViewSubItem[] { item1, item2, item3, discount });
