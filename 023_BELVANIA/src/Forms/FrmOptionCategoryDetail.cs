@@ -184,10 +184,10 @@ namespace BELVANIA.Forms
                 optionCategory = new OptionCategory().NewOptionCategory();
 
             // These bindings write the edited text back into optionCategory, which in edit mode is
-            // the caller's own object.
-            txtOptionCategoryName.DataBindings.Add("Text", optionCategory, "OptionCategoryName");
-            txtSortOrder.DataBindings.Add("Text", optionCategory, "SortOrder");
-            txtPriceNumber.DataBindings.Add("Text", optionCategory, "PriceNumber");
+            // the caller's own object, only when OK is pressed.
+            txtOptionCategoryName.DataBindings.Add("Text", optionCategory, "OptionCategoryName", false, DataSourceUpdateMode.Never);
+            txtSortOrder.DataBindings.Add("Text", optionCategory, "SortOrder", false, DataSourceUpdateMode.Never);
+            txtPriceNumber.DataBindings.Add("Text", optionCategory, "PriceNumber", false, DataSourceUpdateMode.Never);
 
             // FlagisInstruction is stored as an int. Only 1 checks the box; any other value leaves
             // it clear.
@@ -206,6 +206,8 @@ namespace BELVANIA.Forms
 
             try
             {
+                foreach (Control c in new Control[] { txtOptionCategoryName, txtSortOrder, txtPriceNumber })
+                    c.DataBindings["Text"].WriteValue();
                 if (isEditMode)
                     optionCategory.Update();
                 else
