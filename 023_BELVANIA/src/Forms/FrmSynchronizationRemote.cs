@@ -465,6 +465,10 @@ namespace BELVANIA.Forms
         /// </summary>
         private void SynchronizeTableToIC(bool isPush)
         {
+            if (dataGridViewSyncTable.CurrentRow.Cells[3].Value.ToString().ToLower() != "yes")
+            {
+                return;
+            }
 
 
             DialogResult dr = MessageBox.Show(Language.Get("ConfirmSynchronize", "Are you sure you want to synchronous."), "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -519,8 +523,8 @@ namespace BELVANIA.Forms
                     // Destination columns are read once per terminal and reused for every table
                     // sent to it.
                     DataTable dtc = synchron.ICColumns(DestInfo);
-                    // The terminal below is marked "ok" and its last time is stamped even when the
-                    // current table isn't flagged "Yes".
+                    // The terminal below is marked "ok" and its last time is stamped only for a
+                    // current table flagged "Yes", as checked at the start of this method.
                     bool IsSync = dataGridViewSyncTable.CurrentRow.Cells[3].Value.ToString().ToLower() == "yes";
                     if (IsSync)
                     {
