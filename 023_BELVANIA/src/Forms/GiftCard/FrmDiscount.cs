@@ -174,7 +174,7 @@ namespace BELVANIA.Forms.GiftCard
             dic.Add(3, BELVANIA.Language.Get("Day", "Day"));
 
             // Rules whose DiscountID is not above zero are never listed.
-            DataRow[] drs = DatasRule.Select("DiscountID>'0'");
+            DataRow[] drs = DatasRule.Columns.Contains("DiscountID") ? DatasRule.Select("DiscountID>'0'") : new DataRow[0];
             DataTable dtDiscount = (DataTable)cmbDiscount.DataSource;
             dgv_rule.Rows.Clear();
             for (int i = 0; i < drs.Length; i++)
@@ -193,7 +193,7 @@ namespace BELVANIA.Forms.GiftCard
                 // the lookup. A value of 5 becomes "05", which parses to 5.
                 int disid = Convert.ToInt32(string.Format("0{0}",drs[i]["DiscountID"]));
                 string strdisname = string.Empty;
-                if (disid > 0)
+                if (disid > 0 && dtDiscount != null)
                 {
                     DataRow[] ddr = dtDiscount.Select(string.Format("DiscountID='{0}'", disid));
                     if (ddr.Length > 0)
