@@ -286,7 +286,7 @@ namespace BELVANIA.Forms.GiftCard
                         drs[i]["CardNumber"],
                         drs[i]["CardValue"],
                         drs[i]["GiftCardBalance"],
-                      Language.Get(string.Format("GiftCard.Active.{0}", drs[i]["FlagActive"]), Convert.ToString(drs[i]["FlagActive"])),
+                        Convert.ToBoolean(drs[i]["FlagActive"]),
                         ExpiryDate,
                         drs[i]["GiftCardTypeName"],
                         drs[i]["UserName"],
