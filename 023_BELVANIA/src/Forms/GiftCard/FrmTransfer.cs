@@ -39,6 +39,13 @@ namespace BELVANIA.Forms.GiftCard
                 // The matched row is kept in Tag, and btnTransfer_Click reads GiftCardID from it.
                 tFromCardNumber.Tag = drr[0];
             }
+            else
+            {
+                tFromCardNumber.Tag = null;
+                tFromCurrentBalance.Text = string.Empty;
+                tFromNewBalance.Text = string.Empty;
+            }
+            tFromTransferAmount_TextChanged(sender, e);
             
         }
 
@@ -52,6 +59,13 @@ namespace BELVANIA.Forms.GiftCard
                 tToNewBalance.Text = drr[0]["GiftCardBalance"].ToString();
                 tToCardNumber.Tag = drr[0];
             }
+            else
+            {
+                tToCardNumber.Tag = null;
+                tToCurrentBalance.Text = string.Empty;
+                tToNewBalance.Text = string.Empty;
+            }
+            tFromTransferAmount_TextChanged(sender, e);
         }
 
         private void tFromTransferAmount_TextChanged(object sender, EventArgs e)
