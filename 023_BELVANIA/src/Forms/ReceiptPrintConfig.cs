@@ -206,6 +206,15 @@ namespace BELVANIA.Forms
                         break;
                     }
                 }
+                string kitchenBeginChar = AppConfiguration.KitchenReceiptSplitLine.Substring(0, 1);
+                for (int i = 0; i < SpliteLines.Length; i++)
+                {
+                    if (kitchenBeginChar == SpliteLines[i].Substring(0, 1))
+                    {
+                        kitchenReceiptSpliteLineIndex = i;
+                        break;
+                    }
+                }
             }
             catch { }
         }
@@ -232,8 +241,7 @@ namespace BELVANIA.Forms
 
             AppConfiguration.KitchenReceiptMainFontName = kitchenMainFont.Name;
             AppConfiguration.KitchenReceiptMainFontSize = Convert.ToDecimal(kitchenMainFont.SizeInPoints);
-            // Load never derives this index from the stored kitchen line. Unless
-            // KitchenReceiptSpliteLineIndex was set, Save writes row 0.
+            // Load derives this index from the stored kitchen line by its first character.
             AppConfiguration.KitchenReceiptSplitLine = SpliteLines[KitchenReceiptSpliteLineIndex];
             AppConfiguration.PrintKitchenReceiptHeaderEnable = printKitchenReceiptHeaderEnable;
             AppConfiguration.StatisticalFishProducts = _StatisticalFishProducts;
