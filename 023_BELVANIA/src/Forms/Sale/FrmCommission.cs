@@ -152,7 +152,9 @@ namespace BELVANIA.Forms.Sale
                 // Column 1 is the Commission column, the only one edited through the picker.
                 if (i == 1)
                 {
+                    cmb_Number.SelectedIndexChanged -= new EventHandler(this.chkAutoCalcDiscount_CheckedChanged);
                     this.cmb_Number.Text = Convert.ToString(this.dgv_product.CurrentCell.Value);
+                    cmb_Number.SelectedIndexChanged += new EventHandler(this.chkAutoCalcDiscount_CheckedChanged);
                     this.cmb_Number.Left = rec.Left;
                     this.cmb_Number.Top = rec.Top;
                     this.cmb_Number.Width = rec.Width;
@@ -170,6 +172,10 @@ namespace BELVANIA.Forms.Sale
             // The rule filter is cleared first so the reload triggered by the user change shows
             // all rules.
             CommissionID = 0;
+            if (cmbUser.SelectedIndex == 0)
+            {
+                ShowProduct();
+            }
             cmbUser.SelectedIndex = 0;
         }
 
