@@ -112,7 +112,9 @@ namespace BELVANIA.Forms.Sale
                 // laid over the cell instead of editing it.
                 if (dgv.CurrentCell.ColumnIndex == 4)
                 {
+                    cmb_Number.SelectedIndexChanged -= cmb_Number_CheckedChanged;
                     cmb_Number.Text = Convert.ToString(dgv.CurrentCell.Value);
+                    cmb_Number.SelectedIndexChanged += cmb_Number_CheckedChanged;
                     cmb_Number.Left = r.Left;
                     cmb_Number.Top = r.Top;
                     cmb_Number.Width = r.Width;
@@ -121,7 +123,9 @@ namespace BELVANIA.Forms.Sale
                 }
                 else if (dgv.CurrentCell.ColumnIndex == 5)
                 {
+                    cmb_Number2.SelectedIndexChanged -= cmb_Number2_CheckedChanged;
                     cmb_Number2.Text = Convert.ToString(dgv.CurrentCell.Value);
+                    cmb_Number2.SelectedIndexChanged += cmb_Number2_CheckedChanged;
                     cmb_Number2.Left = r.Left;
                     cmb_Number2.Top = r.Top;
                     cmb_Number2.Width = r.Width;
@@ -312,6 +316,8 @@ namespace BELVANIA.Forms.Sale
                 str.AppendLine(
                     "Insert Into [dbo].[MembershipLevel] ([MembershipLevel],[MembershipLevelName],[MinOrderPoint],[MaxOrderPoint],UserID,[DiscountID],[BackDiscountID]) Values(@MembershipLevel,@MembershipLevelName,@MinOrderPoint,@MaxOrderPoint,@UserID,@DiscountID,@BackDiscountID)");
                 str.AppendLine("End");
+                str.AppendLine("Else");
+                str.AppendLine("select 0");
                 database.CmdText = str.ToString();
                 database.Param("@MembershipLevel", Convert.ToInt32(cmbLevel.Text));
                 database.Param("@MembershipLevelName", tLevelName.Text.Trim(), 64);
@@ -320,7 +326,14 @@ namespace BELVANIA.Forms.Sale
                 database.Param("@UserID", App.CurrentUser.Id);
                 database.Param("@DiscountID", discountID);
                 database.Param("@BackDiscountID", backDisID);
-                database.Execute();
+                var result = database.GetDataSet();
+                if (result.Tables.Count > 0)
+                {
+                    MessageBox.Show("等级名称已存在！");
+                    btnAdd.Enabled = true;
+                    tLevelName.Focus();
+                    return;
+                }
                 // Clearing the name also disables Add through its TextChanged handler.
                 tLevelName.Text = string.Empty;
                 // The next tier starts where this one ended. After saving 0 to 1000, Min shows
