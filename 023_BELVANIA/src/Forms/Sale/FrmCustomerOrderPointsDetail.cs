@@ -121,29 +121,31 @@ namespace BELVANIA.Forms.Sale
                  return false;
         }
         /// <summary>
-        /// Only checks that the four text fields are not blank, in the order name, from, to, bonus.
-        /// The first blank field gets focus, and all cases share one message.
+        /// Checks that the four text fields are not blank and that from, to and bonus are numeric, in the order name, from, to, bonus.
+        /// The first blank or non-numeric field gets focus, and all cases share one message.
         /// </summary>
         private bool checkValue()
         {
             lblErr.Text = string.Empty;
             bool iRet = true;
+            decimal dec;
+            double dbl;
             if (tOrderPointName.Text.Trim().Length < 1)
             {
                 tOrderPointName.Focus();
                 iRet = false;
             }
-            else if (tFromSalesAmount.Text.Trim().Length < 1)
+            else if (tFromSalesAmount.Text.Trim().Length < 1 || !decimal.TryParse(tFromSalesAmount.Text.Trim(), out dec))
             {
                 tFromSalesAmount.Focus();
                 iRet = false;
             }
-            else if (tToSalesAmount.Text.Trim().Length < 1)
+            else if (tToSalesAmount.Text.Trim().Length < 1 || !double.TryParse(tToSalesAmount.Text, out dbl))
             {
                 tToSalesAmount.Focus();
                 iRet = false;
             }
-            else if (tBonusPoint.Text.Trim().Length < 1)
+            else if (tBonusPoint.Text.Trim().Length < 1 || !double.TryParse(tBonusPoint.Text, out dbl))
             {
                 tBonusPoint.Focus();
                 iRet = false;
