@@ -280,6 +280,10 @@ namespace BELVANIA.Forms.Sale
                 if (Convert.ToInt32(dt.Rows[i]["CustomerPointProductTypeID"]) == Convert.ToInt32(_Row["CustomerPointProductTypeID"]))
                 {
                     cmbType.SelectedIndex = i;
+                    if (Convert.ToInt32(cmbType.SelectedValue) != 2)
+                    {
+                        tValues.Text = _Row["Values"].ToString();
+                    }
                     break;
                 }
             }
@@ -391,7 +395,7 @@ namespace BELVANIA.Forms.Sale
         }
 
         /// <summary>
-        /// Checks fields in order: name, points, total, then value for type 1 only. The first
+        /// Checks fields in order: name, points, total, then value (at least 1 for type 1, a number otherwise). The first
         /// failure shows its message, focuses that box and returns false. Points and total must
         /// parse as whole numbers of at least 1, so "2.5" or "" fail just like "0", with the same
         /// message.
@@ -460,6 +464,19 @@ namespace BELVANIA.Forms.Sale
                         tValues.Focus();
                         return false;
                     }
+                }
+                catch
+                {
+                    lblErr.Text = Language.Get("Customer.PointProduct.Value", "Please input the change value.");
+                    tValues.Focus();
+                    return false;
+                }
+            }
+            else
+            {
+                try
+                {
+                    Convert.ToDecimal(tValues.Text.Trim());
                 }
                 catch
                 {
