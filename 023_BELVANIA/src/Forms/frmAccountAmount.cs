@@ -78,6 +78,13 @@ namespace BELVANIA.Forms
                     DialogResult = DialogResult.Cancel;
                     return;
                 }
+                int period;
+                if (!int.TryParse(tPeriod.Text.Trim(), out period) || period < 1)
+                {
+                    lblErrMsg.Text = Language.Get("PleaseInputAValidValue", Resources.PleaseInputAValidValue);
+                    tPeriod.Focus();
+                    return;
+                }
                 // AccountAmountID is set only by init, so below 1 means no current plan was
                 // loaded.
                 if(AccountAmountID<1)
