@@ -85,7 +85,18 @@ namespace BELVANIA.Forms
                     if (File.Exists(path))
                     {
                         Stream stream = File.Open(path, FileMode.Open, FileAccess.Read);
-                        Image img = System.Drawing.Image.FromStream(stream);
+                        Image img;
+                        try
+                        {
+                            using (Image src = System.Drawing.Image.FromStream(stream))
+                            {
+                                img = new Bitmap(src);
+                            }
+                        }
+                        finally
+                        {
+                            stream.Close();
+                        }
 
                         picImg.Image = img;
                         picImg.SizeMode = PictureBoxSizeMode.StretchImage;
@@ -702,7 +713,7 @@ namespace BELVANIA.Forms
         {
             // tImg takes the web address, which OK later hands to Utility.SaveImage as the source.
             tImg.Text = pic1.ImageLocation;
-            picImg.Image = pic1.Image;
+            picImg.Image = pic1.Image == null ? null : new Bitmap(pic1.Image);
             picImg.SizeMode = PictureBoxSizeMode.StretchImage;
             picImg.Refresh();
         }
@@ -710,7 +721,7 @@ namespace BELVANIA.Forms
         private void pic2_Click(object sender, EventArgs e)
         {
             tImg.Text = pic2.ImageLocation;
-            picImg.Image = pic2.Image;
+            picImg.Image = pic2.Image == null ? null : new Bitmap(pic2.Image);
             picImg.SizeMode = PictureBoxSizeMode.StretchImage;
             picImg.Refresh();
         }
@@ -718,7 +729,7 @@ namespace BELVANIA.Forms
         private void pic3_Click(object sender, EventArgs e)
         {
             tImg.Text = pic3.ImageLocation;
-            picImg.Image = pic3.Image;
+            picImg.Image = pic3.Image == null ? null : new Bitmap(pic3.Image);
 
             picImg.SizeMode = PictureBoxSizeMode.StretchImage;
             picImg.Refresh();
