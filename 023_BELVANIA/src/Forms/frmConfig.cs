@@ -472,6 +472,7 @@ namespace BELVANIA.Forms
             this.rbNoPrintKitchenReceiptHeader.Name = "rbNoPrintKitchenReceiptHeader";
             this.rbNoPrintKitchenReceiptHeader.TabStop = true;
             this.rbNoPrintKitchenReceiptHeader.UseVisualStyleBackColor = true;
+            this.rbNoPrintKitchenReceiptHeader.CheckedChanged += new System.EventHandler(this.receiptConfig_ValueChanged);
             // 
             // rbPrintKitchenReceiptHeader
             // 
@@ -479,6 +480,7 @@ namespace BELVANIA.Forms
             this.rbPrintKitchenReceiptHeader.Name = "rbPrintKitchenReceiptHeader";
             this.rbPrintKitchenReceiptHeader.TabStop = true;
             this.rbPrintKitchenReceiptHeader.UseVisualStyleBackColor = true;
+            this.rbPrintKitchenReceiptHeader.CheckedChanged += new System.EventHandler(this.receiptConfig_ValueChanged);
             // 
             // groupBox1
             // 
