@@ -42,11 +42,12 @@ namespace BELVANIA.Forms
         private void DiscountTypeDetailForm_Load(object sender, EventArgs e)
         {
 
-            // Edit mode loads only the name. Add mode creates the object here, so it exists before
+            // Edit mode loads the name and description. Add mode creates the object here, so it exists before
             // OK uses it.
             if (isEditMode)
             {
                 txtDiscoutTypeName.Text = newDiscounType.Name;
+                txtDiscoutTypeDesc.Text = newDiscounType.Description;
             }
             else
             {
