@@ -67,6 +67,7 @@ namespace BELVANIA.Forms
 		private void frmRoleDetail_Load(object sender, EventArgs e)
 		{
 			lblErrMsg.Text = string.Empty;
+			txtRoleNameDesc_TextChanged(this, EventArgs.Empty);
             // Must run before the selection loop, which reads the table bound here.
             InitEarnCodeType();
 
