@@ -296,12 +296,12 @@ namespace BELVANIA.Forms
                             dgv.Rows[i].Cells[2].Value = Convert.ToDouble(dgv.Rows[i].Cells[1].Value) + pv;
                             dgv.Rows[i].Cells[2].Style.BackColor = Crs[cindex];
                         }
-                        if (dgv.Rows[i].Cells[3].Value.ToString().Length > 0 && dgv.Rows[i].Cells[1].Value.ToString() != "0")
+                        if (dgv.Rows[i].Cells[3].Value.ToString().Length > 0 && dgv.Rows[i].Cells[3].Value.ToString() != "0")
                         {
                             dgv.Rows[i].Cells[4].Value = Convert.ToDouble(dgv.Rows[i].Cells[3].Value) + pv;
                             dgv.Rows[i].Cells[4].Style.BackColor = Crs[cindex];
                         }
-                        if (dgv.Rows[i].Cells[5].Value.ToString().Length > 0 && dgv.Rows[i].Cells[1].Value.ToString() != "0")
+                        if (dgv.Rows[i].Cells[5].Value.ToString().Length > 0 && dgv.Rows[i].Cells[5].Value.ToString() != "0")
                         {
                             dgv.Rows[i].Cells[6].Value = Convert.ToDouble(dgv.Rows[i].Cells[5].Value) + pv;
                             dgv.Rows[i].Cells[6].Style.BackColor = Crs[cindex];
@@ -343,6 +343,24 @@ namespace BELVANIA.Forms
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
+            for (int i = 0; i < dgv.Rows.Count; i++)
+            {
+                for (int c = 2; c <= 6; c += 2)
+                {
+                    if (dgv.Rows[i].Cells[c].Tag == null || Convert.ToString(dgv.Rows[i].Cells[c].Value).Length == 0)
+                        continue;
+                    try
+                    {
+                        Convert.ToDecimal(dgv.Rows[i].Cells[c].Value);
+                    }
+                    catch (FormatException)
+                    {
+                        dgv.Rows[i].Visible = true;
+                        dgv.CurrentCell = dgv.Rows[i].Cells[c];
+                        return;
+                    }
+                }
+            }
             for (int i = 0; i < dgv.Rows.Count; i++)
             {
                 dgv.Rows[i].Visible = true;
