@@ -376,7 +376,8 @@ namespace BELVANIA.Forms
         /// <summary>
         /// Builds the parent choices: a "Root" entry with Id "0" that is created here rather than
         /// loaded, then non-leaf accounts in depth-first order. Leaf accounts never appear, so only
-        /// non-leaf accounts can be chosen as parents.
+        /// non-leaf accounts can be chosen as parents. In edit mode the edited account and its
+        /// sub-accounts are left out.
         /// </summary>
         private void fillParentAccountDDL()
         {
@@ -402,7 +403,7 @@ namespace BELVANIA.Forms
             List<Account> accounts = Business.Account.GetSubAccounts(parentAccount.Id);
             foreach (Account account in accounts)
             {
-                if (!account.FlagLeafLevel)
+                if (!account.FlagLeafLevel && !(this.isEditMode && account.Id == this.newAccount.Id))
                 {
                     accountTree.Add(account);
                     this.getSubAccountTree(account, accountTree);
