@@ -326,6 +326,7 @@ namespace BELVANIA.Forms
         private void frmPay_Load(object sender, EventArgs e)
         {
             dgv_earncodeType.Click += new EventHandler(dgv_earncodeType_Click);
+            dgv_earncodeType.SelectionChanged += new EventHandler(dgv_earncodeType_Click);
             dgv_earncode.Click += new EventHandler(dgv_earncode_Click);
             dgv_PayPeriod.Click += new EventHandler(dgv_PayPeriod_Click);
             dgv_earncodeType.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
