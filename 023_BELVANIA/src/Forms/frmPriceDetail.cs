@@ -173,7 +173,7 @@ namespace BELVANIA.Forms
             // 
             // btnAddPriceType
             // 
-            this.btnAddPriceType.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnAddPriceType.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.btnAddPriceType, "btnAddPriceType");
             this.btnAddPriceType.Name = "btnAddPriceType";
             this.btnAddPriceType.UseVisualStyleBackColor = true;
