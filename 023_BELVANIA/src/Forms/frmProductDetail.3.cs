@@ -803,7 +803,13 @@ namespace BELVANIA.Forms
                 // only; nothing is saved here.
                 if (selectedPromotion.PromotionTypeID == 2)
                 {
-                    selectedPromotion.IndividualProductPrice = Convert.ToDouble(txtPromotionDiscountvalue.Text.Trim());
+                    double individualPrice;
+                    if (!double.TryParse(txtPromotionDiscountvalue.Text.Trim(), out individualPrice))
+                    {
+                        txtPromotionDiscountvalue.Focus();
+                        return false;
+                    }
+                    selectedPromotion.IndividualProductPrice = individualPrice;
                 }
                 return true;
             }
