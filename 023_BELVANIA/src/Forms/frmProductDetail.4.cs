@@ -599,7 +599,9 @@ namespace BELVANIA.Forms
         {
             if (e.ColumnIndex == 1)
             {
-                double quantity = Convert.ToDouble(dgv_Ingredient_groupDetail.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+                double quantity;
+                if (!double.TryParse(Convert.ToString(dgv_Ingredient_groupDetail.Rows[e.RowIndex].Cells[e.ColumnIndex].Value), out quantity))
+                    return;
                 // Only quantities above 0.1 are written. Smaller values stay in the cell and are
                 // caught later by CheckRelationQuantity.
                 if (quantity > 0.1)
@@ -811,7 +813,7 @@ namespace BELVANIA.Forms
 
         private void dgv_ProductGroup_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 3)
+            if (e.ColumnIndex == 3 && e.RowIndex >= 0)
             {
                 ColorDialog dlg = new ColorDialog();
                 dlg.AllowFullOpen = true;
