@@ -15,11 +15,14 @@ namespace BELVANIA.Forms
     {
         /// <summary>
         /// Writes the new price type for the grid row at once, not on OK. The cell text and tag
-        /// change first, so if the database write is skipped or fails, the grid still shows the new
-        /// unit. Any exception ends the handler with no message.
+        /// change first, so if the database write is skipped, the grid still shows the new unit.
+        /// Any exception restores the cell text and tag and shows the error message.
         /// </summary>
         private void cmb_Unit_SelectedIndexChanged(object sender, EventArgs e)
         {
+            DataGridViewCell cell = dgv_Ingredient_groupDetail.CurrentCell;
+            object oldValue = cell != null ? cell.Value : null;
+            object oldTag = cell != null ? cell.Tag : null;
             try
             {
                 dgv_Ingredient_groupDetail.CurrentCell.Value = cmb_Unit.Text;
@@ -50,8 +53,14 @@ namespace BELVANIA.Forms
                 }
 
             }
-            catch
-            { 
+            catch (Exception ex)
+            {
+                if (cell != null)
+                {
+                    cell.Value = oldValue;
+                    cell.Tag = oldTag;
+                }
+                App.Info(ex.Message);
             }
         }
 
@@ -77,15 +86,23 @@ namespace BELVANIA.Forms
                 tImg.Text = fd.FileName;
 
                 // Image.FromFile keeps the file open until the image is disposed, so the old
-                // preview is released before the next load.
-                if(picImg.Image != null)
+                // preview is released before the next load unless a thumbnail still shows it.
+                if(picImg.Image != null && picImg.Image != pic1.Image && picImg.Image != pic2.Image && picImg.Image != pic3.Image)
                 {
                     picImg.Image.Dispose();
 
                     picImg.Image = null;
                 }
 
-                picImg.Image = Image.FromFile(fd.FileName);
+                try
+                {
+                    picImg.Image = Image.FromFile(fd.FileName);
+                }
+                catch (Exception ex)
+                {
+                    App.Info(ex.Message);
+                    return;
+                }
                 picImg.SizeMode = PictureBoxSizeMode.StretchImage;
 
                 picImg.Refresh();
