@@ -321,9 +321,9 @@ namespace BELVANIA.Forms
         {
             for (int i = 0; i < ComboSelectionList.Count; i++)
             {
-                // Groups are matched by Id rather than by reference, and the first match is
+                // Groups are matched by reference rather than by Id, and the first match is
                 // swapped.
-                if (this.ComboSelectionList[i].Id == this.currentComboSelection.Id)
+                if (object.ReferenceEquals(this.ComboSelectionList[i], this.currentComboSelection))
                 {
                     this.ComboSelectionList[i] = this.ComboSelectionList[i - 1];
                     this.ComboSelectionList[i - 1] = this.currentComboSelection;
@@ -352,7 +352,7 @@ namespace BELVANIA.Forms
         {
             for (int i = 0; i < ComboSelectionList.Count; i++)
             {
-                if (this.ComboSelectionList[i].Id == this.currentComboSelection.Id)
+                if (object.ReferenceEquals(this.ComboSelectionList[i], this.currentComboSelection))
                 {
                     this.ComboSelectionList[i] = this.ComboSelectionList[i + 1];
                     this.ComboSelectionList[i + 1] = this.currentComboSelection;
@@ -788,7 +788,7 @@ namespace BELVANIA.Forms
                 int pid = 0;
                 // The member price is the first item whose type name contains the marker text.
                 // PriceTypes is keyed by type ID.
-                ProductPriceItem ppiMember = ppis.Find(d => PriceTypes[d.ProductPriceTypeID].ProductPriceTypeName.IndexOf("会员") >= 0);
+                ProductPriceItem ppiMember = ppis.Find(d => PriceTypes.ContainsKey(d.ProductPriceTypeID) && PriceTypes[d.ProductPriceTypeID].ProductPriceTypeName.IndexOf("会员") >= 0);
                 if (ppiMember != null)
                 {
                     this.tMemberPrice.Text = string.Format("{0}", ppiMember.Price);
