@@ -445,7 +445,10 @@ namespace BELVANIA.Forms
             // This runs even when the connection check fails, so the grid is reloaded from
             // whatever is stored.
             getCategoryButtonInfo();
-            fillLayoutPage(1);
+            currentPageIndex = 1;
+            cbCurrentPageIndex.SelectedIndex = currentPageIndex - 1;
+            setNavigatorButtonStatus();
+            fillLayoutPage(currentPageIndex);
         }
     }
 }
