@@ -13,6 +13,7 @@ namespace BELVANIA.Forms
         /// instead of creating a new one.
         /// </summary>
         private bool IsEdit= false;
+        private MeasureUnit editUnit = null;
         public frmProductUnit()
         {
             InitializeComponent();
@@ -51,6 +52,7 @@ namespace BELVANIA.Forms
                     // shown and IsEdit stays false.
                     MeasureUnit unit = (MeasureUnit)dgv_list.CurrentRow.Tag;
                     this.txtTypeName.Text = unit.Name; 
+                    this.editUnit = unit;
                     this.IsEdit = true;
                 }
                 catch (Exception ex)
@@ -80,7 +82,7 @@ namespace BELVANIA.Forms
                 MeasureUnit unit = new MeasureUnit();
                 if (this.IsEdit)
                 {
-                    unit = (MeasureUnit)dgv_list.CurrentRow.Tag;
+                    unit = this.editUnit;
                 }
                 unit.Name = txtTypeName.Text;
                 // An empty name saves nothing and shows no message. The text is not trimmed.
