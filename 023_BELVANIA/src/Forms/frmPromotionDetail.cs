@@ -626,12 +626,13 @@ namespace BELVANIA.Forms
         }
 
         /// <summary>
-        /// Only the shown discount value is cleared here. The discount list is rebuilt when the
-        /// discount type changes.
+        /// The shown discount value is cleared here, and the discount list is rebuilt for the
+        /// chosen discount type when one is selected.
         /// </summary>
         private void cbPromotionType_SelectedIndexChanged(object sender, EventArgs e)
         {
             txtDiscountValue.Text = string.Empty;
+            cbDiscountType_SelectedIndexChanged(sender, e);
         }
     }
 }
