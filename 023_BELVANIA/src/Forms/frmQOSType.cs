@@ -53,6 +53,7 @@ namespace BELVANIA.Forms
         private void frmRoleDetail_Load(object sender, EventArgs e)
         {
             lblErrMsg.Text = string.Empty;
+            btnOK.Enabled = (tEranCodeType.Text.Trim().Length > 0);
         }
         /// <summary>
         /// True only when a row was affected. If the connection fails, ret stays 0 and lblErrMsg is
