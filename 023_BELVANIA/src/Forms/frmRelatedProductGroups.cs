@@ -366,6 +366,7 @@ namespace BELVANIA.Forms
             // For example, with Index1=2 and Index2=1, row 2 is removed and put back at 1.
             dgv_Ingredient_groupDetail.Rows.RemoveAt(Index1);
             dgv_Ingredient_groupDetail.Rows.Insert(Index2, curentRow);
+            dgv_Ingredient_groupDetail.CurrentCell = dgv_Ingredient_groupDetail.Rows[Index2].Cells[0];
 
             // After the move, Index1 holds the row that was displaced.
             dgv_Ingredient_groupDetail.Rows[Index1].Selected = false;
