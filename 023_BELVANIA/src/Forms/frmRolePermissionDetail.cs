@@ -41,6 +41,12 @@ namespace BELVANIA.Forms
             if (role.FlagBuildIn && role.RoleName == "Owner")
             {
                 lblMsg.Text = Language.Get("RoleOwnerIsReadonlyBuildInAdminRole", Properties.Resources.RoleOwnerIsReadonlyBuildInAdminRole);
+                btnOK.Enabled = false;
+                btnAddPower.Visible = false;
+                foreach (RolePermissionGroup group in mcPermissionGroups.Groups)
+                    group.MakeEditable(false);
+                foreach (RolePermissionGroup group in posPermissionGroups.Groups)
+                    group.MakeEditable(false);
             }
         }
 
