@@ -550,14 +550,14 @@ namespace BELVANIA.Forms
                                         inserting.Remove(inserting.Length - 1, 1).Append(")");
                                         values.Remove(values.Length - 1, 1).Append(")");
                                         StringBuilder cmdText = new StringBuilder();
-                                        // IDENTITY_INSERT is switched on and off around each
-                                        // insert in the same command, so stored identity values
-                                        // are kept. SQL Server allows it on for only one table per
-                                        // session.
-                                        cmdText.AppendFormat("SET IDENTITY_INSERT [{0}] ON;", quotedTableName).AppendLine();
+                                        // For a table with an identity column, IDENTITY_INSERT is
+                                        // switched on and off around each insert in the same
+                                        // command, so stored identity values are kept. SQL Server
+                                        // allows it on for only one table per session.
+                                        cmdText.AppendFormat("IF OBJECTPROPERTY(OBJECT_ID(N'[{0}]'), 'TableHasIdentity') = 1 SET IDENTITY_INSERT [{1}] ON;", quotedTableName.Replace("'", "''"), quotedTableName).AppendLine();
                                         cmdText.AppendLine(inserting.ToString());
                                         cmdText.AppendLine(values.ToString());
-                                        cmdText.AppendFormat("SET IDENTITY_INSERT [{0}] OFF;", quotedTableName).AppendLine();
+                                        cmdText.AppendFormat("IF OBJECTPROPERTY(OBJECT_ID(N'[{0}]'), 'TableHasIdentity') = 1 SET IDENTITY_INSERT [{1}] OFF;", quotedTableName.Replace("'", "''"), quotedTableName).AppendLine();
                                         sql.CmdText = cmdText.ToString();
                                         sql.SetParams(plist.ToArray());
                                         // Only inserts that report affected rows are counted.
