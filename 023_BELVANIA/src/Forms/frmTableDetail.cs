@@ -127,9 +127,10 @@ namespace BELVANIA.Forms
             cbbCostCentre.DataSource = CostCentre.AllCostCentres;
             cbbCostCentre.DisplayMember = "Name";
             cbbCostCentre.ValueMember = "Id";
-            // The fourth cost centre is preselected for new tables. Edit mode overrides this in
-            // Load.
-            cbbCostCentre.SelectedIndex = 3;
+            // The fourth cost centre, when present, is preselected for new tables. Edit mode
+            // overrides this in Load.
+            if (cbbCostCentre.Items.Count > 3)
+                cbbCostCentre.SelectedIndex = 3;
 
             List<Printer> printers = Printer.All;
             Printer noSelect = new Printer();
