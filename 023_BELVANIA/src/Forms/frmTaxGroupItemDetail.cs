@@ -110,8 +110,8 @@ namespace BELVANIA.Forms
                 cbTaxAuthority.Enabled = cbTaxItems.Enabled = false;
             }
 
-            // Without read permission on Taxation, only Cancel can close the dialog.
-            if (!App.HasPermission("Taxation", PermissionType.Read))
+            // Without write permission on Taxation, only Cancel can close the dialog.
+            if (!App.HasPermission("Taxation", PermissionType.Write))
             {
                 btnOK.Enabled = false;
             }
