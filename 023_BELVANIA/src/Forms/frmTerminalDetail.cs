@@ -102,6 +102,7 @@ namespace BELVANIA.Forms
             this._terminal = new Terminal();
          }
          //新增和编辑都需要的
+         this.hostName = this._terminal.HostName;
          this.cbTerminalType.SelectedIndex = this._terminal.TerminalTypeID;
          displayCashDrawer(this._terminal.Type == TerminalType.Console);
          //权限管理
