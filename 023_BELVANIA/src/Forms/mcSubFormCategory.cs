@@ -162,7 +162,8 @@ namespace BELVANIA.Forms
                 if (File.Exists(path))
                 {
                     FileStream f = File.Open(path, FileMode.Open, FileAccess.Read);
-                    Image it = Image.FromStream(f);
+                    Image it;
+                    using (Image src = Image.FromStream(f)) it = new Bitmap(src);
                     picImg.Image = it;
                     picImg.SizeMode = PictureBoxSizeMode.StretchImage;
                     picImg.Refresh();
