@@ -43,7 +43,9 @@ namespace BELVANIA.Forms
             // Edit and Delete stay off until a discount is selected.
             btnDeleteDiscount.Enabled = btnEditDiscount.Enabled = false;
 
+            ischange = true;
             chkDiscountAuto.Checked = AppConfiguration.GetValue("FlagPrizeDiscountEnabled", false);
+            ischange = false;
 
             initDiscount();
         }
@@ -201,6 +203,9 @@ namespace BELVANIA.Forms
 
         private void lvwDiscounts_DoubleClick(object sender, EventArgs e)
         {
+            if (!App.HasPermission("Discount", PermissionType.Delete))
+                return;
+
             frmDiscountDetail dialog = new frmDiscountDetail(selectedDiscount);
 
             if (dialog.ShowDialog() == DialogResult.OK)
