@@ -669,7 +669,7 @@ namespace BELVANIA.Forms
                         lvwGroupMembers.Items[i].BackColor = Color.White;
                         lvwGroupMembers.Items[i].ForeColor = Color.Black;
                     }
-                    lvwGroupMembers.SelectedItems[0].SubItems[3].Text = "   ";
+                    lvwGroupMembers.SelectedItems[0].SubItems[2].Text = "   ";
                 }
                 else
                 {
@@ -680,11 +680,11 @@ namespace BELVANIA.Forms
                     {
                         lvwGroupMembers.Items[i].BackColor = Color.White;
                         lvwGroupMembers.Items[i].ForeColor = Color.Black;
-                        lvwGroupMembers.Items[i].SubItems[3].Text = "  ";
+                        lvwGroupMembers.Items[i].SubItems[2].Text = "  ";
                     }
                     lvwGroupMembers.SelectedItems[0].BackColor = Color.OrangeRed;
                     lvwGroupMembers.SelectedItems[0].ForeColor = Color.White;
-                    lvwGroupMembers.SelectedItems[0].SubItems[3].Text = " Y ";
+                    lvwGroupMembers.SelectedItems[0].SubItems[2].Text = " Y ";
                 }
             }
             catch
