@@ -74,6 +74,8 @@ namespace BELVANIA.Forms
                 if (App.Confirm(string.Format(Language.Get("AreYouSureDeletingTheCategory0",Properties.Resources.AreYouSureDeletingTheCategory0), optionCategory.OptionCategoryName)))
                 {
                     optionCategory.Delete();
+                    if (selectedOptionCategory != null && selectedOptionCategory.OptionCategoryID == optionCategory.OptionCategoryID)
+                        selectedOptionCategory = null;
                     loadOptionCategory();
                 }
             }
