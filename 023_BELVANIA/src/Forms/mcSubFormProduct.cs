@@ -21,8 +21,8 @@ namespace BELVANIA.Forms
         private System.Collections.Generic.List<Product> productList = new System.Collections.Generic.List<Product>();
         private Product currentProduct = null;
         /// <summary>
-        /// Ids of sold-out products as last read by GetSlodOut; empty until a sold-out button is
-        /// used.
+        /// Ids of sold-out products as last read by GetSlodOut; empty until a sold-out button or
+        /// the terminal update button is used.
         /// </summary>
         private List<int> SlodOut = new List<int>();
         private ListViewItem currentProductListItem = null;
@@ -1030,6 +1030,7 @@ namespace BELVANIA.Forms
         private void btnUpdate_Click(object sender, EventArgs e)
         {
             List<Terminal> _list = Terminal.GetAll();
+            SlodOut = new Product().GetSlodOut();
 
             string successTxt = string.Empty;
             string failTxt = string.Empty;
@@ -1043,9 +1044,8 @@ namespace BELVANIA.Forms
                 // terminals are skipped before this point.
                 if (new Product().ClearAllSlodOut(_terminal.TerminalNumber))
                 {
-                    // SlodOut is filled only by the sold-out buttons on this form and starts
-                    // empty. If none of them has been used this session, this push clears every
-                    // reachable terminal's sold-out list and writes nothing back.
+                    // SlodOut is re-read from the stored state before the loop, and its ids are
+                    // written back to each terminal cleared here.
                     foreach (int _id in SlodOut)
                     {
                         new Product().SaveSlodOut(_id, _terminal.TerminalNumber, App.CurrentUser.Id);
