@@ -138,6 +138,7 @@ namespace BELVANIA.Forms
             lvwProducts.Columns.Clear();
 
             lvwProducts.Columns.Add(Language.Get("Name", Resources.Name), 205, HorizontalAlignment.Left);
+            lvwProducts.Columns.Add(Language.Get("SoldOut", "Sold Out"));
             lvwProducts.Columns.Add(Language.Get("Description", Resources.Description), 200, HorizontalAlignment.Left);
         }
 
@@ -223,6 +224,7 @@ namespace BELVANIA.Forms
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     Product product = f.NewProduct;
+                    hasCombos = product.FlagIsCombo;
                     product.CreateDate = DateTime.Now;
                     product.UpdateDate = DateTime.Now;
                     // The product is saved first and the returned instance is used, so price,
