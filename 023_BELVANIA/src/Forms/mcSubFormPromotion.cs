@@ -255,6 +255,12 @@ namespace BELVANIA.Forms
 				if (frmPromotion.ShowDialog() == DialogResult.OK)
 				{
                     Promotion newPromotion = frmPromotion.NewPromotion;
+					Promotion relatedPromotion = Promotion.GetActivePromotionByName(newPromotion.Name);
+					if(relatedPromotion != null && relatedPromotion.Id != newPromotion.Id)
+					{
+						App.Info(Language.Get("CanTUpdateThePromotionInfoBecauseSameNamePromotionItemHasExisted", Resources.CanTUpdateThePromotionInfoBecauseSameNamePromotionItemHasExisted));
+						return;
+					}
 					newPromotion.UpdateDate = DateTime.Now;
 					newPromotion.Update();
 					initPromotion();
@@ -266,6 +272,10 @@ namespace BELVANIA.Forms
 
 		private void lvwPromotions_DoubleClick(object sender, System.EventArgs e)
 		{
+			if (!App.HasPermission("Promotion", PermissionType.Modify))
+			{
+				return;
+			}
             frmPromotionDetail frmPromotion = new frmPromotionDetail(selectedPromotion);
 			if (frmPromotion.ShowDialog() == DialogResult.OK)
 			{
