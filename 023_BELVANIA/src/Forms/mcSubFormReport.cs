@@ -109,8 +109,9 @@ namespace BELVANIA.Forms
                     // empty string is stored.
                     ReportItem.UpdateRoleID(reportItemId, roleIds.TrimEnd(','));
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
