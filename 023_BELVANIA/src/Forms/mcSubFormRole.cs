@@ -319,6 +319,11 @@ namespace BELVANIA.Forms
         {
             if (selectedUser != null && btnEditUser.Enabled&&selectedUser.EmployeeNumber!="888" && selectedUser.EmployeeNumber != "999")
             {
+                if (!App.HasPermission("User", PermissionType.WRITE))
+                {
+                    App.Info(Language.Get("TheUserHasNoPermission", "The user has no permission."));
+                    return;
+                }
                 frmUserDetail form = new frmUserDetail(selectedUser);
                 if (form.ShowDialog() == DialogResult.OK)
                 {
@@ -393,6 +398,11 @@ namespace BELVANIA.Forms
         {
             if (selectedUser != null && selectedUser.EmployeeNumber != "888" && selectedUser.EmployeeNumber != "999")
             {
+                if (!App.HasPermission("User", PermissionType.WRITE))
+                {
+                    App.Info(Language.Get("TheUserHasNoPermission", "The user has no permission."));
+                    return;
+                }
                 if (selectedUser.Id != App.CurrentUser.Id)
                 {
                     if (App.Confirm(Language.Get("ConfirmDeletingTheUser", Properties.Resources.ConfirmDeletingTheUser) + selectedUser.LastName + "] ?"))
