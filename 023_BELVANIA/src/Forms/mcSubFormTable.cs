@@ -264,7 +264,7 @@ namespace BELVANIA.Forms
             OpenFileDialog o = new OpenFileDialog();
             // Only BMP, JPG and GIF files can be picked.
             o.Filter = "Image Files(*.BMP;*.JPG;*.GIF)|*.BMP;*.JPG;*.GIF";
-            if (o.ShowDialog() == DialogResult.OK)
+            if (App.CurrentCompany != null && o.ShowDialog() == DialogResult.OK)
             {
                 String fileName = o.FileName;
                 App.CurrentCompany.SetLogo(fileName);
@@ -355,6 +355,8 @@ namespace BELVANIA.Forms
         #region lvwTables_DoubleClick
         private void lvwTables_DoubleClick(object sender, EventArgs e)
         {
+            if (!App.HasPermission("Store", PermissionType.ReadWrite))
+                return;
             frmTableDetail frm = new frmTableDetail(selectedTable);
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -430,18 +432,20 @@ namespace BELVANIA.Forms
                     System.Data.DataRow[] rs = db.GetRows();
 
                     System.Text.StringBuilder sb = new  System.Text.StringBuilder();
-                    // The delete has no WHERE clause, so it clears the default products of every
-                    // table, including the deleted or disabled ones that the loop below skips;
-                    // those are left with none.
-                    sb.AppendLine("delete from [dbo].[TableDefaultProduct] ");
-                    db.CmdText = sb.ToString();
-                    db.Execute();
 
                     for (int j = 0; j < dgvTables.Rows.Count; j++)
                     {
                         Table t = dgvTables.Rows[j].Tag as Table;
                         if (t.FlagBeDeleted || !t.FlagEnabled)
                             continue;
+
+                        // Each table's rows are cleared just before its copy, so the deleted or
+                        // disabled tables skipped above keep their default products.
+                        sb = new  System.Text.StringBuilder();
+                        sb.AppendLine("delete from [dbo].[TableDefaultProduct] where TableID=@TableID");
+                        db.CmdText = sb.ToString();
+                        db.Param("@TableID", t.Id);
+                        db.Execute();
 
                         foreach (System.Data.DataRow r in rs)
                         {
@@ -672,6 +676,8 @@ namespace BELVANIA.Forms
         private void btnDeleteLogo_Click(object sender, EventArgs e)
         {
             // The logo is replaced by a 1x1 bitmap rather than set to null.
+            if (App.CurrentCompany == null)
+                return;
             App.CurrentCompany.Logo = new Bitmap(1, 1);
             this.pbLogo.Image = App.CurrentCompany.Logo;
             this.pbLogo.Update();
