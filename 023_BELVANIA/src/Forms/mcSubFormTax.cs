@@ -101,7 +101,8 @@ namespace BELVANIA.Forms
 
         private void lvwTaxItems_DoubleClick(object sender, EventArgs e)
         {
-
+            if (!App.HasPermission("Taxation", PermissionType.Edit))
+                return;
             // Saves through the same dialog as Edit. The list is then reloaded under the current
             // authority filter.
             frmTaxItemDetail f = new frmTaxItemDetail(selectedTaxItem);
