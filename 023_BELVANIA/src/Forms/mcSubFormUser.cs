@@ -121,7 +121,6 @@ namespace BELVANIA.Forms
                 frmUserDetail frm = new frmUserDetail(selectedUser);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    frm.SavePayInfo();
                     User newUser = frm.NewUser;
                     User existUser = User.GetUserByEmployeeNumber(newUser.EmployeeNumber);
                     // A match with the same Id is the user being edited and is allowed.
@@ -146,6 +145,7 @@ namespace BELVANIA.Forms
                             }
                         }
                         newUser.Update();
+                        frm.SavePayInfo();
                         UserManagement.FillUserListView(lvwUser);
                         UserManagement.UserInfoUpdated();
                     }
@@ -187,6 +187,8 @@ namespace BELVANIA.Forms
                     btnPwd.Enabled = true;
                     btnEditUser.Enabled = true;
                 }
+                else
+                    btnEditUser.Enabled = false;
             }
         }
 
