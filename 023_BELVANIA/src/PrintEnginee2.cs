@@ -694,7 +694,7 @@ namespace BELVANIA
 
         private string getTotal()
         {
-            return this.salesOrder.ShowSubTotal.ToString("0.00");
+            return (this.salesOrder.ShowOrderTotal - this.salesOrder.ShowDiscTotal).ToString("0.00");
         }
         #endregion
 
