@@ -43,6 +43,10 @@ namespace BELVANIA
             adapter.SelectCommand.Parameters.AddWithValue("@ProductCategoryName", aa ?? string.Empty);
             DataSet dataSet = new DataSet();
             adapter.Fill(dataSet, "tb");
+            if (databaseConnection.State != ConnectionState.Closed)
+            {
+                databaseConnection.Close();
+            }
             return dataSet;
         }
 
