@@ -22,10 +22,14 @@ namespace BELVANIA
             // hours keep their fraction. The outer query then counts employees per band. Example:
             // punches of 480, 480 and 390 minutes give 22.5 hours, which is Medium. BETWEEN
             // includes both ends, so exactly 20 or 30 hours is Medium.
-            string aosql = "select WeekNum, Workload, count(*) NumOfEmployees from (select datepart(wk, EndTime) as WeekNum,case  when SUM(datediff(mi, starttime, endtime))/60.0 < 20 then 'Low' when SUM(datediff(mi, starttime, endtime))/60.0 between 20 and 30 then 'Medium' else 'High' end AS Workload,u.FirstName from dbo.WorkerTimePunchEntry w inner join [User] u on w.UserID = u.UserID where datepart(wk, EndTime) = datepart(wk, getdate())-1 group by u.FirstName, datepart(wk, EndTime)) hr group by WeekNum, Workload";
+            string aosql = "select WeekNum, Workload, count(*) NumOfEmployees from (select datepart(wk, EndTime) as WeekNum,case  when SUM(datediff(mi, starttime, endtime))/60.0 < 20 then 'Low' when SUM(datediff(mi, starttime, endtime))/60.0 between 20 and 30 then 'Medium' else 'High' end AS Workload,u.FirstName from dbo.WorkerTimePunchEntry w inner join [User] u on w.UserID = u.UserID where datepart(wk, EndTime) = datepart(wk, dateadd(wk, -1, getdate())) and datepart(yy, EndTime) = datepart(yy, dateadd(wk, -1, getdate())) group by u.UserID, u.FirstName, datepart(wk, EndTime)) hr group by WeekNum, Workload";
             SqlDataAdapter aosqlDap = new SqlDataAdapter(aosql, aosqlConn);
             DataSet aodatachart = new DataSet();
             aosqlDap.Fill(aodatachart, "tb");
+            if (aosqlConn.State != ConnectionState.Closed)
+            {
+                aosqlConn.Close();
+            }
             return aodatachart;
         }        
         public static DataSet order1()
@@ -119,6 +123,10 @@ namespace BELVANIA
             aosqlCmd.Parameters.AddWithValue("@ProductCategoryName", ProductCategoryName ?? string.Empty);
             aosqlCmd.Parameters.AddWithValue("@Description", Description ?? string.Empty);
             int aosqlDap = aosqlCmd.ExecuteNonQuery();
+            if (aosqlConn.State != ConnectionState.Closed)
+            {
+                aosqlConn.Close();
+            }
             return aosqlDap;
         }
 
@@ -131,6 +139,10 @@ namespace BELVANIA
             SqlDataAdapter aosqlDap = new SqlDataAdapter(aosql, aosqlConn);
             DataSet aodatachart = new DataSet();
             aosqlDap.Fill(aodatachart, "tb");
+            if (aosqlConn.State != ConnectionState.Closed)
+            {
+                aosqlConn.Close();
+            }
             return aodatachart;
         }
 
@@ -216,6 +228,10 @@ namespace BELVANIA
             string aosql = "update ProductShortcut set [FlagBeDeleted]='" + FlagBeDeleted + "' where ProductShortcutID='" + ProductShortcutID + "'";
             SqlCommand aosqlCmd = new SqlCommand(aosql, aosqlConn);
             int aosqlDap = aosqlCmd.ExecuteNonQuery();
+            if (aosqlConn.State != ConnectionState.Closed)
+            {
+                aosqlConn.Close();
+            }
             if (aosqlDap > 0)
             {
                 return true;
