@@ -195,9 +195,11 @@ namespace BELVANIA
             {
                 try
                 {
-                    Image image = Image.FromFile(destinationFileName);
-                    Bitmap bmp = new Bitmap(image);
-                    pnlFloorPlan.BackgroundImage = bmp;
+                    using (Image image = Image.FromFile(destinationFileName))
+                    {
+                        Bitmap bmp = new Bitmap(image);
+                        pnlFloorPlan.BackgroundImage = bmp;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -596,6 +598,7 @@ namespace BELVANIA
         private void btn_MouseEnter(object sender, EventArgs e)
         {
             System.Collections.IEnumerator myEnumerator = pnlFloorPlan.Controls.GetEnumerator();
+            rotateToolStripMenuItem.Enabled = true;
 
             while (myEnumerator.MoveNext())
             {
@@ -739,11 +742,13 @@ namespace BELVANIA
             {
                 try
                 {
-                    this.SaveFloorPlanData();
-                    //If design saved successfully 
-                    MessageBox.Show(Language.Get("Floorplandesignsavedsuccesfully", "Floor plan design saved succesfully."), this.Text + " " + this.currentFloorplan, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    this.isDesignSaved = true;
-                    this.openToolStripMenuItem.Enabled = true;
+                    if (this.SaveFloorPlanData())
+                    {
+                        //If design saved successfully 
+                        MessageBox.Show(Language.Get("Floorplandesignsavedsuccesfully", "Floor plan design saved succesfully."), this.Text + " " + this.currentFloorplan, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        this.isDesignSaved = true;
+                        this.openToolStripMenuItem.Enabled = true;
+                    }
                 }
                 catch
                 {
@@ -766,10 +771,12 @@ namespace BELVANIA
                 {
                     // The new name becomes the current plan, so later Save and Delete act on it.
                     this.currentFloorplan = frm.FloorPlanName;
-                    this.SaveFloorPlanData();
-                    this.isDesignSaved = true;
-                    this.openToolStripMenuItem.Enabled = true;
-                    this.openToolStripMenuItem.DropDownItems.Add(this.currentFloorplan, null, new System.EventHandler(this.FloorPlanMenuItem_Click));
+                    if (this.SaveFloorPlanData())
+                    {
+                        this.isDesignSaved = true;
+                        this.openToolStripMenuItem.Enabled = true;
+                        this.openToolStripMenuItem.DropDownItems.Add(this.currentFloorplan, null, new System.EventHandler(this.FloorPlanMenuItem_Click));
+                    }
                 }
             }
         } // End
@@ -789,6 +796,7 @@ namespace BELVANIA
             }
             catch (Exception objError)
             {
+                status = false;
                 Debug.Assert(false, objError.Message);
                 MessageBox.Show(Language.Get("Errorinsavingdata", "Error in saving data."), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
