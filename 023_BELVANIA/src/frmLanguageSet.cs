@@ -151,7 +151,7 @@ namespace BELVANIA
                         break;
                     case 4:
                         this.Update(key, "FlagSync", dgv_config.CurrentCell.Value.ToString());
-                        drTemp["FlagSync"] = Convert.ToBoolean(dgv_config.CurrentCell.Value);
+                        drTemp["Sync"] = Convert.ToBoolean(dgv_config.CurrentCell.Value);
                         break;
                     case 5:
                         this.Update(key, "FlagBeDeleted", dgv_config.CurrentCell.Value.ToString());
@@ -237,6 +237,10 @@ namespace BELVANIA
         {
             // Menu items are matched by their display text, so changing that text disables the
             // action.
+            if (dgv_config.CurrentRow == null)
+            {
+                return;
+            }
             if (e.ClickedItem.Text == "删除")
             {
                 string key = dgv_config.CurrentRow.Cells[0].Value.ToString();
