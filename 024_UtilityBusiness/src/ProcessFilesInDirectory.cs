@@ -92,12 +92,10 @@ namespace Utility.Business
                 // "a.b" and FileType "txt", since the last dot splits name from extension.
                 _dataRow["FileName"] = _path.Substring(_path.LastIndexOf("\\") + 1);
 
-                _dataRow["FileType"] = _dataRow["FileName"].ToString().Substring(_dataRow["FileName"].ToString().LastIndexOf(".") + 1);
+                _dataRow["FileType"] = _dataRow["FileName"].ToString().LastIndexOf(".") < 0 ? string.Empty : _dataRow["FileName"].ToString().Substring(_dataRow["FileName"].ToString().LastIndexOf(".") + 1);
 
-                // With no dot in the name, LastIndexOf gives -1 and Substring throws
-                // ArgumentOutOfRangeException, which the ArgumentException handler turns into a
-                // status message.
-                _dataRow["FileName"] = _dataRow["FileName"].ToString().Substring(0, _dataRow["FileName"].ToString().LastIndexOf("."));
+                // With no dot in the name, FileType is empty and FileName keeps the whole name.
+                _dataRow["FileName"] = _dataRow["FileName"].ToString().LastIndexOf(".") < 0 ? _dataRow["FileName"].ToString() : _dataRow["FileName"].ToString().Substring(0, _dataRow["FileName"].ToString().LastIndexOf("."));
 
                 _dataRow["FileWithPath"] = _path;
             }
