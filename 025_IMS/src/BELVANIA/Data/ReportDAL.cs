@@ -55,6 +55,10 @@ namespace BELVANIA.Data
                 catch (Exception)
                 {
                 }
+                finally
+                {
+                    conn.Close();
+                }
             }
             return reportList;
         }
@@ -87,6 +91,10 @@ namespace BELVANIA.Data
                 catch (Exception)
                 {
                     // ignore exception
+                }
+                finally
+                {
+                    conn.Close();
                 }
             }
             return reportList;
@@ -121,6 +129,10 @@ namespace BELVANIA.Data
                 {
                     // ignore exception
                 }
+                finally
+                {
+                    conn.Close();
+                }
             }
             return reportList;
         }
@@ -153,6 +165,10 @@ namespace BELVANIA.Data
                 catch (Exception)
                 {
                     // ignore exception
+                }
+                finally
+                {
+                    conn.Close();
                 }
             }
             return reportList;
@@ -187,6 +203,10 @@ namespace BELVANIA.Data
                 catch (Exception)
                 {
                     // ignore exception
+                }
+                finally
+                {
+                    conn.Close();
                 }
             }
             return reportList;
