@@ -322,6 +322,7 @@ namespace BELVANIA.Data
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
 
