@@ -54,10 +54,10 @@ namespace BELVANIA.Forms
         private void frmReport_Load(object sender, System.EventArgs e)
         {
                 this.Text = Language.Get("Report", "Report") + " - " + _report.Name;
-                // Reading Parameters triggers the first load. With no parameters, the report
-                // renders at once without SQL parameters.
-                if (_report.Parameters.Count == 0)  
-                    showReport(_report.ReportFileName,null);
+                // Reading Parameters triggers the first load. With no parameters, or when SQL
+                // parameters were passed to the constructor, the report renders at once with them.
+                if (_report.Parameters.Count == 0 || _sqlParams != null)  
+                    showReport(_report.ReportFileName,_sqlParams);
 
                 Language.Set(this);
         }
@@ -108,8 +108,8 @@ namespace BELVANIA.Forms
                 // build report data source list
                 reportViewer.LocalReport.DataSources.Clear();
                 List<Microsoft.Reporting.WinForms.ReportDataSource> reportDataSourceList = getReportDataSource(localReportFileName, sqlParams);
-                // A null result means loading the data failed. The report then renders with no
-                // data and no message.
+                // Failures while loading the data raise an exception, which is reported to the
+                // user below.
                 if (reportDataSourceList != null)
                 {
                     foreach (Microsoft.Reporting.WinForms.ReportDataSource reportDataSource in reportDataSourceList)
@@ -290,7 +290,7 @@ namespace BELVANIA.Forms
             catch (Exception e)
             {
                 Exception ex = new Exception("Loading report error...");
-                return null;
+                throw;
             }
 
         }
