@@ -98,6 +98,7 @@ namespace BELVANIA.Forms
                         MessageBox.Show("Can not find the inv database.ConnString:" + strConn);
                         // This leaves the whole method, so no input control is added and the label
                         // keeps its designer text.
+                        inputControl = cb;
                         return;
                     }
 
@@ -156,6 +157,10 @@ namespace BELVANIA.Forms
                     catch (SqlException ex)
                     {
                         MessageBox.Show(ex.Message);
+                    }
+                    finally
+                    {
+                        conn.Dispose();
                     }
                 }
                 catch (System.Exception exp)
