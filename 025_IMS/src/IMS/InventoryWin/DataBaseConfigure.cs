@@ -406,7 +406,7 @@ namespace IMS.InventoryWin
             // The login box always starts as "sa", whatever login was saved before.
             textBoxDatabaseLogin.Text = "sa";
             // The password box holds a fixed run of asterisks, not a stored password. Unless it is
-            // retyped, this text is what Save stores as the password.
+            // retyped, Save keeps the password already held.
             textBoxLoginPassword.Text = "*************";
             comboBoxDNS.Select();
             comboBoxDNS.Focus();
@@ -737,7 +737,8 @@ namespace IMS.InventoryWin
             _systemConstants._DBInstanceName = textBoxDatabaseInstance.Text.ToString().Trim();
             _systemConstants._DatabaseName = textBoxDatabaseName.Text.ToString().Trim(); ;
             _systemConstants._DBUserID = textBoxDatabaseLogin.Text.ToString().Trim();
-            _systemConstants._DBPassword = textBoxLoginPassword.Text.ToString().Trim();
+            if (textBoxLoginPassword.Text.ToString() != "*************")
+                _systemConstants._DBPassword = textBoxLoginPassword.Text.ToString().Trim();
 
             Utility.Business.DataBaseMaintain._SetFullDBServerNameIPAddress(_systemConstants);
 
