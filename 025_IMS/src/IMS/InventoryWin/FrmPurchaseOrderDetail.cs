@@ -54,6 +54,7 @@ namespace IMS.InventoryWin
             // before.
             deliverydate.ValueChanged += new EventHandler(deliverydate_ValueChanged);
             dgv_VendorMaterialPrice.Click += new EventHandler(dgv_VendorMaterialPrice_Click);
+            dgv_VendorMaterialPrice.CurrentCellDirtyStateChanged += new EventHandler(dgv_VendorMaterialPrice_CurrentCellDirtyStateChanged);
 
             dgv_VendorMaterialPrice.CellValueChanged += new DataGridViewCellEventHandler(dgv_VendorMaterialPrice_CellValueChanged);
         }
@@ -178,7 +179,8 @@ namespace IMS.InventoryWin
                     try
                     {
                         // Unticked rows only display before, the last date picked in the header.
-                        // The row's DeliveryDate is set only when column 7 is edited.
+                        // The row's DeliveryDate is set when column 7 is edited, or from the shown
+                        // date when the row is ticked.
                         if (FlagSelected)
                         {
                             deliverydate = Convert.ToDateTime(row["DeliveryDate"]).ToString("yyyy-MM-dd");
@@ -236,11 +238,17 @@ namespace IMS.InventoryWin
             DataGridViewCheckBoxCell cell = dgv_VendorMaterialPrice.CurrentRow.Cells[0] as DataGridViewCheckBoxCell;
             DataRow row = (DataRow)dgv_VendorMaterialPrice.CurrentRow.Tag;
 
-            // The negation assumes the cell still holds its value from before this click, so check
-            // is the new ticked state. It is written straight to the bound DataRow, because
-            // CellValueChanged ignores column 0.
-            bool check = !Convert.ToBoolean(cell.EditedFormattedValue);
+            // Checkbox edits are committed as soon as they are made, so the cell value is the
+            // ticked state shown in the grid.
+            bool check = Convert.ToBoolean(cell.Value);
             row["FlagSelected"] = check;
+        }
+        private void dgv_VendorMaterialPrice_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            if (dgv_VendorMaterialPrice.IsCurrentCellDirty && dgv_VendorMaterialPrice.CurrentCell.ColumnIndex == 0)
+            {
+                dgv_VendorMaterialPrice.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            }
         }
         private void dgv_VendorMaterialPrice_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -248,6 +256,18 @@ namespace IMS.InventoryWin
 
             switch (e.ColumnIndex)
             {
+                case 0:
+                    bool check = Convert.ToBoolean(dgv_VendorMaterialPrice.Rows[e.RowIndex].Cells[0].Value);
+                    row["FlagSelected"] = check;
+                    if (check && row["DeliveryDate"] == DBNull.Value)
+                    {
+                        try
+                        {
+                            row["DeliveryDate"] = Convert.ToDateTime(dgv_VendorMaterialPrice.Rows[e.RowIndex].Cells[7].Value);
+                        }
+                        catch { }
+                    }
+                    break;
                 case 6:
                     float qty = 0;
                     try
