@@ -169,6 +169,7 @@ namespace IMS.InventoryWin.Inventory
                         if (dgvProduct.Rows[i].Cells[1].Value.ToString().Length > 0 && decimal.TryParse(dgvProduct.Rows[i].Cells[1].Value.ToString(), out price))
                         {
                             Save(MaterialID, CodeMaterialUnitID, price, qty);
+                            dgvProduct.Rows[i].Cells[3].Value = "";
                             // Red marks rows that have been saved. DoEvents repaints the grid
                             // between saves.
                             dgvProduct.Rows[i].Cells[3].Style.SelectionBackColor = System.Drawing.Color.Red;
