@@ -230,6 +230,7 @@ namespace IMS.InventoryWin
 
         private void btnAddCountSheet_Click(object sender, EventArgs e)
         {
+            ID = 0;
             gbCountsheetAdd.Visible = true;
             // The detail buttons are hidden while the sheet editor is open, and Close shows them
             // again.
@@ -248,6 +249,9 @@ namespace IMS.InventoryWin
 
         private void btnCloseCountSheet_Click(object sender, EventArgs e)
         {
+            ID = 0;
+            btnEditDetail.Enabled = false;
+            btnDelDetail.Enabled = false;
             gbCountsheetAdd.Visible = false;
             btnAddCountSheet.Visible = true;
             btnAddDetail.Visible = true;
@@ -609,7 +613,7 @@ namespace IMS.InventoryWin
                             InventoryCount ic = new InventoryCount();
                             // Prefixing "0" makes DBNull read as 0, and 12 becomes "012", which is
                             // still 12. A negative value would become "0-3", which fails to parse,
-                            // and the row is skipped.
+                            // and the save fails.
                             ic.InventoryCountID = Convert.ToInt32("0" + d["InventoryCountID"]);
                             ic.CountUnitTypeID = Convert.ToInt32("0" + d["CountUnitTypeID"]);
                             ic.AreaID = Convert.ToInt32("0" + d["AreaID"]);
@@ -626,7 +630,7 @@ namespace IMS.InventoryWin
                             list.Add(ic);
                         }
                     }
-                    catch { }
+                    catch { throw; }
                 }
             }
             catch (Exception e)
@@ -822,6 +826,9 @@ namespace IMS.InventoryWin
                 try
                 {
                     DataRow[] dr = (DataRow[])cmbCountBatch.Tag;
+                    // An unsaved current batch listed first has no stored row, so later items sit one
+                    // index past their rows.
+                    i -= cmbCountBatch.Items.Count - dr.Length;
                     // The count time is loaded first. A PostDateTime that converts marks the batch
                     // as posted, and Save and Post are then disabled. DBNull throws in the
                     // conversion, and the catch leaves both buttons enabled.
