@@ -127,15 +127,15 @@ namespace IMS.InventoryWin.Invoice
                 invoice.invoiceDescription = Convert.ToString(cs[i]["invoiceDescription"]);
                 invoice.InvoiceID = Convert.ToInt32(cs[i]["InvoiceID"]);
                 invoice.IsPaid = Convert.ToBoolean(cs[i]["IsPaid"]);
-                // A DBNull column becomes an empty string, so "0" + value parses as 0. For
-                // example, 12.5 becomes "012.5", which parses as 12.5.
-                invoice.netAmount = Convert.ToDouble("0" + cs[i]["netAmount"]);
+                // A DBNull amount column is read as 0; other values, including negative ones,
+                // are converted as they are.
+                invoice.netAmount = cs[i]["netAmount"] is DBNull ? 0 : Convert.ToDouble(cs[i]["netAmount"]);
                 invoice.paidDate = Convert.ToDateTime(cs[i]["paidDate"]);
                 invoice.receiveDate = Convert.ToDateTime(cs[i]["receiveDate"]);
                 invoice.SupplierDataID = Convert.ToInt32(cs[i]["SupplierDataID"]);
                 invoice.PurchaseOrderID = Convert.ToInt32("0" + cs[i]["PurchaseOrderID"]);
                 invoice.PurchaseOrderNumber = Convert.ToString(cs[i]["PurchaseOrderNumber"]);
-                invoice.TotalAmount = Convert.ToDouble("0" + cs[i]["TotalAmount"]);
+                invoice.TotalAmount = cs[i]["TotalAmount"] is DBNull ? 0 : Convert.ToDouble(cs[i]["TotalAmount"]);
                 invoice.UpdatedTime = Convert.ToDateTime(cs[i]["UpdatedDate"]);
                 invoice.UserID = Convert.ToInt32(cs[i]["UserID"]);
                 // Cell values are positional and must follow the designer's column order. The paid
