@@ -189,6 +189,8 @@ namespace IMS.InventoryWin.Material
                 if (e.Node.Nodes.Count > 0)
                 {
                     //親ノードをクリックしている場合、子ノードのデータは取得しません。
+                    gbSelected.Text = "Selected product / material";
+                    gbSelected.Tag = 0;
                     return;
                 }
                 btnSave.Enabled = true;
