@@ -326,9 +326,10 @@ namespace IMS.InventoryWin.Material
 			this.textBoxUnitEnglishDescription.Text = Convert.ToString(row["EnglishDescription"]);
 			this.textBoxUnitUnicodeName.Text = Convert.ToString(row["UnicodeName"]);
 			this.textBoxUnitUnicodeDescription.Text = Convert.ToString(row["UnicodeDescription"]);
-			// isActive must read as "True" or "False". When it is false, the group leaves Inactive
+			// isActive must read as "True" or "False". When it is false, Inactive is
 			// checked.
 			this.radioButtonCategoryActive.Checked = Convert.ToBoolean(row["isActive"].ToString());
+			this.radioButtonCategoryInactive.Checked = !this.radioButtonCategoryActive.Checked;
             var rows = ((DataTable)this.cmbUnitType.DataSource).Select();
             for (int i = 0; i < rows.Length; i++)
             {
