@@ -117,7 +117,7 @@ namespace IMS.InventoryWin.Material
                 textBoxBaseStockInventory.Text = Convert.ToString(row["baseStockInventory"]);
                 comboBoxMaterialCategory.Text = Convert.ToString(row["categoryEnglishName"]);
                 comboBoxMaterialType.Text = Convert.ToString(row["typeEnglishName"]);
-                comboBoxUnitInStock.Text = Convert.ToString(row["codeMaterialUnitIDInStock"]);
+                comboBoxUnitInStock.SelectedValue = row["codeMaterialUnitIDInStock"];
                 textBoxMaterialEnglishName.Text = Convert.ToString(row["MaterialEnglishName"]);
                 // string.Concat turns the cell into text before it is parsed as "True" or "False".
                 radioButtonYes.Checked = Convert.ToBoolean(string.Concat(row["isAssetValue"]));
