@@ -99,6 +99,11 @@ namespace IMS.InventoryWin.Material
             String UPCCode = tUPCCode.Text.Trim();
             // Each unit combo needs a selection, because SelectedValue is null when nothing is
             // selected.
+            if (cmbCaseUnit.SelectedValue == null || cmbInventoryUint.SelectedValue == null || cmbRecipeUnit.SelectedValue == null)
+            {
+                MessageBox.Show(Language.Get("PleaseSelectAUnit", "Please select a unit."));
+                return;
+            }
             String CaseUnitID=cmbCaseUnit.SelectedValue.ToString();
             String QtyCaseToInventory = tQtyCaseToInventory.Text.Trim();
             String QtyInventoryToRecipe = tQtyInventoryToRecipe.Text.Trim();
