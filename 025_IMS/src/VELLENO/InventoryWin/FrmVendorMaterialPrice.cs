@@ -86,6 +86,10 @@ namespace VELLENO.InventoryWin
                 {
                     SetComboBoxInitValue(cmbCategory, "codeMaterialCategoryID", rows[0]["CategoryID"].ToString());
                 }
+                if (cmbMaterial.Items.Count < 1)
+                {
+                    cmbCategory_SelectedIndexChanged(null, null);
+                }
                 SetComboBoxInitValue(cmbVendor, "supplierDataID", _Item["VendorID"].ToString());
                 // Setting the text raises the material handler, which loads the unit list.
                 cmbMaterial.Text = _Item["Material"].ToString();
@@ -130,6 +134,10 @@ namespace VELLENO.InventoryWin
                 if (rows != null && rows.Length > 0)
                 {
                     SetComboBoxInitValue(cmbCategory, "codeMaterialCategoryID", rows[0]["CategoryID"].ToString());
+                }
+                if (cmbMaterial.Items.Count < 1)
+                {
+                    cmbCategory_SelectedIndexChanged(null, null);
                 }
                 SetComboBoxInitValue(cmbMaterial, "materialDataID", _MaterialID.ToString());
             }
@@ -370,7 +378,8 @@ namespace VELLENO.InventoryWin
             if (_VendorMaterialID > 0 && tPrice.Text.Trim().Length > 0)
             {
 
-                if(Convert.ToDouble(_Item["Price"])!=Convert.ToDouble(tPrice.Text.Trim()))
+                double enteredPrice;
+                if(double.TryParse(tPrice.Text.Trim(), out enteredPrice) && Convert.ToDouble(_Item["Price"])!=enteredPrice)
                 {
                     gbPriceAdjustment.Visible = true;
                 }
