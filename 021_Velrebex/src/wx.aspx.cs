@@ -312,7 +312,11 @@ namespace Velrebex
                                                     List<int> rtnPriceTimes = new List<int>();
                                                     rtnPriceTimes.Add(Convert.ToInt32(dr["ProductID"]));
                                                     rtnPriceTimes.Add(TimesRemain);
-                                                    GiftCardItems.Add(string.Format("{0}", dr["ProductName"]), rtnPriceTimes);
+                                                    string itemName = string.Format("{0}", dr["ProductName"]);
+                                                    if (GiftCardItems.ContainsKey(itemName))
+                                                        GiftCardItems[itemName][1] += TimesRemain;
+                                                    else
+                                                        GiftCardItems.Add(itemName, rtnPriceTimes);
                                                     GiftCardBalance -= Price * (decimal)TimesRemain;
                                                 }
                                             }
@@ -395,7 +399,7 @@ namespace Velrebex
                         cmd.Parameters[i++].Value = ProductID;
                         cmd.Parameters[i++].Value = Qty;
                         cmd.Parameters[i++].Value = isGiveAway;
-                        cmd.Parameters[i++].Value = 1;
+                        cmd.Parameters[i++].Value = ProductPriceTypeID;
                         cmd.Parameters[i++].Value = li.OrderStyle;
                         cmd.Parameters[i++].Value = li.SessionID;
                         cmd.Parameters[i++].Value = li.WxID;
@@ -406,8 +410,10 @@ namespace Velrebex
                     conn.Dispose();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Response.Write(string.Format("<script language='javascript' type='text/javascript'>alert('AddOneProductByQR:{0}');</script>", HttpUtility.JavaScriptStringEncode(ex.Message)));
+                Response.End();
             }
         }
         /// <summary>
