@@ -73,8 +73,11 @@ namespace Velrebex
                         dataList = logobj as List<QrData>;
                         if (dataList != null)
                         {
+                            lock (dataList)
+                            {
                             dataList.RemoveAll(d => (DateTime.Now - d.OrderTime).TotalMinutes > 10);
                             myData = dataList.Find(d => d.WxID == WxID);
+                            }
                         }
                         if (myData != null)
                         {
@@ -88,7 +91,7 @@ namespace Velrebex
                                 }
                                 if (myData.Products.Count == 0)
                                 {
-                                    dataList.Remove(myData);
+                                    lock (dataList) dataList.Remove(myData);
                                 }
                             }
                             ShowMenu();
