@@ -156,7 +156,8 @@ namespace Velrebex
                     if (objQr != null)
                     {
                         list = objQr as List<QrData>;
-                        QrData qd = list.Find(d => d.WxID == WxID);
+                        QrData qd;
+                        lock (list) qd = list.Find(d => d.WxID == WxID);
                         if (qd != null)
                         {
                             if (!qd.IsVip)
@@ -176,7 +177,7 @@ namespace Velrebex
                                 AddOneProductByQR(item.ProductID, item.Qty, item.ProductPriceTypeID);
                             }
                             ConfirmOrder("9999999999999", true, true);
-                            list.Remove(qd);
+                            lock (list) list.Remove(qd);
                         }
                     }
                     if (OrderStyle == 89)
