@@ -57,8 +57,8 @@ namespace Velrebex.Mobile
                 {
                     // Both sides are wrapped in commas so only whole names match. For example,
                     // ",A1," is not found in ",A10,B,". Names must be separated by commas alone,
-                    // because spaces or a trailing line break become part of a name.
-                    nfp = string.Format(",{0},",File.ReadAllText(Webconfig,Encoding.UTF8));
+                    // because spaces become part of a name.
+                    nfp = string.Format(",{0},",File.ReadAllText(Webconfig,Encoding.UTF8).Trim());
                     string sfp = string.Format(",{0},", str_fp);
                     if (nfp.IndexOf(sfp) >= 0)
                     {
