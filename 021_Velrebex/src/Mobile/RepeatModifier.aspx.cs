@@ -65,7 +65,7 @@ namespace Velrebex.Mobile
                 string s = string.Empty;
                 s += "<script>";
                 s += "var ItemID='" + ItemID + "';";
-                s += "var ProductName='" + ItemName + "';";
+                s += "var ProductName='" + System.Web.HttpUtility.JavaScriptStringEncode(ItemName) + "';";
                 s += "function Dictionary() { this.data = new Array(); this.put = function (key, value) { this.data[key] = value; }; this.get = function (key) { return this.data[key];};  this.remove = function (key) { this.data[key] = null; };this.isEmpty = function () {return this.data.length == 0;}; this.size = function () { return this.data.length; }; } ;var d = new Dictionary();";
                 StringBuilder sb = new StringBuilder();
                 StringBuilder sbDefault = new StringBuilder();
@@ -82,11 +82,11 @@ namespace Velrebex.Mobile
                         DataRow[] data = ds.Tables[2].Select(string.Format("ModifierGroupID='{0}' ", ModifierGroupID));
                         if (data.Length > 0)
                         {
-                            sb.AppendLine(string.Format("<div class=s100>{0}</div><div>", dr["ModifierGroupName"]));
-                            s += string.Format("var comObj_{0}=new Object();comObj_{0}.Min={1};comObj_{0}.Max={2};comObj_{0}.Txt='{3}';", ModifierGroupID, dr["MinimumSelection"], dr["MaximumSelection"], dr["ModifierGroupName"]);
+                            sb.AppendLine(string.Format("<div class=s100>{0}</div><div>", System.Web.HttpUtility.HtmlEncode(dr["ModifierGroupName"].ToString())));
+                            s += string.Format("var comObj_{0}=new Object();comObj_{0}.Min={1};comObj_{0}.Max={2};comObj_{0}.Txt='{3}';", ModifierGroupID, dr["MinimumSelection"], dr["MaximumSelection"], System.Web.HttpUtility.JavaScriptStringEncode(dr["ModifierGroupName"].ToString()));
                             foreach (DataRow dr1 in data)
                             {
-                                sb.AppendLine(string.Format("<div class=st2  id='i_{0}_{1}' onClick=\"m_Click({0},'{1}','{2}','{3}')\">{3}</div>", ModifierGroupID, dr1["ProductID"], DTCurItemCrows[0]["ItemID"], dr1["ProductName"]));
+                                sb.AppendLine(string.Format("<div class=st2  id='i_{0}_{1}' onClick=\"m_Click({0},'{1}','{2}','{3}')\">{4}</div>", ModifierGroupID, dr1["ProductID"], DTCurItemCrows[0]["ItemID"], System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.JavaScriptStringEncode(dr1["ProductName"].ToString())), System.Web.HttpUtility.HtmlEncode(dr1["ProductName"].ToString())));
                             }
                             sb.AppendLine("</div>");
                             s += string.Format("comObj_{0}.Cur=0;d.put({0}, comObj_{0});", ModifierGroupID);
@@ -104,7 +104,7 @@ namespace Velrebex.Mobile
                             if (Convert.ToInt32(dr["DefaultModifierID"]) == Convert.ToInt32(dr1["ProductID"]))
                             {
                                 sbDefault.AppendLine(string.Format("SetDefault({0},'{1}','{2}','{3}');", dr["ModifierGroupID"]
-                                    , dr1["ProductID"], DTCurItemCrows[0]["ItemID"], dr1["ProductName"]));
+                                    , dr1["ProductID"], DTCurItemCrows[0]["ItemID"], System.Web.HttpUtility.JavaScriptStringEncode(dr1["ProductName"].ToString())));
                             }
                         }
                     }
@@ -112,8 +112,8 @@ namespace Velrebex.Mobile
                 s += "</script>";
                 Response.Write(s);
                 sbDefault.AppendLine("</script>");
-                Title = ItemName;
-                lblTitle.Text = string.Format("<div class=s100>{0}</div>", ItemName);
+                Title = System.Web.HttpUtility.HtmlEncode(ItemName);
+                lblTitle.Text = string.Format("<div class=s100>{0}</div>", System.Web.HttpUtility.HtmlEncode(ItemName));
                 LblInfo.Text = sb.ToString() + "<br><br>" + sbDefault.ToString();
                 back.Text = string.Format("<div class=s100></div><div ><input class=ocat type='button' value='取消'  onClick='Cancel_Click()'></input></div><div ><input class=ocat type='button' value='确定'  onClick='OK_Click()'></input></div><div class=s100></div>");
             }
