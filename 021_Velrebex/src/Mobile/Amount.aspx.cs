@@ -24,8 +24,8 @@ namespace Velrebex.Mobile
             Response.Write("</script>");
             try
             {
-                Title = Convert.ToString(string.Format("{0}", Request["ProductName"]));
-                ProductName.Text = HttpUtility.HtmlEncode(Title);                
+                Title = HttpUtility.HtmlEncode(Convert.ToString(string.Format("{0}", Request["ProductName"])));
+                ProductName.Text = Title;                
                 int ProductID = Convert.ToInt32(string.Format("0{0}", Request["ProductID"]));
                 int ProductPriceTypeID = Convert.ToInt32(string.Format("0{0}", Request["ProductPriceTypeID"]));
                 bool FlagToGo = Convert.ToBoolean(string.Format("{0}", Request["FlagToGo"]));
