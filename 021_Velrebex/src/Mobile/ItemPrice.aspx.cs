@@ -14,8 +14,8 @@ namespace Velrebex.Mobile
             }
             try
             {
-                Title = System.Convert.ToString(string.Format("{0}", Request["ProductName"]));
-                ProductName.Text = System.Web.HttpUtility.HtmlEncode(Title);
+                Title = System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(string.Format("{0}", Request["ProductName"])));
+                ProductName.Text = Title;
                 string ItemID = string.Format("{0}", Request["ItemID"]);
                 Response.Write("<script>");
                 Response.Write("var TableID='" + u.TableID + "';");
