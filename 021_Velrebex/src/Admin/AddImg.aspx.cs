@@ -34,7 +34,7 @@ namespace Velrebex.Admin
             if (u == null || u.UserID < 1)
                 Response.Redirect("/Login.aspx");
 
-            Title = string.Format("修改{0}图片", Request["pn"]);
+            Title = string.Format("修改{0}图片", HttpUtility.HtmlEncode(Request["pn"]));
             title.InnerHtml=string.Format("修改<font Color='red'>{0}</font>图片",HttpUtility.HtmlEncode(Request["pn"]));
             pid.Value = Request["pid"].ToString();
             cid.Value = Request["cid"].ToString();
