@@ -106,7 +106,7 @@ namespace Velrebex.Mobile
                Js += string.Format("</script>");
                Response.Write(Js);
                sbFunction.AppendLine("</script>"); 
-               Title = ProductName;
+               Title = HttpUtility.HtmlEncode(ProductName);
                lblTitle.Text = string.Format("<div class=s90>{0}　　</div>",HttpUtility.HtmlEncode(ProductName));
                LblInfo.Text = sbHtml.ToString()+"<br><br>"+ sbFunction.ToString();
 
