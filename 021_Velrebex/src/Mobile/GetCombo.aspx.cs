@@ -151,8 +151,8 @@ namespace Velrebex.Mobile
                 cs += string.Format("</script>");
                 Response.Write(cs);
                 sb1.AppendLine("</script>");
-                Title = itemName;
-                lblTitle.Text = string.Format("<div class=s90>{0}　　</div>", itemName);
+                Title = HttpUtility.HtmlEncode(itemName);
+                lblTitle.Text = string.Format("<div class=s90>{0}　　</div>", HttpUtility.HtmlEncode(itemName));
                 LblInfo.Text = sb.ToString() + "<br><br>"+sb1.ToString();
                 StringBuilder btns = new StringBuilder();
                 btns.AppendLine("<div class=s10>");
