@@ -349,9 +349,9 @@ namespace Velrebex.Mobile
             }
 
 
-            this.Title = string.Format("{0}", Pros[0]["ProductName"]);
+            this.Title = HttpUtility.HtmlEncode(string.Format("{0}", Pros[0]["ProductName"]));
 
-            lblTitle.Text = string.Format("<div class=s100>{0}　　</div><Script>var ItemID='{1}';var ProductID={2};var ProductPriceTypeID={3}</Script>", Pros[0]["ProductName"], ItemID, ProductID, ProductPriceTypeID);
+            lblTitle.Text = string.Format("<div class=s100>{0}　　</div><Script>var ItemID='{1}';var ProductID={2};var ProductPriceTypeID={3}</Script>", HttpUtility.HtmlEncode(string.Format("{0}", Pros[0]["ProductName"])), ItemID, ProductID, ProductPriceTypeID);
             LblInfo.Text = sb.ToString() + "<br><br>" + sbscript.ToString();
 
         }
