@@ -20,11 +20,7 @@ namespace Velrebex
             Response.Write("<script>");
             Response.Write("var UserID=" + u.UserID + ";");
             Response.Write("var TableID=" + u.TableID + ";");
-            long OrderIDNumber;
-            string OrderIDScript = long.TryParse(OrderID, out OrderIDNumber)
-                ? OrderIDNumber.ToString()
-                : HttpUtility.JavaScriptStringEncode(OrderID, true);
-            Response.Write("var OrderID="+ OrderIDScript + ";");
+            Response.Write("var OrderID="+ HttpUtility.JavaScriptStringEncode(OrderID, true) + ";");
             Response.Write("</script>");
             try
             {
