@@ -394,6 +394,21 @@ namespace Velrebex.Web.Tests
             Assert.Equal(18m, Convert.ToDecimal(site.Scalar("select UnitPrice from dbo.Mobile_Items where TableID = 1 and ItemName = @n", new SqlParameter("@n", "Grilled Squid"))));
         }
 
+        // The picture page of a product opened from a link (no referring page), then of the next product with a picture: each
+        // shows the product asked for. The pictures (Fish and Chips, Fried Rice) are set for the test and taken off after it.
+        [Fact]
+        public void ProductPicturePagesShowTheProductAskedFor()
+        {
+            var w = OpenTable(1);
+            site.Scalar("update dbo.Product set ImageFile = N'test.png' where ProductID in (1, 2)");
+            try
+            {
+                Assert.Contains("var ProductName='Fish and Chips';", w.Get("ProductImg.aspx?ProductID=1&CateID=1"));
+                Assert.Contains("var ProductName='Fried Rice';", w.Get("ProductImg.aspx?ProductID=2&CateID=1"));
+            }
+            finally { site.Scalar("update dbo.Product set ImageFile = N'' where ProductID in (1, 2)"); }
+        }
+
         // "再来一份" of a burger with a modifier and of a combo: their dialogs order the line again with the parts picked.
         [Fact]
         public void RepeatDialogsOrderALineAgainWithItsParts()
