@@ -229,6 +229,32 @@ namespace Velrebex.Web.Tests
             Assert.Equal(1, site.Scalar("select Status from dbo.Mobile_PayCheck where TableID = 4 and WxID = @w", new SqlParameter("@w", wx)));
         }
 
+        // A product scanned by its code (OrderByQr.aspx) is ordered at the price type it was scanned with when the customer
+        // then comes in by the table's code: Lemonade, priced as Large (type 2) alone for the test, comes in as Large.
+        [Fact]
+        public void CustomerScansAProductAndGetsItAtItsPriceType()
+        {
+            OpenTable(4);
+            site.Scalar("delete from dbo.Mobile_Items where TableID = 4 and isnull(FlagSent, 0) = 0");   // other tests' lines stay out of the order it sends
+            var c = new Browser(site);
+            string wx = "wxScan" + DateTime.Now.Ticks;
+            Action<int> large = t => site.Scalar("update dbo.ProductPrice set ProductPriceTypeID = @t where ProductID = 4", new SqlParameter("@t", t));
+            large(2);
+            try
+            {
+                c.Get("wx.aspx?000000001~11~4~" + wx);   // the customer's visit loads the products with their prices
+                Assert.Contains("Lemonade", c.Get("OrderByQr.aspx?000000001~4~" + wx));
+                c.Get("wx.aspx?000000001~11~4~" + wx);
+                Assert.Equal(2, site.Scalar("select ProductPriceTypeID from dbo.Mobile_Items where TableID = 4 and ProductID = 4 and WxID = @w", new SqlParameter("@w", wx)));
+            }
+            finally
+            {
+                large(1);
+                site.Scalar("delete from dbo.Mobile_Items where TableID = 4 and ProductID = 4 and WxID = @w", new SqlParameter("@w", wx));
+                c.Get("wx.aspx?000000001~11~4~" + wx);   // and again at their own prices
+            }
+        }
+
         // A member paying from the gift card (Mobile.OrderStyle 89) is shown the card's balance (20) in the category page's title
         // and the basket's 帐户余额, and sends a Lunch Set the balance covers: the balance check counts the combo at its price, not
         // the selections the combo makes free. As kind 1 with Fried Rice at 16.00 the Lunch Set counts 16, refused from a card of 15.
