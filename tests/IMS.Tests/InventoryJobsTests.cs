@@ -226,6 +226,32 @@ namespace IMS.Tests
         }
 
         [Fact]
+        public void AnAdjustmentSavedTwiceIsPostedOnce()
+        {
+            int material = NewMaterial("Test Carrot " + DateTime.Now.Ticks, 2);
+            main.Show();
+            UserInput.Click(MenuButton("Adjustment"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Inventory.FrmQuickInv>().Single())
+            {
+                var categories = Get<DataGridView>(form, "dgvCate");
+                Touch.Cell(categories, categories.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Tag) == 2).Index, 0);
+                var products = Get<DataGridView>(form, "dgvProduct");
+                int row = products.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRow)r.Tag)["MaterialDataID"]) == material).Index;
+                Touch.Pause();
+                Touch.Cell(products, row, 1);
+                UserInput.Type("2.5");
+                Touch.Pause();
+                Touch.Cell(products, row, 3);
+                UserInput.Type("4");
+                // OK, then OK again on the same page
+                UserInput.Click(Get<Button>(form, "btnOK"));
+                Touch.Pause();
+                UserInput.Click(Get<Button>(form, "btnOK"));
+            }
+            Assert.Equal(4m, Stock(material));
+        }
+
+        [Fact]
         public void AMaterialIsAddedWithUnitsAndConversions()
         {
             string unit = "Test Tray " + DateTime.Now.Ticks;
