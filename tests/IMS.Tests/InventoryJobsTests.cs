@@ -276,6 +276,23 @@ namespace IMS.Tests
         }
 
         [Fact]
+        public void AMaterialEditedAndSavedKeepsItsStockUnit()
+        {
+            int category = NewCategory("Test Dairy " + DateTime.Now.Ticks);
+            int butter = NewMaterial("Test Butter " + DateTime.Now.Ticks, category);
+            main.Show();
+            UserInput.Click(MenuButton("InventoryItem"));
+            using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Material.FrmEntryMaterialData>().Single())
+            {
+                Touch.Pick(Get<ComboBox>(form, "cmbCategroy"), v => Convert.ToInt32(((DataRowView)v)["CodeMaterialCategoryID"]) == category);
+                Touch.Cell(Get<DataGridView>(form, "dgv_material"), 0, 0);
+                WithDialogs(() => UserInput.Click(Get<Button>(form, "btnEdit_Material")), edit => UserInput.Click(Get<Button>(edit, "buttonDataSave")));
+            }
+            // kept in kilograms (unit 3), as it was
+            Assert.Equal(3, Convert.ToInt32(Scalar("SELECT codeMaterialUnitIDInStock FROM Inv.MaterialData WHERE materialDataID = @m", new SqlParameter("@m", butter))));
+        }
+
+        [Fact]
         public void ARecipeIsSavedFromTheMenu()
         {
             string pantry = "Test Pantry " + DateTime.Now.Ticks;
