@@ -403,6 +403,33 @@ namespace IMS.Tests
         }
 
         [Fact]
+        public void ASheetAddedAfterADetailLineIsClickedIsANewSheet()
+        {
+            string sheet = "Test Sheet " + DateTime.Now.Ticks, added = "Test Sheet Added " + DateTime.Now.Ticks;
+            int salt = NewMaterial("Test Salt " + DateTime.Now.Ticks, NewCategory("Test Shelf " + DateTime.Now.Ticks));
+            Scalar("INSERT INTO Inv.CountSheet (CountSheetName) VALUES (@n)", new SqlParameter("@n", sheet));
+            Scalar("INSERT INTO Inv.CountSheetDetail (CountSheetID, MaterialDataID, CountUnitTypeID, LocationID, AreaID, SortOrder, CodeMaterialUnitID) VALUES ((SELECT MAX(CountSheetID) FROM Inv.CountSheet), @m, 2, 1, 1, 0, 3)",
+                new SqlParameter("@m", salt));
+            int sheets = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Inv.CountSheet"));
+            main.Show();
+            UserInput.Click(MenuButton("Counting"));
+            using (var form = Application.OpenForms.OfType<InventoryCounting>().Single())
+            {
+                // the sheet's line clicked on the CountSheet page, then a new sheet named
+                Touch.Tab(Get<TabControl>(form, "tabControlCounting"), 1);
+                Touch.Pick(Get<ComboBox>(form, "cmbCountSheet"), v => ((DataRowView)v)["CountSheetName"].ToString() == sheet);
+                Touch.Cell(Get<DataGridView>(form, "dgv_CountSheetDetail"), 0, 0);
+                UserInput.Click(Get<Button>(form, "btnAddCountSheet"));
+                UserInput.Click(Get<TextBox>(form, "tCountSheet"));
+                UserInput.Type(added);
+                UserInput.Click(Get<Button>(form, "btnCountSheetOK"));
+            }
+            // one more sheet, none renamed
+            Assert.Equal(sheets + 1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Inv.CountSheet")));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Inv.CountSheet WHERE CountSheetName = @n", new SqlParameter("@n", added))));
+        }
+
+        [Fact]
         public void AVendorIsAddedFromTheMenu()
         {
             string name = "Test Produce Co " + DateTime.Now.Ticks;
