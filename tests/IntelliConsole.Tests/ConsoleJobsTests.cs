@@ -475,5 +475,33 @@ namespace IntelliConsole.Tests
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => string.Equals(r.Cells[0].Value as string, "Product", StringComparison.OrdinalIgnoreCase));
             }
         }
+
+        [Fact]
+        public void AGiftCardTransferWaitsForAKnownTargetCard()
+        {
+            if (Convert.ToInt32(Scalar("SELECT COUNT(*) FROM GiftCardType")) == 0)
+                Scalar("INSERT INTO GiftCardType (GiftCardTypeName) VALUES (N'Gift Card')");
+            string from = "8" + DateTime.Now.Ticks % 100000, to = from + "1";
+            foreach (var card in new[] { Tuple.Create(from, 50), Tuple.Create(to, 10) })
+                Scalar("INSERT INTO GiftCard (CardNumber, GiftCardBalance, GiftCardTypeID, FlagActive, InDate) SELECT @n, @b, MIN(GiftCardTypeID), 1, GETDATE() FROM GiftCardType",
+                    new SqlParameter("@n", card.Item1), new SqlParameter("@b", card.Item2));
+            bool? offered = null, kept = null;
+            using (var form = new BELVANIA.Forms.GiftCard.FrmGiftCard())   // no menu entry names it
+            {
+                form.Show();
+                OnDialog<BELVANIA.Forms.GiftCard.FrmTransfer>(d =>
+                {
+                    Enter((TextBox)Field(d, "tFromCardNumber"), from);
+                    Enter((TextBox)Field(d, "tToCardNumber"), to);
+                    Enter((TextBox)Field(d, "tFromTransferAmount"), "5");
+                    offered = ((Button)Field(d, "btnTransfer")).Enabled;
+                    Enter((TextBox)Field(d, "tToCardNumber"), to + "9");   // a number no card has
+                    kept = ((Button)Field(d, "btnTransfer")).Enabled;
+                });
+                UserInput.Click((Button)Field(form, "btnTransfer"));
+            }
+            Assert.True(offered == true, "a known target card: transfer not offered");
+            Assert.True(kept == false, "an unknown target card: transfer still offered, to the card typed before");
+        }
     }
 }
