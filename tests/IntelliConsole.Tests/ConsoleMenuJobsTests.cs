@@ -461,5 +461,20 @@ namespace IntelliConsole.Tests
                 Assert.Equal(!granted, roles.Split(',').Contains(role.ToString()));
             }
         }
+
+        [Fact]
+        public void SavingTheReceiptSettingsKeepsTheKitchenSeparator()
+        {
+            string message = Unique("Thank you "), stars = new string('*', 49);   // the third of the separator lines
+            AppConfiguration.KitchenReceiptSplitLine = stars;
+            using (var form = new frmConfig())   // the POS's printer settings, built into the console too
+            {
+                form.Show();
+                Enter((TextBox)Field(form, "txtMsg1"), message);
+                UserInput.Click((Button)Field(form, "btnOK"));
+            }
+            Assert.Equal(message, AppConfiguration.ReceiptMessage1);
+            Assert.Equal(stars, AppConfiguration.KitchenReceiptSplitLine);
+        }
     }
 }
