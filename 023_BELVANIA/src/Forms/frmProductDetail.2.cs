@@ -455,7 +455,7 @@ namespace BELVANIA.Forms
                     var imgPath = AppDomain.CurrentDomain.BaseDirectory + @"Mobile\img\Product\i\" + newProduct.ImageFile;
                     if (File.Exists(imgPath))
                     {
-                        FileStream fs = File.Open(imgPath, FileMode.Open, FileAccess.Read);
+                        FileStream fs = File.Open(imgPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         Image img = Image.FromStream(fs);
                         picImg.Image = img;
                         picImg.SizeMode = PictureBoxSizeMode.StretchImage;
@@ -488,7 +488,7 @@ namespace BELVANIA.Forms
                 if (SD.IsConn(DatabaseHelper.GetDatabaseConnectionString()))
                 {
                     SD.CmdText = "GetMaxProductNumberByCateID";
-                    SD.Param("@ProductCategoryID", newProduct.ProductCategoryID);
+                    SD.Param("@ProductCategoryID", productCategory.Id);
                     string num = SD.GetValue();
                     try
                     {
@@ -673,8 +673,12 @@ namespace BELVANIA.Forms
             KitchenName = txtKitchenName.Text.Trim();
             productDescription = txtProductDescription.Text.Trim();
             productBarCodeNumber = txtProductBarCodeNumber.Text.Trim();
-            MaxQtyCustomer = Convert.ToDecimal(txtMaxQtyCustomer.Text);
-            MaxQtyTable = Convert.ToDecimal(txtMaxQtyTable.Text);
+            if (!decimal.TryParse(txtMaxQtyCustomer.Text, out MaxQtyCustomer) || !decimal.TryParse(txtMaxQtyTable.Text, out MaxQtyTable))
+            {
+                Text = "Please input numeric MaxQtyCustomer and MaxQtyTable";
+                txtMaxQtyCustomer.Focus();
+                return false;
+            }
             productPrintColor = string.Format("{0}", txtbtnPrintColor.SelectedValue);
 
             // Only the category must be selected. The type, size and unit lists are read as if
