@@ -456,7 +456,8 @@ namespace BELVANIA.Forms
                     if (File.Exists(imgPath))
                     {
                         FileStream fs = File.Open(imgPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                        Image img = Image.FromStream(fs);
+                        Image img;
+                        using (Image src = Image.FromStream(fs)) img = new Bitmap(src);
                         picImg.Image = img;
                         picImg.SizeMode = PictureBoxSizeMode.StretchImage;
                         picImg.Refresh();
