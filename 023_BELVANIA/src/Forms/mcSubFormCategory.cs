@@ -161,7 +161,7 @@ namespace BELVANIA.Forms
                 string path = AppDomain.CurrentDomain.BaseDirectory + @"Mobile\img\Category\i\" + cat.ImageFile;
                 if (File.Exists(path))
                 {
-                    FileStream f = File.Open(path, FileMode.Open, FileAccess.Read);
+                    FileStream f = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     Image it;
                     using (Image src = Image.FromStream(f)) it = new Bitmap(src);
                     picImg.Image = it;
