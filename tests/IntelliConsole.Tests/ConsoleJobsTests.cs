@@ -503,5 +503,22 @@ namespace IntelliConsole.Tests
             Assert.True(offered == true, "a known target card: transfer not offered");
             Assert.True(kept == false, "an unknown target card: transfer still offered, to the card typed before");
         }
+
+        [Fact]
+        public void ANewProductIsOfferedTheNextNumberOfItsCategory()
+        {
+            string offered = null, expected = null;
+            FromMenu<mcSubFormProduct>("Product", form =>
+            {
+                var tree = (TreeView)Field(form, "tvwCategory");
+                UserInput.Click(tree);
+                UserInput.Key("Home", "Down");   // the first category under the root
+                string max = Convert.ToString(Scalar("EXEC GetMaxProductNumberByCateID @c", new SqlParameter("@c", ((ProductCategory)tree.SelectedNode.Tag).Id)));
+                expected = (Convert.ToInt64(max) + 1).ToString().PadLeft(max.Length, '0');
+                OnDialog<frmProductDetail>(d => offered = ((TextBox)Field(d, "txtProductNumber")).Text);
+                UserInput.Click((Button)Field(form, "btnNewProduct"));
+            });
+            Assert.Equal(expected, offered);
+        }
     }
 }
