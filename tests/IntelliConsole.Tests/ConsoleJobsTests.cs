@@ -520,5 +520,47 @@ namespace IntelliConsole.Tests
             });
             Assert.Equal(expected, offered);
         }
+
+        [Fact]
+        public void AUnitClickedIsTheOneRenamedThroughTheUnitForm()
+        {
+            string first = "Test Box " + DateTime.Now.Ticks % 100000, second = "Test Tray " + DateTime.Now.Ticks % 100000;
+            const string Named = "SELECT COUNT(*) FROM MeasureUnit WHERE MeasureUnitName = @n";
+            try
+            {
+                FromMenu<mcSubFormProduct>("Product", form =>
+                {
+                    UserInput.Click((TreeView)Field(form, "tvwCategory"));
+                    UserInput.Key("Home", "Down");
+                    OnDialog<frmProductDetail>(d =>
+                    {
+                        OnDialog<frmProductUnit>(u =>
+                        {
+                            var grid = (DataGridView)Field(u, "dgv_list");
+                            foreach (string name in new[] { first, second })
+                            {
+                                Enter((TextBox)Field(u, "txtTypeName"), name);
+                                UserInput.Click((Button)Field(u, "btnOK"));
+                            }
+                            // the first one clicked, the selection moved on by the arrow key, and the name typed
+                            int row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[1].Value) == first).Index;
+                            Rectangle r1 = grid.GetRowDisplayRectangle(row, true);
+                            UserInput.Click(grid, new Point(r1.Left + r1.Width / 2, r1.Top + r1.Height / 2));
+                            UserInput.Key("Down");
+                            Enter((TextBox)Field(u, "txtTypeName"), first + " Large");
+                            UserInput.Click((Button)Field(u, "btnOK"));
+                        });
+                        UserInput.Click((Button)Field(d, "btnMoreProductUnit"));
+                    });
+                    UserInput.Click((Button)Field(form, "btnNewProduct"));
+                });
+                Assert.Equal(1, Convert.ToInt32(Scalar(Named, new SqlParameter("@n", first + " Large"))));
+                Assert.Equal(1, Convert.ToInt32(Scalar(Named, new SqlParameter("@n", second))));
+            }
+            finally
+            {
+                Scalar("DELETE FROM MeasureUnit WHERE MeasureUnitName LIKE @n + N'%' OR MeasureUnitName = @s", new SqlParameter("@n", first), new SqlParameter("@s", second));
+            }
+        }
     }
 }
