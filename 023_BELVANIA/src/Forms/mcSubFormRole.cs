@@ -327,7 +327,6 @@ namespace BELVANIA.Forms
                 frmUserDetail form = new frmUserDetail(selectedUser);
                 if (form.ShowDialog() == DialogResult.OK)
                 {
-                    form.SavePayInfo();
                     User u = form.NewUser;
                     User user = User.GetUserByEmployeeNumber(u.EmployeeNumber);
                     if (user != null && user.Id != u.Id)
@@ -346,6 +345,7 @@ namespace BELVANIA.Forms
                         }
                     }
                     u.Update();
+                    form.SavePayInfo();
                     ShowRoleMembership(selectedRole);
 
                 }
