@@ -13,6 +13,7 @@ namespace BELVANIA.FloorPlan
 		public Db()
 		{
 			System.Data.SqlClient.SqlConnection conn = BELVANIA.Data.DatabaseHelper.GetDatabaseConnection();
+			if (conn != null) conn.Close();
 			Sql.IsConn(BELVANIA.Data.DatabaseHelper.GetDatabaseConnectionString());
 		}
 
