@@ -476,5 +476,23 @@ namespace IntelliConsole.Tests
             Assert.Equal(message, AppConfiguration.ReceiptMessage1);
             Assert.Equal(stars, AppConfiguration.KitchenReceiptSplitLine);
         }
+
+        [Fact]
+        public void OpeningTheDiscountFormKeepsTheAutomaticDiscountOn()
+        {
+            const string flag = "UPDATE Configuration SET ConfigValue = @v WHERE ConfigItem = 'FlagPrizeDiscountEnabled'";
+            Scalar(flag, new SqlParameter("@v", "True"));
+            Cache.Clear("FlagPrizeDiscountEnabled");
+            try
+            {
+                FromMenu<mcSubFormDiscount>("Discount", form => Assert.True(((CheckBox)Field(form, "chkDiscountAuto")).Checked));
+                Assert.Equal("true", Convert.ToString(Scalar("SELECT ConfigValue FROM Configuration WHERE ConfigItem = 'FlagPrizeDiscountEnabled'")).ToLower());
+            }
+            finally
+            {
+                Scalar(flag, new SqlParameter("@v", "false"));   // as the seed has it
+                Cache.Clear("FlagPrizeDiscountEnabled");
+            }
+        }
     }
 }
