@@ -494,5 +494,27 @@ namespace IntelliConsole.Tests
                 Cache.Clear("FlagPrizeDiscountEnabled");
             }
         }
+
+        [Fact]
+        public void UpdatingTheTerminalsKeepsTheProductsSoldOutBefore()
+        {
+            // a product sold out before the product form opens (by the POS, or an earlier session)
+            int product = Convert.ToInt32(Scalar("SELECT TOP 1 ProductID FROM Product WHERE FlagBeDeleted = 0 ORDER BY ProductID"));
+            var p = new SqlParameter("@p", product);
+            Scalar("INSERT INTO SoldOut (ProductID, UserID) VALUES (@p, 1)", p);
+            try
+            {
+                FromMenu<mcSubFormProduct>("Product", form =>
+                {
+                    OnMessageBox(DialogResult.OK);
+                    UserInput.Click((Button)Field(form, "btnUpdate"));
+                });
+                Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product))));
+            }
+            finally
+            {
+                Scalar("DELETE FROM SoldOut WHERE ProductID = @p; DELETE FROM ValnoLor.dbo.SoldOut WHERE ProductID = @p", new SqlParameter("@p", product));
+            }
+        }
     }
 }
