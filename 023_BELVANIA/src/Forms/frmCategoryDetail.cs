@@ -84,7 +84,7 @@ namespace BELVANIA.Forms
                     string path = AppDomain.CurrentDomain.BaseDirectory + @"Mobile\img\Category\i\" + this.newCategory.ImageFile;
                     if (File.Exists(path))
                     {
-                        Stream stream = File.Open(path, FileMode.Open, FileAccess.Read);
+                        Stream stream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         Image img;
                         try
                         {
