@@ -190,6 +190,10 @@ namespace BELVANIA.Data
                 catch (System.Exception)
                 {
                 }
+                finally
+                {
+                    cnn.Close();
+                }
             }
 
             return reportParameterList;
@@ -238,6 +242,10 @@ namespace BELVANIA.Data
                 catch (System.Exception)
                 {
                 }
+                finally
+                {
+                    cnn.Close();
+                }
             }
 
             return reportParameterList;
@@ -284,6 +292,10 @@ namespace BELVANIA.Data
                 }
                 catch (Exception)
                 {
+                }
+                finally
+                {
+                    cnn.Close();
                 }
             }
 
