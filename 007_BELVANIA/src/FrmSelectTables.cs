@@ -68,6 +68,26 @@ namespace BELVANIA
             }
         }
 
+        /// <summary>
+        /// Colours a table button in btn_Click's colours: a selected table is focused and shown
+        /// white on orange-red, any other in the default colours.
+        /// </summary>
+        private void ShowSelection(Button button)
+        {
+            if (this.CheckTable((Table) button.Tag))
+            {
+                button.Focus();
+                button.Select();
+                button.BackColor = Color.OrangeRed;
+                button.ForeColor = Color.White;
+            }
+            else
+            {
+                button.BackColor = Color.Empty;
+                button.ForeColor = Color.Black;
+            }
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             base.DialogResult = DialogResult.Cancel;
@@ -312,18 +332,7 @@ namespace BELVANIA
                         }
                         button.Size = new Size(width, height);
                         button.Location = new Point(x, y);
-                        if (this.CheckTable(this.TableList[this._Index]))
-                        {
-                            button.Focus();
-                            button.Select();
-                            button.BackColor = Color.OrangeRed;
-                            button.ForeColor = Color.White;
-                        }
-                        else
-                        {
-                            button.BackColor = Color.Empty;
-                            button.ForeColor = Color.Black;
-                        }
+                        this.ShowSelection(button);
                         this.pnlTable.Controls.Add(button);
                         // Wrap to the next row after _Cols buttons.
                         if (++num6 >= this._Cols)
@@ -368,18 +377,7 @@ namespace BELVANIA
                             button3.Tag = this.TableList[this._Index];
                             button3.Size = new Size(width, height);
                             button3.Location = new Point(x, y);
-                            if (this.CheckTable(this.TableList[this._Index]))
-                            {
-                                button3.Focus();
-                                button3.Select();
-                                button3.BackColor = Color.OrangeRed;
-                                button3.ForeColor = Color.White;
-                            }
-                            else
-                            {
-                                button3.BackColor = Color.Empty;
-                                button3.ForeColor = Color.Black;
-                            }
+                            this.ShowSelection(button3);
                             this.pnlTable.Controls.Add(button3);
                             if (++num6 >= this._Cols)
                             {
@@ -421,18 +419,7 @@ namespace BELVANIA
                             button4.Tag = this.TableList[this._Index];
                             button4.Size = new Size(width, height);
                             button4.Location = new Point(x, y);
-                            if (this.CheckTable(this.TableList[this._Index]))
-                            {
-                                button4.Focus();
-                                button4.Select();
-                                button4.BackColor = Color.OrangeRed;
-                                button4.ForeColor = Color.White;
-                            }
-                            else
-                            {
-                                button4.BackColor = Color.Empty;
-                                button4.ForeColor = Color.Black;
-                            }
+                            this.ShowSelection(button4);
                             this.pnlTable.Controls.Add(button4);
                             if (++num6 >= this._Cols)
                             {
