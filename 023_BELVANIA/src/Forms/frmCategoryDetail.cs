@@ -84,26 +84,16 @@ namespace BELVANIA.Forms
                     string path = AppDomain.CurrentDomain.BaseDirectory + @"Mobile\img\Category\i\" + this.newCategory.ImageFile;
                     if (File.Exists(path))
                     {
-                        Stream stream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         Image img;
-                        try
+                        using (Stream stream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                        using (Image src = System.Drawing.Image.FromStream(stream))
                         {
-                            using (Image src = System.Drawing.Image.FromStream(stream))
-                            {
-                                img = new Bitmap(src);
-                            }
-                        }
-                        finally
-                        {
-                            stream.Close();
+                            img = new Bitmap(src);
                         }
 
                         picImg.Image = img;
                         picImg.SizeMode = PictureBoxSizeMode.StretchImage;
                         picImg.Refresh();
-
-                        stream.Close();
-                        stream.Dispose();
                     }
                 }
                 // An edited category with an empty code is offered the next code, the same way a
