@@ -92,10 +92,12 @@ namespace Utility.Business
                 // "a.b" and FileType "txt", since the last dot splits name from extension.
                 _dataRow["FileName"] = _path.Substring(_path.LastIndexOf("\\") + 1);
 
-                _dataRow["FileType"] = _dataRow["FileName"].ToString().LastIndexOf(".") < 0 ? string.Empty : _dataRow["FileName"].ToString().Substring(_dataRow["FileName"].ToString().LastIndexOf(".") + 1);
+                string fileName = _dataRow["FileName"].ToString();
+                int dot = fileName.LastIndexOf(".");
+                _dataRow["FileType"] = dot < 0 ? string.Empty : fileName.Substring(dot + 1);
 
                 // With no dot in the name, FileType is empty and FileName keeps the whole name.
-                _dataRow["FileName"] = _dataRow["FileName"].ToString().LastIndexOf(".") < 0 ? _dataRow["FileName"].ToString() : _dataRow["FileName"].ToString().Substring(0, _dataRow["FileName"].ToString().LastIndexOf("."));
+                _dataRow["FileName"] = dot < 0 ? fileName : fileName.Substring(0, dot);
 
                 _dataRow["FileWithPath"] = _path;
             }
