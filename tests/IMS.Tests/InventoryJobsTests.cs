@@ -451,7 +451,7 @@ namespace IMS.Tests
             Assert.Equal("(416)555-0100", vendor["Phone"].ToString().Replace(" ", ""));
         }
 
-        // issue 32: the place-name dialogs that the vendor screen opens show a caption by each box of their editor.
+        // the place-name dialogs that the vendor screen opens show a caption by each box of their editor.
         [Fact]
         public void ThePlaceNameDialogsShowTheirCaptions()
         {
