@@ -12,7 +12,7 @@ namespace ValnoLor.Tests
     [Collection("POS")]
     public class CardSwipeTests
     {
-        // J12 by card: with CardReadEnabled the login screen's box opens the OPOS reader (the stand-in reads
+        // login by card: with CardReadEnabled the login screen's box opens the OPOS reader (the stand-in reads
         // swipes from the file MSR_SWIPE_FILE names) and a swiped employee card logs its holder in.
         [Fact]
         public void LogsInByACardSwipe()

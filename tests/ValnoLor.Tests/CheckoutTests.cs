@@ -11,7 +11,7 @@ using static ValnoLor.Tests.Touch;
 
 namespace ValnoLor.Tests
 {
-    // Checkout, shift and day end, pay-out, gift cards and refunds (jobs J51-J55, J57), through the real forms,
+    // Checkout, shift and day end, pay-out, gift cards and refunds, through the real forms,
     // clicked as a cashier does.
     [Collection("POS")]
     public class CheckoutTests
@@ -68,7 +68,7 @@ namespace ValnoLor.Tests
             return new SalesOrder().GetSalesOrderAndDetailsByID(App.ConsoleTerminal.TerminalNumber, id);
         }
 
-        // J55 §9: 开班 — the panel's Open CashDrawer opens the register with the opening cash; checkout needs it.
+        // 开班 — the panel's Open CashDrawer opens the register with the opening cash; checkout needs it.
         [Fact]
         public void OpensTheDay()
         {
@@ -80,7 +80,7 @@ namespace ValnoLor.Tests
             Assert.Equal(100m, Scalar("ValnoLor", "SELECT TOP 1 OpenCashBalance FROM dbo.OpenCloseOperation WHERE FlagOpening = 1 ORDER BY OpenCloseOperationID DESC"));
         }
 
-        // J51: a table whose order the POS sent is selected on the floor plan and checked out there in cash
+        // a table whose order the POS sent is selected on the floor plan and checked out there in cash
         // above the total: the confirmation shows the change, the receipt prints, the order is settled.
         [Fact]
         public void PaysASentTableInCashWithChange()
@@ -105,7 +105,7 @@ namespace ValnoLor.Tests
             ClearTable("4");
         }
 
-        // J24 + J25: the sent table's bill printed from the floor plan (the pre-bill), then split evenly in two
+        // the sent table's bill printed from the floor plan (the pre-bill), then split evenly in two
         // there and each part paid in cash; the parts together pay the order.
         [Fact]
         public void PreBillsASentTableAndPaysItSplitInTwo()
@@ -142,7 +142,7 @@ namespace ValnoLor.Tests
             ClearTable("4");
         }
 
-        // J51: part by card, the rest in cash; the order closes when the balance is covered.
+        // part by card, the rest in cash; the order closes when the balance is covered.
         [Fact]
         public void PaysByTwoTenders()
         {
@@ -196,7 +196,7 @@ namespace ValnoLor.Tests
             return Convert.ToDecimal(Scalar("IntelliConsole", "SELECT GiftCardBalance FROM dbo.GiftCard WHERE CardNumber = @p0", number));
         }
 
-        // J57: a card issued from the gift-card management for 100 paid in cash, then topped up by 50.
+        // a card issued from the gift-card management for 100 paid in cash, then topped up by 50.
         [Fact]
         public void IssuesAGiftCardAndTopsItUp()
         {
@@ -211,7 +211,7 @@ namespace ValnoLor.Tests
             Assert.Equal(150m, Balance(number));
         }
 
-        // J57: a top-up overpaid in cash whose change is then refused, and paid again: the card's payment is what was paid.
+        // a top-up overpaid in cash whose change is then refused, and paid again: the card's payment is what was paid.
         [Fact]
         public void TopsUpAgainAfterRefusingTheChange()
         {
@@ -228,7 +228,7 @@ namespace ValnoLor.Tests
             Assert.Equal(50m, Scalar("IntelliConsole", "SELECT SUM(Amount) FROM dbo.GiftCardSettlement WHERE GiftCardNumber = @p0", number));
         }
 
-        // J57: a balance moved between cards: a To card of another type is refused, and an amount typed after it moves nothing.
+        // a balance moved between cards: a To card of another type is refused, and an amount typed after it moves nothing.
         [Fact]
         public void RefusesATransferToACardOfAnotherType()
         {
@@ -255,7 +255,7 @@ namespace ValnoLor.Tests
             Assert.Equal(100m, Balance(to));
         }
 
-        // J53: the order paid from a gift card read by its number; the card is charged.
+        // the order paid from a gift card read by its number; the card is charged.
         [Fact]
         public void PaysByGiftCard()
         {
@@ -275,7 +275,7 @@ namespace ValnoLor.Tests
             ClearTable("4");
         }
 
-        // J53 with a second card: a card of 1 read first, its number erased, then a card of 100; the second is charged the
+        // with a second card: a card of 1 read first, its number erased, then a card of 100; the second is charged the
         // whole order, not the first card's 1.
         [Fact]
         public void PaysByTheSecondGiftCardRead()
@@ -315,7 +315,7 @@ namespace ValnoLor.Tests
             return Order(id);
         }
 
-        // J52: the floor plan's order list (i), its completed orders, the paid order refunded in full in cash: a
+        // the floor plan's order list (i), its completed orders, the paid order refunded in full in cash: a
         // refund settlement of minus the total on the console.
         [Fact]
         public void RefundsAPaidOrderFromTheOrderList()
@@ -348,7 +348,7 @@ namespace ValnoLor.Tests
             Assert.Equal(-order.ShowTotalReceived, Scalar("IntelliConsole", "SELECT SUM(ReceivedAmount) FROM dbo.Settlement WHERE SalesOrderID = @p0 AND FlagRefund = 1", order.Id));
         }
 
-        // J52: a refund of an online payment is queued in refund.txt (Instruction.Order), which the status loop
+        // a refund of an online payment is queued in refund.txt (Instruction.Order), which the status loop
         // (Program.CheckStatus → refund) sends, keeping for the next round what the pay service did not take (here it
         // is not reached): a record cut short ahead of a whole one stays queued, and so does the whole one.
         [Fact]
@@ -366,7 +366,7 @@ namespace ValnoLor.Tests
             finally { System.IO.File.Delete(path); }
         }
 
-        // J52: 重开已结账单 — a paid check brought back by its number and table is open again.
+        // 重开已结账单 — a paid check brought back by its number and table is open again.
         [Fact]
         public void ReopensAPaidCheck()
         {
@@ -387,7 +387,7 @@ namespace ValnoLor.Tests
             Assert.Equal(false, Scalar("ValnoLor", "SELECT FlagOrderSettled FROM dbo.SalesOrder WHERE SalesOrderID = @p0", order.Id));
         }
 
-        // J55: pay-out from the management panel: the drawer access is recorded, then the cash taken out.
+        // pay-out from the management panel: the drawer access is recorded, then the cash taken out.
         [Fact]
         public void PaysMoneyOut()
         {
@@ -409,7 +409,7 @@ namespace ValnoLor.Tests
             Assert.Equal(-12.5m, Scalar("IntelliConsole", "SELECT TOP 1 ChangeInCash FROM dbo.CashInCashOut WHERE Comment = N'milk' ORDER BY CashInCashOutID DESC"));
         }
 
-        // J55 §9: 结班 — closing counts the cash; a difference asks for its reason; the register is closed.
+        // 结班 — closing counts the cash; a difference asks for its reason; the register is closed.
         [Fact]
         public void ClosesTheDay()
         {

@@ -17,9 +17,9 @@ namespace ValnoLor.Tests
             return last != null && !last.Closed;
         }
 
-        // J13: the login screen's clock key with the employee identified by number and password punches
+        // the login screen's clock key with the employee identified by number and password punches
         // in, and again (later than ClockTimeInterval) punches out; after each punch 数据管理 is greyed with 登录
-        // until the employee and password are typed again (issue 40).
+        // until the employee and password are typed again.
         [Fact]
         public void ClocksInAndOut()
         {
@@ -119,7 +119,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // J14: the change-password screen (LoginScreen "修改密码") writes the new password, and back.
+        // the change-password screen (LoginScreen "修改密码") writes the new password, and back.
         [Fact]
         public void ChangesThePassword()
         {
@@ -140,7 +140,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // Issue 31: two new passwords that differ are told in the screen's message, whose label holds the text whole
+        // two new passwords that differ are told in the screen's message, whose label holds the text whole
         // (Mono draws no line that its label cannot hold whole); the password stays.
         [Fact]
         public void TellsThatTheNewPasswordsDiffer()

@@ -159,7 +159,7 @@ namespace ValnoLor.Tests
             Pump(300);
         }
 
-        // J56: panel Customer → new customer (name, phone), found by phone, edited, given a car and a preference.
+        // panel Customer → new customer (name, phone), found by phone, edited, given a car and a preference.
         [Fact]
         public void AddsFindsAndEditsACustomer()
         {
@@ -187,7 +187,7 @@ namespace ValnoLor.Tests
             Assert.Equal("no onion", Scalar("IntelliConsole", "SELECT Preference FROM dbo.CustomerPreference WHERE CustomerID = @p0", id));
         }
 
-        // J61: panel Service → new complaint: a type and its reason (the seed's), a comment, saved.
+        // panel Service → new complaint: a type and its reason (the seed's), a comment, saved.
         [Fact]
         public void RecordsAServiceComplaint()
         {
@@ -205,7 +205,7 @@ namespace ValnoLor.Tests
             Assert.Equal("Cold dish", Scalar("IntelliConsole", "SELECT q.Message FROM dbo.QualityOfService q JOIN dbo.QualityOfServiceComment c ON c.QualityOfServiceID = q.QualityOfServiceID WHERE c.Comment = @p0", comment));
         }
 
-        // J50: panel Party → a new party: its name and time (the time dialog's tiles: tomorrow, 18:30), saved.
+        // panel Party → a new party: its name and time (the time dialog's tiles: tomorrow, 18:30), saved.
         [Fact]
         public void SavesAParty()
         {
@@ -227,7 +227,7 @@ namespace ValnoLor.Tests
             Assert.Equal(time, Scalar("IntelliConsole", "SELECT OrderDateTime FROM dbo.CustomerOrder WHERE OrderName = @p0 AND CustomerOrderType = 1", name));
         }
 
-        // §9 expenses: panel Expenses → a new expense type and item, today's amount typed into the week grid.
+        // expenses: panel Expenses → a new expense type and item, today's amount typed into the week grid.
         [Fact]
         public void RecordsAnExpense()
         {

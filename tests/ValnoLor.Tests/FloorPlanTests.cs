@@ -11,7 +11,7 @@ using static ValnoLor.Tests.Touch;
 
 namespace ValnoLor.Tests
 {
-    // The floor plan (J18) as Program.Main opens it after the administrator's login.
+    // The floor plan as Program.Main opens it after the administrator's login.
     [Collection("POS")]
     public class FloorPlanTests
     {
@@ -26,7 +26,7 @@ namespace ValnoLor.Tests
             Assert.Equal(new[] { "1", "2", "3", "4" }, tables);
         }
 
-        // §9: an entry of the management panel runs from its key (kaitaiauto toggles the setting KaiTaiAutoEnabled
+        // an entry of the management panel runs from its key (kaitaiauto toggles the setting KaiTaiAutoEnabled
         // for this terminal and the console; twice, back).
         [Fact]
         public void TheManagementPanelRunsAnEntry()
@@ -38,8 +38,8 @@ namespace ValnoLor.Tests
             Assert.Equal(before, AppConfiguration.GetValue("KaiTaiAutoEnabled", false));
         }
 
-        // J21: a free table selected and opened with its guest count (Open Table, the party-size pad); the order
-        // then taken there keeps the count. Issue 37: the floor plan's status line then gives the day's settled, open
+        // a free table selected and opened with its guest count (Open Table, the party-size pad); the order
+        // then taken there keeps the count. The floor plan's status line then gives the day's settled, open
         // and total amounts in cents, as the orders show their totals (Fish and Chips 12.95 has 0.6475 GST).
         [Fact]
         public void OpensATableWithItsGuests()
@@ -72,7 +72,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // J37: the terminal status screen tries each other terminal's database: one that answers shows
+        // the terminal status screen tries each other terminal's database: one that answers shows
         // as connected, one that does not (nothing listens on 127.0.0.2) as disconnected.
         [Fact]
         public void TerminalStatusShowsWhichTerminalsAnswer()

@@ -13,7 +13,7 @@ namespace ValnoLor.Tests
     [Collection("POS")]
     public class KitchenReportTests
     {
-        // J60: panel 报表 → "Sales by Day": its default dates (the business day) run at once, and the viewer, a
+        // panel 报表 → "Sales by Day": its default dates (the business day) run at once, and the viewer, a
         // usable part of the window, holds the day's settled sales, the check paid here among them.
         [Fact]
         public void ReportsTheDaysSales()
@@ -60,7 +60,7 @@ namespace ValnoLor.Tests
             Assert.True(Convert.ToDecimal(row["Amount"]) >= paid);
         }
 
-        // J59: the kitchen tracking board (mode 101) lists an item sent to the kitchen; a touch in the cell of
+        // the kitchen tracking board (mode 101) lists an item sent to the kitchen; a touch in the cell of
         // its next stage moves it there.
         [Fact]
         public void KitchenBoardShowsAndMovesAnItem()

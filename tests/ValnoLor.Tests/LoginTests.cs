@@ -7,7 +7,7 @@ using static ValnoLor.Tests.PosStart;
 
 namespace ValnoLor.Tests
 {
-    // The login screen (J12) against the stand-in's seeded administrator, employee 1 with password 1234.
+    // The login screen against the stand-in's seeded administrator, employee 1 with password 1234.
     [Collection("POS")]
     public class LoginTests
     {
@@ -35,7 +35,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // issue 8: a MyCommandButtonNET of a real POS screen draws and clicks.
+        // a MyCommandButtonNET of a real POS screen draws and clicks.
         [Fact]
         public void AKeypadButtonDrawsAndClicks()
         {

@@ -11,7 +11,7 @@ using static ValnoLor.Tests.Touch;
 
 namespace ValnoLor.Tests
 {
-    // §9: the management panel's entries, opened from the floor plan's Management key and touched there.
+    // The management panel's entries, opened from the floor plan's Management key and touched there.
     [Collection("POS")]
     public class ManagementPanelTests
     {

@@ -8,7 +8,7 @@ using static ValnoLor.Tests.PosStart;
 
 namespace ValnoLor.Tests
 {
-    // Each order style (App.OrderStyle, §1 of the jobs) opens its ordering screen: the table-service styles from
+    // Each order style (App.OrderStyle) opens its ordering screen: the table-service styles from
     // a table of the floor plan (App.POS.ShowPOS), the others straight after the login, as Program.Main opens them.
     [Collection("POS")]
     public class OrderStyleTests
@@ -107,7 +107,7 @@ namespace ValnoLor.Tests
                     OrderingTests.OnScreen(() => Touch(Field<Control>(form, "btnOrder")), reopened);
                 }
                 else if (style == 4)    // today's first ticket leaves its order on table 1, which has no record: the status loop seats it
-                {                       // there under this terminal, table 1 opens, and a style 88 order after it is saved here (issue 40)
+                {                       // there under this terminal, table 1 opens, and a style 88 order after it is saved here
                     ValnoLor.Tests.Touch.Clear("1");
                     today = ValnoLor.Tests.Touch.FirstTicket();
                     form = Screen(style);
@@ -171,8 +171,8 @@ namespace ValnoLor.Tests
 
         // Style 89, the customer screen, as Program.Main runs it: the customer signs in on the login screen's keys
         // with the mobile number and password (LoginScreenCustomer), the screen runs as the seed's employee 999,
-        // starts with an empty order of the customer's own (not dining table 3's open order, issue 30), and the
-        // customer's coffee is ordered, sent and paid from the card, its tax with it (issue 36). The customer is
+        // starts with an empty order of the customer's own (not dining table 3's open order), and the
+        // customer's coffee is ordered, sent and paid from the card, its tax with it. The customer is
         // removed afterwards.
         [Fact]
         public void AKioskCustomerSignsInOrdersAndSends()
@@ -227,7 +227,7 @@ namespace ValnoLor.Tests
             Assert.True(details() > before);
         }
 
-        // A ticket's order is its own (issue 31): with dining table 1 open, today's first ticket (number 1) takes two
+        // A ticket's order is its own: with dining table 1 open, today's first ticket (number 1) takes two
         // items on style 4, style 98 or the bar screen (0) and sends them; its order is saved under the ticket's number
         // with its two items, table 1 keeps its order and its one item, and the ticket (98, the bar's tab) opens again.
         [Theory]

@@ -11,7 +11,7 @@ using static ValnoLor.Tests.PosStart;
 
 namespace ValnoLor.Tests
 {
-    // The ordering screen (J40, POSForm2 for the default order style 2) opened from the floor plan by a double
+    // The ordering screen (POSForm2 for the default order style 2) opened from the floor plan by a double
     // click on a table, as a user does; each test takes its order there by touching the screen's own keys.
     // The jobs whose keys POSForm2 does not show (its designer parks them outside the screen) are done on
     // POSForm3 (order style 3), which shows them, or under its Other key.
@@ -196,7 +196,7 @@ namespace ValnoLor.Tests
         // J40a + J40j: category and product buttons put items on the order; 下单 saves it and the kitchen
         // ticket (receipt type 1) reaches the print spool. As the seed's printers have it, the Receipt printer's
         // item list (printed as the screen closes) and the Kitchen printer's 留底单 (spooled) list the lines the
-        // kitchen ticket shows, the Lunch Set with its selections too (issue 46).
+        // kitchen ticket shows, the Lunch Set with its selections too.
         [Fact]
         public void OrdersFromTheMenuAndSendsToTheKitchen()
         {
@@ -535,7 +535,7 @@ namespace ValnoLor.Tests
                     Press(screen, "btnSendOrder");
                 });
                 if (total == null) return;
-                string list = ValnoLor.Tests.Touch.Pdf(start, "Receipt", "#" + id.Substring(8, 7)) ?? "";    // its item list (issue 46), with what its lines ring
+                string list = ValnoLor.Tests.Touch.Pdf(start, "Receipt", "#" + id.Substring(8, 7)) ?? "";    // its item list, with what its lines ring
                 Assert.Contains("1[Each]Lunch Set", list);
                 Assert.Equal(amounts.Where(a => a > 0).Select(a => "￥" + (double)a), Regex.Matches(list, "￥\\S+").Cast<Match>().Select(m => m.Value));
                 Assert.Equal(amounts[0], Scalar("ValnoLor", "SELECT SUM(SalesAmount) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", id));

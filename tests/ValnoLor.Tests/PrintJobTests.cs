@@ -27,7 +27,7 @@ namespace ValnoLor.Tests
             return order;
         }
 
-        // J19/J8: an order sent to the kitchen is spooled for the product's printer, and the POS's status
+        // an order sent to the kitchen is spooled for the product's printer, and the POS's status
         // thread (Program.CheckStatus → do_print → PrintByBatch) prints it.
         [Fact]
         public void SentOrderPrintsItsKitchenTicket()
@@ -45,7 +45,7 @@ namespace ValnoLor.Tests
             Assert.Contains("2[Each]Fish and Chips", ticket);
         }
 
-        // J8 print-job screen (floor plan 打印状态): it lists the waiting job and its Delete button clears it.
+        // the print-job screen (floor plan 打印状态): it lists the waiting job and its Delete button clears it.
         [Fact]
         public void PrintJobScreenListsTheSpoolAndDeletesAJob()
         {

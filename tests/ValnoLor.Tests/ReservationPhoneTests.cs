@@ -12,7 +12,7 @@ namespace ValnoLor.Tests
     [Collection("POS")]
     public class ReservationPhoneTests
     {
-        // J6/J49: a call from an unknown number opens the caller's window (as Program.ShowWin does on a
+        // a call from an unknown number opens the caller's window (as Program.ShowWin does on a
         // caller-ID event); a touch on its "Unregistered" row makes the caller a customer and opens the phone
         // order, whose 外卖 opens the ordering screen for that customer on a take-out ticket, left by its exit.
         [Fact]
@@ -45,7 +45,7 @@ namespace ValnoLor.Tests
                     System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(App).Assembly.Location), "..", "..", "Image", picture), System.IO.Path.Combine(pictures, picture));
         }
 
-        // Issue 31: a call from a known customer opens the caller's window, which shows the number and the customer's
+        // a call from a known customer opens the caller's window, which shows the number and the customer's
         // name whole (Mono draws no line that its label cannot hold whole); a touch on the name, then Take out: two
         // items sent for pickup now, on today's first ticket. The POS's status loop, which seats the open orders that
         // no table record holds, leaves ticket 1 off the free dining table 1. The ticket is on the take-out board (the
@@ -113,7 +113,7 @@ namespace ValnoLor.Tests
             Assert.Equal(2, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.SalesOrderDetail WHERE SalesOrderID = @p0", order));
         }
 
-        // J30/J46/J51: floor plan Delivery → the delivery list → 点单: an item ordered on the take-out menu page
+        // floor plan Delivery → the delivery list → 点单: an item ordered on the take-out menu page
         // (the category panel opens on page TakeOutCategoryPageNumber, the seed's 2; its page key ∧ goes back to the
         // seeded categories of page 1) and
         // sent for pickup now (0 minutes: the kitchen gets it at once), no driver picked; once the kitchen ticket
@@ -151,7 +151,7 @@ namespace ValnoLor.Tests
             Assert.Equal(1, Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.TakeOut WHERE TakeOutID = @p0 AND OrderType = 1 AND FlagOrderSettled = 1 AND StatusType = 3", int.Parse(order)));
         }
 
-        // J31/J48: floor plan Reserve → the reservation list → New: the caller's number finds the customer,
+        // floor plan Reserve → the reservation list → New: the caller's number finds the customer,
         // a note and a time (tomorrow 18:30, on the form's tiles), saved; then the booking's menu (a right
         // click on its row) → Seat, at table 3 typed on the number pad with no table selected on the floor
         // plan; an item sent there: the table holds the reservation's order.

@@ -53,7 +53,7 @@ namespace ValnoLor.Tests
             Assert.Equal("Server=127.0.0.1," + Port + "\nUID=sa\nPWD=Velrebex2026\n", File.ReadAllText(Settings).Replace("\r", ""));
         }
 
-        // J1: with one copy at its login screen, a second copy says the POS is running and ends after OK.
+        // with one copy at its login screen, a second copy says the POS is running and ends after OK.
         [Fact]
         public void ASecondCopySaysThePosIsRunning()
         {
@@ -67,8 +67,8 @@ namespace ValnoLor.Tests
             Assert.False(first.HasExited);
         }
 
-        // J15: employee 1 and password 1234 on the login screen's keys, then 数据管理: the console opens with the
-        // login handed on, and the POS ends; also on the login screen shown again (issue 36), after a login and the
+        // employee 1 and password 1234 on the login screen's keys, then 数据管理: the console opens with the
+        // login handed on, and the POS ends; also on the login screen shown again, after a login and the
         // floor plan's Exit.
         [Fact]
         public void TheBackOfficeOpensFromTheLoginScreen()

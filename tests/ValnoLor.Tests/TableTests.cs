@@ -58,7 +58,7 @@ namespace ValnoLor.Tests
             Pump(1500);
         }
 
-        // J19: a double click on a free table opens the ordering screen for it (closed again here, as
+        // a double click on a free table opens the ordering screen for it (closed again here, as
         // leaving the screen without ordering).
         [Fact]
         public void OpensATable()
@@ -90,7 +90,7 @@ namespace ValnoLor.Tests
             Assert.Equal("POSForm2 3", opened);
         }
 
-        // J26: 拼台 on the toolbar, then the main table and the table to join; the joined table is saved
+        // 拼台 on the toolbar, then the main table and the table to join; the joined table is saved
         // as Associate with the main table's id. Selecting it and pressing 拼台 again breaks the join.
         [Fact]
         public void JoinsTwoTablesAndBreaksTheJoin()
@@ -116,7 +116,7 @@ namespace ValnoLor.Tests
             if (form.intelliObject.IsAssociate) Click(associate);    // leaves join mode
             Pump(300);
         }
-        // J27: 移台 on the toolbar, the table with the order, then a free table, confirmed: the order
+        // 移台 on the toolbar, the table with the order, then a free table, confirmed: the order
         // and the table's record go to the free table and the first table is free.
         [Fact]
         public void MovesAnOrderToAFreeTable()
@@ -134,7 +134,7 @@ namespace ValnoLor.Tests
             Assert.Null(Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)from.Tag).Id));
         }
 
-        // J28: the management panel's 并台, two tables with an order each, confirmed: one order is
+        // the management panel's 并台, two tables with an order each, confirmed: one order is
         // left, on the second table, and the first table is free.
         [Fact]
         public void MergesTwoTablesFromTheManagementPanel()
@@ -150,7 +150,7 @@ namespace ValnoLor.Tests
             Assert.Equal(kept.Id, Scalar("ValnoLor", "SELECT SalesOrderID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)to.Tag).Id));
         }
 
-        // J22: a table whose order is paid (as checkout leaves it: the order settled, the table paid but
+        // a table whose order is paid (as checkout leaves it: the order settled, the table paid but
         // not cleared) is selected and 清台 confirmed: its record goes.
         [Fact]
         public void ClearsAPaidTable()
@@ -167,7 +167,7 @@ namespace ValnoLor.Tests
             Assert.Null(Scalar("ValnoLor", "SELECT TableStausID FROM dbo.UsedTable WHERE TableID = @p0", ((Table)table.Tag).Id));
         }
 
-        // J29: the management panel's search, then a table: the search form shows the table's orders paid
+        // the management panel's search, then a table: the search form shows the table's orders paid
         // today (the order is settled on the console, as checkout leaves it).
         [Fact]
         public void SearchShowsTheTablesOrder()
