@@ -187,8 +187,8 @@ namespace BELVANIA.Data
             sql.AppendFormat("WHERE{0}", Environment.NewLine);
             sql.AppendFormat("		[CostCentreID] = '{0}'{1}", costCentreInfo.Id, Environment.NewLine);
             string strSql = sql.ToString();
-            SqlParameter namePara = new SqlParameter("@CostCentreName", (object)costCentreInfo.Name ?? string.Empty);
-            SqlParameter storePara = new SqlParameter("@StoreID", (object)costCentreInfo.StoreID ?? string.Empty);
+            SqlParameter namePara = new SqlParameter("@CostCentreName", costCentreInfo.Name ?? string.Empty);
+            SqlParameter storePara = new SqlParameter("@StoreID", costCentreInfo.StoreID);
             SqlConnection connection = ConnectionPool.Get();
             if (connection != null)
             {
@@ -210,8 +210,8 @@ namespace BELVANIA.Data
             sql.AppendFormat("){0}", Environment.NewLine);
             sql.AppendFormat("SELECT CAST(SCOPE_IDENTITY() AS int){0}", Environment.NewLine);
             string strSql = sql.ToString();
-            SqlParameter namePara = new SqlParameter("@CostCentreName", (object)costCentreInfo.Name ?? string.Empty);
-            SqlParameter storePara = new SqlParameter("@StoreID", (object)costCentreInfo.StoreID ?? string.Empty);
+            SqlParameter namePara = new SqlParameter("@CostCentreName", costCentreInfo.Name ?? string.Empty);
+            SqlParameter storePara = new SqlParameter("@StoreID", costCentreInfo.StoreID);
 
             SqlConnection connection = ConnectionPool.Get();
             if (connection != null)
