@@ -86,17 +86,17 @@ namespace BELVANIA.Data
         {
             return new SqlParameter[]
             {
-                new SqlParameter("@ProductNumber", (object)productInfo.ProductNumber ?? string.Empty),
-                new SqlParameter("@ProductName", (object)productInfo.ProductName ?? string.Empty),
-                new SqlParameter("@ProductName2", (object)productInfo.ProductName2 ?? string.Empty),
-                new SqlParameter("@Description", (object)productInfo.Description ?? string.Empty),
-                new SqlParameter("@BarCodeNumber", (object)productInfo.BarCodeNumber ?? string.Empty),
-                new SqlParameter("@TaxExemptCode", (object)productInfo.TaxExemptCode ?? string.Empty),
-                new SqlParameter("@PrintColor", (object)productInfo.PrintColor ?? string.Empty),
-                new SqlParameter("@KitchenPrintName", (object)productInfo.KitchenPrintName ?? string.Empty),
-                new SqlParameter("@KitchenPrintName2", (object)productInfo.KitchenPrintName2 ?? string.Empty),
-                new SqlParameter("@ImageFile", (object)productInfo.ImageFile ?? string.Empty),
-                new SqlParameter("@PinYin", (object)productInfo.PinYin ?? string.Empty)
+                new SqlParameter("@ProductNumber", productInfo.ProductNumber ?? string.Empty),
+                new SqlParameter("@ProductName", productInfo.ProductName ?? string.Empty),
+                new SqlParameter("@ProductName2", productInfo.ProductName2 ?? string.Empty),
+                new SqlParameter("@Description", productInfo.Description ?? string.Empty),
+                new SqlParameter("@BarCodeNumber", productInfo.BarCodeNumber ?? string.Empty),
+                new SqlParameter("@TaxExemptCode", productInfo.TaxExemptCode ?? string.Empty),
+                new SqlParameter("@PrintColor", productInfo.PrintColor ?? string.Empty),
+                new SqlParameter("@KitchenPrintName", productInfo.KitchenPrintName ?? string.Empty),
+                new SqlParameter("@KitchenPrintName2", productInfo.KitchenPrintName2 ?? string.Empty),
+                new SqlParameter("@ImageFile", productInfo.ImageFile ?? string.Empty),
+                new SqlParameter("@PinYin", productInfo.PinYin ?? string.Empty)
             };
         }
 
