@@ -27,7 +27,7 @@ namespace Velrebex
                 using (SqlConnection sqlcon = new SqlConnection(connectString))
                 {
                     SqlDataAdapter ad = new SqlDataAdapter(sb.ToString(), sqlcon);
-                    ad.SelectCommand.Parameters.AddWithValue("@CustomerID", (object)CustomerID ?? string.Empty);
+                    ad.SelectCommand.Parameters.AddWithValue("@CustomerID", CustomerID ?? string.Empty);
                     ad.Fill(ds);
                 }
                 if (ds != null && ds.Tables != null)
@@ -203,7 +203,7 @@ namespace Velrebex
                     myCommand.Connection = myConnection;
                     myCommand.CommandText = "select ConfigValue from IntelliConsole.dbo.Configuration where ConfigItem=@Key;";
                     myCommand.CommandType = CommandType.Text;
-                    myCommand.Parameters.AddWithValue("@Key", (object)Key ?? string.Empty);
+                    myCommand.Parameters.AddWithValue("@Key", Key ?? string.Empty);
                     myConnection.Open();
                     object s = myCommand.ExecuteScalar();
                     myCommand.Dispose();
