@@ -680,7 +680,7 @@ namespace BELVANIA.ValnoLor
                 try
                 {
                     DataRow tag = (DataRow)btnEdit.Tag;
-                    string valueFromConfig = Function.GetValueFromConfig(string.Format("OrderID.{0}", (object)tag["CustomerOrderID"]));
+                    string valueFromConfig = Function.GetValueFromConfig(string.Format("OrderID.{0}", tag["CustomerOrderID"]));
                     if (valueFromConfig.Length != 17)
                         valueFromConfig = DateTime.Now.ToString("yyyyMMddHHmmssfff");
                     SalesOrder order = new SalesOrder(valueFromConfig);
