@@ -1052,12 +1052,12 @@ namespace BELVANIA.ValnoLor
             // Fetches the order header without details. Returns null for a free table, a table
             // joined to another, an order id of 7 characters or fewer, or when neither the owning
             // terminal nor the console can supply the order.
-            if ((object)currentTable == null)
+            if (currentTable == null)
                 return null;
 
             UsedTable currentUseTable = App.MonkeyUsedTable.GetByTableID(currentTable.Id);
 
-            if ((object)currentUseTable == null)
+            if (currentUseTable == null)
             {
                 return null;
             }
@@ -1093,14 +1093,14 @@ namespace BELVANIA.ValnoLor
                     }
                 }
 
-                if ((object)t != null)
+                if (t != null)
                 {
                     // Gives up early only when the owner is unreachable and a console exists that
                     // is also unreachable. With no console configured, the code continues and the
                     // owner fetch is simply skipped.
                     if (!t.Connectable)
                     {
-                        if ((object)App.ConsoleTerminal != null)
+                        if (App.ConsoleTerminal != null)
                         {
                             if (!App.ConsoleTerminal.Connectable)
                             {
@@ -1110,7 +1110,7 @@ namespace BELVANIA.ValnoLor
                     }
                 }
 
-                if ((object)t != null)
+                if (t != null)
                 {
                     if (t.Connectable)
                     {
@@ -1131,14 +1131,14 @@ namespace BELVANIA.ValnoLor
 
                 // The console is the fallback source whenever the owner gave nothing. An order
                 // from there has Server set to the console's number so later requests go to it.
-                if ((object)curOrder == null)
+                if (curOrder == null)
                 {
-                    if ((object)App.ConsoleTerminal != null && App.ConsoleTerminal.Connectable)
+                    if (App.ConsoleTerminal != null && App.ConsoleTerminal.Connectable)
                     {
                         try
                         {
                             curOrder = new SalesOrder().GetSalesOrderNonDetailsByID(App.ConsoleTerminal.TerminalNumber, currentUseTable.SalesOrderID);
-                            if ((object)curOrder != null)
+                            if (curOrder != null)
                             {
                                 curOrder.Server = App.ConsoleTerminal.TerminalNumber;
                             }
@@ -1894,9 +1894,9 @@ namespace BELVANIA.ValnoLor
 
                     // Stops only when the owner is unreachable and an existing console is
                     // unreachable too. With no console configured, the flow continues.
-                    if ((object)terminalTemp != null && !terminalTemp.Connectable)
+                    if (terminalTemp != null && !terminalTemp.Connectable)
                     {
-                        if ((object)App.ConsoleTerminal != null)
+                        if (App.ConsoleTerminal != null)
                         {
                             if (!App.ConsoleTerminal.Connectable)
                             {
@@ -1970,13 +1970,13 @@ namespace BELVANIA.ValnoLor
                         if (curSalesOrder == null)//本机没有从服务器取一次
                         {
                             onlinOrder = new SalesOrder().GetSalesOrderAndDetailsByID(App.ConsoleTerminal.TerminalNumber, usedTable.SalesOrderID);
-                            if ((object)onlinOrder != null)
+                            if (onlinOrder != null)
                             {
                                 curSalesOrder = onlinOrder;
                                 curSalesOrder.TerminalNumber = usedTable.TerminalNumber;
                             }
                         }
-                        else if ((object)onlinOrder != null)
+                        else if (onlinOrder != null)
                         {
                             if (onlinOrder.FlagOrderSettled && !curSalesOrder.FlagOrderSettled)
                             {
@@ -1985,7 +1985,7 @@ namespace BELVANIA.ValnoLor
                             }
                         }
 
-                        if ((object)curSalesOrder != null)
+                        if (curSalesOrder != null)
                         {
                             // With FlagCheckOutAndClearTable on, a fully paid order is checked out
                             // and its table freed instead of being shown.
@@ -1998,14 +1998,14 @@ namespace BELVANIA.ValnoLor
                                 }
                             }
                             curOrder = curSalesOrder;
-                            if ((object)terminalTemp != null)
+                            if (terminalTemp != null)
                                 curOrder.Server = terminalTemp.TerminalNumber;
                             curOrder.calculate();
                         }
 
                         if (curOrder == null)
                         {
-                            if ((object)onlinOrder != null)
+                            if (onlinOrder != null)
                             {
                                 if (AppConfiguration.GetValue("FlagCheckOutAndClearTable", false))//如果配置文字存在，收银完空闲台，如果此台收银未完成处理
                                 {
@@ -2081,7 +2081,7 @@ namespace BELVANIA.ValnoLor
                     // reachable owner means the table is still in use.
                     if (curOrder == null)
                     {
-                        if ((object)terminalTemp != null)
+                        if (terminalTemp != null)
                         {
                             if (App.RemoteTerminals.Count < 1)
                             {
@@ -2312,11 +2312,11 @@ namespace BELVANIA.ValnoLor
                         }
                     }
 
-                    if ((object)terminalTemp != null)
+                    if (terminalTemp != null)
                     {
                         if (!terminalTemp.Connectable)
                         {
-                            if ((object)App.ConsoleTerminal != null)
+                            if (App.ConsoleTerminal != null)
                             {
                                 if (!App.ConsoleTerminal.Connectable)
                                 {
@@ -2418,13 +2418,13 @@ namespace BELVANIA.ValnoLor
                         if (curSalesOrder == null)//本机没有从服务器取
                         {
                             onlinOrder = new SalesOrder().GetSalesOrderAndDetailsByID(App.ConsoleTerminal.TerminalNumber, usedTable.SalesOrderID);
-                            if ((object)onlinOrder != null)
+                            if (onlinOrder != null)
                             {
                                 curSalesOrder = onlinOrder;
                                 curSalesOrder.TerminalNumber = usedTable.TerminalNumber;
                             }
                         }
-                        else if ((object)onlinOrder != null)
+                        else if (onlinOrder != null)
                         {
                             if (onlinOrder.FlagOrderSettled && !curSalesOrder.FlagOrderSettled)
                             {
@@ -2433,10 +2433,10 @@ namespace BELVANIA.ValnoLor
                             }
                         }
 
-                        if ((object)curSalesOrder != null)
+                        if (curSalesOrder != null)
                         {
                             CurrentSalesOrder = curSalesOrder;
-                            if ((object)terminalTemp != null)
+                            if (terminalTemp != null)
                                 CurrentSalesOrder.Server = terminalTemp.TerminalNumber;
                         }
                     }
@@ -2449,7 +2449,7 @@ namespace BELVANIA.ValnoLor
                         // aborts.
                         if (CurrentSalesOrder == null)
                         {
-                            if ((object)terminalTemp != null)
+                            if (terminalTemp != null)
                             {
                                 if (terminalTemp.Connectable)//使用中的终端可以通信是还在使用此台，此就坐无效
                                 {
