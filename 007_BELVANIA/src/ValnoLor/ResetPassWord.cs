@@ -120,7 +120,7 @@ namespace BELVANIA.ValnoLor
         {
             if (currentControl != null)
             {
-                if (!((TextBox_CardReader)(object)currentControl).GetFocused)
+                if (!((TextBox_CardReader)currentControl).GetFocused)
                 {
                     currentControl.Focus();
                 }
