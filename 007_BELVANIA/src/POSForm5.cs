@@ -508,7 +508,7 @@ namespace BELVANIA
 			}
 			if (includeUnSentItem)
 			{
-				btnHoldOrder.Tag = (int)0;
+				btnHoldOrder.Tag = 0;
 				btnHoldOrder.Enabled = true;
 				btnHoldOrder.Text = Language.Get("HoldOrder", "Hold Order");
 			}
@@ -516,8 +516,8 @@ namespace BELVANIA
 			{
 				// This also sets the item hold button's Tag to 1, overriding the value
 				// SetButtonStatus gave it from the selected item just before this call.
-				btnHold.Tag = (int)1;
-				btnHoldOrder.Tag = (int)1;
+				btnHold.Tag = 1;
+				btnHoldOrder.Tag = 1;
 				btnHoldOrder.Enabled = true;
 				btnHoldOrder.Text = Language.Get("UnHoldOrder", "UnHold Order");
 			}
