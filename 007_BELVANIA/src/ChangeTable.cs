@@ -172,7 +172,7 @@ namespace BELVANIA
                 Table toTable = new Table().Get(ToTable.TableID);
                 // Two entries are written: one filed under the target order naming both tables,
                 // then one under the source order pointing at the target.
-                BELVANIA.AuditLog.AuditLog audit = new BELVANIA.AuditLog.AuditLog(6, App.CurrentUser.Id, Language.Get("MergeTable", "Merge Table"), ToTable.SalesOrderID, Guid.Empty, 0);
+                BELVANIA.AuditLog.AuditLog audit = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MergeTable, App.CurrentUser.Id, Language.Get("MergeTable", "Merge Table"), ToTable.SalesOrderID, Guid.Empty, 0);
                 audit.SaveAuditLog(string.Format("移台 {0}.{6}({1}).{2} 到 {3}.{7}({4}).{5} ", FromTable.TerminalNumber, FromTable.TableID, FromTable.SalesOrderID, ToTable.TerminalNumber, ToTable.TableID, ToTable.SalesOrderID, fromTable.Name,toTable.Name));
                 audit = new BELVANIA.AuditLog.AuditLog(2, App.CurrentUser.Id, Language.Get("MergeTable", "Merge Table"), FromTable.SalesOrderID, Guid.Empty, 0);
                 audit.SaveAuditLog(string.Format("移台# {0} ", ToTable.SalesOrderID));

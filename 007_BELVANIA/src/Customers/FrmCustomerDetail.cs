@@ -695,7 +695,7 @@ namespace BELVANIA.Customers
                 }
                 if (IsEdit && _CustomerLevel != customer.MembershipLevel)
                 {
-                    AuditLog.AuditLog log = new AuditLog.AuditLog(11, App.CurrentUser.Id, Language.Get("ChangeCustomerLevel", "Change Customer Level"), _CustomerLevel.ToString(), Guid.Empty, customer.MembershipLevel);
+                    AuditLog.AuditLog log = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ChangeCustomerLevel, App.CurrentUser.Id, Language.Get("ChangeCustomerLevel", "Change Customer Level"), _CustomerLevel.ToString(), Guid.Empty, customer.MembershipLevel);
                     // Cancelling the audit dialog returns before anything is saved.
                     if (log.ShowDialog() == DialogResult.OK)
                     {

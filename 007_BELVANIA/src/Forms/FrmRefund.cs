@@ -385,7 +385,7 @@ namespace BELVANIA.Forms
                 btnExit.Enabled = false;
                 if (AppConfiguration.GetValue("FlagRecordRefundResion", true))
                 {
-                    BELVANIA.AuditLog.AuditLog au = new BELVANIA.AuditLog.AuditLog(10, App.CurrentUser.Id, Language.Get("Refund", "Refund"), _salesOrder.Id, Guid.Empty, refundTotalAmount);
+                    BELVANIA.AuditLog.AuditLog au = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.Refund, App.CurrentUser.Id, Language.Get("Refund", "Refund"), _salesOrder.Id, Guid.Empty, refundTotalAmount);
                     au.ShowDialog();
                     au.Dispose();
                 }

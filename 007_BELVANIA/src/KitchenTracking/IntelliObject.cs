@@ -2070,7 +2070,7 @@ namespace BELVANIA.KitchenTracking
                     // sides, and one against the source's order naming the target's order. Format
                     // arguments 0 to 5 are the terminal, table id and order id of the source, then
                     // of the target; 6 and 7 are the table names.
-                    AuditLog.AuditLog auditLog = new BELVANIA.AuditLog.AuditLog(6, UserID, Language.Get("MergeTable", "Merge Table"), ToTable.SalesOrderID, System.Guid.Empty,decimal.Zero);
+                    AuditLog.AuditLog auditLog = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MergeTable, UserID, Language.Get("MergeTable", "Merge Table"), ToTable.SalesOrderID, System.Guid.Empty,decimal.Zero);
                     auditLog.TopMost = true;
                     auditLog.SaveAuditLog(string.Format("移台 {0}.{6}({1}).{2} 到 {3}.{7}({4}).{5} ", SourceTable.TerminalNumber, SourceTable.TableID, SourceTable.SalesOrderID, ToTable.TerminalNumber,ToTable.TableID, ToTable.SalesOrderID,sourceTable.Name,toTable.Name));
    

@@ -777,7 +777,7 @@ namespace BELVANIA.POS{
                 }
             }
             if(App.AuditlogEnabled && Qty < 10000) {
-                BELVANIA.AuditLog.AuditLog reasons = new BELVANIA.AuditLog.AuditLog(1, user.Id, item.ProductName, item.SalesOrderID, item.GUID,
+                BELVANIA.AuditLog.AuditLog reasons = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.RecallItem, user.Id, item.ProductName, item.SalesOrderID, item.GUID,
                                                                        item.ProductID, item.SalesAmount);
                 if(reasons.ShowDialog() != DialogResult.OK) {
                     reasons.Dispose();
@@ -1091,7 +1091,7 @@ namespace BELVANIA.POS{
                 if(Reason.Length < 1) {
                     // Only the first item is passed to the audit log, even when several are
                     // recalled.
-                    BELVANIA.AuditLog.AuditLog reasons = new BELVANIA.AuditLog.AuditLog(1, user.Id, items[0].ProductName, CurrentSalesOrder.Id, items[0].GUID,
+                    BELVANIA.AuditLog.AuditLog reasons = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.RecallItem, user.Id, items[0].ProductName, CurrentSalesOrder.Id, items[0].GUID,
                                                                            items[0].ProductID, items[0].SalesAmount);
                     if(reasons.ShowDialog() != DialogResult.OK) {
                         return result;
@@ -1099,7 +1099,7 @@ namespace BELVANIA.POS{
                     Reason = reasons.GetComment;
                     reasons.Dispose();
                 }else {
-                    BELVANIA.AuditLog.AuditLog reasons = new BELVANIA.AuditLog.AuditLog(1, user.Id, items[0].ProductName, CurrentSalesOrder.Id, items[0].GUID, items[0].ProductID, items[0].SalesAmount);
+                    BELVANIA.AuditLog.AuditLog reasons = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.RecallItem, user.Id, items[0].ProductName, CurrentSalesOrder.Id, items[0].GUID, items[0].ProductID, items[0].SalesAmount);
                     reasons.SaveAuditLog(Reason);
                     reasons.Dispose();
                 }

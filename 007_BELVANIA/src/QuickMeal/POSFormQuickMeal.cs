@@ -469,7 +469,7 @@ namespace BELVANIA.QuickMeal
                 // abandons the cancel before any state is cleared.
                 if (App.AuditlogEnabled && FlagHighLight)
                 {
-                    BELVANIA.AuditLog.AuditLog af = new BELVANIA.AuditLog.AuditLog(2, ManageUser.Id
+                    BELVANIA.AuditLog.AuditLog af = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, ManageUser.Id
                         , CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
                     DialogResult result = af.ShowDialog();
                     af.Dispose();

@@ -533,7 +533,7 @@ namespace BELVANIA.Recently
                     GetOrders();
                     ShowOrder();
                     SetPage();
-                    BELVANIA.AuditLog.AuditLog AuditLog = new BELVANIA.AuditLog.AuditLog(7, Obj.ManageUser.Id, SalesOrder.ShortID, SalesOrder.Id, Guid.Empty, SalesOrder.TotalAmount);
+                    BELVANIA.AuditLog.AuditLog AuditLog = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.UndoCancelOrder, Obj.ManageUser.Id, SalesOrder.ShortID, SalesOrder.Id, Guid.Empty, SalesOrder.TotalAmount);
                     AuditLog.ShowDialog();
                     // Clearing the boxes fires TextChanged, which leaves isSelect false and Undo
                     // Cancel enabled.

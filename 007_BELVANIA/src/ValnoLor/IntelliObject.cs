@@ -2895,7 +2895,7 @@ namespace BELVANIA.ValnoLor
                     // The audit entry is credited to the manager who authorised the action when
                     // there is one, and records the moved order's total.
                     int _temp_userid = FrmValnoLor.ManageUser != null ? FrmValnoLor.ManageUser.Id : App.CurrentUser.Id;
-                    AuditLog.AuditLog _al = new AuditLog.AuditLog(5, _temp_userid, Language.Get("MoveTable", "Move Table"), movUTable.SalesOrderID, Guid.Empty, orderCount);
+                    AuditLog.AuditLog _al = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MoveTable, _temp_userid, Language.Get("MoveTable", "Move Table"), movUTable.SalesOrderID, Guid.Empty, orderCount);
 
                     _al.SaveAuditLog(string.Format("Moved  the order {0} from {3}({1}) to {4}({2}) . ", new object[] { selUTable.IDS, selTable.Id, movTable.Id, selTable.Name, movTable.Name }));
 
@@ -3107,7 +3107,7 @@ namespace BELVANIA.ValnoLor
 
                     // Two audit entries, one for the target order and one for the source order
                     // that references the target.
-                    AuditLog.AuditLog _log = new AuditLog.AuditLog(6, _temp_userid, Language.Get("MergeTable", "Merge Table"), mergeUTable.SalesOrderID, Guid.Empty, 0);
+                    AuditLog.AuditLog _log = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MergeTable, _temp_userid, Language.Get("MergeTable", "Merge Table"), mergeUTable.SalesOrderID, Guid.Empty, 0);
                     _log.TopMost = true;
                     _log.SaveAuditLog(string.Format("移台 {0}.{6}({1}).{2} 到 {3}.{7}({4}).{5} ", new object[] { selUTable.TerminalNumber,selUTable.TableID, selUTable.SalesOrderID, mergeUTable.TerminalNumber,mergeUTable.TableID, mergeUTable.SalesOrderID, selTable.Name, mergeTable.Name }));
                     _log.Dispose();
