@@ -288,7 +288,7 @@ namespace BELVANIA
                     //Record Audit log
                     if (App.AuditlogEnabled & flagNeedAuth)
                     {
-                        AuditLog.AuditLog auditLog = new AuditLog.AuditLog(2, CurrentUser.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
+                        AuditLog.AuditLog auditLog = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, CurrentUser.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
                         auditLog.ShowDialog();
                         auditLog.Dispose();
                     }

@@ -139,7 +139,7 @@ namespace BELVANIA
 					// the order is cleared. It appears only for sent or paid orders.
 					if (App.AuditlogEnabled && isCancelSentOrder)
 					{
-						BELVANIA.AuditLog.AuditLog adt = new BELVANIA.AuditLog.AuditLog(2, user.Id, this.CurrentSalesOrder.ShortID, this.CurrentSalesOrder.Id, Guid.Empty, this.CurrentSalesOrder.ShowTotalReceived);
+						BELVANIA.AuditLog.AuditLog adt = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, user.Id, this.CurrentSalesOrder.ShortID, this.CurrentSalesOrder.Id, Guid.Empty, this.CurrentSalesOrder.ShowTotalReceived);
 						adt.ShowDialog();
 						adt.Dispose();
 					}

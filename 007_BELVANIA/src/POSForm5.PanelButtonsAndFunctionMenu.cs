@@ -439,7 +439,7 @@ namespace BELVANIA
                                             // shows the item lines as they stand after MergeOrder.
                                             CurrentSalesOrder = new SalesOrder().GetSalesOrderAndDetailsByID(CurrentSalesOrder.Server, CurrentSalesOrder.Id);
                                             SalesOrderContainer.DisplayNew(CurrentSalesOrder);
-                                            AuditLog.AuditLog au = new AuditLog.AuditLog(6, user, Language.Get("MergeTable", "Merge Table"), DestUsedTable.SalesOrderID, Guid.Empty, 0);
+                                            AuditLog.AuditLog au = new AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MergeTable, user, Language.Get("MergeTable", "Merge Table"), DestUsedTable.SalesOrderID, Guid.Empty, 0);
                                             au.TopMost = true;
                                             // The placeholders are not in sequence: {6} is the
                                             // selected table's name and {7} is the current table's

@@ -598,7 +598,7 @@ namespace BELVANIA
                     if (App.AuditlogEnabled && flagAlreadySent)
                     {
 
-                        BELVANIA.AuditLog.AuditLog frmAuditLog = new BELVANIA.AuditLog.AuditLog(2, mgrUser.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
+                        BELVANIA.AuditLog.AuditLog frmAuditLog = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, mgrUser.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
                         frmAuditLog.ShowDialog();
                         frmAuditLog.Dispose();
 

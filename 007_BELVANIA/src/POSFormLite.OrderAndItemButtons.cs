@@ -217,7 +217,7 @@ namespace BELVANIA
                     // were settled or unsettled, and only when audit logging is enabled.
                     if (App.AuditlogEnabled & hasSentToKitchen)
                     {
-                        BELVANIA.AuditLog.AuditLog al = new BELVANIA.AuditLog.AuditLog(2, user.Id, this.CurrentSalesOrder.ShortID,
+                        BELVANIA.AuditLog.AuditLog al = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, user.Id, this.CurrentSalesOrder.ShortID,
                             this.CurrentSalesOrder.Id, Guid.Empty, this.CurrentSalesOrder.ShowTotalReceived);
                         al.ShowDialog();
                         al.Dispose();

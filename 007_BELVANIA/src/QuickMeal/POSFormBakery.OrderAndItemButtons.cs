@@ -223,7 +223,7 @@ namespace BELVANIA.QuickMeal
                     // items had already gone to the kitchen.
                     if (App.AuditlogEnabled & hasOrderedItems)
                     {
-                        BELVANIA.AuditLog.AuditLog f = new BELVANIA.AuditLog.AuditLog(2, user.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, System.Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
+                        BELVANIA.AuditLog.AuditLog f = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, user.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, System.Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
                         f.ShowDialog();
                         f.Dispose();
                     }

@@ -166,7 +166,7 @@ namespace BELVANIA.QuickMeal
                                             this.SalesOrderContainer.DisplayNew(CurrentSalesOrder);
                                             // Two audit entries are written, one under the source
                                             // order id and one under the target order id.
-                                            AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(6, userID, BELVANIA.Language.Get("MergeTable", "Merge Table"), sourceUsedTable.SalesOrderID, Guid.Empty, 0m);
+                                            AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.MergeTable, userID, BELVANIA.Language.Get("MergeTable", "Merge Table"), sourceUsedTable.SalesOrderID, Guid.Empty, 0m);
                                             log.TopMost = true;
                                             // Placeholders {6} and {7} are the two table names.
                                             // They are deliberately out of index order.

@@ -530,7 +530,7 @@ namespace BELVANIA.QuickMeal
                             // result as && here.
                             if (App.AuditlogEnabled & hasSent)
                             {
-                                BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(2, user.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, System.Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
+                                BELVANIA.AuditLog.AuditLog log = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.CancelOrder, user.Id, CurrentSalesOrder.ShortID, CurrentSalesOrder.Id, System.Guid.Empty, CurrentSalesOrder.ShowTotalReceived);
                                 log.ShowDialog();
                                 log.Dispose();
                             }
