@@ -450,7 +450,7 @@ namespace BELVANIA.ValnoLor
                         // status has already been saved either way.
                         if (sqlServer.IsConn())
                         {
-                            sqlServer.CmdText = string.Format("delete from [dbo].[Mobile_Orders] where [TableID]={0}", (object)objectData.TableID);
+                            sqlServer.CmdText = string.Format("delete from [dbo].[Mobile_Orders] where [TableID]={0}", objectData.TableID);
                             sqlServer.Execute();
                         }
                         sqlServer.Dispose();
@@ -666,7 +666,7 @@ namespace BELVANIA.ValnoLor
                     }
                     if (terminal == null)
                     {
-                        App.POSInfo(string.Format("{0} {1} ", (object)Language.Get("NOFOUNDTHETERMINAL", "NO FOUND THE TERMINAL"), (object)usedTable.TerminalNumber));
+                        App.POSInfo(string.Format("{0} {1} ", Language.Get("NOFOUNDTHETERMINAL", "NO FOUND THE TERMINAL"), usedTable.TerminalNumber));
                         this.Obj.ExitFloorPlanStayDateTime = App.ExitFloorPlanTime;
                         return;
                     }
@@ -675,7 +675,7 @@ namespace BELVANIA.ValnoLor
                     // written as 5.
                     if (!(usedTable.TableStatus != TableStaus.Occupied && usedTable.TableStatus != TableStaus.Print) || usedTable.TableStatus == TableStaus.PrintNonRFS)
                     {
-                        if (usedTable.SalesOrderIDs.Count > 0 && new SalesOrderDetailDAL().IsExist(string.Format("SalesOrderID='{0}'", (object)usedTable.SalesOrderID)))
+                        if (usedTable.SalesOrderIDs.Count > 0 && new SalesOrderDetailDAL().IsExist(string.Format("SalesOrderID='{0}'", usedTable.SalesOrderID)))
                             usedTable.TableStausID = 4;
                         else
                             usedTable.TableStausID = 0;
@@ -697,7 +697,7 @@ namespace BELVANIA.ValnoLor
                         // Mobile_Items. If Mobile_Items were cleared first, the subquery would
                         // match nothing and the option rows would be left behind. Any exception
                         // from this cleanup is ignored.
-                        SqlHelper.ExecuteNonQuery(ConnectionPool.ConnectionPool.Get(), CommandType.Text, string.Format("delete from dbo.[Mobile_ItemsOptions]  where ItemID in(select ItemID from dbo.Mobile_Items where TableID='{0}') ;delete from dbo.[Mobile_Items] where TableID='{0}';delete from dbo.[Mobile_Orders] where TableID='{0}'", (object)tag.Id));
+                        SqlHelper.ExecuteNonQuery(ConnectionPool.ConnectionPool.Get(), CommandType.Text, string.Format("delete from dbo.[Mobile_ItemsOptions]  where ItemID in(select ItemID from dbo.Mobile_Items where TableID='{0}') ;delete from dbo.[Mobile_Items] where TableID='{0}';delete from dbo.[Mobile_Orders] where TableID='{0}'", tag.Id));
                     }
                     catch { }
                 }
