@@ -78,7 +78,7 @@ namespace BELVANIA.ValnoLor
         public partial class MainMenu
         {
             private frmValnoLor Obj;
-            private SalesOrder CurrentSalesOrder = (SalesOrder)null;
+            private SalesOrder CurrentSalesOrder = null;
             private bool IsMorder = false;
             /// <summary>
             /// Keyed by button name, then by property name. Every handler except
@@ -411,7 +411,7 @@ namespace BELVANIA.ValnoLor
                     }
                     catch (Exception ex)
                     {
-                        Utility.WriteErrorLog(ex.Message + " " + (object)ex.InnerException, "Order");
+                        Utility.WriteErrorLog(ex.Message + " " + ex.InnerException, "Order");
                         App.AppPos.SaveTableStatus(App.CurrentTable, status, _recent);
                     }
                     this.Obj.StartBackgroundProcess();
@@ -490,7 +490,7 @@ namespace BELVANIA.ValnoLor
                 }
                 else
                 {
-                    UsedTable objectData = (UsedTable)null;
+                    UsedTable objectData = null;
                     if (App.MultipleEngine.UDP.GetObject<UsedTable>("Get", "UsedTable#TableID", App.CurrentTable.Id.ToString(), ref objectData) == 0)
                         objectData = App.MonkeyUsedTable.GetByTableID(App.CurrentTable.Id);
                     // SelectTable replaces CurrentSalesOrder through its out parameter, so later
@@ -528,7 +528,7 @@ namespace BELVANIA.ValnoLor
                 this.Obj.btnMoveTable.ForeColor = Utility.GetColorFromCode(this.btnparams[this.Obj.btnMoveTable.Name]["ForeColor"]);
                 this.Obj.intelliObject.IsAssociate = false;
                 this.Obj.btnAssociate.ForeColor = Utility.GetColorFromCode(this.btnparams[this.Obj.btnAssociate.Name]["ForeColor"]);
-                UsedTable objectData = (UsedTable)null;
+                UsedTable objectData = null;
                 if (App.MultipleEngine.UDP.GetObject<UsedTable>("Get", "UsedTable#TableID", App.CurrentTable.Id.ToString(), ref objectData) == 0)
                     objectData = App.MonkeyUsedTable.GetByTableID(App.CurrentTable.Id);
                 // The null-order check comes after SelectTable, so it tests the freshly loaded
@@ -567,7 +567,7 @@ namespace BELVANIA.ValnoLor
                 }
                 else
                 {
-                    UsedTable objectData = (UsedTable)null;
+                    UsedTable objectData = null;
                     if (App.MultipleEngine.UDP.GetObject<UsedTable>("Get", "UsedTable#TableID", App.CurrentTable.Id.ToString(), ref objectData) == 0)
                         objectData = App.MonkeyUsedTable.GetByTableID(App.CurrentTable.Id);
                     if (!this.Obj.intelliObject.SelectTable(objectData, out this.CurrentSalesOrder))
@@ -605,7 +605,7 @@ namespace BELVANIA.ValnoLor
                     this.Obj.intelliObject.BreakAssoniation();
                     this.SetTableStatus();
                     this.Obj.btnAssociate.Text = Language.Get("btnAssociate.Text.Associate", "拼台");
-                    this.Obj.SetDinningTimeBackImg(this.Obj.intelliObject.CurrentSelectTable, (UsedTable)null, (DataTable)null, (DataTable)null, (Dictionary<int, string>)null);
+                    this.Obj.SetDinningTimeBackImg(this.Obj.intelliObject.CurrentSelectTable, null, null, null, null);
                     this.Obj.intelliObject.CurrentSelectTable = null;
                 }
                 else
@@ -646,7 +646,7 @@ namespace BELVANIA.ValnoLor
                 this.Obj.ExitFloorPlanStayDateTime = -1;
                 if (App.POSConfirm(Language.Get("AreYouSureThatYouWantToChangeTheTableStatus", "Are you sure that you want to change the table status?") + "--->" + tag.Name))
                 {
-                    Terminal terminal = (Terminal)null;
+                    Terminal terminal = null;
                     // The owning terminal is searched for first locally, then among the remote
                     // terminals. If none matches, the unlock stops with a message.
                     if (usedTable.TerminalNumber == App.LocalTerminal.TerminalNumber)
