@@ -193,7 +193,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // J40a + J40j: category and product buttons put items on the order; 下单 saves it and the kitchen
+        // Category and product buttons put items on the order; 下单 saves it and the kitchen
         // ticket (receipt type 1) reaches the print spool. As the seed's printers have it, the Receipt printer's
         // item list (printed as the screen closes) and the Kitchen printer's 留底单 (spooled) list the lines the
         // kitchen ticket shows, the Lunch Set with its selections too.
@@ -227,7 +227,7 @@ namespace ValnoLor.Tests
             Assert.Equal(ticket, lines("留底单"));
         }
 
-        // J40a for a product new from the console: its product dialog asks the most a guest may order (最大客人数), which the
+        // A product new from the console: its product dialog asks the most a guest may order (最大客人数), which the
         // seed's products leave at 0. At a table without guests none of the product is within that allowance, so its first
         // line rings its price (Coffee as the dialog leaves it, 2.25), not 0.
         [Fact]
@@ -252,7 +252,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // J40g + delete: + and − change the selected line's quantity; − at 1 and 删除 take an unsent line away.
+        // + and − change the selected line's quantity; − at 1 and 删除 take an unsent line away.
         [Fact]
         public void ChangesTheQuantityAndDeletesALine()
         {
@@ -272,7 +272,7 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40g: 份量 (frmItemQty) on a line sent to the kitchen locks its quantity: the pad's keys leave it, and the price
+        // 份量 (frmItemQty) on a line sent to the kitchen locks its quantity: the pad's keys leave it, and the price
         // typed after a touch on the price box is stored (with the reason the audit log asks). On an unsent line the pad
         // types the quantity.
         [Fact]
@@ -310,7 +310,7 @@ namespace ValnoLor.Tests
             finally { ValnoLor.Tests.Touch.Clear("4"); }    // on both databases: the console's open order would seat the table again
         }
 
-        // J40i: 重复 repeats the selected line, 整单重复 the whole order.
+        // 重复 repeats the selected line, 整单重复 the whole order.
         [Fact]
         public void RepeatsAnItemAndTheOrder()
         {
@@ -326,7 +326,7 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40m: 整单暂停 holds the unsent lines: the kitchen gets no ticket for them when the order is sent.
+        // 整单暂停 holds the unsent lines: the kitchen gets no ticket for them when the order is sent.
         [Fact]
         public void HoldsTheOrderFromTheKitchen()
         {
@@ -345,7 +345,7 @@ namespace ValnoLor.Tests
             Assert.Equal(0, Convert.ToInt32(Scalar("ValnoLor", "SELECT COUNT(*) FROM dbo.PrintReceipts WHERE SalesOrderID = @p0 AND ReceiptType = 1", id)));
         }
 
-        // J40r: 人数 asks the party size (FrmPartySize) and the order keeps it.
+        // 人数 asks the party size (FrmPartySize) and the order keeps it.
         [Fact]
         public void SetsTheGuests()
         {
@@ -359,7 +359,7 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40s: 换服务员 (FrmSalesUser) puts the chosen server on every line.
+        // 换服务员 (FrmSalesUser) puts the chosen server on every line.
         [Fact]
         public void ChangesTheServer()
         {
@@ -374,7 +374,7 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40x: sent and left, the table reopens with its order.
+        // Sent and left, the table reopens with its order.
         [Fact]
         public void ExitsAndReopensTheOrder()
         {
@@ -399,7 +399,7 @@ namespace ValnoLor.Tests
             finally { Free("4"); }    // the sent order leaves the table for the next test
         }
 
-        // J40h + J40k: a line marked sent is recalled (Cancel Item) with a preset reason (AuditLog): the line
+        // A line marked sent is recalled (Cancel Item) with a preset reason (AuditLog): the line
         // leaves the order and the reason is logged.
         [Fact]
         public void RecallsASentItemWithItsReason()
@@ -419,7 +419,7 @@ namespace ValnoLor.Tests
             Assert.Equal("Customer changed the order", Scalar("ValnoLor", "SELECT TOP 1 Comment FROM dbo.AuditLog WHERE SalesOrderID = @p0", id));
         }
 
-        // J40p + J40o: 单品折扣 and 整单折扣 (frmApplyDiscount) put the seeded 10% discounts on the line and the order.
+        // 单品折扣 and 整单折扣 (frmApplyDiscount) put the seeded 10% discounts on the line and the order.
         [Fact]
         public void DiscountsAnItemAndTheOrder()
         {
@@ -439,7 +439,7 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40a on the default screen (POSForm2) with categories on two pages: a third or later category (the first free
+        // On the default screen (POSForm2) with categories on two pages: a third or later category (the first free
         // slot from 3; the site's admin test leaves a category of its own) and one on the category panel's second page
         // (slot 25, past its 24 keys, reached with its page key ∨), each with a product of its own, are ordered from and
         // sent. The categories and products are removed afterwards.
@@ -488,7 +488,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // J40b: a product with a modifier group asks for its modifiers (frmPickModifier); the one touched goes
+        // A product with a modifier group asks for its modifiers (frmPickModifier); the one touched goes
         // on the line.
         [Fact]
         public void OrdersAnItemWithAModifier()
@@ -502,7 +502,7 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40c: a combo whose one selection leaves nothing to choose puts its products under the combo line. As the
+        // A combo whose one selection leaves nothing to choose puts its products under the combo line. As the
         // seed has it (ComboPriceType 0) it rings its own 14.00 and its selections 0, unless a selection's product
         // adds its price to the combo (FlagAddPriceToCombo); with the dearest-selection kind (1) or the sum of the
         // selections (2) and its own price deleted, as the console saves them, it rings Fried Rice's 10.50 or both's
@@ -556,7 +556,7 @@ namespace ValnoLor.Tests
             }
         }
 
-        // J40e: an open item asks its name and price (FrmOpenProduct), each typed into the box that stands beside
+        // An open item asks its name and price (FrmOpenProduct), each typed into the box that stands beside
         // its caption, and the line takes them. The product that the dialog's OK adds to the menu is removed afterwards.
         [Fact]
         public void OrdersAnOpenPriceItem()
@@ -596,7 +596,7 @@ namespace ValnoLor.Tests
                 .Where(x => x.r.Left >= c.Left + c.Width / 2 && x.r.Top < c.Bottom && x.r.Bottom > c.Top).OrderBy(x => x.r.Left).Select(x => x.b).First();
         }
 
-        // J40t: 移菜 (FrmMoveItem, then the table in FrmMoveItemSelectTable) moves a line to table 2's order.
+        // 移菜 (FrmMoveItem, then the table in FrmMoveItemSelectTable) moves a line to table 2's order.
         [Fact]
         public void MovesAnItemToAnotherTable()
         {
@@ -622,7 +622,7 @@ namespace ValnoLor.Tests
             Assert.Equal(1, moved());
         }
 
-        // J40u: 顾客 (FrmGetCustomer) lists the members; the one found by its phone number and picked goes on
+        // 顾客 (FrmGetCustomer) lists the members; the one found by its phone number and picked goes on
         // the order.
         [Fact]
         public void PutsACustomerOnTheOrder()
@@ -649,7 +649,7 @@ namespace ValnoLor.Tests
             });
         }
 
-        // J40d: 附加说明 (FrmItemOption2) puts the seeded note on the selected line.
+        // 附加说明 (FrmItemOption2) puts the seeded note on the selected line.
         [Fact]
         public void PutsANoteOnAnItem()
         {
