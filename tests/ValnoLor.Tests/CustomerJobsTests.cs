@@ -59,7 +59,7 @@ namespace ValnoLor.Tests
         // Thrown by a step whose form is not ready yet (its timer still working): the step runs again on the next tick.
         public class NotYet : Exception { }
 
-        // A management panel entry run through its dispatch (for KitchenReportTests).
+        // A management panel entry run through its dispatch.
         public static void Manage(string func)
         {
             ManagePanel panel = new ManagePanel(FloorPlan());
