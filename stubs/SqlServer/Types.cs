@@ -88,7 +88,7 @@ namespace SqlServerStandIn
             {
                 case "numeric": case "decimal": return new SqlType("decimal", 0, (byte)A(0, 18), (byte)A(1, 0));
                 case "nvarchar": case "varchar": case "nchar": case "char": case "varbinary": case "binary":
-                    return new SqlType(name, A(0, name.EndsWith("char") && !name.StartsWith("n") && !name.StartsWith("v") ? 1 : (name.StartsWith("var") || name.StartsWith("nvar") ? 1 : 1)));
+                    return new SqlType(name, A(0, 1));
                 case "sysname": return new SqlType("nvarchar", 128);
                 case "rowversion": return new SqlType("timestamp");
                 case "int": case "bigint": case "smallint": case "tinyint": case "bit": case "money": case "smallmoney": case "float": case "real":
