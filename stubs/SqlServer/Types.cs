@@ -339,7 +339,6 @@ namespace SqlServerStandIn
             }
             if (t.IsInt && (v is double || (v is string && src != null && !src.IsString)))
                 return ToStorage((long)Math.Truncate(ToDouble(v, t)), t);
-            if (t.IsString && src != null && (src.Name == "money" || src.Name == "smallmoney")) return ToStorage(Text(v, src), t);
             if (t.IsString) return ToStorage(Text(v, src), t);
             return ToStorage(v, t);
         }
