@@ -43,7 +43,7 @@ namespace SqlServerStandIn
                         w.Done(0xFD, TokenWriter.DoneError, 0, 0);
                     }
                     if (type == 0x06) continue;
-                    Send(type == 0x12 ? 0x04 : 0x04, w.ToArray());
+                    Send(0x04, w.ToArray());
                 }
             }
             catch (IOException) { }
