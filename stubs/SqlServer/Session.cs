@@ -447,7 +447,6 @@ namespace SqlServerStandIn
             var body = ProcBody(proc.Definition);
             var frame = new Frame { InProc = true, ProcName = proc.Name };
             string savedDb = CurrentDb; bool savedNoCount = NoCount;
-            var caller = frames.Count > 0 ? Frame : null;
             // evaluate defaults and bind arguments in the new frame
             frames.Push(frame);
             int status = 0;
