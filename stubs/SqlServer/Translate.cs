@@ -556,7 +556,7 @@ namespace SqlServerStandIn
                 case "xact_state": t = SqlType.Of("smallint"); return TranCount > 0 ? "1" : "0";
                 case "string_agg": t = new SqlType("nvarchar", -1); return "group_concat(__str(" + P(0) + "), " + P(1) + ")";
                 case "concat_ws": { t = new SqlType("nvarchar", 4000); var sep = P(0); return "(" + string.Join(" || " + sep + " || ", ps.Skip(1).Select(p => "ifnull(__str(" + Expr(p, sc, out _) + "), '')")) + ")"; }
-                case "choose": { var parts = ps.Skip(1).Select(p => Expr(p, sc, out var tp) + "").ToList(); t = T(1); return "(CASE " + P(0) + string.Concat(parts.Select((x, i) => " WHEN " + (i + 1) + " THEN " + x)) + " END)"; }
+                case "choose": { var parts = ps.Skip(1).Select(p => Expr(p, sc, out _)).ToList(); t = T(1); return "(CASE " + P(0) + string.Concat(parts.Select((x, i) => " WHEN " + (i + 1) + " THEN " + x)) + " END)"; }
                 case "isnumeric": t = SqlType.Of("int"); return "__isnumeric(" + P(0) + ")";
                 case "scope_identity": t = new SqlType("decimal", 0, 38, 0); return Frame.ScopeIdentity?.ToString() ?? "NULL";
                 case "ident_current": t = new SqlType("decimal", 0, 38, 0); return "__ident_current(" + P(0) + ")";
