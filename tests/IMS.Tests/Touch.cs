@@ -21,8 +21,7 @@ namespace IMS.Tests
         /// <summary>A grid cell clicked (twice: double-clicked, which opens it for typing).</summary>
         public static void Cell(DataGridView grid, int row, int column, bool twice = false)
         {
-            Func<Rectangle> shown = () => Rectangle.Intersect(grid.GetCellDisplayRectangle(column, row, false), grid.ClientRectangle);
-            Click(grid, shown(), twice ? "click --repeat 2 --delay 80 1" : "click 1");
+            Click(grid, Rectangle.Intersect(grid.GetCellDisplayRectangle(column, row, false), grid.ClientRectangle), twice ? "click --repeat 2 --delay 80 1" : "click 1");
         }
 
         public static void Click(Control c, Rectangle part, string action = "click 1")
