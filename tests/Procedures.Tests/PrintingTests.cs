@@ -31,7 +31,7 @@ namespace Procedures.Tests
             db.CmdText = "[dbo].[GetPrintReceipts]";
             DataRow job = Assert.Single(db.GetTable().Select("SalesOrderID='" + order.Id + "'"));
             Assert.Equal("PDF", job["Printer"]);
-            Assert.Equal(4, Convert.ToInt32(job["ReceiptType"]));
+            Assert.Equal((int)ReceiptType.Refund, Convert.ToInt32(job["ReceiptType"]));
 
             // once switched to the reserve printer, the job goes there
             Db.Exec("UPDATE [dbo].[PrintReceipts] SET [FlagUseReserve] = 1 WHERE [SalesOrderID] = @id", new SqlParameter("@id", order.Id));
