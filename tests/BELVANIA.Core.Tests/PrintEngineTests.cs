@@ -209,7 +209,7 @@ namespace BELVANIA.Core.Tests
             engine.PrintByCustomer(order, receipt);
             string bill = WaitForPdf(start, name);
             start = DateTime.Now;
-            engine.PrintByCheckOut(order, new List<Settlement> { new Settlement { SettlementTypeID = 1, ReceivedAmount = 12m } }, receipt);
+            engine.PrintByCheckOut(order, new List<Settlement> { new Settlement { SettlementTypeID = (int)SettlementTypeEnum.Cash, ReceivedAmount = 12m } }, receipt);
             string paid = WaitForPdf(start, "Cash:12.00");
 
             // the bill lists the items; both show the totals as an unregistered store prints them
@@ -233,7 +233,7 @@ namespace BELVANIA.Core.Tests
             try
             {
                 DateTime start = DateTime.Now;
-                engine.PrintByCheckOut(Order(), new List<Settlement> { new Settlement { SettlementTypeID = 1, ReceivedAmount = 12m } }, receipt);
+                engine.PrintByCheckOut(Order(), new List<Settlement> { new Settlement { SettlementTypeID = (int)SettlementTypeEnum.Cash, ReceivedAmount = 12m } }, receipt);
                 Assert.True(WaitForPdf(start, name) != null, "no PDF in " + PdfFolder() + " shows the receipt of " + name);
             }
             finally
