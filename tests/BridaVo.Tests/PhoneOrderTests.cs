@@ -182,7 +182,7 @@ namespace BridaVo.Tests
             string order = Taken(table);
             DateTime start = DateTime.Now;
             PayAndClear(table, order);
-            Assert.Equal(15, Convert.ToInt32(f.Exec("ValnoLor", "SELECT [SettlementTypeID] FROM [dbo].[Settlement] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order))));
+            Assert.Equal((int)BELVANIA.Business.SettlementTypeEnum.WeiXin, Convert.ToInt32(f.Exec("ValnoLor", "SELECT [SettlementTypeID] FROM [dbo].[Settlement] WHERE [SalesOrderID] = @P", new SqlParameter("@P", order))));
             Assert.NotNull(PdfText(start, "WeiXin:28.30"));   // 26.95 and GST 5 %
         }
 
