@@ -48,16 +48,16 @@ namespace ValnoLor.Tests
                 try { Pump(500); body(screen); }
                 catch (Exception ex) { failure = ex; }
                 Control exit = All(screen).Where(c => c.Name == "btnExit" || c.Name == "btnBarExit" || c.Name == "exit").OrderBy(c => !Shown(c)).FirstOrDefault();
-                Func<bool> open = () => !screen.IsDisposed && screen.Visible && screen.DialogResult == DialogResult.None;    // a result ends its modal loop
+                Func<bool> stillOpen = () => !screen.IsDisposed && screen.Visible && screen.DialogResult == DialogResult.None;    // a result ends its modal loop
                 bool told = false;    // a screen may refuse the exit with a message (the quick-meal screens, a sent unpaid ticket)
                 Timer watch = new Timer { Interval = 50 };
                 watch.Tick += (s2, e2) => told = told || Application.OpenForms.OfType<InfoForm>().Any(x => x.Modal && x.Visible);
                 watch.Start();
-                try { if (open() && exit != null) AnswerOK(() => { Reveal(exit); UserInput.Click(exit); Pump(300); }); }
+                try { if (stillOpen() && exit != null) AnswerOK(() => { Reveal(exit); UserInput.Click(exit); Pump(300); }); }
                 catch (Exception ex) { failure = failure ?? ex; }
                 finally { watch.Stop(); watch.Dispose(); }
-                if (open() && told) screen.DialogResult = DialogResult.Cancel;
-                if (open())
+                if (stillOpen() && told) screen.DialogResult = DialogResult.Cancel;
+                if (stillOpen())
                 {
                     failure = failure ?? new Exception("the exit key did not close the screen");
                     screen.DialogResult = DialogResult.Cancel;
