@@ -49,20 +49,20 @@ namespace Velrebex.Web.Tests
                 bmp.Save(ms, ImageFormat.Png);
                 png = ms.ToArray();
             }
-            string b = "----velrebex" + DateTime.Now.Ticks;
+            string boundary = "----velrebex" + DateTime.Now.Ticks;
             var body = new MemoryStream();
-            Action<string> w = s => { byte[] x = Encoding.UTF8.GetBytes(s); body.Write(x, 0, x.Length); };
-            Action<string, string> field = (n, v) => w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + n + "\"\r\n\r\n" + v + "\r\n");
+            Action<string> write = s => { byte[] x = Encoding.UTF8.GetBytes(s); body.Write(x, 0, x.Length); };
+            Action<string, string> field = (n, v) => write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + n + "\"\r\n\r\n" + v + "\r\n");
             field("__VIEWSTATE", viewState);
             field("pid", product.ToString());
             field("cid", cate.ToString());
             field("typ", "Product");
-            w("--" + b + "\r\nContent-Disposition: form-data; name=\"FileUpload1\"; filename=\"soup.png\"\r\nContent-Type: image/png\r\n\r\n");
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"FileUpload1\"; filename=\"soup.png\"\r\nContent-Type: image/png\r\n\r\n");
             body.Write(png, 0, png.Length);
-            w("\r\n");
+            write("\r\n");
             field("Upload", "上传");
-            w("--" + b + "--\r\n");
-            string done = a.Send("Admin/" + url, body.ToArray(), "multipart/form-data; boundary=" + b);
+            write("--" + boundary + "--\r\n");
+            string done = a.Send("Admin/" + url, body.ToArray(), "multipart/form-data; boundary=" + boundary);
             Assert.Contains("AddProductImg.aspx?CateID=" + cate, done);
 
             Assert.Equal(product + ".png", site.Scalar("select ImageFile from dbo.Product where ProductID = @p", new SqlParameter("@p", product)));
