@@ -7,7 +7,7 @@ namespace BELVANIA
 {
     /// <summary>
     /// The drink-recipe materials: the materials so far, and a new one added by name with its measure unit
-    /// (Recipe.order); a name already used is refused (Recipe.ordera).
+    /// (Recipe.AddMaterial); a name already used is refused (Recipe.GetMaterialsByName).
     /// </summary>
     public class FrmDrinkRecipe : DetailDialog
     {
@@ -53,12 +53,12 @@ namespace BELVANIA
                 App.Info(Language.Get("PleaseInputTheName", "Please input the name."));
                 return false;
             }
-            if (Recipe.ordera(name).Tables["tb"].Rows.Count > 0)
+            if (Recipe.GetMaterialsByName(name).Tables["tb"].Rows.Count > 0)
             {
                 App.Info(Language.Get("TheNameAlreadyExists", "The name already exists."));
                 return false;
             }
-            Recipe.order(System.Convert.ToInt32(cmbMeasureUnit.SelectedValue), name, chkToRecord.Checked ? "1" : "0", "0");
+            Recipe.AddMaterial(System.Convert.ToInt32(cmbMeasureUnit.SelectedValue), name, chkToRecord.Checked ? "1" : "0", "0");
             txtMaterialName.Text = string.Empty;
             LoadMaterials();
             return false;

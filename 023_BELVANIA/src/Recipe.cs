@@ -10,16 +10,16 @@ namespace BELVANIA
     /// </summary>
     public class Recipe
     {
-        public static bool order(int MeasureUnitID, string aa, string bb, string cc)
+        public static bool AddMaterial(int MeasureUnitID, string materialName, string toRecord, string usedForFishSummary)
         {
             SqlConnection databaseConnection = DatabaseHelper.GetDatabaseConnection();
             string cmdText = "insert into Material(MeasureUnitID,MaterialName,ToRecord,UsedForFishSummary) values(@MeasureUnitID,@MaterialName,@ToRecord,@UsedForFishSummary)";
             SqlCommand command = new SqlCommand(cmdText, databaseConnection);
             command.Parameters.AddWithValue("@MeasureUnitID", MeasureUnitID);
             // A null argument is stored as an empty string, never as a database NULL.
-            command.Parameters.AddWithValue("@MaterialName", aa ?? string.Empty);
-            command.Parameters.AddWithValue("@ToRecord", bb ?? string.Empty);
-            command.Parameters.AddWithValue("@UsedForFishSummary", cc ?? string.Empty);
+            command.Parameters.AddWithValue("@MaterialName", materialName ?? string.Empty);
+            command.Parameters.AddWithValue("@ToRecord", toRecord ?? string.Empty);
+            command.Parameters.AddWithValue("@UsedForFishSummary", usedForFishSummary ?? string.Empty);
             // ExecuteNonQuery needs an open connection, and this method never opens one.
             // GetDatabaseConnection must therefore return it already open.
             int num = command.ExecuteNonQuery();
@@ -35,12 +35,12 @@ namespace BELVANIA
         /// Returns a DataSet with table "tb" holding ID and name of categories that match the name.
         /// No match gives an empty table.
         /// </summary>
-        public static DataSet order1(string aa)
+        public static DataSet GetProductCategoriesByName(string productCategoryName)
         {
             SqlConnection databaseConnection = DatabaseHelper.GetDatabaseConnection();
             string selectCommandText = "select ProductCategoryID,ProductCategoryName from ProductCategory where ProductCategoryName=@ProductCategoryName";
             SqlDataAdapter adapter = new SqlDataAdapter(selectCommandText, databaseConnection);
-            adapter.SelectCommand.Parameters.AddWithValue("@ProductCategoryName", aa ?? string.Empty);
+            adapter.SelectCommand.Parameters.AddWithValue("@ProductCategoryName", productCategoryName ?? string.Empty);
             DataSet dataSet = new DataSet();
             adapter.Fill(dataSet, "tb");
             if (databaseConnection.State != ConnectionState.Closed)
@@ -53,12 +53,12 @@ namespace BELVANIA
         /// <summary>
         /// Same lookup against Material. Zero rows in "tb" means no material has that name yet.
         /// </summary>
-        public static DataSet ordera(string aa)
+        public static DataSet GetMaterialsByName(string materialName)
         {
             SqlConnection databaseConnection = DatabaseHelper.GetDatabaseConnection();
             string selectCommandText = "select MaterialID,MaterialName from Material where MaterialName=@MaterialName";
             SqlDataAdapter adapter = new SqlDataAdapter(selectCommandText, databaseConnection);
-            adapter.SelectCommand.Parameters.AddWithValue("@MaterialName", aa ?? string.Empty);
+            adapter.SelectCommand.Parameters.AddWithValue("@MaterialName", materialName ?? string.Empty);
             DataSet dataSet = new DataSet();
             adapter.Fill(dataSet, "tb");
             if (databaseConnection.State != ConnectionState.Closed)
