@@ -15,7 +15,7 @@ namespace BELVANIA
         /// Returns table "tb" with WeekNum, Workload and NumOfEmployees. A band with no employees
         /// has no row, so readers cannot assume that Low, Medium and High are all present.
         /// </summary>
-        public static DataSet order()
+        public static DataSet GetLastWeekWorkloads()
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             // Per employee, minutes across last week's punches are summed and divided by 60.0 so
@@ -32,7 +32,7 @@ namespace BELVANIA
             }
             return aodatachart;
         }        
-        public static DataSet order1()
+        public static DataSet GetProductCategories()
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             string aosql = "select ProductCategoryID,ProductCategoryName from ProductCategory";
@@ -47,12 +47,12 @@ namespace BELVANIA
             }
             return aodatachart;
         }
-        public static DataSet order2(int aa)
+        public static DataSet GetChildCategories(int parentCategoryID)
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
-            // Returns only the direct children of category aa. Deeper levels need one call per
+            // Returns only the direct children of parentCategoryID. Deeper levels need one call per
             // child ID.
-            string aosql = "select ProductCategoryID,ParentCategoryID,ProductCategoryName,Description from ProductCategory where ParentCategoryID='" + aa + "'";
+            string aosql = "select ProductCategoryID,ParentCategoryID,ProductCategoryName,Description from ProductCategory where ParentCategoryID='" + parentCategoryID + "'";
             SqlDataAdapter aosqlDap = new SqlDataAdapter(aosql, aosqlConn);
             DataSet aodatachart = new DataSet();
             aosqlDap.Fill(aodatachart, "tb");
@@ -66,7 +66,7 @@ namespace BELVANIA
         /// A null name or description is stored as an empty string, never as NULL. Returns the
         /// number of inserted rows.
         /// </summary>
-        public static int order3(string ProductCategoryName, int ParentCategoryID, string Description)
+        public static int AddProductCategory(string ProductCategoryName, int ParentCategoryID, string Description)
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             string aosql = "insert into ProductCategory(ProductCategoryName,ParentCategoryID,Description) values(@ProductCategoryName,'" + ParentCategoryID + "',@Description)";
@@ -80,7 +80,7 @@ namespace BELVANIA
             }
             return aosqlDap;
         }
-        public static DataSet order4()
+        public static DataSet GetProductCategoryIDs()
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             string aosql = "select ProductCategoryID from ProductCategory";
@@ -98,7 +98,7 @@ namespace BELVANIA
         /// Removes one category row by ID. Rows whose ParentCategoryID points at it are left as
         /// they are. Returns 0 when no row has that ID.
         /// </summary>
-        public static int order5(int ProductCategoryID)
+        public static int DeleteProductCategory(int ProductCategoryID)
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             string aosql = "delete from ProductCategory where ProductCategoryID='" + ProductCategoryID + "'";
@@ -115,7 +115,7 @@ namespace BELVANIA
         /// Changes only the name and description; the parent link is kept. Null values become empty
         /// strings.
         /// </summary>
-        public static int order6(int ProductCategoryID, string ProductCategoryName, string Description)
+        public static int UpdateProductCategory(int ProductCategoryID, string ProductCategoryName, string Description)
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             string aosql = "update ProductCategory set ProductCategoryName=@ProductCategoryName,Description=@Description where ProductCategoryID='" + ProductCategoryID + "'";
@@ -131,7 +131,7 @@ namespace BELVANIA
         }
 
 
-        public static DataSet Productc()
+        public static DataSet GetShortcutProducts()
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             // 只查询[FlagIsShortcut] = '1'的物料(即可以进行快捷物料的物料)
@@ -150,7 +150,7 @@ namespace BELVANIA
         /// Lists the live shortcut lines of one product. ProductName comes from the associated
         /// product through AssociatedProductID, not from the product that owns these lines.
         /// </summary>
-        public static DataSet Productd(int Product)
+        public static DataSet GetProductShortcuts(int Product)
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             string aosql = "select ProductShortcutID,a.ProductID,c.ProductName,Quantity,a.FlagBeDeleted from ProductShortcut as a inner join Product as c on (a.AssociatedProductID=c.ProductID) where a.ProductID='" + Product + "' and  a.[FlagBeDeleted]='" + 0 + "'";
@@ -164,7 +164,7 @@ namespace BELVANIA
             return aodatachart;
         }
 
-        public static DataSet Producte()
+        public static DataSet GetActiveProducts()
         {
             SqlConnection aosqlConn = DatabaseHelper.GetDatabaseConnection();
             string aosql = "select ProductID,ProductName from Product  WHERE [FlagBeDeleted] = '0' ";
@@ -218,7 +218,7 @@ namespace BELVANIA
         }
 
         /// <summary>
-        /// This is a soft delete: the row stays and only its flag changes. Productd lists only rows
+        /// This is a soft delete: the row stays and only its flag changes. GetProductShortcuts lists only rows
         /// whose flag is 0, so any other value hides the line and 0 shows it again.
         /// </summary>
         public static bool Productdel(int ProductShortcutID, int FlagBeDeleted)
