@@ -517,14 +517,14 @@ namespace BELVANIA.Forms
         private void displayCategoryDropdownList()
         {
             // A product with Id 0 gets the list from fillCategoryDropdownList; any saved product
-            // uses fillCategoryDropdownLista.
+            // uses fillAllCategoriesDropdownList.
             if (newProduct.Id == 0)
             {
                 fillCategoryDropdownList(cbbProductCategoryList);
             }
             else
             {
-                fillCategoryDropdownLista(cbbProductCategoryList);
+                fillAllCategoriesDropdownList(cbbProductCategoryList);
             }
 
             // New items preselect the parent category; edited items preselect their own category.

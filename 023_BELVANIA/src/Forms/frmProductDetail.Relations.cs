@@ -125,7 +125,7 @@ namespace BELVANIA.Forms
         {
             ShowColmuns();
             LblRelationProduct.Text = txtProduct.Text;
-            fillCategoryDropdownLista(cbCategory);
+            fillAllCategoriesDropdownList(cbCategory);
             // Setting the index fires cbCategory_SelectedIndexChanged, which fills cbMaterial. At
             // least one category must exist.
             cbCategory.SelectedIndex = 0;

@@ -308,7 +308,7 @@ namespace BELVANIA.Forms
             cbb.ValueMember = "OptionCategoryID";
         }
 
-        private void fillCategoryDropdownLista(ComboBox cbb)
+        private void fillAllCategoriesDropdownList(ComboBox cbb)
         {
             // This also refreshes the ProductCategorys cache that the product list views use to
             // look up category names, so it must run before those rows are built.
@@ -827,7 +827,7 @@ namespace BELVANIA.Forms
         private void initComboInfo()
         {
             disableSomeBaseInfo();
-            fillCategoryDropdownLista(cbbProductCategoryList2);
+            fillAllCategoriesDropdownList(cbbProductCategoryList2);
 
             initProductListView(lvwProduct);
             initComboSelectionListview(lvwComboSelection);
@@ -1075,7 +1075,7 @@ namespace BELVANIA.Forms
                 displayComboSelectionItemList(currentComboSelection);
                 // Reloading the categories and clearing lvwProduct keeps products listed for
                 // another selection from being added to this one.
-                fillCategoryDropdownLista(cbbProductCategoryList2);
+                fillAllCategoriesDropdownList(cbbProductCategoryList2);
                 lvwProduct.Items.Clear();
             }
             catch (Exception ex)
