@@ -18,7 +18,7 @@ namespace BELVANIA
 
         #region 绑定数据
         #region 绑定员工的出勤情况数据
-        public static  DataSet boxuser()
+        public static  DataSet GetActiveUsers()
         {
             SqlConnection conn = DatabaseHelper.GetDatabaseConnection();
             // Only staff not flagged as deleted, with first and last name joined by a space under
@@ -34,7 +34,7 @@ namespace BELVANIA
             return ds;
         }
 
-        public static  DataSet TestProc(int user)
+        public static  DataSet GetHoursByEmployee(int user)
         {
             SqlConnection conn = DatabaseHelper.GetDatabaseConnection();
             DataSet ds = new DataSet();
@@ -55,13 +55,13 @@ namespace BELVANIA
         }
 
         //绑定员工工作时间数据
-        public static  DataSet boxuseruserdate(string use)
+        public static  DataSet GetHoursByDate(string date)
         {
             SqlConnection conn = DatabaseHelper.GetDatabaseConnection();           
             DataSet ds = new DataSet();
             SqlDataAdapter adapter = new SqlDataAdapter("spHumanResources_ExportHoursByDate", conn);
             adapter.SelectCommand.CommandType = CommandType.StoredProcedure;
-            adapter.SelectCommand.Parameters.Add("@Date", SqlDbType.DateTime, 121).Value = use;
+            adapter.SelectCommand.Parameters.Add("@Date", SqlDbType.DateTime, 121).Value = date;
 
             adapter.Fill(ds);
             if (conn.State != ConnectionState.Closed)
