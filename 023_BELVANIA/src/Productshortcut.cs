@@ -104,7 +104,7 @@ namespace BELVANIA
         /// <summary>
         /// Same query and table name as ProductCategory.
         /// </summary>
-        public static DataSet order()
+        public static DataSet GetActiveProductCategories()
         {
             SqlConnection sqlcon = DatabaseHelper.GetDatabaseConnection();
             string strSQL = "select ProductCategoryID,ProductCategoryName from ProductCategory  WHERE [FlagBeDeleted] = '0'";
