@@ -1460,7 +1460,7 @@ namespace BELVANIA.Business {
             dal.UpdateRoleID(ReportID, RoleID);
         }
 
-        public static List<ReportItem> GetAll1()
+        public static List<ReportItem> GetProductReports()
         {
             try
             {
@@ -1482,7 +1482,7 @@ namespace BELVANIA.Business {
             }
         }
 
-        public static List<ReportItem> GetAll2()
+        public static List<ReportItem> GetHRReports()
         {
             try
             {
@@ -1505,7 +1505,7 @@ namespace BELVANIA.Business {
         }
 
 
-        public static List<ReportItem> GetAll3()
+        public static List<ReportItem> GetInventoryReports()
         {
             try
             {

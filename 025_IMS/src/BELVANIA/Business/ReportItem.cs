@@ -81,7 +81,7 @@ namespace BELVANIA.Business
         /// <summary>
         /// Product module reports.
         /// </summary>
-        public static List<ReportItem> GetAll1()
+        public static List<ReportItem> GetProductReports()
         {
             try
             {
@@ -108,7 +108,7 @@ namespace BELVANIA.Business
         /// <summary>
         /// HR module reports.
         /// </summary>
-        public static List<ReportItem> GetAll2()
+        public static List<ReportItem> GetHRReports()
         {
             try
             {
@@ -132,7 +132,7 @@ namespace BELVANIA.Business
         /// <summary>
         /// Inventory module reports.
         /// </summary>
-        public static List<ReportItem> GetAll3()
+        public static List<ReportItem> GetInventoryReports()
         {
             try
             {
