@@ -503,7 +503,10 @@ namespace BELVANIA
                 timer.Stop();
                 tPwd.Stop();
                 tUserID.Stop();
-                Process.Start(filePath,string.Format("{0},{1}",App.CurrentUser.EmployeeNumber,App.CurrentUser.UserPassword));
+                // The password goes to the console in its environment, not on its command line.
+                ProcessStartInfo psi = new ProcessStartInfo(filePath, App.CurrentUser.EmployeeNumber) { UseShellExecute = false };
+                psi.EnvironmentVariables["IntelliConsolePassword"] = App.CurrentUser.UserPassword;
+                Process.Start(psi);
                 this.DialogResult = DialogResult.Cancel;
             }
             else

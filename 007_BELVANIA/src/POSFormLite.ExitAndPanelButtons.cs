@@ -551,16 +551,17 @@ namespace BELVANIA
 
         private void btnSetup_Click(object sender, EventArgs e)
         {
-            // The console is launched only if it sits in the startup folder. Employee number and
-            // password are passed as one comma-joined argument.
-            string ExecutePath = Application.StartupPath + "\\IntelliConsole.exe";
+            // The console is launched only if it sits in the startup folder. The employee number is
+            // its argument, and the password goes in its environment, not on its command line.
+            string ExecutePath = System.IO.Path.Combine(Application.StartupPath, "IntelliConsole.exe");
             if (!System.IO.File.Exists(ExecutePath))
             {
                 App.Info("IntelliConsole not found.");
                 return ;
             }
-            System.Diagnostics.Process.Start(ExecutePath, string.Format("{0},{1}", App.CurrentUser.EmployeeNumber,
-                App.CurrentUser.UserPassword));
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(ExecutePath, App.CurrentUser.EmployeeNumber) { UseShellExecute = false };
+            psi.EnvironmentVariables["IntelliConsolePassword"] = App.CurrentUser.UserPassword;
+            System.Diagnostics.Process.Start(psi);
         }
 
         private void btnTakeOut_Click(object sender, EventArgs e)

@@ -79,11 +79,16 @@ namespace BELVANIA
             }
 
             // A single argument is split on ',' or '&' into two fields, e.g. "a,b" gives "a" and
-            // "b". Any other number of fields ends the process with no message. Zero or several
-            // arguments go to interactive login.
+            // "b". A lone employee number takes its password from the environment variable
+            // IntelliConsolePassword, which the POS sets. Any other number of fields ends the
+            // process with no message. Zero or several arguments go to interactive login.
             if (args.Length == 1)
             {
                 string[] userInfo = args[0].Split(',', '&');
+                if (userInfo.Length == 1 && Environment.GetEnvironmentVariable("IntelliConsolePassword") != null)
+                {
+                    userInfo = new string[] { userInfo[0], Environment.GetEnvironmentVariable("IntelliConsolePassword") };
+                }
                 if (userInfo.Length == 2)
                 {
                     User user = null;

@@ -86,6 +86,42 @@ namespace ValnoLor.Tests
             Assert.True(WaitFor(() => pos.HasExited), "the POS runs on");
         }
 
+        // 数据管理 after the login on the keys: the console opens logged in, and the password is not on its command line.
+        [Fact]
+        public void TheBackOfficeOpensWithoutThePasswordOnItsCommandLine()
+        {
+            Start("ValnoLor.exe");
+            Assert.True(WaitFor(() => Window("Enter") != 0), "the POS did not reach its login screen");
+            Keys("1", "Enter", "1", "2", "3", "4");
+            Click(Window("数据管理"));
+            Assert.True(WaitFor(() => Window("Synchronization") != 0), "the back office did not open");
+            Assert.DoesNotContain("1234", File.ReadAllText("/proc/" + Processes("IntelliConsole.exe").Single() + "/cmdline"));
+        }
+
+        // order style 4 (the screen the login opens straight away): its Setup key opens the console logged in, and the
+        // password is not on the console's command line.
+        [Fact]
+        public void TheLiteScreensSetupOpensTheBackOfficeWithoutThePasswordOnItsCommandLine()
+        {
+            string style = BELVANIA.Business.AppConfiguration.Commom.Function.GetValueFromConfig("OrderStyle");
+            BELVANIA.Business.AppConfiguration.Commom.Function.SaveValueToConfig("OrderStyle", "4");
+            try
+            {
+                Start("ValnoLor.exe");
+                Assert.True(WaitFor(() => Window("Enter") != 0), "the POS did not reach its login screen");
+                Keys("1", "Enter", "1", "2", "3", "4", "Enter");
+                Assert.True(WaitFor(() => Window("Setup") != 0), "the login did not open the order style 4 screen");
+                Click(Window("Setup"));
+                Assert.True(WaitFor(() => Window("Synchronization") != 0), "the back office did not open");
+                Assert.DoesNotContain("1234", File.ReadAllText("/proc/" + Processes("IntelliConsole.exe").Single() + "/cmdline"));
+            }
+            finally
+            {
+                if (style == string.Empty) BELVANIA.Business.AppConfiguration.Commom.Function.DelValueToConfig("OrderStyle");
+                else BELVANIA.Business.AppConfiguration.Commom.Function.SaveValueToConfig("OrderStyle", style);
+            }
+        }
+
         // Touches the login screen's keys, the windows of their names 60 high (shown again, the screen's text boxes
         // keep their earlier text, "1", as their windows' names).
         void Keys(params string[] keys)
