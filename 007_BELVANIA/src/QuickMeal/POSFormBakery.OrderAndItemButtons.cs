@@ -581,7 +581,7 @@ namespace BELVANIA.QuickMeal
             SalesOrderItem item = App.POS.CurrentSelectedOrderDetailItem;
             if (item != null)
             {
-                // True when Type already has the MODIFIER bit set, because OR-ing in a bit that is
+                // True when Type already has the InCombo bit set, because OR-ing in a bit that is
                 // already present leaves the value unchanged.
                 if (((item.Type | ProductType.InCombo) == item.Type))
                 {
