@@ -240,6 +240,9 @@ namespace Utility.Data
 			_dataAccess._ErrorMessage = null;
 
 			string _connectionString = _SetDataBaseConnectionString(_dataAccess);
+			// The scalar result is handed back in _UserPassword below; the object keeps this connection
+			// string, so that a later statement on it still logs in with the login's password.
+			_dataAccess._ConnectionString = _connectionString;
 			string _sqlCommandString = _dataAccess._SqlCommandString;
 
 

@@ -514,5 +514,20 @@ namespace IMS.Tests
                 });
             }
         }
+
+        [Fact]
+        public void ACountSheetsLinesAreWrittenAfterItsOldLinesAreCleared()
+        {
+            int salt = NewMaterial("Test Salt " + DateTime.Now.Ticks, NewCategory("Test Shelf " + DateTime.Now.Ticks));
+            Scalar("INSERT INTO Inv.CountSheet (CountSheetName) VALUES (@n)", new SqlParameter("@n", "Test Sheet " + DateTime.Now.Ticks));
+            int sheet = Convert.ToInt32(Scalar("SELECT MAX(CountSheetID) FROM Inv.CountSheet"));
+            var lines = new DataTable();
+            foreach (string column in new[] { "MaterialDataID", "CountUnitTypeID", "LocationID", "AreaID" }) lines.Columns.Add(column, typeof(int));
+            lines.Rows.Add(salt, 2, 1, 1);
+            // the sheet's lines are cleared, then its one line is written on the same connection settings
+            Assert.Null(TableInventoryTransactionData._UpdateInventoryCountSheetDetail(sc, sheet, lines));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Inv.CountSheetDetail WHERE CountSheetID = @s AND MaterialDataID = @m",
+                new SqlParameter("@s", sheet), new SqlParameter("@m", salt))));
+        }
     }
 }
