@@ -529,5 +529,27 @@ namespace IMS.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Inv.CountSheetDetail WHERE CountSheetID = @s AND MaterialDataID = @m",
                 new SqlParameter("@s", sheet), new SqlParameter("@m", salt))));
         }
+
+        [Fact]
+        public void AnInvoiceLineBoughtByTheCaseShowsTheCase()
+        {
+            int beef = NewMaterial("Test Beef " + DateTime.Now.Ticks, NewCategory("Test Meat " + DateTime.Now.Ticks));
+            Scalar("INSERT INTO Inv.InvoiceData (invoiceNumber, supplierDataID, isDeleted, paidDate, invoiceDescription) VALUES (@n, 1, 0, NULL, N'')", new SqlParameter("@n", "T" + DateTime.Now.Ticks));
+            Scalar("INSERT INTO Inv.InvoiceVariateData (invoiceDataID, invoiceDate, receiveDate, netAmount, deductibleTax, nonDeductibleTax, entryDate, entryUser) VALUES ((SELECT MAX(invoiceDataID) FROM Inv.InvoiceData), GETDATE(), GETDATE(), 50, 0, 0, GETDATE(), N'')");
+            int invoice = Convert.ToInt32(Scalar("SELECT MAX(invoiceVariateDataID) FROM Inv.InvoiceVariateData"));
+            Scalar("INSERT INTO Inv.MaterialDataVariate (materialDataID, englishName, unicodeName, materialDescription, codeMaterialCategoryID, codeMaterialTypeID, codeMaterialUnitIDInStock) SELECT materialDataID, englishName, unicodeName, materialDescription, codeMaterialCategoryID, codeMaterialTypeID, codeMaterialUnitIDInStock FROM Inv.MaterialData WHERE materialDataID = @m",
+                new SqlParameter("@m", beef));
+            // 2 cases (unit 1) on the invoice, 20 kilograms (unit 3) in stock
+            Scalar("INSERT INTO Inv.InvoiceVariateDetail (invoiceVariateDataID, materialDataVariateID, invoiceQuantity, invoiceCodeMaterialUnitID, netAmount, deductibleTax, nonDeductibleTax, stockQuantity, stockCodeMaterialUnitID) VALUES (@i, (SELECT MAX(materialDataVariateID) FROM Inv.MaterialDataVariate), 2, 1, 50, 0, 0, 20, 3)",
+                new SqlParameter("@i", invoice));
+            var lines = new DataTable();
+            foreach (string column in new[] { "invoiceVariateDetailID", "MaterialDataID", "MaterialEnglishName", "UnitEnglishName" }) lines.Columns.Add(column, typeof(string));
+            foreach (string column in new[] { "MaterialQuantity", "MaterialQuantityInDataBase", "MaterialAmount", "MaterialAmountInDataBase" }) lines.Columns.Add(column, typeof(decimal));
+            lines.Columns.Add("RetrieveFromDataBase", typeof(bool));
+            lines.Columns.Add("IsDeleteFromDataGrid", typeof(bool));
+            EntryInvoiceData._RetrieveInvoiceVariateDetailByInvoiceVariateDataID(sc, invoice.ToString(), lines);
+            Assert.Equal(2m, lines.Rows[0]["MaterialQuantity"]);
+            Assert.Equal("Case", lines.Rows[0]["UnitEnglishName"]);
+        }
     }
 }
