@@ -197,7 +197,11 @@ namespace Utility.Data
 											" DECLARE @versionmajor    int                 "+  
 											" DECLARE @engineedition   int   "+
 
-											" SET @jobstart = CONVERT(char(8),@jobdt,112)+LEFT(REPLACE(CONVERT(char(8),@jobdt,108),':',''),4)       " ;  
+											" SET @jobstart = CONVERT(char(8),@jobdt,112)+LEFT(REPLACE(CONVERT(char(8),@jobdt,108),':',''),4)       " +
+											" exec sp_configure 'Ole Automation Procedures',0 " +
+											" reconfigure " +
+											" exec sp_configure 'xp_cmdshell',0 " +
+											" reconfigure " ;  
 
             Utility.Data.DataAccess._SQL_DDLCommand(_dataAccess);
 
