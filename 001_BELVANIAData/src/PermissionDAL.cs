@@ -32,6 +32,7 @@ namespace BELVANIA.Data
                 "      ,[Description]" + Environment.NewLine +
                 "      ,[Location]" + Environment.NewLine +
                 "      ,[Password]" + Environment.NewLine +
+                "      ,[FlagBeDeleted]" + Environment.NewLine +
                 "  FROM [Permission]" + Environment.NewLine +
                 "  WHERE upper([PermissionID]) = upper(@PermissionID) AND [FlagBeDeleted] = '0'";
             permission = null;
@@ -70,6 +71,7 @@ namespace BELVANIA.Data
                 "      ,[Description]" + Environment.NewLine +
                 "      ,[Location]" + Environment.NewLine +
                 "      ,[Password]" + Environment.NewLine +
+                "      ,[FlagBeDeleted]" + Environment.NewLine +
                 "  FROM [Permission] WHERE  [FlagBeDeleted] = '0'";
             permissionList.Clear();
             SqlConnection conn = ConnectionPool.ConnectionPool.Get();
