@@ -1788,8 +1788,8 @@ namespace BELVANIA.Data
             SB.AppendFormat("		[CashierID] = N'{0}',{1}", _cashierID, Environment.NewLine);
             SB.AppendFormat("		[DiscountID] = N'{0}',{1}", _discountID, Environment.NewLine);
             SB.AppendFormat("		[FlagSentToKitchen] = N'{0}',{1}", _flagSentToKitchen, Environment.NewLine);
-            SB.AppendFormat("		[FlagReceiptReprinted] = N'{0}',{1}", _flagReprinted, Environment.NewLine);
-            SB.AppendFormat("		[FlagReprinted] = N'{0}',{1}", _flagReceiptReprinted, Environment.NewLine);
+            SB.AppendFormat("		[FlagReceiptReprinted] = N'{0}',{1}", _flagReceiptReprinted, Environment.NewLine);
+            SB.AppendFormat("		[FlagReprinted] = N'{0}',{1}", _flagReprinted, Environment.NewLine);
             SB.AppendFormat("		[FlagSynchronized] = N'{0}',{1}", _flagSynchronized, Environment.NewLine);
             SB.AppendFormat("		[CustomerID] = N'{0}',{1}", _customerID, Environment.NewLine);
             SB.AppendFormat("		[OrderDispatchTypeID] = N'{0}',{1}", _orderDispatchTypeID, Environment.NewLine);
@@ -1873,8 +1873,8 @@ namespace BELVANIA.Data
             SB.AppendFormat("		[CashierID] = N'{0}',{1}", _cashierID, Environment.NewLine);
             SB.AppendFormat("		[DiscountID] = N'{0}',{1}", _discountID, Environment.NewLine);
             SB.AppendFormat("		[FlagSentToKitchen] = N'{0}',{1}", _flagSentToKitchen, Environment.NewLine);
-            SB.AppendFormat("		[FlagReceiptReprinted] = N'{0}',{1}", _flagReprinted, Environment.NewLine);
-            SB.AppendFormat("		[FlagReprinted] = N'{0}',{1}", _flagReceiptReprinted, Environment.NewLine);
+            SB.AppendFormat("		[FlagReceiptReprinted] = N'{0}',{1}", _flagReceiptReprinted, Environment.NewLine);
+            SB.AppendFormat("		[FlagReprinted] = N'{0}',{1}", _flagReprinted, Environment.NewLine);
             SB.AppendFormat("		[FlagSynchronized] = N'{0}',{1}", _flagSynchronized, Environment.NewLine);
             SB.AppendFormat("		[CustomerID] = N'{0}',{1}", _customerID, Environment.NewLine);
             SB.AppendFormat("		[OrderDispatchTypeID] = N'{0}',{1}", _orderDispatchTypeID, Environment.NewLine);
@@ -2090,8 +2090,8 @@ namespace BELVANIA.Data
             SB.AppendFormat("		N'{0}',{1}", _cashierID, Environment.NewLine);
             SB.AppendFormat("		N'{0}',{1}", _discountID, Environment.NewLine);
             SB.AppendFormat("		N'{0}',{1}", _flagSentToKitchen, Environment.NewLine);
-            SB.AppendFormat("		N'{0}',{1}", _flagReprinted, Environment.NewLine);
             SB.AppendFormat("		N'{0}',{1}", _flagReceiptReprinted, Environment.NewLine);
+            SB.AppendFormat("		N'{0}',{1}", _flagReprinted, Environment.NewLine);
             SB.AppendFormat("		N'{0}',{1}", _flagSynchronized, Environment.NewLine);
             SB.AppendFormat("		N'{0}',{1}", _customerID, Environment.NewLine);
             SB.AppendFormat("		N'{0}',{1}", _orderDispatchTypeID, Environment.NewLine);
@@ -2170,8 +2170,8 @@ namespace BELVANIA.Data
             SB.AppendFormat("		N'{0}',", _cashierID);
             SB.AppendFormat("		N'{0}',", _discountID);
             SB.AppendFormat("		N'{0}',", _flagSentToKitchen);
-            SB.AppendFormat("		N'{0}',", _flagReprinted);
             SB.AppendFormat("		N'{0}',", _flagReceiptReprinted);
+            SB.AppendFormat("		N'{0}',", _flagReprinted);
             SB.AppendFormat("		N'{0}',", _flagSynchronized);
             SB.AppendFormat("		N'{0}',", _customerID);
             SB.AppendFormat("		N'{0}',", _orderDispatchTypeID);
@@ -2250,8 +2250,8 @@ namespace BELVANIA.Data
             SB.AppendFormat("		[CashierID] = N'{0}',{1}", _cashierID, Environment.NewLine);
             SB.AppendFormat("		[DiscountID] = N'{0}',{1}", _discountID, Environment.NewLine);
             SB.AppendFormat("		[FlagSentToKitchen] = N'{0}',{1}", _flagSentToKitchen, Environment.NewLine);
-            SB.AppendFormat("		[FlagReceiptReprinted] = N'{0}',{1}", _flagReprinted, Environment.NewLine);
-            SB.AppendFormat("		[FlagReprinted] = N'{0}',{1}", _flagReceiptReprinted, Environment.NewLine);
+            SB.AppendFormat("		[FlagReceiptReprinted] = N'{0}',{1}", _flagReceiptReprinted, Environment.NewLine);
+            SB.AppendFormat("		[FlagReprinted] = N'{0}',{1}", _flagReprinted, Environment.NewLine);
             SB.AppendFormat("		[FlagSynchronized] = N'{0}',{1}", _flagSynchronized, Environment.NewLine);
             SB.AppendFormat("		[CustomerID] = N'{0}',{1}", _customerID, Environment.NewLine);
             SB.AppendFormat("		[OrderDispatchTypeID] = N'{0}',{1}", _orderDispatchTypeID, Environment.NewLine);
