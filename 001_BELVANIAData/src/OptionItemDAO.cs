@@ -169,7 +169,7 @@ namespace BELVANIA.Data
 			return optionitemList;
 		}
 
-		public List < BELVANIA.Data.OptionItemDAO > GetOptionItemDAOs(string condition , int Count)
+		public List < BELVANIA.Data.OptionItemDAO > GetOptionItemDAOs(string condition , int Count, string TerminalNumber = null)
 		{
 			StringBuilder sb = new StringBuilder();
 
@@ -195,7 +195,7 @@ namespace BELVANIA.Data
 
 			List<OptionItemDAO> optionitemList = new List<OptionItemDAO>();
 
-			SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get();
+			SqlConnection sqlConn = ConnectionPool.ConnectionPool.Get(TerminalNumber , "GetOptionItemDAOs");
 			if (sqlConn != null)
 			{
 				try

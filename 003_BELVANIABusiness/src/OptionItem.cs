@@ -188,7 +188,7 @@ namespace BELVANIA.Business
 
         private List<OptionItem> get(string condition, int count, string connstring)
         {
-            List<Data.OptionItemDAO> daoList = (new Data.OptionItemDAO()).GetOptionItemDAOs(condition, count);
+            List<Data.OptionItemDAO> daoList = (new Data.OptionItemDAO()).GetOptionItemDAOs(condition, count, connstring);
             List<OptionItem> boList = new List<OptionItem>();
             foreach (Data.OptionItemDAO dao in daoList)
             {
