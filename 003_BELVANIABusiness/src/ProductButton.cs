@@ -133,13 +133,13 @@ namespace BELVANIA.Business
                     {
                         buttons.Add(new ProductButton(pButton));
                     }
-                    // An empty result is not cached, so key1 keeps any earlier list. The timestamp
-                    // is refreshed anyway.
+                    // An empty result is not cached: the timestamp is refreshed only with the list,
+                    // so the next call loads again rather than serving an earlier list.
                     if (buttons.Count > 0)
                     {
                         Cache.Set(key1, buttons);
+                        Cache.Set(key, DateTime.Now);
                     }
-                    Cache.Set(key, DateTime.Now);
                 }
                 else
                 {
