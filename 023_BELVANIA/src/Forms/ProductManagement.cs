@@ -78,8 +78,16 @@ namespace BELVANIA.Forms
 
         public static bool DeleteProduct(Product p)
         {
-            // These removals run before the combo-membership check below. They are not undone when
-            // that check returns false.
+            // Membership in another combo blocks the delete before any of the product's links
+            // below are removed.
+            ComboSelection css = new ComboSelection();
+            List<ComboSelection> lstSelections = css.GetComboSelections(p);
+            if (lstSelections.Count > 0)
+            {
+                App.Info(Language.Get("TheProductIsContainedByAComboIsnTAllowedToBeDeleted", Resources.TheProductIsContainedByAComboIsnTAllowedToBeDeleted));
+                return false;
+            }
+
             PromotionProductDetail.Delete(p);
 
             // A modifier product is taken out of the groups that contain it. Any other product is
@@ -117,16 +125,6 @@ namespace BELVANIA.Forms
                 {
                     cs.Delete(p.Id);
                 }
-            }
-
-            // Membership in another combo blocks the delete, even after the product's own links
-            // above are gone.
-            ComboSelection css = new ComboSelection();
-            List<ComboSelection> lstSelections = css.GetComboSelections(p);
-            if (lstSelections.Count > 0)
-            {
-                App.Info(Language.Get("TheProductIsContainedByAComboIsnTAllowedToBeDeleted", Resources.TheProductIsContainedByAComboIsnTAllowedToBeDeleted));
-                return false;
             }
 
             // The product row is kept and only soft-deleted.

@@ -97,12 +97,19 @@ namespace BELVANIA.Forms
         }
 
         /// <summary>
-        /// Order matters: promotion and modifier links are removed, then the combo's own
-        /// selections, and only then is the combo-membership check made. When that check returns
-        /// false, the earlier removals have already happened.
+        /// Order matters: the combo-membership check is made first, so a refused delete removes
+        /// nothing; then promotion and modifier links are removed, then the combo's own
+        /// selections.
         /// </summary>
         public static bool DeleteProduct(Product p)
         {
+            List<ComboSelection> lstCombo = new ComboSelection().GetComboSelections(p);
+            if (lstCombo.Count != 0)
+            {
+                App.Info(Language.Get("TheProductIsContainedByAComboIsnTAllowedToBeDeleted", Properties.Resources.TheProductIsContainedByAComboIsnTAllowedToBeDeleted));
+                return false;
+            }
+
             PromotionProductDetail.Delete(p);
             // A modifier product is taken out of the groups that list it as an item. A normal
             // product instead has the modifier groups attached to it unassociated.
@@ -137,13 +144,6 @@ namespace BELVANIA.Forms
                 {
                     cs.Delete(p.Id);
                 }
-            }
-
-            List<ComboSelection> lstCombo = new ComboSelection().GetComboSelections(p);
-            if (lstCombo.Count != 0)
-            {
-                App.Info(Language.Get("TheProductIsContainedByAComboIsnTAllowedToBeDeleted", Properties.Resources.TheProductIsContainedByAComboIsnTAllowedToBeDeleted));
-                return false;
             }
 
             // Sales lines refer to the product, so a soft delete keeps that history. It is only
