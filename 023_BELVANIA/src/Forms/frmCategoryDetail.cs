@@ -262,8 +262,9 @@ namespace BELVANIA.Forms
                     }
                     int I = tImg.Text.Trim().LastIndexOf(".");
                     // The stored file name is the category Id plus the source extension. For
-                    // example, Id 12 with "C:\pics\soup.JPG" becomes "12.JPG".
-                    string ImagePath = newCategory.Id + tImg.Text.Trim().Substring(I);
+                    // example, Id 12 with "C:\pics\soup.JPG" becomes "12.JPG". A new category has
+                    // no Id yet (0), so its file takes a name of its own.
+                    string ImagePath = (newCategory.Id > 0 ? newCategory.Id.ToString() : Guid.NewGuid().ToString("N")) + tImg.Text.Trim().Substring(I);
                     // Copying is skipped when the source already is the stored file. The values
                     // 500 and 400 are passed to Utility.SaveImage as given, and the thumbnail name
                     // it returns is not used.
