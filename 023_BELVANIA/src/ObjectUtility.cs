@@ -335,10 +335,9 @@ namespace BELVANIA
                     btnNew.Size = new Size(30, 25);
                 }
                 else { 
-                    // Each ratio is cast to int before multiplying, so only its whole part scales
-                    // the stored size. With the default FormWidth and FormHeight of 10 the ratio
-                    // is 1 and the stored size is used unchanged.
-                    btnNew.Size = new Size(Convert.ToInt32(objSize1[0] * (int)designWidthRatio), Convert.ToInt32(objSize1[1] * (int)designHeightRatio));
+                    // The stored size is scaled by the design ratio. With the default FormWidth
+                    // and FormHeight of 10 the ratio is 1 and the stored size is used unchanged.
+                    btnNew.Size = new Size(Convert.ToInt32(objSize1[0] * designWidthRatio), Convert.ToInt32(objSize1[1] * designHeightRatio));
                 }
 
                 img = Resources.Chair;
