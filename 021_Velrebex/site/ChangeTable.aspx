@@ -12,7 +12,9 @@
 <p><input type="button" value="换台" onclick="ChangeTable_Click()" /></p>
 <script>
 function ChangeTable_Click() {
-    say(exec('CHANGETABLE', { TableSrc: document.getElementById('TableSrc').value, TableNew: document.getElementById('TableTar').value }));
+    var t = document.createElement('textarea');   // the answer holds the table names HTML-encoded: the textarea gives them back as typed
+    t.innerHTML = exec('CHANGETABLE', { TableSrc: document.getElementById('TableSrc').value, TableNew: document.getElementById('TableTar').value });
+    say(t.value);
     location.replace('/');
 }
 </script>

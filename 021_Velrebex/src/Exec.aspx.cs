@@ -4605,7 +4605,7 @@ namespace Velrebex
             StringBuilder sb = new StringBuilder();
             if (rs > 0)
             {
-                sb.AppendLine("台:【" + _TableSrc + "】 成功换到 台:【" + _TableNew + "】");
+                sb.AppendLine("台:【" + HttpUtility.HtmlEncode(_TableSrc) + "】 成功换到 台:【" + HttpUtility.HtmlEncode(_TableNew) + "】");
             }
             else
             {

@@ -471,5 +471,35 @@ namespace Velrebex.Web.Tests
             Assert.Contains(name, w.Get("Categroy.aspx"));
             Assert.Contains(name, w.Follow("order.aspx?CateID=" + cate));
         }
+
+        // 换台 (ChangeTable.aspx, from ShowOrderInfo.aspx) from "Booth <B>" to "Bar & Grill": the answer names the tables
+        // HTML-encoded, the page's own script says the move with the names as typed (the browser's textarea decodes them)
+        [Fact]
+        public void WaiterMovesATableWhoseNamesHoldAngleBracketsAndAmpersands()
+        {
+            Func<string, int> table = n => Convert.ToInt32(site.Scalar("insert into dbo.[Table] (TableName, CostCentreID, MinCharge, FloorPlan, NumberOfPeopleMin, NumberOfPeopleMax, " +
+                "ProductListPrinterID, FlagBeDeleted, FlagEnabled) values (@n, 3, 0, N'Main', 1, 4, 0, 0, 1); select scope_identity()", new SqlParameter("@n", n)));
+            int from = table("Booth <B>"), to = table("Bar & Grill");
+            site.Scalar("insert into dbo.UsedTable (TableID, TableStausID, LastUpdateTime) values (@t, 1, getdate())", new SqlParameter("@t", from));
+            try
+            {
+                var w = new Browser(site);
+                w.LogIn("1", "1234");
+                string url = "/ChangeTable.aspx?Action=" + from + "&TableSrc=" + Uri.EscapeDataString("Booth <B>");
+                string page = w.Get(url.Substring(1));
+                string textarea = "document.createElement = function () { return { set innerHTML(h) { this.value = h.replace(/&lt;/g, '<').replace(/&gt;/g, '>').replace(/&amp;/g, '&'); } }; };";
+                Match m = Regex.Match(Script(url, page, textarea + "ChangeTable_Click();", "TableSrc", "Booth <B>", "TableTar", "Bar & Grill"), @"^/(Exec\.aspx\?Action=\w+) (\S*)\n");
+                Assert.True(m.Success, "the page sent nothing");
+                string answer = w.Post(m.Groups[1].Value, m.Groups[2].Value);
+                Assert.Equal("台:【Booth &lt;B&gt;】 成功换到 台:【Bar &amp; Grill】", answer.Trim());
+                Assert.Equal(to, site.Scalar("select TableID from dbo.UsedTable where TableID in (@f, @t)", new SqlParameter("@f", from), new SqlParameter("@t", to)));
+                string said = Script(url, page, textarea + "post = function () { return decodeURIComponent('" + Uri.EscapeDataString(answer) + "'); }; alert = console.log; ChangeTable_Click();", "TableSrc", "Booth <B>", "TableTar", "Bar & Grill");
+                Assert.StartsWith("台:【Booth <B>】 成功换到 台:【Bar & Grill】", said);
+            }
+            finally
+            {
+                site.Scalar("delete from dbo.UsedTable where TableID in (@f, @t); delete from dbo.[Table] where TableID in (@f, @t)", new SqlParameter("@f", from), new SqlParameter("@t", to));
+            }
+        }
     }
 }
