@@ -47,16 +47,26 @@ namespace BELVANIA.Data.Tests
                 OrderStartDateTime = DateTime.Now, OrderEndDateTime = DateTime.Now, ReciptDateTime = DateTime.Now, CheckoutStaus = "0",
                 FlagReceiptReprinted = true };
             Assert.True(order.Insert(null));
-            SalesOrderDAO read = new SalesOrderDAO().GetSalesOrderDAO("[SalesOrderID]='" + id + "'");
-            Assert.True(read.FlagReceiptReprinted);
-            Assert.False(read.FlagReprinted);
+            try
+            {
+                SalesOrderDAO read = new SalesOrderDAO().GetSalesOrderDAO("[SalesOrderID]='" + id + "'");
+                Assert.True(read.FlagReceiptReprinted);
+                Assert.False(read.FlagReprinted);
 
-            read.FlagReceiptReprinted = false;
-            read.FlagReprinted = true;
-            Assert.True(read.Update());
-            read = new SalesOrderDAO().GetSalesOrderDAO("[SalesOrderID]='" + id + "'");
-            Assert.False(read.FlagReceiptReprinted);
-            Assert.True(read.FlagReprinted);
+                read.FlagReceiptReprinted = false;
+                read.FlagReprinted = true;
+                Assert.True(read.Update());
+                read = new SalesOrderDAO().GetSalesOrderDAO("[SalesOrderID]='" + id + "'");
+                Assert.False(read.FlagReceiptReprinted);
+                Assert.True(read.FlagReprinted);
+            }
+            finally
+            {
+                // the order is table 1's open order while it stands, which the site's tests read
+                var conn = ConnectionPool.ConnectionPool.Get();
+                SqlHelper.ExecuteNonQuery(conn, CommandType.Text, "DELETE FROM [SalesOrder] WHERE [SalesOrderID]=@id", new SqlParameter("@id", id));
+                ConnectionPool.ConnectionPool.Close(conn);
+            }
         }
     }
 }
