@@ -85,9 +85,10 @@ namespace BELVANIA
             if (args.Length == 1)
             {
                 string[] userInfo = args[0].Split(',', '&');
-                if (userInfo.Length == 1 && Environment.GetEnvironmentVariable("IntelliConsolePassword") != null)
+                string password = Environment.GetEnvironmentVariable("IntelliConsolePassword");
+                if (userInfo.Length == 1 && password != null)
                 {
-                    userInfo = new string[] { userInfo[0], Environment.GetEnvironmentVariable("IntelliConsolePassword") };
+                    userInfo = new string[] { userInfo[0], password };
                 }
                 if (userInfo.Length == 2)
                 {
