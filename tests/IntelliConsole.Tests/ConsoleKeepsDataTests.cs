@@ -18,22 +18,6 @@ namespace IntelliConsole.Tests
     [Collection("Database")]
     public class ConsoleKeepsDataTests
     {
-        /// <summary>Answers the next message box whose text holds the given words by clicking its button for the answer.</summary>
-        static void OnMessageBoxSaying(string words, DialogResult answer)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 300 };
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm"
-                    && Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? f.Text).Contains(words));
-                if (box == null) return;
-                timer.Stop();
-                timer.Dispose();
-                UserInput.Click(Find<Button>(box, b => b.Text == answer.ToString()));
-            };
-            timer.Start();
-        }
-
         /// <summary>Fried Rice, which the seeded Lunch Set offers, with a promotion of its own; the promotion's id.</summary>
         static object PromoteFriedRice()
         {
@@ -59,7 +43,7 @@ namespace IntelliConsole.Tests
                     UserInput.Click((TreeView)Field(form, "tvwCategory"));
                     UserInput.Key("Home", "Down");   // Mains
                     Row((ListView)Field(form, "lvwProducts"), "Fried Rice");
-                    OnMessageBoxSaying("combo", DialogResult.OK);
+                    ConsoleMenuJobsTests.OnMessageBox(DialogResult.OK, saying: "combo");
                     ConsoleMenuJobsTests.OnMessageBox(DialogResult.Yes);   // the delete confirmed
                     UserInput.Click((Button)Field(form, "btnDeleteProduct"));
                 });
@@ -78,7 +62,7 @@ namespace IntelliConsole.Tests
             object promotion = PromoteFriedRice();
             try
             {
-                OnMessageBoxSaying("combo", DialogResult.OK);
+                ConsoleMenuJobsTests.OnMessageBox(DialogResult.OK, saying: "combo");
                 Assert.False(ProductManagement25.DeleteProduct(new Product().Get(Convert.ToInt32(Scalar("SELECT ProductID FROM Product WHERE ProductNumber = N'102'")))));
                 Assert.Equal(1, Convert.ToInt32(Scalar(Promoted, new SqlParameter("@pr", promotion))));
             }

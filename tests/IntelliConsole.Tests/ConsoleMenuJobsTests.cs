@@ -20,18 +20,24 @@ namespace IntelliConsole.Tests
     [Collection("Database")]
     public class ConsoleMenuJobsTests
     {
-        /// <summary>Answers the next message box by clicking its button for the given answer; seen gets its text.</summary>
-        internal static void OnMessageBox(DialogResult answer, Action<string> seen = null)
+        /// <summary>Answers the next message box (the next whose text holds saying, when given) by clicking its button for the
+        /// given answer; seen gets its text.</summary>
+        internal static void OnMessageBox(DialogResult answer, Action<string> seen = null, string saying = null)
         {
+            Func<Form, string> text = f =>
+            {
+                FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                return field == null ? f.Text : (string)field.GetValue(f);
+            };
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += delegate
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm"
+                    && (saying == null || text(f).Contains(saying)));
                 if (box == null) return;
                 timer.Stop();
                 timer.Dispose();
-                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (seen != null) seen(text == null ? box.Text : (string)text.GetValue(box));
+                if (seen != null) seen(text(box));
                 UserInput.Click(Find<Button>(box, b => b.Text == answer.ToString()));
             };
             timer.Start();
