@@ -153,7 +153,7 @@ namespace Utility.Business
                 _changeSizeRatio = 0;
                 if (_bitMapFactual.Width > _maxBitmapWidth || _bitMapFactual.Height > _maxBitmapContentToHeight)
                 {
-                    _changeSizeRatio = _maxBitmapWidth / _bitMapFactual.Width;
+                    _changeSizeRatio = Math.Min(_maxBitmapWidth / _bitMapFactual.Width, _maxBitmapContentToHeight / _bitMapFactual.Height);
                     imageActualWidth = Convert.ToInt16(_bitMapFactual.Width * _changeSizeRatio);
                     imageActualHeight = Convert.ToInt16(_bitMapFactual.Height * _changeSizeRatio);
                 }

@@ -100,12 +100,9 @@ public class NumericFormatSpecifiers
 
   public static string _FormatForIntegerToString(int _intValidatedInteger, NumericFormatSpecifier._integerFormatSpecifier _formatSpecifier, int _precisionSpecifier, int _stringPrecisionSpecifier)
   {
-    int _lengthOfIntValidatedInteger = _intValidatedInteger.ToString().Length;
+    string _formatNotLengthInteger = _FormatForIntegerToString(_intValidatedInteger, _formatSpecifier, _precisionSpecifier);
 
-    string _formatNotLengthInteger = _FormatForIntegerToString(_intValidatedInteger, _formatSpecifier, _lengthOfIntValidatedInteger);
-    _formatNotLengthInteger = "                                                          " + _formatNotLengthInteger;
-
-    return _formatNotLengthInteger.Substring(_formatNotLengthInteger.Length - _stringPrecisionSpecifier);
+    return _formatNotLengthInteger.PadLeft(_stringPrecisionSpecifier);
   }
 
   public static string _FormatForDecimalToString(decimal _decimalValidatedDecimal, NumericFormatSpecifier._decimalFormatSpecifier _formatSpecifier, int _precisionSpecifier)

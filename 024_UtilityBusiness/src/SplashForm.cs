@@ -181,38 +181,38 @@ namespace Utility.Business
 					redrawSrc.Y = animPos.Y  - splashRegion.Y;
 					g.DrawImage(bmpSplash, animPos, redrawSrc, GraphicsUnit.Pixel);
 				}
-			}
 
-			if(bUpdateAnim)
-			{
-				curAnimCell++;
-
-				if(curAnimCell >= kNumAnimationCells) curAnimCell = 0;
-
-				animPos.X -= 5;
-				if(animPos.X < splashRegion.X - bmpAnim.Width / kNumAnimationCells)
+				if(bUpdateAnim)
 				{
-					animPos.X = splashRegion.X + splashRegion.Width;
-					animPos.Y += bmpAnim.Height;
-					
-					if(animPos.Y > splashRegion.Y + splashRegion.Height)
+					curAnimCell++;
+
+					if(curAnimCell >= kNumAnimationCells) curAnimCell = 0;
+
+					animPos.X -= 5;
+					if(animPos.X < splashRegion.X - bmpAnim.Width / kNumAnimationCells)
 					{
-						animPos.Y = splashRegion.Y;
+						animPos.X = splashRegion.X + splashRegion.Width;
+						animPos.Y += bmpAnim.Height;
+					
+						if(animPos.Y > splashRegion.Y + splashRegion.Height)
+						{
+							animPos.Y = splashRegion.Y;
+						}
 					}
 				}
-			}
 
-			g.DrawImage
-				(
-					bmpAnim,
-					animPos, 
-					curAnimCell * bmpAnim.Width / kNumAnimationCells,
-					0, 
-					bmpAnim.Width / kNumAnimationCells, 
-					bmpAnim.Height,				
-					GraphicsUnit.Pixel,
-					attr
-				);
+				g.DrawImage
+					(
+						bmpAnim,
+						animPos, 
+						curAnimCell * bmpAnim.Width / kNumAnimationCells,
+						0, 
+						bmpAnim.Width / kNumAnimationCells, 
+						bmpAnim.Height,				
+						GraphicsUnit.Pixel,
+						attr
+					);
+			}
 		}
 
 		
