@@ -6,6 +6,7 @@ using Utility.Entity;
 using Utility.Data;
 using System.Data.SqlClient;
 using System.Data;
+using System.Globalization;
 using DataAccess = Utility.Data.DataAccess;
 
 namespace IMS.InventoryData
@@ -69,8 +70,8 @@ namespace IMS.InventoryData
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@Quantity", _elMaterialData.Quantity.ToString());
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@Price", _elMaterialData.Price.ToString());
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@Reason", _elMaterialData.Reason.ToString().Replace("'", "''"));
-            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@EventDateTime", _elMaterialData.EventDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
-            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@UpdateDateTime", _elMaterialData.UpdateDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@EventDateTime", _elMaterialData.EventDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@UpdateDateTime", _elMaterialData.UpdateDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 
             #endregion
         }
@@ -367,7 +368,7 @@ namespace IMS.InventoryData
             sbSql.Append("LanleroInventory.Inv").Append(".[InventoryCountBatch] (");
             sbSql.Append("[InventoryCountDateTime],[UserID]");
             sbSql.Append(") Values (");
-            sbSql.Append("'").Append(_elData.InventoryCountDateTime).Append("'");
+            sbSql.Append("'").Append(_elData.InventoryCountDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Append("'");
             sbSql.Append(",'").Append(_elData.UserID).Append("'");
             sbSql.AppendLine(");");
             #endregion
@@ -562,11 +563,11 @@ namespace IMS.InventoryData
             strSql.Append(" Update ");
             strSql.Append("LanleroInventory.Inv").Append(".[InventoryCountBatch] ");
             strSql.Append(" Set [InventoryCountDateTime]='")
-                .Append(_elData.InventoryCountDateTime.ToString("yyyy-MM-dd HH:mm:ss")).Append("' ");
+                .Append(_elData.InventoryCountDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Append("' ");
             if (_elData.PostDateTime != null)
             {
                 strSql.Append(" , [PostDateTime]='")
-                    .Append(Convert.ToDateTime(_elData.PostDateTime).ToString("yyyy-MM-dd HH:mm:ss")).Append("' ");
+                    .Append(Convert.ToDateTime(_elData.PostDateTime).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Append("' ");
             }
                        
             strSql.Append(" Where [InventoryCountBatchID]='").Append(_elData.InventoryCountBatchID)
@@ -620,11 +621,11 @@ namespace IMS.InventoryData
             strSql.Append(" Update ");
             strSql.Append("LanleroInventory.Inv").Append(".[InventoryCountBatch] ");
             strSql.Append(" Set [InventoryCountDateTime]='")
-                .Append(_elData.InventoryCountDateTime.ToString("yyyy-MM-dd HH:mm:ss")).Append("' ");
+                .Append(_elData.InventoryCountDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Append("' ");
             if (_elData.PostDateTime != null)
             {
                 strSql.Append(" , [PostDateTime]='")
-                    .Append(Convert.ToDateTime(_elData.PostDateTime).ToString("yyyy-MM-dd HH:mm:ss")).Append("' ");
+                    .Append(Convert.ToDateTime(_elData.PostDateTime).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Append("' ");
             }
             strSql.Append(" Where [InventoryCountBatchID]='").Append(_elData.InventoryCountBatchID)
                 .AppendLine("';");
@@ -637,7 +638,7 @@ namespace IMS.InventoryData
             strSql.Append("LanleroInventory.Inv").Append(".[InventoryCountBatch] (");
             strSql.Append("[InventoryCountDateTime],[UserID]");
             strSql.Append(") Values (");
-            strSql.Append("'").Append(_elData.InventoryCountDateTime).Append("'");
+            strSql.Append("'").Append(_elData.InventoryCountDateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Append("'");
 
             strSql.Append(",'").Append(_elData.UserID).Append("'");
 
@@ -1115,7 +1116,7 @@ namespace IMS.InventoryData
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@VendorListPrice", VendorListPrice.ToString());
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@ActualPurchasePrice", ActualPurchasePrice.ToString());
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@QtyOrdered", QtyOrdered.ToString());
-            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@ExpectedDeliveryDate", ExpectedDeliveryDate.ToString("yyyy-MM-dd HH:mm"));            
+            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@ExpectedDeliveryDate", ExpectedDeliveryDate.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture));            
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@Note", Note.ToString().Replace("'", "‘"));
             DataAccess._UpdatDataToTable(_elDataAccess);
             return _elDataAccess._ErrorMessage;
@@ -1131,7 +1132,7 @@ namespace IMS.InventoryData
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append("Update ");
             sbSql.Append("LanleroInventory.Inv").Append(".[PurchaseOrderDetail] Set ");
-            sbSql.AppendFormat(" [QtyOrdered]='{0}',[ExpectedDeliveryDate]='{1}',[Note]=N'{2}'", QtyOrdered, ExpectedDeliveryDate, Note?.Replace("'", "''"));
+            sbSql.AppendFormat(CultureInfo.InvariantCulture, " [QtyOrdered]='{0}',[ExpectedDeliveryDate]='{1:yyyy-MM-dd HH:mm:ss}',[Note]=N'{2}'", QtyOrdered, ExpectedDeliveryDate, Note?.Replace("'", "''"));
             sbSql.AppendFormat(" Where [PurchaseOrderDetailID]='{0}'", PurchaseOrderDetailID);
             #endregion
             _elDataAccess._SqlCommandString = sbSql.ToString();
@@ -1148,7 +1149,7 @@ namespace IMS.InventoryData
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append("Update ");
             sbSql.Append("LanleroInventory.Inv").Append(".[PurchaseOrderDetail] Set ");
-            sbSql.AppendFormat(" [ActualPurchasePrice]='{0}',[QtyOrdered]='{1}',[ExpectedDeliveryDate]='{2}',[Note]=N'{3}'", ActualPurchasePrice, QtyOrdered, ExpectedDeliveryDate, Note?.Replace("'", "''"));
+            sbSql.AppendFormat(CultureInfo.InvariantCulture, " [ActualPurchasePrice]='{0}',[QtyOrdered]='{1}',[ExpectedDeliveryDate]='{2:yyyy-MM-dd HH:mm:ss}',[Note]=N'{3}'", ActualPurchasePrice, QtyOrdered, ExpectedDeliveryDate, Note?.Replace("'", "''"));
             sbSql.AppendFormat(" Where [PurchaseOrderDetailID]='{0}'", PurchaseOrderDetailID);
             #endregion
             _elDataAccess._SqlCommandString = sbSql.ToString();
@@ -1178,7 +1179,7 @@ namespace IMS.InventoryData
                 sbSql.AppendLine(");");
                 sbSql.Replace("@PurchaseOrderDetailID", PurchaseOrderDetailID.ToString());
                 sbSql.Replace("@QtyReceived", QtyReceived.ToString());
-                sbSql.Replace("@ReceivedDate", ReceivedDate.ToString());
+                sbSql.Replace("@ReceivedDate", ReceivedDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                 sbSql.Replace("@ReceivedUserID", ReceivedUserID.ToString());
             }
 
@@ -1207,7 +1208,7 @@ namespace IMS.InventoryData
             sbSql.Append("Insert into ");
             sbSql.Append("LanleroInventory.Inv").Append(".VendorPriceHistory  ");
             sbSql.AppendLine("(VendorID,MaterialID,VendorMaterialCode,OldPrice,NewPrice,[Type],[ModifyUserID] ,[EffectiveDate]) ");
-            sbSql.AppendFormat("values({0},{1},N'{2}',{3},{4},{5},{6},'{7}')", VendorID, MaterialID, VendorMaterialCode?.Replace("'", "''"), OldPrice, NewPrice, 1,ModifyUserID,DateTime.Now.Date);
+            sbSql.AppendFormat(CultureInfo.InvariantCulture, "values({0},{1},N'{2}',{3},{4},{5},{6},'{7:yyyyMMdd}')", VendorID, MaterialID, VendorMaterialCode?.Replace("'", "''"), OldPrice, NewPrice, 1,ModifyUserID,DateTime.Now.Date);
             #endregion
             _elDataAccess._SqlCommandString = sbSql.ToString();
             DataAccess._UpdatDataToTable(_elDataAccess);
@@ -1425,7 +1426,7 @@ namespace IMS.InventoryData
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@VendorMaterialCode", VendorMaterialCode.ToString().Replace("'", "''"));
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@OldPrice", OldPrice.ToString());
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@NewPrice", NewPrice.ToString());
-            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@EffectiveDate", EffectiveDate.ToString());
+            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@EffectiveDate", EffectiveDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@CreatedUserID", CreatedUserID.ToString());
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@Note", Note.ToString().Replace("'", "‘"));
 

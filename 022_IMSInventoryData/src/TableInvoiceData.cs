@@ -6,6 +6,7 @@ using Utility.Data;
 using Utility.Entity;
 using System.Data.SqlClient;
 using System.Data;
+using System.Globalization;
 using IMS.InventoryEntity;
 using DataAccess = Utility.Entity.DataAccess;
 namespace IMS.InventoryData
@@ -98,7 +99,7 @@ namespace IMS.InventoryData
 
             if (_Date.Year>1980)
             {
-                _elStringBuilder.AppendFormat("Where DATEDIFF(DAY,iv.InvoiceDate,'{0}')=0",_Date).AppendLine();
+                _elStringBuilder.AppendFormat(CultureInfo.InvariantCulture, "Where DATEDIFF(DAY,iv.InvoiceDate,'{0:yyyyMMdd}')=0",_Date).AppendLine();
                 if (_SupplierID > 0)
                 {
                     _elStringBuilder.AppendFormat("And iv.[SupplierDataID]='{0}'",_SupplierID ).AppendLine();
