@@ -508,6 +508,8 @@ namespace Utility.Data
 			myConnection.Open();
 
 			SqlTransaction mySqlTransaction = myConnection.BeginTransaction(IsolationLevel.Serializable);
+
+			myConnection.Close();
 		}
 		public static void SqlEndTransaction(Utility.Entity.DataAccess _dataAccess)
 		{
