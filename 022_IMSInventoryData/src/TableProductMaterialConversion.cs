@@ -42,15 +42,16 @@ namespace IMS.InventoryData
             return _elDataAccess._ErrorMessage;
         }
         public static string _DeleteProductMaterialComversion(TableSystemConstants _systemConstants,
-            string _productID, string _materialDataID)
+            string _productID, string _materialDataID, string _PriceTypeID)
         {
 
             DataAccess _elDataAccess = Utility.Data.AssignDataBaseInformation._AssignAccessDataBaseData(_systemConstants, "ProductMaterialComversion");
-            string strCommand = "Delete From          @IMSInvntory.ProductMaterialConversion                                   WHERE                (productID = '@productID' And  materialDataID = '@materialDataID')       " + Environment.NewLine;
+            string strCommand = "Delete From          @IMSInvntory.ProductMaterialConversion                                   WHERE                (productID = '@productID' And  materialDataID = '@materialDataID' And  PriceTypeID= '@PriceTypeID')       " + Environment.NewLine;
 
             _elDataAccess._SqlCommandString = strCommand;
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@productID", _EscapeSqlText(_productID));
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@materialDataID", _EscapeSqlText(_materialDataID));
+            _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@PriceTypeID", _EscapeSqlText(_PriceTypeID));
 
             _elDataAccess._SqlCommandString = _elDataAccess._SqlCommandString.Replace("@IMSInvntory", "IntelliInventory.Inv".ToString());
 

@@ -342,6 +342,62 @@ namespace IMS.Tests
             }
         }
 
+        // A product sold at two price types with the same material in both recipes: the material taken out of the
+        // first price type's recipe (a double click on it) and saved stays in the second's.
+        [Fact]
+        public void AMaterialRemovedFromOnePriceTypesRecipeStaysInTheOthers()
+        {
+            string kitchen = "Test Kitchen " + DateTime.Now.Ticks, pantry = "Test Pantry " + DateTime.Now.Ticks;
+            int oil = NewMaterial("Test Oil " + DateTime.Now.Ticks, NewCategory(pantry));
+            Scalar("INSERT INTO IntelliConsole.dbo.ProductCategory (ProductCategoryName, FlagBeDeleted) VALUES (@n, 0)", new SqlParameter("@n", kitchen));
+            int category = Convert.ToInt32(Scalar("SELECT MAX(ProductCategoryID) FROM IntelliConsole.dbo.ProductCategory"));
+            Scalar("INSERT INTO IntelliConsole.dbo.Product (ProductName, ProductName2, ProductCategoryID, FlagBeDeleted) VALUES (N'Test Fries', N'', @c, 0)", new SqlParameter("@c", category));
+            int product = Convert.ToInt32(Scalar("SELECT MAX(ProductID) FROM IntelliConsole.dbo.Product"));
+            foreach (string priceType in new[] { "1", "2" })
+            {
+                Scalar("INSERT INTO IntelliConsole.dbo.ProductPrice (ProductID, Price, ProductPriceTypeID, FlagBeDeleted) VALUES (@p, 3, @t, 0)", new SqlParameter("@p", product), new SqlParameter("@t", priceType));
+                TableProductMaterialConversion._InsertProductMaterialComversion(sc, product.ToString(), oil.ToString(), "6", "10", priceType);
+            }
+            try
+            {
+                main.Show();
+                UserInput.Click(MenuButton("Recipe"));
+                using (var form = Application.OpenForms.OfType<IMS.InventoryWin.Material.EntryProductMaterialConversion>().Single())
+                {
+                    // the product's first price type, opened in the tree with the arrow key
+                    TreeNode node = Get<TreeView>(form, "tvProduct").Nodes.Cast<TreeNode>().Single(n => n.Text == kitchen);
+                    Touch.Node(node);
+                    UserInput.Key("Right");
+                    node = node.Nodes[0];
+                    Touch.Pause();
+                    Touch.Node(node);
+                    UserInput.Key("Right");
+                    node = node.Nodes.Cast<TreeNode>().Single(n => n.Tag.ToString() == product + ",1");
+                    Touch.Pause();
+                    Touch.Node(node);
+                    Assert.Equal(1, Get<DataGridView>(form, "dgv").Rows.Count);
+                    // the material double-clicked in its category, which takes it out of the recipe, then saved
+                    TreeView materials = Get<TreeView>(form, "tvInventory");
+                    node = materials.Nodes.Cast<TreeNode>().Single(n => n.Text == pantry);
+                    Touch.Pause();
+                    Touch.Node(node);
+                    UserInput.Key("Right");
+                    Touch.Pause();
+                    Touch.Click(materials, node.Nodes[0].Bounds, "click --repeat 2 --delay 80 1");
+                    Assert.Equal(0, Get<DataGridView>(form, "dgv").Rows.Count);
+                    WithDialogs(() => UserInput.Click(Get<Button>(form, "btnSave")), Ok);
+                }
+                string message;
+                Assert.Empty(EntryProductMaterialComversion._RetrieveProductMaterialComversionByProductID(sc, product, 1, out message).Rows);
+                Assert.Single(EntryProductMaterialComversion._RetrieveProductMaterialComversionByProductID(sc, product, 2, out message).Rows);
+            }
+            finally
+            {
+                Scalar("UPDATE IntelliConsole.dbo.ProductCategory SET FlagBeDeleted = 1 WHERE ProductCategoryID = @c", new SqlParameter("@c", category));
+                Scalar("UPDATE IntelliConsole.dbo.Product SET FlagBeDeleted = 1 WHERE ProductID = @p", new SqlParameter("@p", product));
+            }
+        }
+
         [Fact]
         public void ARecipeIsSetAndSalesDeductItsMaterial()
         {
@@ -473,6 +529,84 @@ namespace IMS.Tests
                         UserInput.Click(Get<Button>(editor, "buttonExit"));
                     });
                 }
+        }
+
+        // The supplier list's province tab: its Edit opens the province's own dialog, filled from the row, and the
+        // name typed there renames that province (the grid shows it).
+        [Fact]
+        public void AProvinceIsRenamedFromTheSupplierList()
+        {
+            string name = "Test Province " + DateTime.Now.Ticks;
+            Scalar("INSERT INTO Inv.CodeProvince (codeNationID, provinceEnglishName, provinceChineseName) VALUES ((SELECT MIN(codeNationID) FROM Inv.CodeProvince WHERE codeProvinceID > 0), @n, N'')", new SqlParameter("@n", name));
+            int province = Convert.ToInt32(Scalar("SELECT MAX(codeProvinceID) FROM Inv.CodeProvince"));
+            using (var list = new IMS.InventoryWin.Supplier.FrmSupplierList(sc) { StartPosition = FormStartPosition.Manual })
+            {
+                list.Show();
+                Touch.Tab(Get<TabControl>(list, "tabControlSupplier"), 4);
+                var grid = Get<DataGridView>(list, "dgv_Province");
+                Touch.Cell(grid, grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == name).Index, 0);
+                WithDialogs(() => UserInput.Click(Get<Button>(list, "btnProvince_Edit")), edit =>
+                {
+                    var english = Get<TextBox>(edit, "textBoxEnglishProvince");
+                    Assert.Equal(name, english.Text);
+                    UserInput.Click(english);
+                    UserInput.Key("End");
+                    UserInput.Type(" North");
+                    UserInput.Click(Get<TextBox>(edit, "textBoxChineseProvince"));
+                    UserInput.Click(Get<Button>(edit, "buttonSave"));
+                });
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == name + " North");
+            }
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Inv.CodeProvince WHERE provinceEnglishName LIKE @n", new SqlParameter("@n", name + "%"))));
+            Assert.Equal(name + " North", Scalar("SELECT provinceEnglishName FROM Inv.CodeProvince WHERE codeProvinceID = @p", new SqlParameter("@p", province)));
+            Scalar("DELETE FROM Inv.CodeProvince WHERE codeProvinceID = @p", new SqlParameter("@p", province));
+        }
+
+        // The supplier list's nation and continent tabs: each Edit opens that tab's editor.
+        [Fact]
+        public void TheSupplierListsNationAndContinentEditOpenTheirEditors()
+        {
+            using (var list = new IMS.InventoryWin.Supplier.FrmSupplierList(sc) { StartPosition = FormStartPosition.Manual })
+            {
+                list.Show();
+                foreach (var tab in new[] { new { Index = 5, Name = "Nation", Editor = typeof(EntryCodeNation) }, new { Index = 6, Name = "Continent", Editor = typeof(EntryCodeContinent) } })
+                {
+                    Touch.Pause();
+                    Touch.Tab(Get<TabControl>(list, "tabControlSupplier"), tab.Index);
+                    Touch.Cell(Get<DataGridView>(list, "dgv_" + tab.Name), 0, 0);
+                    WithDialogs(() => UserInput.Click(Get<Button>(list, "btn" + tab.Name + "_Edit")), editor =>
+                    {
+                        Assert.IsType(tab.Editor, editor);
+                        UserInput.Click(Get<Button>(editor, "buttonExit"));
+                    });
+                }
+            }
+        }
+
+        // A city's form opened with its row (as the city list hands it over) shows the city, and the name typed
+        // there renames that city.
+        [Fact]
+        public void ACityOpenedWithItsRowIsRenamed()
+        {
+            string name = "Test City " + DateTime.Now.Ticks;
+            Scalar("INSERT INTO Inv.CodeCity (codeProvinceID, cityEnglishName, cityChineseName, cityTaxRate) VALUES ((SELECT MIN(codeProvinceID) FROM Inv.CodeProvince WHERE codeProvinceID > 0), @n, N'', 0)", new SqlParameter("@n", name));
+            int city = Convert.ToInt32(Scalar("SELECT MAX(codeCityID) FROM Inv.CodeCity"));
+            string error = null;
+            DataRow row = Utility.Business.TableCodeCity._RetrieveAllCodeCityWithProvinceAndNation(sc, ref error).Select().Single(r => Convert.ToInt32(r["CodeCityID"]) == city);
+            using (var form = new FrmCity(sc, row))
+                WithDialogs(() => form.ShowDialog(), edit =>
+                {
+                    var english = Get<TextBox>(edit, "textBoxEnglishCity");
+                    Assert.Equal(name, english.Text);
+                    UserInput.Click(english);
+                    UserInput.Key("End");
+                    UserInput.Type(" East");
+                    UserInput.Click(Get<TextBox>(edit, "textBoxChineseCity"));
+                    UserInput.Click(Get<Button>(edit, "buttonSave"));
+                });
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM Inv.CodeCity WHERE cityEnglishName LIKE @n", new SqlParameter("@n", name + "%"))));
+            Assert.Equal(name + " East", Scalar("SELECT cityEnglishName FROM Inv.CodeCity WHERE codeCityID = @c", new SqlParameter("@c", city)));
+            Scalar("DELETE FROM Inv.CodeCity WHERE codeCityID = @c", new SqlParameter("@c", city));
         }
 
         /// <summary>A label that a user sees (shown, uncovered) with its caption drawn: not of one colour.</summary>

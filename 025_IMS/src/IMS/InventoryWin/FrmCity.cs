@@ -202,7 +202,9 @@ namespace IMS.InventoryWin
 		{
 			System.String _errorMessage = Utility.Business.TableCodeProvince._RetrieveCodeProvinceToComboBox(_systemConstants, comboBoxCodeProvince);
 			if (_errorMessage == null)
-			{ }
+			{
+				if (_dataRow != null) buttonEdit_Click(sender, e);
+			}
 			else
 			{
 				Utility.Business.PopupMessageBox._PopUpMessageProgressStop(this.Text.ToString(), _errorMessage);
@@ -323,6 +325,7 @@ namespace IMS.InventoryWin
 			}
 			else
 			{
+				Utility.Business.PopupMessageBox._PopUpMessageSQLError(this.Text.ToString(), _errorMessage, "");
 			}
 		}
 	}

@@ -39,6 +39,10 @@ namespace IMS.InventoryWin
                                                                                _errorMessage.ToString());
                 this.Dispose(true);
             }
+            else if (_dataRow != null)
+            {
+                buttonEdit_Click(sender, e);
+            }
 
             BELVANIA.Language.Set(this);
         }
@@ -144,7 +148,7 @@ namespace IMS.InventoryWin
             }
             else
             {
-
+                Utility.Business.PopupMessageBox._PopUpMessageSQLError(this.Text.ToString(), _errorMessage, "");
             }
         }
     }

@@ -380,8 +380,9 @@ namespace IMS.InventoryBusiness
         //manage update data, one table data into two table
         public static string _SaveInvoiceData(Utility.Entity.TableSystemConstants _systemConstants, Utility.Entity.ProgressModes.Modes _modes, IMS.InventoryEntity.TableInvoiceData _elTableInvoiceData, DataTable _detailDataTable)
         {
-            // Every later call assigns _returnMessage, so the caller receives the message of the
-            // last call made, not the first one that reported a problem.
+            // A failed insert or update of the invoice is returned before anything else is written.
+            // After it, every later call assigns _returnMessage, so the caller receives the message
+            // of the last call made, not the first one that reported a problem.
             string _returnMessage = null;
             int _invoiceDataVariateID = 0;
 
@@ -404,6 +405,10 @@ namespace IMS.InventoryBusiness
             else
             {
                 _returnMessage = IMS.InventoryData.TableInvoiceData._UpdateInvoiceData(_systemConstants, _elTableInvoiceData, out _invoiceDataVariateID);
+            }
+            if (_returnMessage != null)
+            {
+                return _returnMessage;
             }
 
             //delete old transaction data

@@ -445,8 +445,7 @@ namespace IMS.InventoryWin.Material
                 }
                 if (!IsIn)
                 {
-                    // Only the product and material IDs are passed, not the price type.
-                    TableProductMaterialConversion._DeleteProductMaterialComversion(_systemConstants, dr["ProductID"].ToString(), dr["MaterialDataID"].ToString());
+                    TableProductMaterialConversion._DeleteProductMaterialComversion(_systemConstants, dr["ProductID"].ToString(), dr["MaterialDataID"].ToString(), dr["PriceTypeID"].ToString());
                     Message = "Delete Successfully!";
                 }
             }
@@ -485,7 +484,7 @@ namespace IMS.InventoryWin.Material
             {
                 string ProductID = gbSelected.Tag.ToString();
                 string MaterialDataID = dgv.CurrentRow.Tag.ToString();
-                TableProductMaterialConversion._DeleteProductMaterialComversion(_systemConstants, ProductID, MaterialDataID);
+                TableProductMaterialConversion._DeleteProductMaterialComversion(_systemConstants, ProductID, MaterialDataID, dgv.CurrentRow.Cells[4].Tag.ToString());
                 IsEdited = true;
                 dgv.Rows.Remove(dgv.CurrentRow);
             }

@@ -286,58 +286,54 @@ namespace IMS.InventoryWin.Supplier
 
         private void btnProvince_Add_Click(object sender, EventArgs e)
         {
-            FrmSupplier_Add bFrmSupplier_Add = new FrmSupplier_Add(this._systemConstants);
-            if (bFrmSupplier_Add.ShowDialog() == DialogResult.OK)
+            FrmProvince bFrmProvince = new FrmProvince(this._systemConstants);
+            if (bFrmProvince.ShowDialog() == DialogResult.OK)
             {
-                this.InitSupplier();
+                this.InitProvince();
             }
         }
 
         private void btnProvince_Edit_Click(object sender, EventArgs e)
         {
-            FrmSupplier_Add bFrmSupplier_Add = new FrmSupplier_Add(this._systemConstants, (DataRow)this.dgv_Supplier.CurrentRow.Tag);
-            if (bFrmSupplier_Add.ShowDialog() == DialogResult.OK)
+            FrmProvince bFrmProvince = new FrmProvince(this._systemConstants, (DataRow)this.dgv_Province.CurrentRow.Tag);
+            if (bFrmProvince.ShowDialog() == DialogResult.OK)
             {
-                this.InitSupplier();
+                this.InitProvince();
             }
         }
 
+        /// <summary>
+        /// The nation and continent editors keep their own list and are closed with Exit, so the
+        /// grid is reloaded whenever they close.
+        /// </summary>
         private void btnNation_Add_Click(object sender, EventArgs e)
         {
-            FrmSupplier_Add bFrmSupplier_Add = new FrmSupplier_Add(this._systemConstants);
-            if (bFrmSupplier_Add.ShowDialog() == DialogResult.OK)
-            {
-                this.InitSupplier();
-            }
+            EntryCodeNation bEntryCodeNation = new EntryCodeNation(this._systemConstants);
+            bEntryCodeNation.ShowDialog();
+            this.InitNation();
         }
 
         private void btnNation_Edit_Click(object sender, EventArgs e)
         {
-            FrmSupplier_Add bFrmSupplier_Add = new FrmSupplier_Add(this._systemConstants, (DataRow)this.dgv_Supplier.CurrentRow.Tag);
-            if (bFrmSupplier_Add.ShowDialog() == DialogResult.OK)
-            {
-                this.InitSupplier();
-            }
+            EntryCodeNation bEntryCodeNation = new EntryCodeNation(this._systemConstants);
+            bEntryCodeNation.ShowDialog();
+            this.InitNation();
         }
 
         private void btnContinent_Add_Click(object sender, EventArgs e)
         {
             
-            FrmSupplier_Add bFrmSupplier_Add = new FrmSupplier_Add(this._systemConstants);
-            if (bFrmSupplier_Add.ShowDialog() == DialogResult.OK)
-            {
-                this.InitSupplier();
-            }
+            EntryCodeContinent bEntryCodeContinent = new EntryCodeContinent(this._systemConstants);
+            bEntryCodeContinent.ShowDialog();
+            this.InitContinent();
         }
 
         private void btnContinent_Edit_Click(object sender, EventArgs e)
         {
             
-            FrmSupplier_Add bFrmSupplier_Add = new FrmSupplier_Add(this._systemConstants, (DataRow)this.dgv_Supplier.CurrentRow.Tag);
-            if (bFrmSupplier_Add.ShowDialog() == DialogResult.OK)
-            {
-                this.InitSupplier();
-            }
+            EntryCodeContinent bEntryCodeContinent = new EntryCodeContinent(this._systemConstants);
+            bEntryCodeContinent.ShowDialog();
+            this.InitContinent();
         }
         #endregion
     }
