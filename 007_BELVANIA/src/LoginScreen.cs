@@ -551,10 +551,6 @@ namespace BELVANIA
                             {
                                 if (tables[i].FloorPlan.Length > 0)
                                 {
-                                    iIds = iIds + "," + tables[i].Id.ToString();
-                                    names = names + "," + tables[i].Name.ToString().Replace(",", "");
-
-
                                     if (oldFloorPlan.Length > 0 && oldFloorPlan != tables[i].FloorPlan)
                                     {
                                         iIds = DatabaseHelper.jiami(iIds.TrimStart(','));
@@ -565,6 +561,8 @@ namespace BELVANIA
                                         iIds = "";
                                         names = "";
                                     }
+                                    iIds = iIds + "," + tables[i].Id.ToString();
+                                    names = names + "," + tables[i].Name.ToString().Replace(",", "");
                                     oldFloorPlan = tables[i].FloorPlan;
                                 }
                             }

@@ -82,5 +82,36 @@ namespace ValnoLor.Tests
                 }));
             Assert.Equal(2, Scalar("IntelliConsole", "SELECT Status FROM dbo.ProductTracking WHERE ProductTrackingID = @p0", id));
         }
+
+        // the kitchen tracking floor plan keeps each plan's tables under the plan's index, which the tabs of the
+        // other plans read to blink for a late table
+        [Fact]
+        public void KitchenFloorPlanKeepsEachPlansTables()
+        {
+            var plans = new System.Collections.Generic.Dictionary<string, string[]>(App.FloorPlans);
+            var tables = BELVANIA.KitchenTracking.frmValnoLor.TableList;
+            var saved = new System.Collections.Generic.Dictionary<int, BELVANIA.Business.Table>(tables);
+            try
+            {
+                App.FloorPlans.Clear();
+                App.FloorPlans.Add("Main", new[] { "Name = DinningR4; Location = 120,100; Size = 100,100; Angle = 0; ID = 1" });
+                App.FloorPlans.Add("Patio", new[] { "Name = DinningR4; Location = 120,100; Size = 100,100; Angle = 0; ID = 2" });
+                tables.Clear();
+                tables.Add(1, new BELVANIA.Business.Table { Id = 1 });
+                tables.Add(2, new BELVANIA.Business.Table { Id = 2 });
+                object form = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BELVANIA.KitchenTracking.frmValnoLor));
+                Call(form.GetType(), form, "GetDinningCount", App.FloorPlans.Keys.ToList());
+                var used = BELVANIA.KitchenTracking.frmValnoLor.FloorplanUsedTable;
+                Assert.Equal(new[] { 1 }, used[0]);
+                Assert.Equal(new[] { 2 }, used[1]);
+            }
+            finally
+            {
+                App.FloorPlans.Clear();
+                foreach (var p in plans) App.FloorPlans.Add(p.Key, p.Value);
+                tables.Clear();
+                foreach (var t in saved) tables.Add(t.Key, t.Value);
+            }
+        }
     }
 }

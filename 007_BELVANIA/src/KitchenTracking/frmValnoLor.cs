@@ -1387,11 +1387,11 @@ namespace BELVANIA.KitchenTracking
             DinningCount.Clear();
             char splitchar = '=';
             int Index = 0;
-            List<int> lst = new List<int>();
             FloorplanUsedTable.Clear();
             foreach (string f in fileInfo)
             {
                 int count = 0;
+                List<int> lst = new List<int>();
                 foreach (string f1 in App.FloorPlans[f])
                 {
                     // Each line is split on '='. Field 1 holds the element name and field 5 the
@@ -1415,6 +1415,7 @@ namespace BELVANIA.KitchenTracking
                 }
                 // A plan with no matching lines still gets an entry, with count 0, so indices stay
                 // contiguous.
+                FloorplanUsedTable.Add(Index, lst);
                 DinningCount.Add(Index++, count);
             }
         }

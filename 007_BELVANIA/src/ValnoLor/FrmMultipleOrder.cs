@@ -72,6 +72,7 @@ namespace BELVANIA.ValnoLor
         Button CurrentButton = null;
 
         bool isgeting = false;
+        object getLock = new object();
 
         public FrmMultipleOrder(frmValnoLor obj, UsedTable CurUsedTable, SalesOrder _CurrentSalesOrder)
         {
@@ -1278,11 +1279,16 @@ namespace BELVANIA.ValnoLor
             // Re-entry guard. The timer runs this on a worker thread and Page_Click, order(),
             // checkout() and splitbill() run it on the UI thread, so a second call returns at once
             // while a pass is running. CheckGetIng spins until the flag is cleared again.
-            if (isgeting) return;
-            isgeting = true;
+            lock (getLock)
+            {
+                if (isgeting) return;
+                isgeting = true;
+            }
             try
             {
-                CurrentOrders.Clear();
+                // The pass fills a list of its own and puts it in CurrentOrders only when it is
+                // complete, so a rebinding meanwhile shows the last finished pass.
+                List<SalesOrder> orders = new List<SalesOrder>();
                 bool flag = false;
                 //读取已保存的使用桌台信息
                 UsedTable ut = App.MonkeyUsedTable.Get(_CurUsedTable.TableID);
@@ -1290,6 +1296,7 @@ namespace BELVANIA.ValnoLor
                 {
                     // The flag has to be cleared on this early return as well. Otherwise
                     // CheckGetIng would loop forever on the next close, order or checkout.
+                    CurrentOrders = orders;
                     isgeting = false;
                     return;
                 }
@@ -1361,7 +1368,7 @@ namespace BELVANIA.ValnoLor
                     {
                         if (tbid1 == so.TableID)
                         {
-                            CurrentOrders.Add(so);
+                            orders.Add(so);
                         }
                         else
                         {
@@ -1386,6 +1393,7 @@ namespace BELVANIA.ValnoLor
                     }
 
                 }
+                CurrentOrders = orders;
                 if (OtherTable.Count > 0)
                 {
                     foreach (int TableID in OtherTable.Keys)

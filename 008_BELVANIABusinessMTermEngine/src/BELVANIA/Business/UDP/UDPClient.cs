@@ -250,17 +250,19 @@ namespace BELVANIA.Business.UDP {
             this.udpSend.Send(sendBytes, sendBytes.Length);
             System.DateTime Now_T = DateTime.Now;
             while((DateTime.Now - Now_T).TotalMilliseconds < 5000) {
-              if(this.Values.ContainsKey(key)) {
-                String v = this.Values[key];
-                this.Values.Remove(key);
-                if(v != "Null") {
-                  ReturnObject = BELVANIA.Cache.Desrialize<T>(v);
-                  ReturnValue = 1;
+              lock(this.Values) {
+                if(this.Values.ContainsKey(key)) {
+                  String v = this.Values[key];
+                  this.Values.Remove(key);
+                  if(v != "Null") {
+                    ReturnObject = BELVANIA.Cache.Desrialize<T>(v);
+                    ReturnValue = 1;
+                  }
+                  else {
+                    ReturnValue = 2;
+                  }
+                  break;
                 }
-                else {
-                  ReturnValue = 2;
-                }
-                break;
               }
               Thread.Sleep(1);
             }
@@ -299,17 +301,19 @@ namespace BELVANIA.Business.UDP {
             this.udpSend.Send(sendBytes, sendBytes.Length);
             System.DateTime Now_T = DateTime.Now;
             while((DateTime.Now - Now_T).TotalMilliseconds < 3500) {
-              if(this.Values.ContainsKey(key)) {
-                String v = this.Values[key];
-                this.Values.Remove(key);
-                if(v != "Null") {
-                  ReturnValue = v;
-                  _ReturnValue = 1;
+              lock(this.Values) {
+                if(this.Values.ContainsKey(key)) {
+                  String v = this.Values[key];
+                  this.Values.Remove(key);
+                  if(v != "Null") {
+                    ReturnValue = v;
+                    _ReturnValue = 1;
+                  }
+                  else {
+                    _ReturnValue = 2;
+                  }
+                  break;
                 }
-                else {
-                  _ReturnValue = 2;
-                }
-                break;
               }
               Thread.Sleep(1);
             }
@@ -351,17 +355,19 @@ namespace BELVANIA.Business.UDP {
           this.udpSend.Send(sendBytes, sendBytes.Length);
           System.DateTime Now_T = DateTime.Now;
           while((DateTime.Now - Now_T).TotalMilliseconds < 1500) {
-            if(this.Values.ContainsKey(key)) {
-              String v = this.Values[key];
-              this.Values.Remove(key);
-              if(v != "Null") {
-                ReturnValue = v;
-                _ReturnValue = 1;
+            lock(this.Values) {
+              if(this.Values.ContainsKey(key)) {
+                String v = this.Values[key];
+                this.Values.Remove(key);
+                if(v != "Null") {
+                  ReturnValue = v;
+                  _ReturnValue = 1;
+                }
+                else {
+                  _ReturnValue = 2;
+                }
+                break;
               }
-              else {
-                _ReturnValue = 2;
-              }
-              break;
             }
             Thread.Sleep(1);
           }
@@ -401,11 +407,13 @@ namespace BELVANIA.Business.UDP {
             this.udpSend.Send(sendBytes, sendBytes.Length);
             System.DateTime Now_T = DateTime.Now;
             while((DateTime.Now - Now_T).TotalMilliseconds < 9900) {
-              if(this.Values.ContainsKey(key)) {
-                String v = this.Values[key];
-                this.Values.Remove(key);
-                _ReturnValue = Convert.ToBoolean(v);
-                break;
+              lock(this.Values) {
+                if(this.Values.ContainsKey(key)) {
+                  String v = this.Values[key];
+                  this.Values.Remove(key);
+                  _ReturnValue = Convert.ToBoolean(v);
+                  break;
+                }
               }
               Thread.Sleep(1);
             }
@@ -493,11 +501,13 @@ namespace BELVANIA.Business.UDP {
           this.Do_Send(obj);
           break;
         case "set":
-          if(Values.ContainsKey(obj.ReturnKey)) {
-            Values[obj.ReturnKey] = obj.Value;
-          }
-          else {
-            Values.Add(obj.ReturnKey, obj.Value);
+          lock(this.Values) {
+            if(Values.ContainsKey(obj.ReturnKey)) {
+              Values[obj.ReturnKey] = obj.Value;
+            }
+            else {
+              Values.Add(obj.ReturnKey, obj.Value);
+            }
           }
           break;
         default:
