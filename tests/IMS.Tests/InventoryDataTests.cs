@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using IMS.InventoryData;
@@ -11,6 +10,7 @@ using IMS.InventoryEntity;
 using IMS.InventoryWin;
 using Utility.Entity;
 using Xunit;
+using static IMS.Tests.InventoryJobsTests;
 
 namespace IMS.Tests
 {
@@ -18,7 +18,6 @@ namespace IMS.Tests
     [Collection("Database")]
     public class InventoryDataTests : IDisposable
     {
-        const string Server = "Data Source=127.0.0.1;User ID=sa;Password=Velrebex2026;Initial Catalog=IntelliInventory";
         readonly FrmMain main;
         readonly TableSystemConstants sc;
         readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
@@ -33,20 +32,6 @@ namespace IMS.Tests
         {
             Thread.CurrentThread.CurrentCulture = culture;
             main.Dispose();
-        }
-
-        static object Field(object o, string name) =>
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
-        static object Scalar(string sql, params SqlParameter[] ps)
-        {
-            using (var cn = new SqlConnection(Server))
-            using (var cmd = new SqlCommand(sql, cn))
-            {
-                cmd.Parameters.AddRange(ps);
-                cn.Open();
-                return cmd.ExecuteScalar();
-            }
         }
 
         [Fact]

@@ -39,10 +39,10 @@ namespace IMS.Tests
                 Scalar("UPDATE Inv.CodeMaterialCategory SET isActive = 0 WHERE codeMaterialCategoryID = @c", new SqlParameter("@c", category));
         }
 
-        static object Field(object o, string name) =>
+        internal static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
-        static object Scalar(string sql, params SqlParameter[] ps)
+        internal static object Scalar(string sql, params SqlParameter[] ps)
         {
             using (var cn = new SqlConnection(Server))
             using (var cmd = new SqlCommand(sql, cn))
