@@ -949,10 +949,11 @@ namespace BELVANIA
                     if (so.Items.Count != 0)
                     {
                         int printId = so.PrinterId;
-                        PrinterMapping printmap = App.GetCheckOutPrinter();
+                        PrinterMapping printmap = App.POS.PrinterMappings.Find(d => d.LogicPrinter.Id == printId) ?? App.GetCheckOutPrinter();
                         // The page label counts every split order, including empty ones that are
                         // skipped. For example, three splits with one empty print as "1/3" and
-                        // "2/3". Every page goes to the checkout printer mapping.
+                        // "2/3". Each page goes to its printer's mapping, or to the checkout
+                        // printer when this terminal maps no such printer.
                         App.PrintEnginee.PrintToKitchen(so, printmap, string.Format("{0}/{1}", j, list.Count));
                         j++;
                     }

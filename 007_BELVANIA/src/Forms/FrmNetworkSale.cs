@@ -200,7 +200,7 @@ namespace BELVANIA.Forms
                     bool isReportting = true; 
                     if(isReportting)
                     {
-						PrinterMapping pm = App.GetCheckOutPrinter();
+						PrinterMapping pm = App.POS.PrinterMappings.Find(d => d.LogicPrinter.Id == reportType) ?? App.GetCheckOutPrinter();
                         App.PrintEnginee.PrintToKitchen(order, pm, string.Format("{0}/{1}", i, orders.Count));
 						i++;
 						// Each printed part blocks the UI thread for one second, so three parts

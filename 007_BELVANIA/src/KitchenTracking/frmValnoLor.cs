@@ -834,6 +834,7 @@ namespace BELVANIA.KitchenTracking
                         UT.TableStatus = OldStatus;
                         App.AppPos.SaveTableStatus(UT);
                     }
+                    new BELVANIA.POS.Commom().SetOrderLockStatus(CurrentSalesOrder, 0);
                     App.POSError(ex.Message);
                 }
                 Utility.WriteLog("Check out action ends", "Check out");

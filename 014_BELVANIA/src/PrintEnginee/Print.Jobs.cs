@@ -194,8 +194,8 @@ namespace BELVANIA.PrintEnginee
 
             if(printing > 0)
             {
-                // At most once every 60 seconds while jobs are in progress, every Status=1 job is
-                // put back to queued on its primary printer.
+                // At most once every 60 seconds while jobs are in progress, every Status=1 job
+                // started over 60 seconds ago is put back to queued on its primary printer.
                 if((DateTime.Now - foretime).TotalSeconds > 60)
                 {
                     CheckPrintingJobTimeout();
@@ -616,9 +616,9 @@ namespace BELVANIA.PrintEnginee
                 BELVANIA.Data.SqlServer cmd = new BELVANIA.Data.SqlServer();
                 cmd.Connection = ConnectionPool.ConnectionPool.Get();
 
-                // Every in-progress job is reset to queued on its primary printer, so it can be
-                // sent again.
-                cmd.Execute("Update [dbo].[PrintReceipts] set [Status]=0,[FlagUseReserve]=0  where Status=1;");
+                // Every job in progress for over 60 seconds is reset to queued on its primary
+                // printer, so it can be sent again.
+                cmd.Execute("Update [dbo].[PrintReceipts] set [Status]=0,[FlagUseReserve]=0  where Status=1 and datediff(second,StartingTime,getdate())>60;");
                 cmd.Dispose();
                
             }
