@@ -147,7 +147,7 @@ namespace Velrebex.Mobile
                 }
 
 
-                cs += string.Format("var ModifierGroupIDs='{0}';", ModifierGroupIDs.Substring(1));
+                cs += string.Format("var ModifierGroupIDs='{0}';", ModifierGroupIDs.Length > 0 ? ModifierGroupIDs.Substring(1) : string.Empty);
                 cs += string.Format("</script>");
                 Response.Write(cs);
                 sb1.AppendLine("</script>");

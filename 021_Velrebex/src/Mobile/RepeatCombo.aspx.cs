@@ -102,7 +102,7 @@ namespace Velrebex.Mobile
                        }
                    }
                }
-               Js += string.Format("var ModifierGroupIDs='{0}';", strJsObject.Substring(1));
+               Js += string.Format("var ModifierGroupIDs='{0}';", strJsObject.Length > 0 ? strJsObject.Substring(1) : string.Empty);
                Js += string.Format("</script>");
                Response.Write(Js);
                sbFunction.AppendLine("</script>"); 
