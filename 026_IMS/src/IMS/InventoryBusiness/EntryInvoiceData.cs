@@ -381,8 +381,8 @@ namespace IMS.InventoryBusiness
         public static string _SaveInvoiceData(Utility.Entity.TableSystemConstants _systemConstants, Utility.Entity.ProgressModes.Modes _modes, IMS.InventoryEntity.TableInvoiceData _elTableInvoiceData, DataTable _detailDataTable)
         {
             // A failed insert or update of the invoice is returned before anything else is written.
-            // After it, every later call assigns _returnMessage, so the caller receives the message
-            // of the last call made, not the first one that reported a problem.
+            // After it, the first detail row whose stock reversal, variate lookup or detail insert
+            // fails ends the save with that message; the rows before it stay written.
             string _returnMessage = null;
             int _invoiceDataVariateID = 0;
 
@@ -442,6 +442,10 @@ namespace IMS.InventoryBusiness
                 {
                     //anti update
                     _returnMessage = IMS.InventoryData.TableMaterialData._AntiUpdateMaterialDataByInvoice(_systemConstants, _materialQuantityInDataBase, _materialAmountInDataBase, _materialDataID);
+                    if (_returnMessage != null)
+                    {
+                        return _returnMessage;
+                    }
                 }
 
                 if (!_deleteFromDataGrid)
@@ -472,11 +476,19 @@ namespace IMS.InventoryBusiness
 
 
                                 _returnMessage = IMS.InventoryData.TableInvoiceData._InsertNewInvoiceVariateDetail(_systemConstants, _elTableInvoiceData, _elInvoiceVariateDetail);
+                                if (_returnMessage != null)
+                                {
+                                    return _returnMessage;
+                                }
 
                                 
                             }
                         }
                         
+                    }
+                    else
+                    {
+                        return _elDataAccess._ErrorMessage;
                     }
 
                 }
