@@ -12,6 +12,8 @@ namespace BELVANIA.Data
     {
         #region 静态属性
         static ModifierGroupInfo modifierGroupInfo = null;
+        // Part of every lookup's cache key: each write raises it, so lookups cached before a write are not used after it
+        static int cacheVersion = 0;
         #endregion 静态属性
 
         #region 私有方法
@@ -146,10 +148,11 @@ namespace BELVANIA.Data
         /// <returns>返回ModifierGroup</returns>
         public static ModifierGroupInfo GetModifierGroupInfo(string condition)
         {
-            if (Cache.ContainsKey(condition))
+            string key = cacheVersion + ":" + condition;
+            if (Cache.ContainsKey(key))
             {
                 // 预取得ModifierGroup完整信息
-                return Cache.Get(condition) as ModifierGroupInfo;
+                return Cache.Get(key) as ModifierGroupInfo;
             }
             else
             {
@@ -197,7 +200,7 @@ namespace BELVANIA.Data
                     }
                     ConnectionPool.ConnectionPool.Close(connection);
                 }
-                Cache.Set(condition, modifierGroupInfo);
+                Cache.Set(key, modifierGroupInfo);
                 return modifierGroupInfo;
             }
         }
@@ -271,6 +274,7 @@ namespace BELVANIA.Data
                     connection,
                     System.Data.CommandType.Text,
                     strSql);
+                cacheVersion++;
                 ConnectionPool.ConnectionPool.Close(connection);
             }
         }
@@ -308,6 +312,7 @@ namespace BELVANIA.Data
                     connection,
                     System.Data.CommandType.Text,
                     strSql);
+                cacheVersion++;
                 ConnectionPool.ConnectionPool.Close(connection);
 
                 modifierGroupInfo.ModifierGroupID = modifierGroupID;
@@ -335,6 +340,7 @@ namespace BELVANIA.Data
                     connection,
                     System.Data.CommandType.Text,
                     strSql);
+                cacheVersion++;
                 ConnectionPool.ConnectionPool.Close(connection);
             }
         }
