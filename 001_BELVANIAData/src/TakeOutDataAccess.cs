@@ -93,9 +93,11 @@ namespace BELVANIA.Data
                         {
                             Model.TakeOutModel tom = this.GetByRow(Row);
 
-                            // Unlike the other readers, there is no ContainsKey check here. Two
-                            // rows with the same SalesOrderID make Add throw ArgumentException.
-                            lstTakeout.Add(tom.SalesOrderID, tom);
+                            // As in the other readers, only the first row of a SalesOrderID is kept.
+                            if (!lstTakeout.ContainsKey(tom.SalesOrderID))
+                            {
+                                lstTakeout.Add(tom.SalesOrderID, tom);
+                            }
                         }
                     }
                 }
