@@ -79,6 +79,9 @@ namespace Utility.Data
                 case "System":
                     _dataAccess._SqlCommandString = _dataAccess._SqlCommandString.Replace("@dataTable", Utility.Data.Constants.systemManagerDataBasePath.ToString().Replace(".", ""));
                     break;
+                default:
+                    _dataAccess._SqlCommandString = _dataAccess._SqlCommandString.Replace("@dataTable", _QuoteName(_dataBaseName));
+                    break;
             }
 
             Utility.Data.DataAccess._SQL_DDLCommand(_dataAccess);
@@ -110,6 +113,9 @@ namespace Utility.Data
             {
                 case "System":
                     _dataAccess._SqlCommandString = _dataAccess._SqlCommandString.Replace("@dataTable", Utility.Data.Constants.systemManagerDataBasePath.ToString().Replace(".", ""));
+                    break;
+                default:
+                    _dataAccess._SqlCommandString = _dataAccess._SqlCommandString.Replace("@dataTable", _QuoteName(_dataBaseName));
                     break;
             }
 
