@@ -898,10 +898,12 @@ namespace BELVANIA
                 tab.CostCentreID = 3;
                 tab = tab.Insert();
                 newID = tab.Id;
-                // initTables rebuilds tableIDs from enabled rows only. IDs added earlier with
-                // AddTableIDs for disabled tables are dropped, and the new ID is listed only if
-                // its row comes back enabled.
+                // initTables rebuilds tableIDs from enabled rows only, so the IDs added earlier
+                // with AddTableIDs for disabled tables are put back after it. The new ID is
+                // listed only if its row comes back enabled.
+                List<int> usedIDs = new List<int>(tableIDs);
                 initTables();
+                usedIDs.ForEach(AddTableIDs);
             }
             return newID;
    

@@ -267,14 +267,16 @@ namespace Utility.Business
                         _imageCurrent.Save(_saveImageFileName, System.Drawing.Imaging.ImageFormat.Tiff);
                         break;
                     default:
+                        _errorMessage = "Image file type " + _imageFileType + " can't be saved";
                         break;
                 }
-                _imageCurrent.Dispose();
             }
-            catch (System.IO.IOException ex)
+            catch (Exception ex)
             {
                 _errorMessage = ex.Message;
             }
+            _imageCurrent.Dispose();
+            _imageRecStream.Dispose();
 
             return _errorMessage;
         }

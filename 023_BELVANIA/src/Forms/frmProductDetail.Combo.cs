@@ -207,7 +207,7 @@ namespace BELVANIA.Forms
                 }
                 else
                 {
-                    sql.CmdText = "Insert into [dbo].[ComboSelectionProductDetailLeyout] ( ComboSelectionID,ComboSelectionProductDetailID,Page,X,Y,Color,FlagIsCategory,DefaultQty) Values(@ComboSelectionID,@ComboSelectionProductDetailID,@Page,@X,@Y,@Color,@FlagIsCategory,@DefaultQty)";
+                    sql.CmdText = "Insert into [dbo].[ComboSelectionProductDetailLeyout] ( ComboSelectionID,ComboSelectionProductDetailID,Page,X,Y,Color,FlagIsCategory,DefaultQty) Values(@ComboSelectionID,@ComboSelectionProductDetailID,@Page,@X,@Y,@Color,@FlagIsCategory,@DefaultQty);Select SCOPE_IDENTITY()";
 
                     sql.Param("@ComboSelectionID", Convert.ToInt32(dr[i]["ComboSelectionID"]));
                     sql.Param("@ComboSelectionProductDetailID", Convert.ToInt32(dr[i]["ComboSelectionProductDetailID"]));
@@ -219,7 +219,10 @@ namespace BELVANIA.Forms
                     sql.Param("@DefaultQty", Convert.ToInt32(dr[i]["DefaultQty"]));
 
                 }
-                sql.Execute();
+                // An insert hands back its new ID, so a later save of the same table updates the
+                // row instead of inserting it again.
+                string newId = sql.GetValue();
+                if (newId.Length > 0) dr[i]["ComboSelectionProductDetailLeyoutID"] = newId;
             }
         }
 

@@ -355,14 +355,16 @@ namespace BELVANIA.Forms.Sale
                         "Update [dbo].[MembershipLevel] set [MembershipLevelName]=@MembershipLevelName,[MinOrderPoint]=@MinOrderPoint,[MaxOrderPoint]=@MaxOrderPoint Where [MembershipLevelID]=@MembershipLevelID";
                     database.Param("@MembershipLevelName", Convert.ToString(dgv.Rows[e.RowIndex].Cells[1].Value), 64);
                     // Min is converted to an integer, so text that is not a whole number makes
-                    // this throw, and the catch leaves the row unchanged in the database.
+                    // this throw, and the catch says so and leaves the row unchanged in the database.
                     database.Param("@MinOrderPoint", Convert.ToInt32(dgv.Rows[e.RowIndex].Cells[2].Value));
                     database.Param("@MaxOrderPoint", Convert.ToDouble(dgv.Rows[e.RowIndex].Cells[3].Value));
                     database.Param("@MembershipLevelID", Convert.ToInt32(dgv.Rows[e.RowIndex].Tag));
-                    database.Execute();
+                    if (database.Execute() < 0)
+                        MessageBox.Show(this, database.Error, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
