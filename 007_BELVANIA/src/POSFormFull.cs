@@ -1276,8 +1276,14 @@ namespace BELVANIA
         private void tPeople_TextChanged(object sender, EventArgs e)
         {
             // The leading "0" lets an empty box parse as 0, e.g. "" becomes "0" and "12" becomes
-            // "012", which is 12. Text that is not all digits makes Convert.ToInt32 throw.
-            _CurrentSalesOrder.NumberOfPeople = Convert.ToInt32("0" + tPeople.Text.Trim());
+            // "012", which is 12. Text that is not all digits, such as "2.5", leaves the head count
+            // as it was.
+            int people;
+            if (!int.TryParse("0" + tPeople.Text.Trim(), out people))
+            {
+                return;
+            }
+            _CurrentSalesOrder.NumberOfPeople = people;
             // The head count is saved straight away only once the order is in the kitchen. Before
             // that it is only changed in memory.
             if (_CurrentSalesOrder.FlagSentToKitchen)

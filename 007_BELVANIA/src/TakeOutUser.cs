@@ -562,14 +562,13 @@ namespace BELVANIA
 
         private bool CheckCustomer()
         {
-            // Checks the first grid entry, not the selected one. It is true whenever the current
-            // filter matches at least one existing customer, and in that case no new customer is
-            // created.
-            if (UsersBtn[0].Tag != null)
+            // Checks the selected tile. It is true when an existing customer has been picked, and
+            // in that case no new customer is created.
+            if (CurrentBtn != null && CurrentBtn.Tag != null)
             {
                 try
                 {
-                    DataRow row = (DataRow)UsersBtn[0].Tag;
+                    DataRow row = (DataRow)CurrentBtn.Tag;
                     return true;
                 }
                 catch

@@ -367,6 +367,7 @@ namespace BELVANIA.QuickMeal
             {
                 Product product = lstProducts[0].Clone();
                 product.Name = string.Empty;
+                SetProduct(ref CurrentSalesOrder, product);
                 SalesOrderContainer.DisplayNew(CurrentSalesOrder);
             }
             else

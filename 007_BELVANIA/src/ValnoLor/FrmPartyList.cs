@@ -41,7 +41,6 @@ namespace BELVANIA.ValnoLor
         private int CurIndexFore = 0;
         private DataTable dt = null;
         private DataTable di = null;
-        private DateTime sdt = DateTime.Now.AddDays(-1);
         private ComboBox comRow;
         private IContainer components = null;
         private DateTimePicker datePicker;
@@ -1274,14 +1273,6 @@ namespace BELVANIA.ValnoLor
             {
                 return;
             }
-            // Redraws are throttled. If the last draw was under 4 seconds ago this returns without
-            // drawing, so a filter or page change made that soon after a refresh is ignored. sdt
-            // starts a day back so the first draw always passes.
-            if ((DateTime.Now - this.sdt).TotalSeconds < 4.0)
-            {
-                return;
-            }
-            this.sdt = DateTime.Now;
             this.gbList.Controls.Clear();
             this.CurIndexFore = this.CurIndex;
             int orderType = this.cmbOrderType.SelectedIndex;
