@@ -2940,7 +2940,8 @@ namespace BridaVo
                                             if (mobile.Length > 10)
                                             {
                                                 Dictionary<string, string> dic = new Dictionary<string, string>();
-                                                string ret = this.BridaVo.SendSms(mobile, "Customer.Birthday", dic);
+                                                dic.Add("顾客", string.Format("{0}", row["CustomerName"]));
+                                                string ret = this.BridaVo.SendSms(mobile, "Customer.Charge", dic);
                                                 if (ret.Length < 1)
                                                 {
                                                     db.CmdText = "Update [dbo].[Customer] Set  [FlagSyncToServer]=0 ,ChargeSmsWarnLastTime=getdate() Where ID=@CustomerID";
