@@ -3327,13 +3327,17 @@ namespace BELVANIA.Business
 
         #region public method (Remoting method)
         /// <summary>
-        /// Once the line is sent, nothing is written. Children are saved before this line's
-        /// options.
+        /// Once the line is sent, nothing is written. Otherwise this line's row is written on Server
+        /// first, then its children, then this line's options.
         /// </summary>
         public SalesOrderItem SaveItem(string Server)
         {
             if (!FlagSentToKitchen)
             {//已经落实到Kitchen的话，以下所有操作都不进行
+                this.Server = Server;
+                BELVANIA.Data.SalesOrderDetailDAL dao = new BELVANIA.Data.SalesOrderDetailDAL();
+                if (!dao.UpdateByGuid(getInfoObject(), Server))
+                    dao.AddNew(getInfoObject(), Server);
                 foreach (SalesOrderItem item in ModifierItems)
                 {
                     item.ParentOrderItemGuid = this.GUID;
