@@ -428,18 +428,15 @@ WHERE [AccountID] = @AccountID";
 
                 try
                 {
-                    // ExecuteScalar returns object, and this unboxing cast succeeds only when the
-                    // summed column comes back as decimal.
-                    result = (decimal)SqlHelper.ExecuteScalar(connection, CommandType.Text, strSQL, storedParams);
+                    // ExecuteScalar returns object; Convert.ToDecimal takes the sum of any numeric
+                    // column type. A query error reaches the caller.
+                    result = Convert.ToDecimal(SqlHelper.ExecuteScalar(connection, CommandType.Text, strSQL, storedParams));
                 }
-                catch
+                finally
                 {
-                    // Any failure, including that cast, yields 0, the same value an empty period
-                    // gives.
-                    result = 0;
+                    //close the connection
+                    ConnectionPool.ConnectionPool.Close(connection);
                 }
-                //close the connection
-                ConnectionPool.ConnectionPool.Close(connection);
             }
 
             return result;
