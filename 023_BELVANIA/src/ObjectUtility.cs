@@ -930,9 +930,9 @@ namespace BELVANIA
                 string[] floorSplits = strFloors.Split(ch);
                 this.objName = floorSplits[0].Split(equal).GetValue(1).ToString().Trim();
                 this.positionX = Convert.ToDouble(floorSplits[1].Split(equal).GetValue(1).ToString().Split(comma).GetValue(0).ToString().Trim());
-                // Y goes through the PositionY setter, so a stored 0 keeps the previous Y. X is
-                // written to the field directly.
-                PositionY = Convert.ToDouble(floorSplits[1].Split(equal).GetValue(1).ToString().Split(comma).GetValue(1).ToString().Trim());
+                // X and Y are written to the fields directly, so a stored 0 is kept (the setters
+                // ignore 0).
+                this.positionY = Convert.ToDouble(floorSplits[1].Split(equal).GetValue(1).ToString().Split(comma).GetValue(1).ToString().Trim());
                 objSize1 = new double[] { 
                     Convert.ToDouble(floorSplits[2].Split(equal).GetValue(1).ToString().Split(comma).GetValue(0).ToString().Trim()), 
                     Convert.ToDouble(floorSplits[2].Split(equal).GetValue(1).ToString().Split(comma).GetValue(1).ToString().Trim()) 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -126,9 +127,16 @@ namespace BELVANIA.Forms
                 if (cls.IsConn(DatabaseHelper.GetDatabaseConnectionString()))
                 {
                     // Row 0 is a synthetic root with ID 0 and CateNumber '0'. The category being
-                    // edited is left out so it cannot become its own parent.
+                    // edited and its sub-categories at every depth are left out, so none of them
+                    // can become its parent. Each ID is walked once, so an existing cycle ends.
                     cls.CmdText = string.Format("select ProductCategoryID,ProductCategoryName from (select 0 ProductCategoryID,N'根节点' ProductCategoryName,'0' CateNumber union  select ProductCategoryID,ProductCategoryName,CateNumber from dbo.ProductCategory where FlagBeDeleted=0 and ProductCategoryID<>{0}) d  order by CateNumber", newCategory.Id);
                     DataTable dt = cls.GetTable();
+                    List<int> subtree = new List<int> { newCategory.Id };
+                    for (int i = 0; i < subtree.Count; i++)
+                        foreach (ProductCategory child in ProductCategory.GetCategoriesByParentCategory(subtree[i]))
+                            if (!subtree.Contains(child.Id)) subtree.Add(child.Id);
+                    foreach (DataRow row in dt.Select())
+                        if (subtree.Contains(Convert.ToInt32(row["ProductCategoryID"]))) dt.Rows.Remove(row);
                     // The current parent's row is found before binding, then selected by its
                     // display name. A parent with no matching row falls back to index 0, the root.
                     DataRow[] drs = dt.Select("ProductCategoryID='" + NewCategory.ParentCategoryID + "'");

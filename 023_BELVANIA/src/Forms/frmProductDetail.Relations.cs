@@ -200,9 +200,16 @@ namespace BELVANIA.Forms
         void btnRelationDelete_Click(object sender, EventArgs e)
         {
             BELVANIA.Data.SqlServer dal = new BELVANIA.Data.SqlServer();
-            // When the product has no Id yet, this returns before removing the row, so the grid
-            // row stays.
-            if (newProduct.Id == 0 || !dal.IsConn(DatabaseHelper.GetDatabaseConnectionString()))
+            // A product with no Id yet has nothing stored: the row only leaves the grid, and OK
+            // saves what the grid still holds (saveRelationProduct). For a saved product without
+            // a connection the row stays.
+            if (newProduct.Id == 0)
+            {
+                dataGridView_Data.Rows.Remove(dataGridView_Data.CurrentRow);
+                btnRelationDelete.Enabled = false;
+                return;
+            }
+            if (!dal.IsConn(DatabaseHelper.GetDatabaseConnectionString()))
                 return;
 
             // This is a soft delete. showRelationProduct only reads rows with FlagBeDeleted=0. The
