@@ -126,6 +126,10 @@ namespace BELVANIA
                     if (BELVANIA.Instruction.Order.ReOpenCheckTakeOutOrder(userid, order) == 1)
                     {
                         App.POSInfo(Language.Get("OrderReopenCheckSuccessfully", "Order reopen check successfully."));
+                        AuditLog.AuditLog frm = new BELVANIA.AuditLog.AuditLog(BELVANIA.AuditLog.AuditLogType.ReopenCheck, Program.FrmMain.ManageUser.Id, order.ShortID, order.Id, Guid.Empty, order.TotalAmount);
+                        frm.ShowDialog();
+                        frm.Dispose();
+                        DialogResult = DialogResult.OK;
                     }
                     Program.FrmMain.StartBackgroundProcess();
                     return;
