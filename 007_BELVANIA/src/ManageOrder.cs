@@ -95,7 +95,7 @@ namespace BELVANIA
             if (App.CurrentUser.Id != order.CashierID)
             {
                 string ErrMessage = "你不是本单结帐人，不能还原。";
-                User cashier = App.Users[order.CashierID];
+                User cashier = App.Users.ContainsKey(order.CashierID) ? App.Users[order.CashierID] : null;
                 if (cashier == null)
                 {
                     cashier = User.Get(order.CashierID);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using BELVANIA;
 using BELVANIA.Business;
@@ -13,8 +14,8 @@ namespace ValnoLor.Tests
     public class ReopenFindsTests
     {
         // A take-out ticket ordered on the Take Out board and paid there in cash, then reopened from the check-out
-        // list's completed orders (the floor plan's i): the reopen asks its reason (AuditLog), which is logged, and the
-        // ticket leaves the completed orders.
+        // list's completed orders (the floor plan's i): by another than its cashier it is refused with a message; by its
+        // cashier the reopen asks its reason (AuditLog), which is logged, and the ticket leaves the completed orders.
         [Fact]
         public void ReopensATakeOutTicketFromTheCompletedOrders()
         {
@@ -43,18 +44,24 @@ namespace ValnoLor.Tests
                     }),
                     ("frmCheckOut", f => Call(typeof(CheckoutTests), null, "Tender", f, "100", SettlementTypeEnum.Cash)),
                     ("FrmTakeOutList", f => Press(f, "btnClose")));
-                // Only the order's cashier may reopen it (ManageOrder); the take-out checkout leaves the cashier unset.
+                (string, Action<Form>) completed = ("FrmCheckOutList", f =>
+                {
+                    Press(f, "btnCompletedOrders");
+                    DataGridView list = Field<DataGridView>(f, "dgv_orderlist");
+                    Func<DataGridViewRow> row = () => list.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag is SalesOrder && ((SalesOrder)r.Tag).Id == order);
+                    ValnoLor.Tests.Touch.Cell(list, row().Index, 2);
+                    listed = row() != null;
+                    Press(f, "btnClose");
+                });
+                // Only the order's cashier may reopen it (ManageOrder); the take-out checkout leaves the cashier unset, which is said.
+                Exception thrown = null;
+                ThreadExceptionEventHandler caught = (s, e) => thrown = thrown ?? e.Exception;
+                Application.ThreadException += caught;
+                try { Steps(() => Press(floor, "btnInfo"), completed, ("ManageOrder", f => Press(f, "btnReopenCheck"))); }
+                finally { Application.ThreadException -= caught; }
+                Assert.Null(thrown);
                 Scalar("IntelliConsole", "UPDATE dbo.SalesOrder SET CashierID = @p1 WHERE SalesOrderID = @p0", order, App.CurrentUser.Id);
-                Steps(() => Press(floor, "btnInfo"),
-                    ("FrmCheckOutList", f =>
-                    {
-                        Press(f, "btnCompletedOrders");
-                        DataGridView list = Field<DataGridView>(f, "dgv_orderlist");
-                        Func<DataGridViewRow> row = () => list.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag is SalesOrder && ((SalesOrder)r.Tag).Id == order);
-                        ValnoLor.Tests.Touch.Cell(list, row().Index, 2);
-                        listed = row() != null;
-                        Press(f, "btnClose");
-                    }),
+                Steps(() => Press(floor, "btnInfo"), completed,
                     ("ManageOrder", f => Press(f, "btnReopenCheck")),
                     ("AuditLog", f => { OrderingTests.Touch(f, "Q"); OrderingTests.Touch(f, "W"); Press(f, "btnOk"); }));
             }

@@ -59,7 +59,7 @@ namespace BELVANIA.Forms
 			}
 			if(App.CurrentUser.Id!=_salesOrder.CashierID){
 				string notice = "你不是本单结帐人，不能操作。";
-				User cashier=App.Users[_salesOrder.CashierID];
+				User cashier=App.Users.ContainsKey(_salesOrder.CashierID) ? App.Users[_salesOrder.CashierID] : null;
 				if(cashier==null){
 					cashier=User.Get(_salesOrder.CashierID);
 				}
